@@ -1,0 +1,16 @@
+namespace Assets.Scripts.AutomationServer
+{
+	public class AutomationKeepAliveRequest : AutomationRequest
+	{
+		public AutomationKeepAliveRequest()
+		{
+		}
+
+		public AutomationRequestType Type { get; set; }
+
+		public AutomationRequestType GetRequestType()
+		{
+			return Type;
+		}
+	}
+}

@@ -1,0 +1,14 @@
+namespace Assets.Scripts.AutomationServer
+{
+	public class AutomationPerformanceMemeoryFactory
+	{
+		public AutomationPerformanceMemeoryFactory()
+		{
+		}
+
+		public AutomationPerformanceMemory GetCheatPerformanceMemory()
+		{
+			return new AutomationPerformanceMemoryAndroid();
+		}
+	}
+}

@@ -1,0 +1,14 @@
+namespace Assets.Scripts.AutomationServer
+{
+	public class AutomationPerformanceMemoryZero : AutomationPerformanceMemory
+	{
+		public AutomationPerformanceMemoryZero()
+		{
+		}
+
+		public long GetResidentMemoryUsage()
+		{
+			return 0;
+		}
+	}
+}

@@ -1,0 +1,87 @@
+using System;
+using UnityEngine;
+using System.Collections;
+using AutomationServer.Connections;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+
+namespace Assets.Scripts.AutomationServer
+{
+    public class AutomationSlideRequestHandler
+    {
+        public AutomationSlideRequestHandler()
+        {
+        }
+
+        public void StartSlide(AutomationSlideRequest request, IAutomationConnection controller)
+        {
+            string errorData = string.Empty;
+            bool sentTouch = false;
+            try
+            {
+
+                if (EventSystem.current != null)
+                {
+                	Debug.Log ("************************* Slider has an event system");                
+              
+                	Debug.Log ("************************* We have a point. Render info: " + request.RenderInfo);
+                	Debug.Log ("request Name:"+request.Name);
+                	
+                	GameObject draggableObject = GameObject.Find(request.Name);
+                	if(draggableObject != null){
+                		Debug.Log ("************************* We have a gameObject name that matches the request name");
+                             
+                    	Vector2 from = new Vector2( draggableObject.transform.position.x, draggableObject.transform.position.y);
+              			Vector2 to = new Vector2( draggableObject.transform.position.x + 0.02f, draggableObject.transform.position.y + 0.02f);
+                                
+                        Vector2 delta = from - to;
+
+                        PointerEventData pointerEventData1 = new PointerEventData(EventSystem.current);
+                        pointerEventData1.position = from;
+                        pointerEventData1.pointerId = -1;
+                        pointerEventData1.pointerDrag = draggableObject.gameObject;
+                        pointerEventData1.button = PointerEventData.InputButton.Left;
+
+                        
+                        PointerEventData pointerEventData2 = new PointerEventData(EventSystem.current);
+                        pointerEventData2.position = to;
+                        pointerEventData2.pointerId = -1;
+                        pointerEventData2.pointerDrag = draggableObject.gameObject;
+                        pointerEventData2.delta = delta;
+                        pointerEventData2.button = PointerEventData.InputButton.Left;
+						ArrayList gameObjects = AutomationGameObjectUtils.GetGameObjects();
+						GameObject shim = (GameObject)gameObjects[0];
+						AutomationSlideBehavior slideBehavior = shim.AddComponent<AutomationSlideBehavior>();
+                        slideBehavior.Slide(request, controller, draggableObject, pointerEventData1, pointerEventData2);
+                        
+						sentTouch = true;
+					}
+					else{
+						errorData = "No game object found with name: " + request.Name;
+					}
+            	}
+            }
+            catch (Exception ex)
+            {
+                Debug.Log(ex.Message);
+                errorData += ex.Message;
+            }
+
+            if (!sentTouch)
+            {
+                this.HandleRequest(request, "Fail: Unable to process slide " + errorData);
+            }
+        }
+
+        public AutomationResponseContainer HandleRequest(AutomationSlideRequest request, string response = "Pass")
+        {
+            return new AutomationResponseContainer(new AutomationResponseMessage(AutomationRequestType.Slide))
+            {
+                ResponseMessage =
+                {
+                    TextResponseMessage = response
+                }
+            };
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+namespace Bejeweled.Bundles
+{
+	public interface AssetGroup
+	{
+		List<string> GetAssetGroupConceptIds();
+	}
+}

@@ -1,0 +1,7 @@
+namespace Bejeweled.Bundles
+{
+	public interface IAssetRequest
+	{
+		void RegisterToBundleRequest(BundleRequest bundleRequest);
+	}
+}

@@ -1,0 +1,9 @@
+using Bejeweled.View;
+
+namespace Bejeweled
+{
+	public interface IHeartbeatProvider
+	{
+		event OnHeartbeatPerSecondDelegate OnHeartbeatPerSecond;
+	}
+}

@@ -1,0 +1,9 @@
+using Bejeweled.Model;
+
+namespace Bejeweled
+{
+	public interface IPrefabSpawner
+	{
+		SpawnPalette.SpawnTemplate GenerateTemplate(IRandoms randoms);
+	}
+}

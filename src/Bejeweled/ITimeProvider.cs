@@ -1,0 +1,8 @@
+namespace Bejeweled
+{
+	public interface ITimeProvider
+	{
+		event OnGameTimeChangedDelegate OnGameTimeChanged;
+		float FrameTimeRemaining { get; }
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Bejeweled
+{
+    public interface IViewAction : IBoardEvent
+    {
+        bool IsReady();
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+namespace Bejeweled.Meta
+{
+	/// <summary>
+	/// Each level has an associated level type. Different levels
+	/// have different behaviors.
+	/// </summary>
+	public enum LevelType
+	{
+		Normal,
+		DailyChallenge,
+		SpecialEvent
+	}
+}

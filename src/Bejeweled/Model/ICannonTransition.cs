@@ -1,0 +1,8 @@
+namespace Bejeweled.Model
+{
+    public interface ICannonTransition : IModelTransition
+    {
+        ModelCell Destination { get; }
+        bool DestinationIsFinal { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Bejeweled.Model
+{
+    public interface IGameplayFeatures
+    {
+        void UseFeature(GameplayFeature feature);
+    }
+}

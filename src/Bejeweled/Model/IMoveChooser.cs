@@ -1,0 +1,7 @@
+namespace Bejeweled.Model
+{
+    public interface IMoveChooser
+	{
+		int Choose(int max);
+	}
+}

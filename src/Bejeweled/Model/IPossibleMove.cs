@@ -1,0 +1,8 @@
+namespace Bejeweled.Model
+{
+	public interface IPossibleMove
+	{
+		ModelCell A();
+		ModelCell B();
+	}
+}

@@ -1,0 +1,7 @@
+namespace Bejeweled.Model
+{
+	public interface IScoreComputer
+	{
+		int ResolveScore();
+	}
+}

@@ -1,0 +1,7 @@
+namespace Bejeweled.Model
+{
+    public interface ISwapEvaluator
+    {
+        IAutoSwapMatch Evaluate(ModelCell swappedCell, ModelCell swapPartner);
+    }
+}

@@ -1,0 +1,10 @@
+namespace Bejeweled
+{
+    public enum NetworkMonitorStatus
+    {
+        Unknown,
+        Wifi,
+        Data3G,
+        None,
+    }
+}

@@ -1,0 +1,10 @@
+namespace Bejeweled
+{
+	public enum SocialDialogAppearance 
+	{
+		Default,
+		PreferCustomDialog,
+		OnlyCustomDialog,
+		ForceSystemDialog
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bejeweled
+{
+	public delegate void SocialDialogCallback(bool success, string text);
+}

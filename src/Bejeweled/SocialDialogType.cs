@@ -1,0 +1,12 @@
+namespace Bejeweled 
+{
+	public enum SocialDialogType
+	{
+		None,
+		Achievements,
+		LeaderBoards,
+		AchievementsAndLeaderBoards,
+		AppRequest,
+		MFS
+	}
+}

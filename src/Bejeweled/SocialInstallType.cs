@@ -1,0 +1,9 @@
+namespace Bejeweled 
+{
+	public enum SocialInstallType
+	{
+		Installed,
+		NotInstalled,
+		NotSupported,
+	}
+}

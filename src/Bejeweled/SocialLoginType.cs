@@ -1,0 +1,11 @@
+namespace Bejeweled
+{
+	public enum SocialLoginType 
+	{ 
+		AutoLogin, 
+		LogIn, 
+		LogOut, 
+		Error, 
+		Unknown
+	}
+}

@@ -1,0 +1,12 @@
+namespace Bejeweled 
+{
+	public enum SocialNetwork
+	{
+		Null,
+		Facebook,
+		Twitter,
+		GoogleGameService,
+		AmazonGameCircle,
+		AppleGameCenter,
+	}
+}

@@ -1,0 +1,10 @@
+namespace Bejeweled
+{
+	public enum SocialViewType
+	{
+		Achievements,
+		LeaderBoards,
+		AchievementsAndLeaderBoards,
+		AppRequest,
+	}
+}

@@ -1,0 +1,7 @@
+/*
+ * Parameterless void callback type used for dialog sequences.
+ */
+namespace Bejeweled.Ui
+{
+    public delegate void DialogSequenceDelegate();
+}

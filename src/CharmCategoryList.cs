@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Bejeweled.Client;
+
+public class CharmCategoryList : ScriptableObject {
+    public List<CharmCategoryDescription> categoryList;
+}

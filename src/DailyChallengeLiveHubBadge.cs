@@ -1,0 +1,40 @@
+using UnityEngine;
+
+using Bejeweled;
+using Bejeweled.App;
+
+public class DailyChallengeLiveHubBadge : MonoBehaviour 
+{
+    [SerializeField] private GameObject notificationObject;
+    [SerializeField] private GameObject unlockedButton;
+    [SerializeField] private GameObject lockedButton;
+
+    void Start() 
+    {
+        DailyTimer.OnTimerComplete += Refresh;
+        DailyChallengesManager.OnResetPrize += Refresh;
+        Refresh();
+    }
+
+    void OnEnable()
+    {
+        Refresh();
+    }
+
+    void OnDestroy()
+    {
+        DailyTimer.OnTimerComplete -= Refresh;
+        DailyChallengesManager.OnResetPrize -= Refresh;
+    }
+
+    void Refresh()
+    {
+        bool unlocked = LocalPlayer.Profile.GetInventory().IsUnlocked(ConstellationUnlockables.DailyChallengesFeatureUnlock);
+        Bejeweled.Content.LevelDescription currentDailyChallengeLevel = DailyChallengesManager.instance.GetCurrentLevel();
+        bool hasCompletedCurrentDailyChallenge = LocalPlayer.Profile.GetLevelProgress().HasWonDailyChallengeLevel(currentDailyChallengeLevel.SceneFilename);
+        bool hasPendingLootTableRewards = Bejeweled.SurpriseLootTableItems.DailyChallengeLootTable.HasPendingReward();
+        notificationObject.SetActive(unlocked && (!hasCompletedCurrentDailyChallenge || hasPendingLootTableRewards));
+        unlockedButton.SetActive(unlocked);
+        lockedButton.SetActive(!unlocked);
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+using Bejeweled.Events;
+using Bejeweled;
+
+public class MapDecorator : MonoBehaviour
+{
+}

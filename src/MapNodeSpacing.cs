@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class MapNodeSpacing : MonoBehaviour {
+    public float SpacingUnnormalizedDistance;
+}

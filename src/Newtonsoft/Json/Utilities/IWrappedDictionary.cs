@@ -1,0 +1,12 @@
+/*
+ * Dictionary wrapper that also exposes the dictionary it wraps.
+ */
+using System.Collections;
+
+namespace Newtonsoft.Json.Utilities
+{
+    internal interface IWrappedDictionary : IDictionary
+    {
+        object UnderlyingDictionary { get; }
+    }
+}

@@ -1,0 +1,37 @@
+/// <summary>
+/// Groups purchase error codes with the error domain name they belong under.
+/// </summary>
+public class NimbleBridge_MTXError
+{
+	public enum Code
+	{
+		/// <summary>
+		/// Later members count up by one: ITEM_ALREADY_OWNED is 20001, EMPTY_BILLING_CATALOG 20021;
+		/// inserting one renumbers all after it.
+		/// </summary>
+		BILLING_NOT_AVAILABLE = 20000,
+		ITEM_ALREADY_OWNED,
+		ITEM_NOT_OWNED,
+		USER_CANCELED,
+		VERIFICATION_ERROR,
+		GET_NONCE_ERROR,
+		NON_CRITICAL_INTERRUPTION,
+		INTERNAL_STATE,
+		TRANSACTION_PENDING,
+		TRANSACTION_NOT_RESUMABLE,
+		UNRECOGNIZED_TRANSACTION_ID,
+		INVALID_TRANSACTION_STATE,
+		UNABLE_TO_CONSTRUCT_REQUEST,
+		PLATFORM_ERROR,
+		INVALID_SERVER_RESPONSE,
+		GETTING_PREPURCHASE_INFO,
+		ITEM_UNAVAILABLE,
+		INVALID_SKU,
+		TRANSACTION_DEFERRED,
+		TRANSACTION_SUPERSEDED,
+		EMPTY_SYNERGY_CATALOG,
+		EMPTY_BILLING_CATALOG
+	}
+
+	public const string ERROR_DOMAIN = "NimbleMTXError";
+}

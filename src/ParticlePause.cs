@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ParticlePause : MonoBehaviour {
+	void Update () {
+        gameObject.GetComponent<ParticleSystem>().Pause();
+    }
+}

@@ -1,0 +1,8 @@
+namespace UnityPlatform
+{
+    public interface IDPersistor
+    {
+        string GetLocalUID();
+        string GetGeneratedGUID();
+    }
+}
