@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using System.Collections.Generic;
 using Bejeweled;
-using Bejeweled.App;
+using static Bejeweled.App;
 using Bejeweled.Content;
 using Bejeweled.View;
 using Bejeweled.Ui;

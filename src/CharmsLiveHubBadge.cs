@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 using Bejeweled;
-using Bejeweled.App;
+using static Bejeweled.App;
 using Bejeweled.Meta;
 
 public class CharmsLiveHubBadge : MonoBehaviour 

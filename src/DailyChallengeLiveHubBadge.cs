@@ -1,7 +1,7 @@
 using UnityEngine;
 
 using Bejeweled;
-using Bejeweled.App;
+using static Bejeweled.App;
 
 public class DailyChallengeLiveHubBadge : MonoBehaviour 
 {

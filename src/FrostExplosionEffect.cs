@@ -11,7 +11,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Bejeweled.App;
+using static Bejeweled.App;
 using Bejeweled.View;
 using Bejeweled.UI;
 

@@ -1,6 +1,6 @@
 using System.Collections;
 using Bejeweled;
-using Bejeweled.App;
+using static Bejeweled.App;
 using Bejeweled.Meta;
 using Bejeweled.Meta.Saga;
 using Bejeweled.Util;

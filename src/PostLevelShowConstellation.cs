@@ -1,5 +1,5 @@
 using System.Collections;
-using Bejeweled.App;
+using static Bejeweled.App;
 using Bejeweled.Events;
 using Bejeweled.Meta.Saga.Constellation;
 

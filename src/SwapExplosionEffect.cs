@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using Bejeweled.View;
-using Bejeweled.App;
+using static Bejeweled.App;
 
 /// <summary>
 /// Used to create a "flash bang" when a bomb explodes via a swap.

@@ -10,7 +10,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using Bejeweled.App;
+using static Bejeweled.App;
 using Bejeweled.Content;
 using Bejeweled.Meta;
 using Bejeweled.Meta.UI;

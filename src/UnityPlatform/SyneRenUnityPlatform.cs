@@ -1,6 +1,6 @@
 using Bejeweled;
 using Bejeweled.Api;
-using Bejeweled.AppEnvironment;
+using static Bejeweled.AppEnvironment;
 using Bejeweled.Localization;
 using Chronos;
 

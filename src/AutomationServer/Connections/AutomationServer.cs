@@ -144,6 +144,10 @@ namespace AutomationServer.Connections
             {
                 //No logging will be performed here, if the connection is an issue the client time out will throw an exception.
             }
+            catch (Exception)
+            {
+                //The message parser refused a message (its length is past the maximum): drop this client, await the next.
+            }
             finally
             {
                 tcpClient.Close();

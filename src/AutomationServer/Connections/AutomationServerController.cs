@@ -36,17 +36,17 @@ namespace AutomationServer.Connections
          {
              AutomationRequestParser requestParser = new AutomationRequestParser();
              AutomationRequest request = requestParser.Parse(message);
-             if (request.GetRequestType() == AutomationRequestType.Screenshot)
+             if (request != null && request.GetRequestType() == AutomationRequestType.Screenshot)
              {
                  AutomationScreenshotRequestHandler screenshotHandler = new AutomationScreenshotRequestHandler();
                  screenshotHandler.TakeScreenshot((AutomationScreenshotRequest)request, this);
              }
-             else if (request.GetRequestType() == AutomationRequestType.Scroll)
+             else if (request != null && request.GetRequestType() == AutomationRequestType.Scroll)
              {
                  AutomationScrollRequestHandler scrollHandler = new AutomationScrollRequestHandler();
                  scrollHandler.StartScroll((AutomationScrollRequest)request, this);
              }
-             else if (request.GetRequestType() == AutomationRequestType.Slide)
+             else if (request != null && request.GetRequestType() == AutomationRequestType.Slide)
              {
                  AutomationSlideRequestHandler slideHandler = new AutomationSlideRequestHandler();
                  slideHandler.StartSlide((AutomationSlideRequest)request, this);

@@ -12,6 +12,9 @@ namespace AutomationServer.Connections
     /// </summary>
     public class AutomationWebSocketClient : MonoBehaviour
     {
+        // Where the automation client listens (scheme and host; Initialize gives the port).
+        public string Url = "wss://automation.game.example";
+
         private WebSocket websocket;
         private readonly Queue<string> outgoingMessageQueue = new Queue<string>();
         private Action<string> OnMessageReceived;
@@ -33,7 +36,7 @@ namespace AutomationServer.Connections
 
         private void Connect()
         {
-            var url = new Uri("wss://automation.game.example:" + port);
+            var url = new Uri(Url + ":" + port);
             websocket = new WebSocket(url);
             StartCoroutine(websocket.Connect());
         }

@@ -24,12 +24,12 @@ namespace AutomationServer.Connections
             var requestParser = new AutomationRequestParser();
             var req = requestParser.Parse(message);
 
-            if (req.GetRequestType() == AutomationRequestType.Screenshot)
+            if (req != null && req.GetRequestType() == AutomationRequestType.Screenshot)
             {
                 var wrapperRequest = new AutomationScreenshotRequestHandler();
                 wrapperRequest.TakeScreenshot((AutomationScreenshotRequest)req, this);
             }
-            else if (req.GetRequestType() == AutomationRequestType.Scroll)
+            else if (req != null && req.GetRequestType() == AutomationRequestType.Scroll)
             {
                 var scrollRequestManager = new AutomationScrollRequestHandler();
                 scrollRequestManager.StartScroll((AutomationScrollRequest)req, this);

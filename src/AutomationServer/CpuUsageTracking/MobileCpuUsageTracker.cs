@@ -47,23 +47,22 @@ namespace AutomationServer.CpuUsageTracking
                     {
                         processInfo = new ProcessInfo(process.Id, process.TotalProcessorTime.TotalMilliseconds);
                         processInfoDictionary.Add(process.Id, processInfo);
-                        deltaCpuUsageForProcessesInMilliseconds += processInfo.CpuUsage;
                     }
                     else
                     {
                         deltaCpuUsageForProcessesInMilliseconds += process.TotalProcessorTime.TotalMilliseconds -
-                                                                   processInfo.OldCpuUsage;
+                                                                   processInfo.CpuUsage;
                         processInfo.OldCpuUsage = processInfo.CpuUsage;
                         processInfo.CpuUsage = process.TotalProcessorTime.TotalMilliseconds;
                     }
                 }
                 catch (Exception)
                 {
-                    deltaCpuUsageForProcessesInMilliseconds += process.TotalProcessorTime.TotalMilliseconds;
+                    //The process has ended: it used no time since the last sample.
                 }
             }
 
-            var cpuUsageInPercentagePerSecond = deltaCpuUsageForProcessesInMilliseconds / 100.0;
+            var cpuUsageInPercentagePerSecond = deltaCpuUsageForProcessesInMilliseconds / 10.0;
 
             if (cpuUsageInPercentagePerSecond > 1000 || cpuUsageInPercentagePerSecond < 0.0)
             {

@@ -50,6 +50,7 @@ namespace Assets.Scripts.AutomationServer
 			{
 				Name = gameObject.GetComponent<AutomationFindable>().AutomationId;
 			}
+#if GAME_UI_WIDGETS
 			else if (gameObject.GetComponent<SelectARecipeWidget>() != null)
 			{
 				var widget = gameObject.GetComponent<SelectARecipeWidget>();
@@ -79,6 +80,7 @@ namespace Assets.Scripts.AutomationServer
 				var iconName = "_" + widget.icon.mainTexture.name;
 				Name = gameObject.name + iconName;
 			}
+#endif
 			else
 			{
 				Name = gameObject.name.TrimEnd();
@@ -120,12 +122,14 @@ namespace Assets.Scripts.AutomationServer
 					Text = string.Empty;
 				}
 
+#if APP_PLUGINS
 				//Get the clipboard data for the Error Dialog
 				if (Name.StartsWith("ErrorDialog"))
 				{
 					var clipboardText = Bejeweled.App.Instance.PlugIns.GetTextFromClipboard();
 					Text = string.IsNullOrEmpty(clipboardText) ? Text : Text + "\n" + clipboardText;
 				}
+#endif
 			}
 			catch (Exception)
 			{

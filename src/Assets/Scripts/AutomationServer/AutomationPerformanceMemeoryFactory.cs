@@ -1,3 +1,5 @@
+using UnityEngine;
+
 namespace Assets.Scripts.AutomationServer
 {
 	public class AutomationPerformanceMemeoryFactory
@@ -8,7 +10,11 @@ namespace Assets.Scripts.AutomationServer
 
 		public AutomationPerformanceMemory GetCheatPerformanceMemory()
 		{
-			return new AutomationPerformanceMemoryAndroid();
+			if (Application.platform == RuntimePlatform.Android)
+			{
+				return new AutomationPerformanceMemoryAndroid();
+			}
+			return new AutomationPerformanceMemoryDesktop();
 		}
 	}
 }

@@ -16,7 +16,15 @@ namespace Assets.Scripts.AutomationServer
 			AutomationRequest returnRequest = null;
 
 			var jsonWrapper = new AutomationJsonWrapper();
-			var jsonObject = jsonWrapper.Deserialize(request) as Dictionary<string, object>;
+			Dictionary<string, object> jsonObject;
+			try
+			{
+				jsonObject = jsonWrapper.Deserialize(request) as Dictionary<string, object>;
+			}
+			catch (Exception e)
+			{
+				return new AutomationRequestError() { Type = AutomationRequestType.Error, ErrorMessage = "Error parsing data \n" + request + "\n" + e.Message };
+			}
 
 			if (jsonObject != null && jsonObject.Keys.Count != 0)
 			{

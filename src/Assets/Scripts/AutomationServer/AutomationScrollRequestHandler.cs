@@ -86,7 +86,7 @@ namespace Assets.Scripts.AutomationServer
 
             if (!sentTouch)
             {
-                this.HandleRequest(request, "Fail: Unable to process scroll " + errorData);
+                controller.Send(new AutomationJsonWrapper().Serialize(AutomationObjectParser.ToJsonDictionary(this.HandleRequest(request, "Fail: Unable to process scroll " + errorData))));
             }
         }
 

@@ -72,9 +72,10 @@ namespace Assets.Scripts.AutomationServer
                         {
                             MessageLength = BitConverter.ToInt32(MessageLengthData, 0);
 
-                            if (MessageLength > MaximumMessageLengthBytes)
+                            if (MessageLength < 0 || MessageLength > MaximumMessageLengthBytes)
                             {
                                 //Throw let the server know we can't handle a message of this size.
+                                SetState(MessageParserState.ReadingMessageLength);
                                 throw new Exception();
                             }
 

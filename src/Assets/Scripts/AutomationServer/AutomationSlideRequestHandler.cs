@@ -69,7 +69,7 @@ namespace Assets.Scripts.AutomationServer
 
             if (!sentTouch)
             {
-                this.HandleRequest(request, "Fail: Unable to process slide " + errorData);
+                controller.Send(new AutomationJsonWrapper().Serialize(AutomationObjectParser.ToJsonDictionary(this.HandleRequest(request, "Fail: Unable to process slide " + errorData))));
             }
         }
 

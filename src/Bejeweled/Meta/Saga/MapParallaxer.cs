@@ -1,4 +1,4 @@
-using Bejeweled.App;
+using static Bejeweled.App;
 using Bejeweled.Meta.Saga;
 using Bejeweled.UI;
 using UnityEngine;

@@ -1,0 +1,40 @@
+// The host's part, as the Unity player does it: create what the boot scene holds, then run the
+// engine stand-in's frame loop until the game quits or the given number of frames has run.
+//   dotnet run --project player -- [--frames N] [--data DIR] [--automation-port N] [--automation-ws HOST:PORT]
+using System;
+using UnityEngine;
+using UnityEngine.StandIn;
+
+public static class Program
+{
+	public static int Main(string[] args)
+	{
+		int frames = 0;
+		int automationPort = 0;
+		string automationWebSocket = null;
+		for (int i = 0; i + 1 < args.Length; i += 2) {
+			switch (args[i]) {
+				case "--frames": frames = int.Parse(args[i + 1]); break;
+				case "--data": Engine.PersistentDataPath = args[i + 1]; break;
+				case "--automation-port": automationPort = int.Parse(args[i + 1]); break;
+				case "--automation-ws": automationWebSocket = args[i + 1]; break;
+				default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
+			}
+		}
+		// A client drives the game: frames then take the time they take on a device.
+		Engine.Paced = automationPort > 0 || automationWebSocket != null;
+		Boot(automationPort, automationWebSocket);
+		int ran = Engine.Run(frames);
+		Debug.Log("Player: " + ran + " frames run");
+		return 0;
+	}
+
+	// The boot scene: the App object, with the settings the player was given.
+	public static GameObject Boot(int automationPort = 0, string automationWebSocket = null)
+	{
+		GameObject app = new GameObject("App", typeof(Bejeweled.App));
+		app.GetComponent<Bejeweled.App>().AutomationPort = automationPort;
+		app.GetComponent<Bejeweled.App>().AutomationWebSocket = automationWebSocket;
+		return app;
+	}
+}

@@ -1,0 +1,7 @@
+namespace AutomationServer.PerformanceMetrics
+{
+    public interface CpuUsageTracker
+    {
+        string FormattedCpuUsage { get; }
+    }
+}

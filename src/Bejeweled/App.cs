@@ -1,0 +1,82 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Bejeweled.impl;
+using AutomationServer.Connections;
+using AutomationServer.PerformanceMetrics;
+
+namespace Bejeweled
+{
+	// The game's start: the one object of the boot scene. It lives across scenes, sets the game's
+	// services going and goes to the first scene.
+	public class App : MonoBehaviour, IApplication
+	{
+		public static IApplication Instance { get; private set; }
+
+		// The saga map, where the game begins.
+		public string FirstScene = "SagaPassiveMapSmart1";
+
+		// The automation server's port (it listens on loopback only); 0: no server.
+		public int AutomationPort;
+
+		// host:port of the automation client on this machine that the game connects out to over
+		// WebSocket; empty: no connection.
+		public string AutomationWebSocket;
+
+		private IEventManager TheEventManager;
+		private bool Initialized;
+
+		IEventManager IApplication.EventManager { get { return TheEventManager; } }
+		bool IApplication.IsInitialized { get { return Initialized; } }
+
+		private void Awake()
+		{
+			if (Instance != null) {
+				Destroy(gameObject);
+				return;
+			}
+			Instance = this;
+			DontDestroyOnLoad(gameObject);
+
+			TheEventManager = new EventManager();
+			Debug.Log("App: event manager started");
+		}
+
+		private void Start()
+		{
+			Initialized = true;
+			StartAutomation();
+			Debug.Log("App: initialized, loading " + FirstScene);
+			SceneManager.LoadScene(FirstScene);
+		}
+
+		// The automation connections that drive the game from outside, when they are set; the
+		// performance metrics cheat comes with them.
+		private void StartAutomation()
+		{
+			if (AutomationPort > 0) {
+				IAutomationConnection server = new AutomationServerController();
+				server.Initialize(AutomationPort);
+				server.StartConnection();
+				Debug.Log("App: automation server on 127.0.0.1:" + AutomationPort);
+			}
+			if (!string.IsNullOrEmpty(AutomationWebSocket)) {
+				int colon = AutomationWebSocket.LastIndexOf(':');
+				AutomationWebSocketClientController client = gameObject.AddComponent<AutomationWebSocketClientController>();
+				client.Initialize(int.Parse(AutomationWebSocket.Substring(colon + 1)));
+				GetComponent<AutomationWebSocketClient>().Url = "ws://" + AutomationWebSocket.Substring(0, colon);
+				client.StartConnection();
+				Debug.Log("App: automation WebSocket client to ws://" + AutomationWebSocket);
+			}
+			if (AutomationPort > 0 || !string.IsNullOrEmpty(AutomationWebSocket)) {
+				gameObject.AddComponent<PerformanceMetricsDisplay>();
+			}
+		}
+
+		private void OnDestroy()
+		{
+			if (ReferenceEquals(Instance, this)) {
+				Instance = null;
+			}
+		}
+	}
+}

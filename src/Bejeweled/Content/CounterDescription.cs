@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace Bejeweled.Content
+{
+	public class CounterDescription : ScriptableObject, ICounter
+	{
+		public string Key()
+		{
+			return name;
+		}
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace Bejeweled.Content
+{
+	/// <summary>
+	/// A level: its scene, keyed by its name in the campaigns.
+	/// </summary>
+	public class LevelDescription : ScriptableObject
+	{
+		public string SceneFilename;
+	}
+}

@@ -1,0 +1,9 @@
+namespace Bejeweled
+{
+	// The running game's services, as App.Instance hands them on.
+	public interface IApplication
+	{
+		IEventManager EventManager { get; }
+		bool IsInitialized { get; }
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Bejeweled
+{
+	/// <summary>
+	/// The pieces a board spawns from.
+	/// </summary>
+	public class SpawnPalette : ScriptableObject
+	{
+	}
+}

@@ -1,0 +1,22 @@
+// Stand-in for Unity's UIBehaviour (UnityEngine.EventSystems): the base of every UI component, a
+// MonoBehaviour whose lifecycle methods are protected virtuals the engine calls by name.
+namespace UnityEngine.EventSystems
+{
+    public abstract class UIBehaviour : MonoBehaviour
+    {
+        protected virtual void Awake() { }
+
+        protected virtual void OnEnable() { }
+
+        protected virtual void Start() { }
+
+        protected virtual void OnDisable() { }
+
+        protected virtual void OnDestroy() { }
+
+        public virtual bool IsActive()
+        {
+            return isActiveAndEnabled;
+        }
+    }
+}

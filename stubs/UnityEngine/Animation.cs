@@ -1,0 +1,92 @@
+// Stand-in for Unity's Animator (UnityEngine) and what it reads: nothing is animated. The animator
+// records the state it was told to play and the parameters it was given; with no animator
+// controller to run, no transition fires, so a state is only entered through Play. A state's length
+// is that of the controller's clip of the same name (a controller and its clips are art, which the
+// host supplies where it has them).
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class AnimationClip : Object
+    {
+        [SerializeField] private float m_Length;
+
+        public float length { get { return m_Length; } set { m_Length = value; } }
+    }
+
+    public class RuntimeAnimatorController : Object
+    {
+        [SerializeField] private AnimationClip[] m_AnimationClips = new AnimationClip[0];
+
+        public AnimationClip[] animationClips { get { return m_AnimationClips; } set { m_AnimationClips = value; } }
+    }
+
+    public struct AnimatorStateInfo
+    {
+        private readonly string m_Name;
+        private readonly float m_Length;
+
+        internal AnimatorStateInfo(string name, float length)
+        {
+            m_Name = name;
+            m_Length = length;
+        }
+
+        public float length
+        {
+            get { return m_Length; }
+        }
+
+        // A state answers to its own name and to its path in the base layer.
+        public bool IsName(string name)
+        {
+            return m_Name != null && (name == m_Name || name == "Base Layer." + m_Name);
+        }
+    }
+
+    public class Animator : Behaviour
+    {
+        [SerializeField] private RuntimeAnimatorController m_Controller;
+        private readonly Dictionary<string, bool> m_Bools = new Dictionary<string, bool>();
+        private readonly HashSet<string> m_Triggers = new HashSet<string>();
+        private string m_State;
+
+        public RuntimeAnimatorController runtimeAnimatorController
+        {
+            get { return m_Controller; }
+            set { m_Controller = value; }
+        }
+
+        public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity)
+        {
+            m_State = stateName;
+        }
+
+        public void SetTrigger(string name)
+        {
+            m_Triggers.Add(name);
+        }
+
+        public void SetBool(string name, bool value)
+        {
+            m_Bools[name] = value;
+        }
+
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+        {
+            return new AnimatorStateInfo(m_State, ClipLength(m_State));
+        }
+
+        private float ClipLength(string clipName)
+        {
+            if (m_Controller == null || clipName == null)
+                return 0f;
+            foreach (AnimationClip clip in m_Controller.animationClips)
+            {
+                if (clip != null && clip.name == clipName)
+                    return clip.length;
+            }
+            return 0f;
+        }
+    }
+}

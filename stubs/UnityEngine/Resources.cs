@@ -1,0 +1,185 @@
+// Stand-in for Unity's Resources, TextAsset and ScriptableObject (UnityEngine): assets loaded from
+// the folder Engine.ResourcesPath (src/Assets/Resources, copied to the output): .json/.txt/.bytes
+// files as TextAssets, or as a ScriptableObject whose serialized fields the .json overwrites (the type
+// asked for, or the one a top-level "m_Script" key names, as a Unity asset file names its script);
+// prefabs the host registered; a blank 1x1 placeholder for art, which is not shipped.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using Newtonsoft.Json.Linq;
+using UnityEngine.StandIn;
+
+namespace UnityEngine
+{
+	public class TextAsset : Object
+	{
+		private readonly byte[] m_Bytes;
+
+		public TextAsset() : this("") { }
+		public TextAsset(string text) { m_Bytes = Encoding.UTF8.GetBytes(text ?? ""); }
+		internal TextAsset(byte[] bytes) { m_Bytes = bytes; }
+
+		public byte[] bytes { get { return m_Bytes; } }
+		public string text
+		{
+			get
+			{
+				string s = Encoding.UTF8.GetString(m_Bytes);
+				return s.Length > 0 && s[0] == '\uFEFF' ? s.Substring(1) : s;
+			}
+		}
+		public override string ToString() { return text; }
+	}
+
+	public class ScriptableObject : Object
+	{
+		public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
+		public static ScriptableObject CreateInstance(Type type)
+		{
+			ScriptableObject so = Make(type);
+			if (so != null) so.Born();
+			return so;
+		}
+
+		private static ScriptableObject Make(Type type)
+		{
+			if (type == null || type.IsAbstract || !typeof(ScriptableObject).IsAssignableFrom(type)) {
+				Debug.LogError("Instance of " + type + " couldn't be created because there is no script with that name.");
+				return null;
+			}
+			return (ScriptableObject)Activator.CreateInstance(type, true);
+		}
+
+		// An asset: its serialized fields come from the JSON before Awake and OnEnable, as Unity
+		// deserializes an asset before it wakes it (references to other assets and objects stored in
+		// it included: Resources.AssetReferences.cs).
+		internal static ScriptableObject FromJson(Type type, string json, string name)
+		{
+			ScriptableObject so = Make(type);
+			if (so == null) return null;
+			so.name = name;
+			AssetJson.Overwrite(json, so);
+			so.Born();
+			return so;
+		}
+
+		internal void Born()
+		{
+			Engine.Register(this);
+			Messages.Call(this, "Awake");
+			Messages.Call(this, "OnEnable");
+		}
+
+		internal override void DestroyNow()
+		{
+			Messages.Call(this, "OnDisable");
+			Messages.Call(this, "OnDestroy");
+			base.DestroyNow();
+			Engine.Unregister(this);
+		}
+	}
+
+	public static class Resources
+	{
+		private static readonly string[] s_Extensions = { ".json", ".txt", ".bytes", ".xml", ".csv" };
+		private static readonly Dictionary<string, Object> s_Loaded = new Dictionary<string, Object>();
+		internal static readonly Dictionary<string, GameObject> Prefabs = new Dictionary<string, GameObject>();
+
+		internal static void Clear() { s_Loaded.Clear(); Prefabs.Clear(); }
+
+		public static Object Load(string path) { return Load(path, typeof(Object)); }
+		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
+
+		public static Object Load(string path, Type systemTypeInstance)
+		{
+			if (path == null) return null;
+			path = path.Replace('\\', '/');
+			string key = systemTypeInstance.FullName + "|" + path;
+			Object found;
+			if (s_Loaded.TryGetValue(key, out found) && found) return found;
+			found = LoadNew(path, systemTypeInstance);
+			if (found) s_Loaded[key] = found;
+			return found;
+		}
+
+		private static Object LoadNew(string path, Type type)
+		{
+			GameObject prefab;
+			if (Prefabs.TryGetValue(path, out prefab) && prefab) {
+				if (type.IsInstanceOfType(prefab)) return prefab;
+				return typeof(Component).IsAssignableFrom(type) || type.IsInterface ? prefab.GetComponent(type) : null;
+			}
+			string name = Path.GetFileName(path);
+			foreach (string ext in s_Extensions) {
+				string file = Path.Combine(Engine.ResourcesPath, path + ext);
+				if (!File.Exists(file)) continue;
+				byte[] bytes = File.ReadAllBytes(file);
+				Type script = typeof(ScriptableObject).IsAssignableFrom(type) ? type : ext == ".json" && type.IsAssignableFrom(typeof(ScriptableObject)) ? ScriptNamed(bytes) : null;
+				Object asset;
+				if (script != null && type.IsAssignableFrom(script))
+					asset = ScriptableObject.FromJson(script, new TextAsset(bytes).text, name);
+				else if (type.IsAssignableFrom(typeof(TextAsset)))
+					asset = new TextAsset(bytes);
+				else
+					continue;
+				if (asset) asset.name = name;
+				return asset;
+			}
+			if (type == typeof(Texture2D) || type == typeof(Texture) || type == typeof(Sprite)) {
+				var texture = new Texture2D(1, 1);
+				texture.name = name;
+				if (type != typeof(Sprite)) return texture;
+				Sprite sprite = Sprite.Create(texture, new Rect(0f, 0f, 1f, 1f), new Vector2(0.5f, 0.5f));
+				sprite.name = name;
+				return sprite;
+			}
+			return null;
+		}
+
+		// The ScriptableObject type a JSON asset names in its top-level "m_Script" key, if any.
+		private static Type ScriptNamed(byte[] bytes)
+		{
+			JObject json;
+			try { json = JObject.Parse(new TextAsset(bytes).text); } catch (Exception) { return null; }
+			string script = (string)json["m_Script"];
+			if (script == null) return null;
+			foreach (System.Reflection.Assembly a in AppDomain.CurrentDomain.GetAssemblies()) {
+				Type[] types;
+				try { types = a.GetTypes(); } catch (System.Reflection.ReflectionTypeLoadException e) { types = e.Types; }
+				foreach (Type t in types)
+					if (t != null && (t.FullName == script || t.Name == script) && typeof(ScriptableObject).IsAssignableFrom(t)) return t;
+			}
+			return null;
+		}
+
+		public static T[] LoadAll<T>(string path) where T : Object
+		{
+			path = path.Replace('\\', '/').Trim('/');
+			var names = new List<string>();
+			string dir = Path.Combine(Engine.ResourcesPath, path);
+			if (Directory.Exists(dir))
+				foreach (string file in Directory.GetFiles(dir, "*", SearchOption.AllDirectories)) {
+					string rel = Path.GetRelativePath(Engine.ResourcesPath, file).Replace('\\', '/');
+					rel = rel.Substring(0, rel.Length - Path.GetExtension(rel).Length);
+					if (!names.Contains(rel)) names.Add(rel);
+				}
+			foreach (string p in Prefabs.Keys)
+				if ((path.Length == 0 || p.StartsWith(path + "/")) && !names.Contains(p)) names.Add(p);
+			var found = new List<T>();
+			foreach (string n in names) {
+				T o = Load<T>(n);
+				if (o) found.Add(o);
+			}
+			return found.ToArray();
+		}
+
+		public static void UnloadAsset(Object assetToUnload)
+		{
+			var keys = new List<string>();
+			foreach (KeyValuePair<string, Object> kv in s_Loaded)
+				if (ReferenceEquals(kv.Value, assetToUnload)) keys.Add(kv.Key);
+			foreach (string k in keys) s_Loaded.Remove(k);
+		}
+	}
+}

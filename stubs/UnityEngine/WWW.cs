@@ -1,0 +1,91 @@
+// Stand-in for Unity's WWW (UnityEngine): a real download of the URL (http, https or file) on a
+// worker thread; a coroutine that yields it resumes once it is done. texture reads the size of a
+// PNG or JPEG answer; its pixels are not decoded (nothing is drawn) and an answer that is not an
+// image gives Unity's 8x8 stand-in texture.
+using System;
+using System.IO;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+    public class WWW : CustomYieldInstruction, IDisposable
+    {
+        private static readonly HttpClient s_Client = new HttpClient();
+
+        private readonly Task<byte[]> m_Download;
+        private Texture2D m_Texture;
+
+        public WWW(string url)
+        {
+            this.url = url;
+            m_Download = Task.Run(() => Download(url));
+        }
+
+        public string url { get; private set; }
+
+        public bool isDone
+        {
+            get { return m_Download.IsCompleted; }
+        }
+
+        public string error
+        {
+            get
+            {
+                if (!m_Download.IsCompleted)
+                    return null;
+                if (m_Download.IsFaulted)
+                    return m_Download.Exception.GetBaseException().Message;
+                return null;
+            }
+        }
+
+        public byte[] bytes
+        {
+            get { return m_Download.IsCompleted && !m_Download.IsFaulted ? m_Download.Result : new byte[0]; }
+        }
+
+        public string text
+        {
+            get { return Encoding.UTF8.GetString(bytes); }
+        }
+
+        public Texture2D texture
+        {
+            get
+            {
+                if (m_Texture == null)
+                {
+                    Texture2D texture = new Texture2D(8, 8);
+                    texture.LoadImageSize(bytes);
+                    m_Texture = texture;
+                }
+                return m_Texture;
+            }
+        }
+
+        public void Dispose()
+        {
+        }
+
+        // Yielding a WWW waits until the download is done.
+        public override bool keepWaiting
+        {
+            get { return !isDone; }
+        }
+
+        private static async Task<byte[]> Download(string url)
+        {
+            Uri uri = new Uri(url);
+            if (uri.IsFile)
+                return File.ReadAllBytes(uri.LocalPath);
+            using (HttpResponseMessage response = await s_Client.GetAsync(uri))
+            {
+                response.EnsureSuccessStatusCode();
+                return await response.Content.ReadAsByteArrayAsync();
+            }
+        }
+    }
+}

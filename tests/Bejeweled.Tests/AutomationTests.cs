@@ -1,0 +1,322 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Net;
+using System.Net.WebSockets;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using Newtonsoft.Json.Linq;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.StandIn;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Bejeweled.Tests
+{
+	// The automation server, driven as its user drives it: a client on loopback TCP talking to a game
+	// started as the player starts it. The game runs on the test's thread, so the client pumps frames
+	// while it waits for a reply.
+	public class AutomationTests : IDisposable
+	{
+		private static readonly TimeSpan ReplyTimeout = TimeSpan.FromSeconds(10);
+
+		private readonly int port = FreePort();
+		private TcpClient client;
+		private int clicks;
+
+		public AutomationTests()
+		{
+			GameRun.Start(3, port);
+			// The server starts listening on its own thread.
+			Stopwatch clock = Stopwatch.StartNew();
+			while (client == null)
+			{
+				try
+				{
+					client = Connect();
+				}
+				catch (SocketException)
+				{
+					Assert.True(clock.Elapsed < ReplyTimeout, "the automation server does not listen");
+					Thread.Sleep(10);
+				}
+			}
+		}
+
+		public void Dispose()
+		{
+			client.Dispose();
+		}
+
+		// A button in the middle of a screen-space overlay canvas, over the 1080x1920 screen.
+		private GameObject AddButton()
+		{
+			GameObject canvas = new GameObject("Canvas", typeof(RectTransform), typeof(Canvas), typeof(GraphicRaycaster));
+			new GameObject("EventSystem", typeof(EventSystem));
+			GameObject button = new GameObject("PlayButton", typeof(RectTransform), typeof(Image), typeof(Button));
+			button.transform.SetParent(canvas.transform, false);
+			button.GetComponent<Button>().onClick.AddListener(() => clicks++);
+			return button;
+		}
+
+		private class PressRecorder : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
+		{
+			public string Presses = "";
+			public void OnPointerDown(PointerEventData eventData) { Presses += "down@" + eventData.position.y + " "; }
+			public void OnPointerUp(PointerEventData eventData) { Presses += "up@" + eventData.position.y; }
+		}
+
+		[Fact]
+		public void TapAndTapMovingRunTheButtonsOnClick()
+		{
+			AddButton();
+
+			Send("{\"Tap\":{\"Type\":\"Tap\",\"Name\":\"PlayButton\",\"X\":540,\"Y\":960,\"RenderInfo\":\"Overlay\"}}");
+			JToken tap = Reply()["ResponseMessage"];
+			Send("{\"tapmoving\":{\"Type\":\"TapMoving\",\"Name\":\"PlayButton\"}}");
+			JToken tapMoving = Reply()["ResponseMessage"];
+			Send("{\"Tap\":{\"Type\":\"Tap\",\"Name\":\"Nothing\",\"X\":10,\"Y\":10}}");
+			JToken missed = Reply()["ResponseMessage"];
+
+			Assert.Equal("Tap", (string)tap["ResquestType"]);
+			Assert.Equal("Pass", (string)tap["TextResponseMessage"]);
+			Assert.Equal("TapMoving", (string)tapMoving["ResquestType"]);
+			Assert.Equal("Pass", (string)tapMoving["TextResponseMessage"]);
+			Assert.StartsWith("Fail - tap not sent. Name:Nothing", (string)missed["TextResponseMessage"]);
+			Assert.Equal(2, clicks);
+		}
+
+		[Fact]
+		public void ScrollAndSlidePressAndReleaseTheObjectAndReplyWhenDone()
+		{
+			PressRecorder target = AddButton().AddComponent<PressRecorder>();
+
+			Send("{\"Scroll\":{\"Type\":\"Scroll\",\"Name\":\"PlayButton\",\"RenderInfo\":\"Overlay\",\"ItemX\":540,\"ItemY\":960,"
+				+ "\"StartX\":540,\"StartY\":960,\"EndX\":540,\"EndY\":700}}");
+			float sent = Time.time;
+			JToken scroll = Reply()["ResponseMessage"];
+			Assert.Equal("Scroll", (string)scroll["ResquestType"]);
+			Assert.Equal("Pass", (string)scroll["TextResponseMessage"]);
+			Assert.True(Time.time - sent >= 1f);
+			Assert.Equal("down@960 up@700", target.Presses);
+
+			Send("{\"Slide\":{\"Type\":\"Slide\",\"Name\":\"PlayButton\"}}");
+			Assert.Equal("Pass", (string)Reply()["ResponseMessage"]["TextResponseMessage"]);
+			Send("{\"Slide\":{\"Type\":\"Slide\",\"Name\":\"Nothing\"}}");
+			Assert.Equal("Fail: Unable to process slide No game object found with name: Nothing",
+				(string)Reply()["ResponseMessage"]["TextResponseMessage"]);
+		}
+
+		[Fact]
+		public void ScreenshotIsABlankPngOfTheScreenSize()
+		{
+			Send("{\"Screenshot\":{\"Type\":\"Screenshot\"}}");
+			byte[] png = Convert.FromBase64String((string)Reply()["ResponseMessage"]["TextResponseMessage"]);
+
+			Assert.Equal(new byte[] { 137, 80, 78, 71 }, png.Take(4));
+			Assert.Equal(Screen.width, (png[16] << 24) | (png[17] << 16) | (png[18] << 8) | png[19]);
+			Assert.Equal(Screen.height, (png[20] << 24) | (png[21] << 16) | (png[22] << 8) | png[23]);
+		}
+
+		[Fact]
+		public void HierarchyIsTheLiveObjectTree()
+		{
+			GameObject button = AddButton();
+			GameObject label = new GameObject("Label", typeof(RectTransform), typeof(Text));
+			label.transform.SetParent(button.transform, false);
+			label.GetComponent<Text>().text = "Play";
+			button.GetComponent<Button>().enabled = false;
+
+			Send("{\"GetMessageHierarchy\":{\"Type\":\"GetMessageHierarchy\"}}");
+			JArray roots = (JArray)Reply()["ResponseMessage"]["JsonGameObjectList"];
+
+			Assert.Contains(roots, r => (string)r["Name"] == "App");
+			JToken canvas = roots.Single(r => (string)r["Name"] == "Canvas");
+			JToken play = canvas["Children"].Single();
+			Assert.Equal("PlayButton", (string)play["Name"]);
+			Assert.Equal(540f, (float)play["PosX"]);
+			Assert.Equal(960f, (float)play["PosY"]);
+			Assert.Equal("Overlay", (string)play["RenderInfo"]);
+			Assert.True((bool)play["Visible"]);
+			Assert.False((bool)play["Tappable"]);
+			Assert.Equal("Play", (string)play["Children"].Single()["Text"]);
+		}
+
+		[Fact]
+		public void CheatTogglesThePerformanceMetricsWithFiguresOfThisMachine()
+		{
+			Send("{\"Cheat\":{\"Type\":\"Cheat\",\"CheatKey\":\"TogglePerformanceMetricsCheat\"}}");
+			Assert.Equal("Pass", (string)Reply()["ResponseMessage"]["TextResponseMessage"]);
+			Engine.Run(40);
+			string metrics = GameObject.Find("PerformanceMetrics").GetComponent<Text>().text;
+			Assert.Matches(@"^FPS 30 \(now 30, min 30, under 15: 0\) CPU \d+% Memory \d+\.\d MB$", metrics);
+			Assert.NotEqual("Memory 0.0 MB", metrics.Substring(metrics.IndexOf("Memory")));
+
+			Send("{\"Cheat\":{\"Type\":\"Cheat\",\"CheatKey\":\"TogglePerformanceMetricsCheat\"}}");
+			Reply();
+			Assert.Null(GameObject.Find("PerformanceMetrics"));
+			Send("{\"Cheat\":{\"Type\":\"Cheat\",\"CheatKey\":\"WinGame\"}}");
+			Assert.Equal("Fail - unknown cheat: WinGame", (string)Reply()["ResponseMessage"]["TextResponseMessage"]);
+		}
+
+		[Fact]
+		public void KeepAliveHasNoReplyAndQuitStopsTheGameAndTheServer()
+		{
+			Send("{\"KeepAlive\":{\"Type\":\"KeepAlive\"}}");
+			Send("{\"Cheat\":{\"Type\":\"Cheat\",\"CheatKey\":\"none\"}}");
+			Assert.Equal("Cheat", (string)Reply()["ResponseMessage"]["ResquestType"]);
+
+			Send("{\"Quit\":{\"Type\":\"Quit\"}}");
+			Assert.Null(Reply());
+			Assert.True(Engine.IsQuitting);
+			Assert.Throws<SocketException>(() => Connect());
+		}
+
+		[Fact]
+		public void UnknownOrBadRequestsGetTheErrorReply()
+		{
+			Send("{\"Fly\":{\"Type\":\"Tap\"}}");
+			JToken unknown = Reply()["ResponseMessage"];
+			Send("{\"Tap\": nope");
+			JToken badJson = Reply()["ResponseMessage"];
+			Send("{\"Tap\":{\"Name\":\"PlayButton\"}}");
+			JToken noType = Reply()["ResponseMessage"];
+			Send("{\"Tap\":{\"Type\":\"Tap\",\"X\":\"left\"}}");
+			JToken badField = Reply()["ResponseMessage"];
+			Send("{}");
+			JToken empty = Reply()["ResponseMessage"];
+
+			Assert.Equal("Assets.Scripts.AutomationServer.AutomationRequestError", (string)unknown["ResquestType"]);
+			Assert.Equal("Unknown Request Type fly", (string)unknown["TextResponseMessage"]);
+			Assert.StartsWith("Error parsing data", (string)badJson["TextResponseMessage"]);
+			Assert.Equal("None", (string)noType["ResquestType"]);
+			Assert.Equal("Unsupported Request Type or Invalid Json", (string)noType["TextResponseMessage"]);
+			Assert.StartsWith("Error parsing data", (string)badField["TextResponseMessage"]);
+			Assert.Equal("AutomationReuqest was null", (string)empty["TextResponseMessage"]);
+		}
+
+		[Fact]
+		public void FramesAreLengthPrefixedAndAFrameOverTheCapDropsOnlyThatClient()
+		{
+			byte[] one = Frame("{\"Cheat\":{\"Type\":\"Cheat\",\"CheatKey\":\"é\"}}");
+			byte[] two = Frame("{\"Cheat\":{\"Type\":\"Cheat\",\"CheatKey\":\"b\"}}");
+			byte[] both = one.Concat(two).ToArray();
+			client.GetStream().Write(both, 0, 3);
+			Thread.Sleep(50);
+			client.GetStream().Write(both, 3, both.Length - 3);
+			Assert.Equal("Fail - unknown cheat: é", (string)Reply()["ResponseMessage"]["TextResponseMessage"]);
+			Assert.Equal("Fail - unknown cheat: b", (string)Reply()["ResponseMessage"]["TextResponseMessage"]);
+
+			client.GetStream().Write(BitConverter.GetBytes(1048576 + 1), 0, 4);
+			Assert.Null(Reply());
+
+			client.Dispose();
+			client = Connect();
+			Send("{\"Cheat\":{\"Type\":\"Cheat\",\"CheatKey\":\"c\"}}");
+			Assert.Equal("Fail - unknown cheat: c", (string)Reply()["ResponseMessage"]["TextResponseMessage"]);
+		}
+
+		[Fact]
+		public void WebSocketClientConnectsOutAndServesTheSameRequests()
+		{
+			int clientPort = FreePort();
+			using (HttpListener listener = new HttpListener())
+			{
+				listener.Prefixes.Add("http://127.0.0.1:" + clientPort + "/");
+				listener.Start();
+				Task<HttpListenerContext> request = listener.GetContextAsync();
+				GameRun.Start(3, 0, "127.0.0.1:" + clientPort);
+				var socket = Pump(Pump(request).AcceptWebSocketAsync(null)).WebSocket;
+
+				byte[] hierarchy = Encoding.UTF8.GetBytes("{\"GetMessageHierarchy\":{\"Type\":\"GetMessageHierarchy\"}}");
+				Pump(socket.SendAsync(new ArraySegment<byte>(hierarchy), WebSocketMessageType.Text, true, CancellationToken.None));
+				byte[] buffer = new byte[65536];
+				int length = Pump(socket.ReceiveAsync(new ArraySegment<byte>(buffer), CancellationToken.None)).Count;
+				JObject reply = JObject.Parse(Encoding.UTF8.GetString(buffer, 0, length));
+
+				Assert.Equal("GetMessageHierarchy", (string)reply["ResponseMessage"]["ResquestType"]);
+				Assert.Contains(reply["ResponseMessage"]["JsonGameObjectList"], r => (string)r["Name"] == "App");
+			}
+		}
+
+		private static T Pump<T>(Task<T> task)
+		{
+			Pump((Task)task);
+			return task.Result;
+		}
+
+		private static void Pump(Task task)
+		{
+			Stopwatch clock = Stopwatch.StartNew();
+			while (!task.IsCompleted)
+			{
+				Assert.True(clock.Elapsed < ReplyTimeout, "no answer over the WebSocket");
+				Engine.Step();
+				Thread.Sleep(1);
+			}
+		}
+
+		private static int FreePort()
+		{
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int free = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			return free;
+		}
+
+		private TcpClient Connect()
+		{
+			return new TcpClient("127.0.0.1", port);
+		}
+
+		private static byte[] Frame(string json)
+		{
+			byte[] body = Encoding.UTF8.GetBytes(json);
+			return BitConverter.GetBytes(body.Length).Concat(body).ToArray();
+		}
+
+		private void Send(string json)
+		{
+			byte[] frame = Frame(json);
+			client.GetStream().Write(frame, 0, frame.Length);
+		}
+
+		// The next reply, pumping frames while it comes; null when the server closes the connection.
+		private JObject Reply()
+		{
+			byte[] length = Read(4);
+			byte[] body = length != null ? Read(BitConverter.ToInt32(length, 0)) : null;
+			return body != null ? JObject.Parse(Encoding.UTF8.GetString(body)) : null;
+		}
+
+		private byte[] Read(int count)
+		{
+			byte[] data = new byte[count];
+			int got = 0;
+			Stopwatch clock = Stopwatch.StartNew();
+			while (got < count)
+			{
+				Assert.True(clock.Elapsed < ReplyTimeout, "no reply from the automation server");
+				if (!client.Client.Poll(1000, SelectMode.SelectRead))
+				{
+					if (!Engine.IsQuitting)
+					{
+						Engine.Step();
+					}
+					continue;
+				}
+				int read = client.GetStream().Read(data, got, count - got);
+				if (read == 0)
+				{
+					return null;
+				}
+				got += read;
+			}
+			return data;
+		}
+	}
+}

@@ -1,0 +1,21 @@
+using System.IO;
+using UnityEngine.StandIn;
+using Xunit;
+
+// The engine stand-in is one static world: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Bejeweled.Tests
+{
+	// Starts the game as the player does, in a fresh world and a fresh data folder.
+	public static class GameRun
+	{
+		public static void Start(int frames = 3, int automationPort = 0, string automationWebSocket = null)
+		{
+			Engine.Reset();
+			Engine.PersistentDataPath = Path.Combine(Path.GetTempPath(), "bejeweled-tests", Path.GetRandomFileName());
+			Program.Boot(automationPort, automationWebSocket);
+			Engine.Run(frames);
+		}
+	}
+}
