@@ -23,9 +23,11 @@ namespace Bejeweled
 		public string AutomationWebSocket;
 
 		private IEventManager TheEventManager;
+		private IPlugIns ThePlugIns;
 		private bool Initialized;
 
 		IEventManager IApplication.EventManager { get { return TheEventManager; } }
+		IPlugIns IApplication.PlugIns { get { return ThePlugIns; } }
 		bool IApplication.IsInitialized { get { return Initialized; } }
 
 		private void Awake()
@@ -38,6 +40,7 @@ namespace Bejeweled
 			DontDestroyOnLoad(gameObject);
 
 			TheEventManager = new EventManager();
+			ThePlugIns = new PlugIns();
 			Debug.Log("App: event manager started");
 		}
 

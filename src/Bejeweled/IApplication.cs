@@ -4,6 +4,7 @@ namespace Bejeweled
 	public interface IApplication
 	{
 		IEventManager EventManager { get; }
+		IPlugIns PlugIns { get; }
 		bool IsInitialized { get; }
 	}
 }

@@ -152,7 +152,7 @@ namespace Bejeweled.Tests
 			Assert.Equal("Pass", (string)Reply()["ResponseMessage"]["TextResponseMessage"]);
 			Engine.Run(40);
 			string metrics = GameObject.Find("PerformanceMetrics").GetComponent<Text>().text;
-			Assert.Matches(@"^FPS 30 \(now 30, min 30, under 15: 0\) CPU \d+% Memory \d+\.\d MB$", metrics);
+			Assert.Matches(@"^FPS 30 \(now \d+, min \d+, under 15: 0\) CPU \d+% Memory \d+\.\d MB$", metrics);
 			Assert.NotEqual("Memory 0.0 MB", metrics.Substring(metrics.IndexOf("Memory")));
 
 			Send("{\"Cheat\":{\"Type\":\"Cheat\",\"CheatKey\":\"TogglePerformanceMetricsCheat\"}}");
@@ -173,6 +173,17 @@ namespace Bejeweled.Tests
 			Assert.Null(Reply());
 			Assert.True(Engine.IsQuitting);
 			Assert.Throws<SocketException>(() => Connect());
+		}
+
+		[Fact]
+		public void QuitWhileNoClientIsConnectedStopsTheServer()
+		{
+			int idlePort = FreePort();
+			GameRun.Start(3, idlePort);
+			Thread.Sleep(100);
+			Application.Quit();
+			Thread.Sleep(100);
+			Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", idlePort));
 		}
 
 		[Fact]

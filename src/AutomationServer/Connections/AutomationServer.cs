@@ -65,7 +65,14 @@ namespace AutomationServer.Connections
                 tcpListener.BeginAcceptTcpClient((ar) =>
                 {
                     TcpListener tcpListenerAsync = (TcpListener)(ar.AsyncState);
-                    client = tcpListenerAsync.EndAcceptTcpClient(ar);
+                    try
+                    {
+                        client = tcpListenerAsync.EndAcceptTcpClient(ar);
+                    }
+                    catch (ObjectDisposedException)
+                    {
+                        //The listener was stopped while awaiting a connection: there is no client.
+                    }
                 }, tcpListener);
 
                 while (true)
