@@ -11,7 +11,7 @@ namespace Assets.Scripts.AutomationServer
 	{
 		public const string OverlayRenderInfo = "Overlay";
 
-		// Every active object, each root followed by its children.
+		// Every active object (the first one hosts the components of the asynchronous requests).
 		public static ArrayList GetGameObjects()
 		{
 			return new ArrayList(Object.FindObjectsOfType(typeof(GameObject)));

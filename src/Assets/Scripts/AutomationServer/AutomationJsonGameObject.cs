@@ -122,14 +122,12 @@ namespace Assets.Scripts.AutomationServer
 					Text = string.Empty;
 				}
 
-#if APP_PLUGINS
 				//Get the clipboard data for the Error Dialog
 				if (Name.StartsWith("ErrorDialog"))
 				{
 					var clipboardText = Bejeweled.App.Instance.PlugIns.GetTextFromClipboard();
 					Text = string.IsNullOrEmpty(clipboardText) ? Text : Text + "\n" + clipboardText;
 				}
-#endif
 			}
 			catch (Exception)
 			{
