@@ -50,7 +50,6 @@ namespace Assets.Scripts.AutomationServer
 			{
 				Name = gameObject.GetComponent<AutomationFindable>().AutomationId;
 			}
-#if GAME_UI_WIDGETS
 			else if (gameObject.GetComponent<SelectARecipeWidget>() != null)
 			{
 				var widget = gameObject.GetComponent<SelectARecipeWidget>();
@@ -80,7 +79,6 @@ namespace Assets.Scripts.AutomationServer
 				var iconName = "_" + widget.icon.mainTexture.name;
 				Name = gameObject.name + iconName;
 			}
-#endif
 			else
 			{
 				Name = gameObject.name.TrimEnd();

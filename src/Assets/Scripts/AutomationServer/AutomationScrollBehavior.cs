@@ -20,7 +20,6 @@ namespace Assets.Scripts.AutomationServer
 		private IEnumerator ScrollCoroutine(AutomationScrollRequest request, IAutomationConnection controller, GameObject parentObject,
 			PointerEventData pointerEventStartDrag, PointerEventData pointerEventEndDrag)
 		{
-#if GAME_UI_WIDGETS
 			if (parentObject.GetComponent<DragHandlerHelper>() != null)
 			{
 				ExecuteEvents.Execute<IBeginDragHandler>(parentObject, pointerEventStartDrag, ExecuteEvents.beginDragHandler);
@@ -30,7 +29,6 @@ namespace Assets.Scripts.AutomationServer
 				ExecuteEvents.Execute<IEndDragHandler>(parentObject, pointerEventEndDrag, ExecuteEvents.endDragHandler);
 			}
 			else
-#endif
 			{
 				ExecuteEvents.Execute<IPointerDownHandler>(parentObject, pointerEventStartDrag, ExecuteEvents.pointerDownHandler);
 				yield return new WaitForSeconds(1.0f);

@@ -18,7 +18,6 @@ namespace Assets.Scripts.AutomationServer
         }
 
 		private IEnumerator SlideCoroutine(AutomationSlideRequest request, IAutomationConnection controller, GameObject parentObject, PointerEventData pointerEventStartDrag, PointerEventData pointerEventEndDrag){
-#if GAME_UI_WIDGETS
 		    if (parentObject.GetComponent<DragHandlerHelper>() != null)
 			{
 				//First drag
@@ -35,7 +34,6 @@ namespace Assets.Scripts.AutomationServer
         		ExecuteEvents.Execute(parentObject, pointerEventEndDrag, ExecuteEvents.endDragHandler);
 			}
 			else
-#endif
 			{
 				//Press
             	ExecuteEvents.Execute(parentObject, pointerEventStartDrag, ExecuteEvents.pointerDownHandler);

@@ -64,7 +64,7 @@ namespace Assets.Scripts.AutomationServer
 										{
 											if(gameObj.activeInHierarchy){
 												
-#if GAME_UI_WIDGETS
+#if CINEMATICS
 											  if (gameObj.GetComponent<Button>() != null || gameObj.GetComponent<UIButton>() != null || gameObj.GetComponent<Toggle>() != null || gameObj.GetComponent<UIToggle>() != null || gameObj.GetComponent<IntroPage1Controller>() != null || gameObj.GetComponent<IntroPage2Controller>() != null)
 #else
 											  if (gameObj.GetComponent<Button>() != null || gameObj.GetComponent<UIButton>() != null || gameObj.GetComponent<Toggle>() != null || gameObj.GetComponent<UIToggle>() != null)
@@ -130,7 +130,7 @@ namespace Assets.Scripts.AutomationServer
 				UnityEngine.Debug.Log("Tap on parent GameObject: " + parentGameObject.name + " Child Object: " + gameObj.name);
 				
 			}
-#if GAME_UI_WIDGETS
+#if CINEMATICS
 			else if (gameObj.GetComponent<IntroPage1Controller>() != null || gameObj.GetComponent<IntroPage2Controller>() != null)
             {
             	Bejeweled.App.Instance.EventManager.SendEvent<Bejeweled.Events.FakeCinematicTouchEvent>(new Bejeweled.Events.FakeCinematicTouchEvent());
