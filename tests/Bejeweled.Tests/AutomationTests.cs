@@ -105,6 +105,14 @@ namespace Bejeweled.Tests
 
 			Send("{\"Slide\":{\"Type\":\"Slide\",\"Name\":\"PlayButton\"}}");
 			Assert.Equal("Pass", (string)Reply()["ResponseMessage"]["TextResponseMessage"]);
+			// A drag area gets a drag in place of the press.
+			int drags = 0;
+			GameObject area = new GameObject("WheelArea", typeof(RectTransform), typeof(DragHandlerHelper));
+			area.GetComponent<DragHandlerHelper>().OnDragEnded += data => drags++;
+			Send("{\"Slide\":{\"Type\":\"Slide\",\"Name\":\"WheelArea\"}}");
+			Assert.Equal("Pass", (string)Reply()["ResponseMessage"]["TextResponseMessage"]);
+			Assert.Equal(1, drags);
+
 			Send("{\"Slide\":{\"Type\":\"Slide\",\"Name\":\"Nothing\"}}");
 			Assert.Equal("Fail: Unable to process slide No game object found with name: Nothing",
 				(string)Reply()["ResponseMessage"]["TextResponseMessage"]);
@@ -129,11 +137,16 @@ namespace Bejeweled.Tests
 			label.transform.SetParent(button.transform, false);
 			label.GetComponent<Text>().text = "Play";
 			button.GetComponent<Button>().enabled = false;
+			// A boost's icon is named with its boost.
+			Bejeweled.Ui.RecipeIcon icon = new GameObject("BoostIcon").AddComponent<Bejeweled.Ui.RecipeIcon>();
+			icon.Boost = ScriptableObject.CreateInstance<Bejeweled.Content.BoostDescription>();
+			icon.Boost._Key = "Hammer";
 
 			Send("{\"GetMessageHierarchy\":{\"Type\":\"GetMessageHierarchy\"}}");
 			JArray roots = (JArray)Reply()["ResponseMessage"]["JsonGameObjectList"];
 
 			Assert.Contains(roots, r => (string)r["Name"] == "App");
+			Assert.Contains(roots, r => (string)r["Name"] == "BoostIcon_Hammer");
 			JToken canvas = roots.Single(r => (string)r["Name"] == "Canvas");
 			JToken play = canvas["Children"].Single();
 			Assert.Equal("PlayButton", (string)play["Name"]);
