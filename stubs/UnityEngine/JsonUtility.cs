@@ -13,7 +13,7 @@ namespace UnityEngine
 	public static class JsonUtility
 	{
 		private static readonly JsonSerializerSettings s_Settings = new JsonSerializerSettings {
-			ContractResolver = new UnityContractResolver(),
+			ContractResolver = new UnityContractResolver(false),
 			ObjectCreationHandling = ObjectCreationHandling.Replace,
 			ConstructorHandling = ConstructorHandling.AllowNonPublicDefaultConstructor,
 			MissingMemberHandling = MissingMemberHandling.Ignore,
@@ -48,23 +48,6 @@ namespace UnityEngine
 				JsonConvert.PopulateObject(json, objectToOverwrite, s_Settings);
 			} catch (JsonException e) {
 				throw new ArgumentException("JSON parse error: " + e.Message, e);
-			}
-		}
-
-		private sealed class UnityContractResolver : DefaultContractResolver
-		{
-			protected override List<MemberInfo> GetSerializableMembers(Type objectType)
-			{
-				return new List<MemberInfo>(SerializedFields.Of(objectType, false));
-			}
-
-			protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
-			{
-				JsonProperty p = base.CreateProperty(member, memberSerialization);
-				p.PropertyName = member.Name;
-				p.Readable = p.Writable = true;
-				p.Ignored = false;
-				return p;
 			}
 		}
 	}
@@ -107,6 +90,28 @@ namespace UnityEngine
 			if (t.IsAbstract || t.IsInterface || t.IsPointer || typeof(Delegate).IsAssignableFrom(t)) return false;
 			if (t.Namespace != null && t.Namespace.StartsWith("System")) return false;
 			return t.IsDefined(typeof(SerializableAttribute), false);
+		}
+	}
+
+	// Unity's field rules; an asset's own fields (objectFields) also take engine objects.
+	internal class UnityContractResolver : DefaultContractResolver
+	{
+		private readonly bool m_ObjectFields;
+
+		public UnityContractResolver(bool objectFields) { m_ObjectFields = objectFields; }
+
+		protected override List<MemberInfo> GetSerializableMembers(Type objectType)
+		{
+			return new List<MemberInfo>(SerializedFields.Of(objectType, m_ObjectFields));
+		}
+
+		protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
+		{
+			JsonProperty p = base.CreateProperty(member, memberSerialization);
+			p.PropertyName = member.Name;
+			p.Readable = p.Writable = true;
+			p.Ignored = false;
+			return p;
 		}
 	}
 }

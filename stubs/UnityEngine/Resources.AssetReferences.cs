@@ -33,23 +33,11 @@ namespace UnityEngine.StandIn
 			}
 		}
 
-		private sealed class AssetContractResolver : DefaultContractResolver
+		private sealed class AssetContractResolver : UnityContractResolver
 		{
 			private readonly ObjectReferenceConverter m_References = new ObjectReferenceConverter();
 
-			protected override List<MemberInfo> GetSerializableMembers(Type objectType)
-			{
-				return new List<MemberInfo>(SerializedFields.Of(objectType, true));
-			}
-
-			protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
-			{
-				JsonProperty p = base.CreateProperty(member, memberSerialization);
-				p.PropertyName = member.Name;
-				p.Readable = p.Writable = true;
-				p.Ignored = false;
-				return p;
-			}
+			public AssetContractResolver() : base(true) { }
 
 			protected override JsonContract CreateContract(Type objectType)
 			{
