@@ -29,12 +29,21 @@ public static class Program
 		return 0;
 	}
 
-	// The boot scene: the App object, with the settings the player was given.
+	// The boot scene: the App object, with the settings the player was given, and the HUD. A scene
+	// that loads holds its view, when there is one named after it.
 	public static GameObject Boot(int automationPort = 0, string automationWebSocket = null)
 	{
+		Engine.SceneLoading += scene => Show(scene);
 		GameObject app = new GameObject("App", typeof(Bejeweled.App));
 		app.GetComponent<Bejeweled.App>().AutomationPort = automationPort;
 		app.GetComponent<Bejeweled.App>().AutomationWebSocket = automationWebSocket;
+		Show("Hud");
 		return app;
+	}
+
+	private static void Show(string view)
+	{
+		GameObject prefab = Resources.Load<GameObject>(view);
+		if (prefab != null) UnityEngine.Object.Instantiate(prefab).name = prefab.name;
 	}
 }

@@ -3,6 +3,11 @@
 // resource path (a reference to another asset, loaded through Resources.Load, so every reference to
 // one path is the same object) or an inline object (an object stored inside the asset: a new
 // ScriptableObject of the field's type, named by its "m_Name" key as in a Unity asset file).
+// A view (a prefab: Resources.Load<GameObject>) is a GameObject tree: each object has "m_Name", an
+// optional "m_IsActive", "m_Components" (each naming its type in "m_Script", with the values of its
+// serialized fields) and "m_Children". In a view a field may also name an object of the same view:
+// {"m_Path": "Child/Grandchild", "m_Script": "ComponentType"} ("" is the view's root; without
+// "m_Script", the component of the field's type, or the GameObject itself).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -33,6 +38,58 @@ namespace UnityEngine.StandIn
 			}
 		}
 
+		// The view whose fields are being filled: its objects are what {"m_Path"} references name.
+		private static GameObject s_View;
+
+		internal static GameObject BuildView(string path, string name, JObject json)
+		{
+			var root = new GameObject((string)json["m_Name"] ?? name);
+			Engine.RegisterPrefab(path, root);
+			var fields = new List<KeyValuePair<Component, JObject>>();
+			AddObject(root, json, fields);
+			GameObject outer = s_View;
+			s_View = root;
+			try {
+				JsonSerializer serializer = JsonSerializer.Create(s_Settings);
+				foreach (KeyValuePair<Component, JObject> f in fields)
+					serializer.Populate(f.Value.CreateReader(), f.Key);
+			} catch (JsonException e) {
+				throw new ArgumentException("View " + path + ": " + e.Message, e);
+			} finally {
+				s_View = outer;
+			}
+			return root;
+		}
+
+		private static void AddObject(GameObject go, JObject json, List<KeyValuePair<Component, JObject>> fields)
+		{
+			if (json["m_IsActive"] != null) go.SetActive((bool)json["m_IsActive"]);
+			foreach (JObject c in json["m_Components"] ?? new JArray()) {
+				Type type = Resources.TypeNamed((string)c["m_Script"], typeof(Component));
+				if (type == null) throw new ArgumentException("View component type '" + c["m_Script"] + "' not found");
+				Component component = go.GetComponent(type);
+				if (component == null || component.GetType() != type) component = go.AddComponent(type);
+				fields.Add(new KeyValuePair<Component, JObject>(component, c));
+			}
+			foreach (JObject child in json["m_Children"] ?? new JArray()) {
+				var g = new GameObject((string)child["m_Name"]);
+				g.transform.SetParent(go.transform, false);
+				AddObject(g, child, fields);
+			}
+		}
+
+		private static Object InView(JObject json, Type objectType)
+		{
+			string path = (string)json["m_Path"];
+			Transform t = path.Length == 0 ? s_View.transform : s_View.transform.Find(path);
+			if (t == null) throw new JsonSerializationException("No object '" + path + "' in view " + s_View.name);
+			Type type = json["m_Script"] != null ? Resources.TypeNamed((string)json["m_Script"], typeof(Component)) : objectType;
+			if (type == null || type.IsAssignableFrom(typeof(GameObject))) return t.gameObject;
+			Component found = t.GetComponent(type);
+			if (found == null) throw new JsonSerializationException("No " + type.Name + " on '" + path + "' in view " + s_View.name);
+			return found;
+		}
+
 		private sealed class AssetContractResolver : UnityContractResolver
 		{
 			private readonly ObjectReferenceConverter m_References = new ObjectReferenceConverter();
@@ -41,7 +98,8 @@ namespace UnityEngine.StandIn
 
 			protected override JsonContract CreateContract(Type objectType)
 			{
-				JsonContract contract = base.CreateContract(objectType);
+				// (an object's fields, even where it is also a collection, as a Transform of its children)
+				JsonContract contract = typeof(Object).IsAssignableFrom(objectType) ? CreateObjectContract(objectType) : base.CreateContract(objectType);
 				if (typeof(Object).IsAssignableFrom(objectType)) contract.Converter = m_References;
 				return contract;
 			}
@@ -63,6 +121,7 @@ namespace UnityEngine.StandIn
 					return found;
 				}
 				JObject json = JObject.Load(reader);
+				if (json["m_Path"] != null && s_View != null) return InView(json, objectType);
 				if (!typeof(ScriptableObject).IsAssignableFrom(objectType) || objectType.IsAbstract)
 					throw new JsonSerializationException("An inline " + objectType.Name + " cannot be stored in an asset; give its resource path");
 				var so = (ScriptableObject)Activator.CreateInstance(objectType, true);

@@ -2,7 +2,8 @@
 // the folder Engine.ResourcesPath (src/Assets/Resources, copied to the output): .json/.txt/.bytes
 // files as TextAssets, or as a ScriptableObject whose serialized fields the .json overwrites (the type
 // asked for, or the one a top-level "m_Script" key names, as a Unity asset file names its script);
-// prefabs the host registered; a blank 1x1 placeholder for art, which is not shipped.
+// prefabs the host registered, and views (a .json GameObject tree, Resources.AssetReferences.cs) built
+// into prefabs when first loaded; a blank 1x1 placeholder for art, which is not shipped.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -111,6 +112,13 @@ namespace UnityEngine
 				return typeof(Component).IsAssignableFrom(type) || type.IsInterface ? prefab.GetComponent(type) : null;
 			}
 			string name = Path.GetFileName(path);
+			if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type) || type.IsInterface) {
+				string file = Path.Combine(Engine.ResourcesPath, path + ".json");
+				JObject view = File.Exists(file) ? JObject.Parse(File.ReadAllText(file)) : null;
+				if (view == null || (view["m_Components"] == null && view["m_Children"] == null)) return null;
+				prefab = AssetJson.BuildView(path, name, view);
+				return type == typeof(GameObject) ? prefab : (Object)prefab.GetComponent(type);
+			}
 			foreach (string ext in s_Extensions) {
 				string file = Path.Combine(Engine.ResourcesPath, path + ext);
 				if (!File.Exists(file)) continue;
@@ -142,15 +150,23 @@ namespace UnityEngine
 		{
 			JObject json;
 			try { json = JObject.Parse(new TextAsset(bytes).text); } catch (Exception) { return null; }
-			string script = (string)json["m_Script"];
+			return TypeNamed((string)json["m_Script"], typeof(ScriptableObject));
+		}
+
+		// A script type by its full or short name, as an asset file names it.
+		private static readonly Dictionary<string, Type> s_Types = new Dictionary<string, Type>();
+		internal static Type TypeNamed(string script, Type baseType)
+		{
 			if (script == null) return null;
+			Type found;
+			if (s_Types.TryGetValue(baseType.Name + "|" + script, out found)) return found;
 			foreach (System.Reflection.Assembly a in AppDomain.CurrentDomain.GetAssemblies()) {
 				Type[] types;
 				try { types = a.GetTypes(); } catch (System.Reflection.ReflectionTypeLoadException e) { types = e.Types; }
 				foreach (Type t in types)
-					if (t != null && (t.FullName == script || t.Name == script) && typeof(ScriptableObject).IsAssignableFrom(t)) return t;
+					if (t != null && (t.FullName == script || t.Name == script) && baseType.IsAssignableFrom(t) && (found == null || t.FullName == script)) found = t;
 			}
-			return null;
+			return s_Types[baseType.Name + "|" + script] = found;
 		}
 
 		public static T[] LoadAll<T>(string path) where T : Object
