@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Bejeweled.impl;
+using Bejeweled.Platform;
 using AutomationServer.Connections;
 using AutomationServer.PerformanceMetrics;
 
@@ -11,6 +12,10 @@ namespace Bejeweled
 	public class App : MonoBehaviour, IApplication
 	{
 		public static IApplication Instance { get; private set; }
+		public static ILocalizer Localizer { get; private set; }
+		public static IPlatform Platform { get; private set; }
+		// The once-a-second beat that timed things (temporals, crafting) run on.
+		public static IHeartbeatProvider Heartbeat { get; private set; }
 
 		// The saga map, where the game begins.
 		public string FirstScene = "SagaPassiveMapSmart1";
@@ -28,6 +33,8 @@ namespace Bejeweled
 
 		IEventManager IApplication.EventManager { get { return TheEventManager; } }
 		IPlugIns IApplication.PlugIns { get { return ThePlugIns; } }
+		ILocalizer IApplication.Localizer { get { return Localizer; } }
+		IPlatform IApplication.Platform { get { return Platform; } }
 		bool IApplication.IsInitialized { get { return Initialized; } }
 
 		private void Awake()
@@ -41,6 +48,9 @@ namespace Bejeweled
 
 			TheEventManager = new EventManager();
 			ThePlugIns = new PlugIns();
+			Platform = new DevicePlatform();
+			Localizer = new Localization.Localizer(ThePlugIns);
+			Heartbeat = gameObject.AddComponent<Heartbeat>();
 			Debug.Log("App: event manager started");
 		}
 

@@ -5,6 +5,8 @@ namespace Bejeweled
 	{
 		IEventManager EventManager { get; }
 		IPlugIns PlugIns { get; }
+		Platform.ILocalizer Localizer { get; }
+		Platform.IPlatform Platform { get; }
 		bool IsInitialized { get; }
 	}
 }

@@ -15,7 +15,6 @@ namespace Bejeweled
 	public delegate void OnGameplayExitDelegate();
 	public delegate void OnGameplayGoalUpdatedDelegate(IGoalState newState);
 	public delegate void OnGameplayLimitUpdatedDelegate(ILimitState newState);
-	public delegate void OnHeartbeatPerSecondDelegate();
 	public delegate void OnLastHurrahHoldRefDelegate(int newRefs);
 	public delegate void OnLevelLoadDelegate(Content.LevelDescription description);
 	public delegate void OnLevelLoadFailedDelegate();

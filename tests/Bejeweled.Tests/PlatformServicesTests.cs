@@ -1,0 +1,42 @@
+using UnityEngine;
+using UnityEngine.StandIn;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Bejeweled.Tests
+{
+	public class PlatformServicesTests
+	{
+		private static Text Localized(string stringID)
+		{
+			GameObject label = new GameObject(stringID);
+			Text text = label.AddComponent<Text>();
+			label.AddComponent<AutomatedLocalizationStringProcessor>().stringID = stringID;
+			return text;
+		}
+
+		[Fact]
+		public void ALabelShowsItsTextFromTheStringTableOrElseItsKey()
+		{
+			GameRun.Start();
+			Text known = Localized("ButtonOK");
+			Text unknown = Localized("NoSuchString");
+			Engine.Run(1);
+
+			Assert.Equal("OK", known.text);
+			Assert.Equal("NoSuchString", unknown.text);
+		}
+
+		[Fact]
+		public void TheHeartbeatBeatsOnceASecondOfGameTime()
+		{
+			GameRun.Start();
+			int beats = 0;
+			App.Heartbeat.OnHeartbeatPerSecond += () => beats++;
+
+			Engine.Run(Mathf.RoundToInt(3f / Engine.FrameTime));
+
+			Assert.Equal(3, beats);
+		}
+	}
+}
