@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.StandIn;
 using UnityEngine.UI;
@@ -16,7 +17,7 @@ namespace Bejeweled.Tests
 		}
 
 		[Fact]
-		public void ALabelShowsItsTextFromTheStringTableOrElseItsKey()
+		public void ALabelShowsItsTextFromTheStringTableOrElseItsKeyAndReplacementsAreFilledIn()
 		{
 			GameRun.Start();
 			Text known = Localized("ButtonOK");
@@ -25,6 +26,7 @@ namespace Bejeweled.Tests
 
 			Assert.Equal("OK", known.text);
 			Assert.Equal("NoSuchString", unknown.text);
+			Assert.Equal("Level 7", App.Localizer.GetLocalizedString("LevelNumber", new Dictionary<string, string> { { "{LEVEL_NUMBER}", "7" } }));
 		}
 
 		[Fact]
