@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace Bejeweled.Content
@@ -7,5 +8,19 @@ namespace Bejeweled.Content
 	/// </summary>
 	public class SurpriseLootTableDescription : ScriptableObject
 	{
+		public List<SurpriseLootDescription> Loot = new List<SurpriseLootDescription>();
+
+		// The loot that is this item (by its key); loot out of its dates only when asked for.
+		public SurpriseLootDescription GetLootFromKey(string key, bool includeUnavailable)
+		{
+			foreach (SurpriseLootDescription loot in Loot)
+			{
+				if (loot.Item.Key() == key && (includeUnavailable || loot.IsAvailableNow()))
+				{
+					return loot;
+				}
+			}
+			return null;
+		}
 	}
 }

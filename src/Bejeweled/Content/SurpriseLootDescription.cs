@@ -1,0 +1,44 @@
+using System;
+using System.Globalization;
+using UnityEngine;
+
+namespace Bejeweled.Content
+{
+	/// <summary>
+	/// A prize a loot table holds: an item, and the dates (if any) it can be won between.
+	/// </summary>
+	public class SurpriseLootDescription : ScriptableObject
+	{
+		[Serializable]
+		public class Dates
+		{
+			public bool DateRestricted;
+			// The dates are the player's local time, else UTC.
+			public bool UseLocalTime;
+			public string StartDate;
+			public string EndDate;
+		}
+
+		public InventoryItem Item;
+		public Dates DateRange = new Dates();
+
+		public bool IsAvailableNow()
+		{
+			if (!DateRange.DateRestricted)
+			{
+				return true;
+			}
+			DateTime now = DateRange.UseLocalTime ? DateTime.Now : DateTime.UtcNow;
+			return now >= DateTime.Parse(DateRange.StartDate, CultureInfo.InvariantCulture) && now < GetEndDate().Value;
+		}
+
+		public DateTime? GetEndDate()
+		{
+			if (!DateRange.DateRestricted)
+			{
+				return null;
+			}
+			return DateTime.Parse(DateRange.EndDate, CultureInfo.InvariantCulture);
+		}
+	}
+}
