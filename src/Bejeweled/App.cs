@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Bejeweled.impl;
+using Bejeweled.Sound;
 using AutomationServer.Connections;
 using AutomationServer.PerformanceMetrics;
 
@@ -11,6 +12,8 @@ namespace Bejeweled
 	public class App : MonoBehaviour, IApplication
 	{
 		public static IApplication Instance { get; private set; }
+
+		public static SoundManager SoundManager { get; private set; }
 
 		// The saga map, where the game begins.
 		public string FirstScene = "SagaPassiveMapSmart1";
@@ -42,6 +45,8 @@ namespace Bejeweled
 			TheEventManager = new EventManager();
 			ThePlugIns = new PlugIns();
 			Debug.Log("App: event manager started");
+			SoundManager = new SoundManager(new WwiseSoundEngine());
+			Debug.Log("App: sound manager started (Wwise)");
 		}
 
 		private void Start()
