@@ -11,6 +11,7 @@ public class DialogManager : MonoBehaviour
 {
 	public static DialogManager Instance { get; private set; }
 
+	public GameObject GenericDialogPrefab;
 	public GameObject GenericYesNoDialogPrefab;
 
 	private readonly List<GameObject> backStack = new List<GameObject>();
@@ -44,6 +45,11 @@ public class DialogManager : MonoBehaviour
 		GameObject dialog = Instantiate(template, anchor != null ? anchor : Hud.Instance.ModalDialogAnchor, false);
 		backStack.Add(dialog);
 		return dialog;
+	}
+
+	public GameObject ShowGenericDialog(string titleText, string descriptionText, string exitButtonText, string name = "", Action callback = null)
+	{
+		return GenericDialog.Create(GenericDialogPrefab, titleText, descriptionText, exitButtonText, name, callback);
 	}
 
 	public GameObject ShowGenericYesNoDialog(GenericYesNoDialog.DialogMode mode, string titleText, string descriptionText, string buttonText, string secondButtonText = "", string checkboxText = "", bool showCloseButton = true, Action<GenericYesNoDialog.DialogResult> handler = null, string name = null, Transform anchor = null)

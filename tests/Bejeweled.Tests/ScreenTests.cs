@@ -64,6 +64,23 @@ namespace Bejeweled.Tests
 		}
 
 		[Fact]
+		public void GenericDialogsOkRunsItsCallbackAndClosesIt()
+		{
+			int oks = 0, lastClosed = 0;
+			App.Instance.EventManager.RegisterListenerForEvent<Bejeweled.Events.LastDialogClosed>(e => lastClosed++);
+			GameObject dialog = DialogManager.Instance.ShowGenericDialog("No lives", "Wait for one.", "OK", "NoLivesDialog", () => oks++);
+			Assert.Equal("Wait for one.", dialog.transform.Find("Description").GetComponent<Text>().text);
+			Engine.Step();
+
+			Assert.Equal("Pass", Tap("OkButton"));
+			Engine.Step();
+
+			Assert.Equal(1, oks);
+			Assert.False(dialog);
+			Assert.Equal(1, lastClosed);
+		}
+
+		[Fact]
 		public void YesNoDialogFromItsViewReportsTheButtonTapped()
 		{
 			var results = new List<GenericYesNoDialog.DialogResult>();
