@@ -1,8 +1,8 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Bejeweled.impl;
-using Bejeweled.Sound;
 using Bejeweled.Platform;
+using Bejeweled.Sound;
 using AutomationServer.Connections;
 using AutomationServer.PerformanceMetrics;
 
