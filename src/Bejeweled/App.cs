@@ -42,6 +42,7 @@ namespace Bejeweled
 			TheEventManager = new EventManager();
 			ThePlugIns = new PlugIns();
 			Debug.Log("App: event manager started");
+			gameObject.AddComponent<Bejeweled.Persistence.GamePersistableManager>();
 		}
 
 		private void Start()

@@ -1,5 +1,5 @@
-// Stand-in for Unity's WWW (UnityEngine): a real download of the URL (http, https or file) on a
-// worker thread; a coroutine that yields it resumes once it is done. texture reads the size of a
+// Stand-in for Unity's WWW (UnityEngine): a real download of the URL (http, https or file), or a
+// POST of the given bytes, on a worker thread; a coroutine that yields it resumes once it is done. texture reads the size of a
 // PNG or JPEG answer; its pixels are not decoded (nothing is drawn) and an answer that is not an
 // image gives Unity's 8x8 stand-in texture.
 using System;
@@ -21,6 +21,12 @@ namespace UnityEngine
         {
             this.url = url;
             m_Download = Task.Run(() => Download(url));
+        }
+
+        public WWW(string url, byte[] postData)
+        {
+            this.url = url;
+            m_Download = Task.Run(() => Upload(url, postData));
         }
 
         public string url { get; private set; }
@@ -74,6 +80,15 @@ namespace UnityEngine
         public override bool keepWaiting
         {
             get { return !isDone; }
+        }
+
+        private static async Task<byte[]> Upload(string url, byte[] postData)
+        {
+            using (HttpResponseMessage response = await s_Client.PostAsync(url, new ByteArrayContent(postData)))
+            {
+                response.EnsureSuccessStatusCode();
+                return await response.Content.ReadAsByteArrayAsync();
+            }
         }
 
         private static async Task<byte[]> Download(string url)

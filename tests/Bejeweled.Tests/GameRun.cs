@@ -7,13 +7,15 @@ using Xunit;
 
 namespace Bejeweled.Tests
 {
-	// Starts the game as the player does, in a fresh world and a fresh data folder.
+	// Starts the game as the player does, in a fresh world and a fresh data folder (or the one given),
+	// saving to the cloud-save stand-in at cloudUrl when one is given.
 	public static class GameRun
 	{
-		public static void Start(int frames = 3, int automationPort = 0, string automationWebSocket = null)
+		public static void Start(int frames = 3, int automationPort = 0, string automationWebSocket = null, string dataFolder = null, string cloudUrl = null)
 		{
 			Engine.Reset();
-			Engine.PersistentDataPath = Path.Combine(Path.GetTempPath(), "bejeweled-tests", Path.GetRandomFileName());
+			Engine.PersistentDataPath = dataFolder ?? Path.Combine(Path.GetTempPath(), "bejeweled-tests", Path.GetRandomFileName());
+			Bejeweled.Persistence.EndureStorage.EndureURL = cloudUrl;
 			Program.Boot(automationPort, automationWebSocket);
 			Engine.Run(frames);
 		}

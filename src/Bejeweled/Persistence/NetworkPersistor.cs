@@ -19,6 +19,11 @@ namespace Bejeweled.Persistence {
             persistor = Persistor<T>.Create( poster, persistentDataPath, EndureStorage.EndureURL, resolveCallback, this.OnLoaded, new Bejeweled.Persistence.Logger() );
         }
 
+        public void Load( Account playerAccount )
+        {
+            persistor.load( playerAccount );
+        }
+
         public void SaveImmediately( IPersistable data, Account playerAccount )
         {
             Save( data, playerAccount, true );
