@@ -1,6 +1,7 @@
 // The host's part, as the Unity player does it: create what the boot scene holds, then run the
 // engine stand-in's frame loop until the game quits or the given number of frames has run.
 //   dotnet run --project player -- [--frames N] [--data DIR] [--automation-port N] [--automation-ws HOST:PORT]
+//     [--cloud-port N]   (starts the cloud-save stand-in on 127.0.0.1:N and saves to it)
 using System;
 using UnityEngine;
 using UnityEngine.StandIn;
@@ -18,6 +19,9 @@ public static class Program
 				case "--data": Engine.PersistentDataPath = args[i + 1]; break;
 				case "--automation-port": automationPort = int.Parse(args[i + 1]); break;
 				case "--automation-ws": automationWebSocket = args[i + 1]; break;
+				case "--cloud-port":
+					Bejeweled.Persistence.EndureStorage.EndureURL = new Endure.StandIn.EndureServer(int.Parse(args[i + 1])).Url;
+					break;
 				default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 			}
 		}

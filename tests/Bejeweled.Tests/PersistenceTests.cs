@@ -1,4 +1,9 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using Bejeweled.Persistence;
+using Endure.StandIn;
 using UnityEngine;
 using UnityEngine.StandIn;
 using Xunit;
@@ -26,6 +31,47 @@ namespace Bejeweled.Tests
 			GameRun.Start(3, 0, null, folder);
 			Assert.Equal(id, GamePersistableManager.PlayerID.StringValue);
 			Assert.Equal(9, GamePersistableManager.Get<DDADraperData>().LevelData[0].LevelMax);
+		}
+	
+		[Fact]
+		public void ASaveToTheCloudMeetingAnotherDevicesSaveIsResolvedAsTheTypeSays()
+		{
+			using (EndureServer server = new EndureServer(FreePort())) {
+				GameRun.Start(3, 0, null, null, server.Url);
+				DDADraperData dda = GamePersistableManager.Get<DDADraperData>();
+				dda.LevelData.Add(Level(5));
+				dda.OnDataChanged();
+				GamePersistableManager.ChangeID("player-1");
+				RunUntil(() => !dda.IsDirty(SaveType.Network));
+
+				// Another device with its own data logs in to the same account: the server's DDA data wins.
+				GameRun.Start(3, 0, null, null, server.Url);
+				dda = GamePersistableManager.Get<DDADraperData>();
+				dda.LevelData.Add(Level(7));
+				dda.OnDataChanged();
+				GamePersistableManager.ChangeID("player-1");
+				RunUntil(() => !dda.IsDirty(SaveType.Network));
+				Assert.Equal(5, dda.LevelData[0].LevelMax);
+				Assert.Single(dda.LevelData);
+			}
+		}
+
+		private static void RunUntil(Func<bool> done)
+		{
+			for (int i = 0; i < 500 && !done(); i++) {
+				Engine.Step();
+				Thread.Sleep(5);
+			}
+			Assert.True(done());
+		}
+
+		private static int FreePort()
+		{
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			return port;
 		}
 	}
 }
