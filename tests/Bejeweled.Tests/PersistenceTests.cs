@@ -38,22 +38,34 @@ namespace Bejeweled.Tests
 		{
 			using (EndureServer server = new EndureServer(FreePort())) {
 				GameRun.Start(3, 0, null, null, server.Url);
-				DDADraperData dda = GamePersistableManager.Get<DDADraperData>();
-				dda.LevelData.Add(Level(5));
-				dda.OnDataChanged();
+				DDADraperData dda = Change<DDADraperData>(d => d.LevelData.Add(Level(5)));
+				PartnerAffiliationData partners = Change<PartnerAffiliationData>(p => p.affiliations["a"] = true);
+				LevelProgressData progress = Change<LevelProgressData>(p => p.HighestLevelCompleted = 4);
 				GamePersistableManager.ChangeID("player-1");
-				RunUntil(() => !dda.IsDirty(SaveType.Network));
+				RunUntil(() => !dda.IsDirty(SaveType.Network) && !partners.IsDirty(SaveType.Network) && !progress.IsDirty(SaveType.Network));
 
-				// Another device with its own data logs in to the same account: the server's DDA data wins.
+				// Another device with its own data logs in to the same account: the server's DDA data wins,
+				// the affiliations are joined, the highest level completed is the higher one.
 				GameRun.Start(3, 0, null, null, server.Url);
-				dda = GamePersistableManager.Get<DDADraperData>();
-				dda.LevelData.Add(Level(7));
-				dda.OnDataChanged();
+				dda = Change<DDADraperData>(d => d.LevelData.Add(Level(7)));
+				partners = Change<PartnerAffiliationData>(p => p.affiliations["b"] = false);
+				progress = Change<LevelProgressData>(p => p.HighestLevelCompleted = 2);
 				GamePersistableManager.ChangeID("player-1");
-				RunUntil(() => !dda.IsDirty(SaveType.Network));
+				RunUntil(() => !dda.IsDirty(SaveType.Network) && !partners.IsDirty(SaveType.Network) && !progress.IsDirty(SaveType.Network));
 				Assert.Equal(5, dda.LevelData[0].LevelMax);
 				Assert.Single(dda.LevelData);
+				Assert.True(partners.affiliations["a"]);
+				Assert.False(partners.affiliations["b"]);
+				Assert.Equal(4, progress.HighestLevelCompleted);
 			}
+		}
+
+		private static T Change<T>(Action<T> change) where T : class, IPersistable, new()
+		{
+			T data = GamePersistableManager.Get<T>();
+			change(data);
+			data.OnDataChanged();
+			return data;
 		}
 
 		private static void RunUntil(Func<bool> done)

@@ -8,6 +8,14 @@ namespace Bejeweled.Content
 	/// </summary>
 	public class SurpriseLootTableDescription : ScriptableObject
 	{
+		/// <summary>
+		/// What the player's data keeps of a loot table.
+		/// </summary>
+		[System.Serializable]
+		public class SurpriseLootTableData
+		{
+		}
+
 		public List<SurpriseLootDescription> Loot = new List<SurpriseLootDescription>();
 
 		// The loot that is this item (by its key); loot out of its dates only when asked for.
