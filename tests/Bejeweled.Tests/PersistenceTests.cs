@@ -57,6 +57,12 @@ namespace Bejeweled.Tests
 				Assert.True(partners.affiliations["a"]);
 				Assert.False(partners.affiliations["b"]);
 				Assert.Equal(4, progress.HighestLevelCompleted);
+
+				// A third device with nothing saved yet loads the account's data from the server.
+				GameRun.Start(3, 0, null, null, server.Url);
+				GamePersistableManager.ChangeID("player-1");
+				partners = GamePersistableManager.Get<PartnerAffiliationData>();
+				RunUntil(() => partners.affiliations.Count == 2);
 			}
 		}
 
