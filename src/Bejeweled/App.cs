@@ -57,6 +57,7 @@ namespace Bejeweled
 			Debug.Log("App: event manager started");
 			SoundManager = new SoundManager(new WwiseSoundEngine());
 			Debug.Log("App: sound manager started (Wwise)");
+			gameObject.AddComponent<Bejeweled.Persistence.GamePersistableManager>();
 		}
 
 		private void Start()
