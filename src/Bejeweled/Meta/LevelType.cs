@@ -8,7 +8,7 @@ namespace Bejeweled.Meta
 	/// </summary>
 	public enum LevelType
 	{
-		Normal,
+		Campaign,
 		DailyChallenge,
 		SpecialEvent
 	}

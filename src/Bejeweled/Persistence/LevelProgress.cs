@@ -97,7 +97,9 @@ namespace Bejeweled.Persistence
 
         public void OnEnterLevel( LevelDescription levelDescription )
         {
-            SocialNetworkManager preferredSOcialNetworkManager = SocialFactory.GetSocialNetworkManager(SocialNetwork.Facebook);
+#if SOCIAL
+            ISocial preferredSOcialNetworkManager = SocialFactory.GetSocialNetworkManager(SocialNetwork.Facebook);
+#endif
         }
 
         public void OnLoseLevel( string sceneFilename, int index, LevelType levelType )

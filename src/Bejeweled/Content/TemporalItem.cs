@@ -1,0 +1,40 @@
+using System;
+using UnityEngine;
+
+namespace Bejeweled.Content
+{
+	/// <summary>
+	/// An item the player holds for a time (unlimited lives...).
+	/// </summary>
+	public class TemporalItem : ScriptableObject, ITemporalItem
+	{
+		[SerializeField] int defaultInitialDurationMinutes;
+		[SerializeField] int normalizedValuePerHour;
+		[SerializeField] Sprite icon;
+
+		public string Key()
+		{
+			return name;
+		}
+
+		public string Name()
+		{
+			return name;
+		}
+
+		public TimeSpan DefaultInitialDuration()
+		{
+			return TimeSpan.FromMinutes(defaultInitialDurationMinutes);
+		}
+
+		public int NormalizedValuePerHour()
+		{
+			return normalizedValuePerHour;
+		}
+
+		public Sprite GetIcon()
+		{
+			return icon;
+		}
+	}
+}

@@ -1,0 +1,314 @@
+using System;
+using System.Collections.Generic;
+using Bejeweled.Content;
+using Bejeweled.Crafting;
+
+namespace Bejeweled.Meta
+{
+	/// <summary>
+	/// The metagame: the campaign the player goes through and the levels' results (reported by the
+	/// game state) recorded in the profile; the lives that entering a level costs, refilled one per
+	/// MinutesPerLife; crafting time and its price.
+	/// </summary>
+	public class Metagame : IMetagame, ILifeGate, ISagaMapProgression
+	{
+		protected readonly MetagameDescription TheDescription;
+		protected readonly IPlayerProfile Profile;
+		readonly IGameStateProvider GameState;
+		readonly CraftingLaboratory CraftingLaboratory;
+		bool PlayedAnyLevel;
+		bool InfiniteLivesThisGame;
+
+		public event OnLivesUpdatedDelegate OnLivesUpdated;
+
+		public Metagame(IGameStateProvider gameState, IPlayerProfile profile, CraftingLaboratory craftingLaboratory, Platform.IPlatform platform, IEventManager eventManager, MetagameDescription description)
+		{
+			GameState = gameState;
+			Profile = profile;
+			CraftingLaboratory = craftingLaboratory;
+			TheDescription = description;
+			TheDescription.MainCampaign.Initialize();
+			ActiveCampaign = MainCampaign;
+			GameState.OnGameplayEnter += HandleGameplayEnter;
+			GameState.OnScoreFinalized += HandleScoreFinalized;
+		}
+
+		void HandleGameplayEnter(LevelDescription level)
+		{
+			PlayedAnyLevel = true;
+			InfiniteLivesThisGame = Profile.GetTemporals().IsActive(TemporalItems.InfiniteLives);
+			Profile.EnterLevel(level);
+		}
+
+		void HandleScoreFinalized(bool win, int score, int stars)
+		{
+			LevelDescription level = GameState.Level;
+			int index = IndexFromDescription(level, false);
+			var basicProfile = Profile as BasicPlayerProfile;
+			if (!win)
+			{
+				Profile.LoseLevel(ActiveCampaign, level, index);
+			}
+			else if (basicProfile != null)
+			{
+				basicProfile.WinLevel(ActiveCampaign, level, index, score, stars);
+			}
+			else
+			{
+				Profile.WinLevel(ActiveCampaign, level, index, score);
+			}
+		}
+
+		public MetagameDescription Description() { return TheDescription; }
+		public ILootAwarder LootAwarder() { return Profile.GetLootAwarder(); }
+		public CampaignList ActiveCampaign { get; protected set; }
+		public CampaignList MainCampaign { get { return TheDescription.MainCampaign; } }
+		public bool AreWeOnTheMainCampaign() { return ActiveCampaign == MainCampaign; }
+		public ICraftLabs CraftingLabs() { return CraftingLaboratory; }
+
+		public TimeSpan CurrentTimeToCraft(RecipeDescription recipe)
+		{
+			return new TimeSpan(recipe.CraftDurationHours, recipe.CraftDurationMinutes, recipe.CraftDurationSeconds);
+		}
+
+		public string CurrentTimeToCraftString(RecipeDescription recipe)
+		{
+			return App.Localizer.GetTimeString(CurrentTimeToCraft(recipe));
+		}
+
+		public int GetHighestLevelCompleted(CampaignList campaign)
+		{
+			return Profile.GetLevelProgress().GetHighestLevelCompleted(campaign);
+		}
+
+		public int GetCurrentLevel(CampaignList campaign)
+		{
+			return Math.Min(GetHighestLevelCompleted(campaign) + 1, campaign.AllLevelDescriptions.Count - 1);
+		}
+
+		public bool IsCampaignCompleted(CampaignList campaign)
+		{
+			return GetHighestLevelCompleted(campaign) == campaign.AllLevelDescriptions.Count - 1;
+		}
+
+		public CampaignDescription GetLastCampaignChunk() { return ActiveCampaign.GetCampaignForIndex(GetLastCampaignChunkIndex()); }
+		public CampaignDescription GetCurrentCampaignChunk() { return ActiveCampaign.GetCampaignForIndex(GetCurrentCampaignChunkIndex()); }
+		public int GetLastCampaignChunkIndex() { return ActiveCampaign.Count - 1; }
+		public int GetCurrentCampaignChunkIndex() { return ActiveCampaign.GetCampaignIndexForLevelIndex(GetCurrentLevel(ActiveCampaign)); }
+		public CampaignDescription GetCampaignChunkForIndex(int index) { return ActiveCampaign.GetCampaignForIndex(index); }
+		public int GetIndexForCampaignChunk(CampaignDescription campaign) { return ActiveCampaign.GetIndexForCampaign(campaign); }
+
+		public bool IsCampaignChunkLocked(CampaignDescription campaign)
+		{
+			return campaign.GetStartingLevelIndex() > GetCurrentLevel(ActiveCampaign);
+		}
+
+		public bool IsCampaignChunkLocked(int chunkIndex)
+		{
+			return IsCampaignChunkLocked(GetCampaignChunkForIndex(chunkIndex));
+		}
+
+		public bool HasCompletedLevelForEvent(string eventName, LevelDescription level)
+		{
+			return Profile.EventProgress.HasCompletedLevel(eventName, level.name);
+		}
+
+		public int GetDisplayIndexFromDescription(LevelDescription desiredLevel, bool errorIfMissing = true)
+		{
+			return ActiveCampaign.GetDisplayIndexFromLevelDescription(desiredLevel, errorIfMissing);
+		}
+
+		public int IndexFromDescription(LevelDescription desiredLevel, bool errorIfMissing = true)
+		{
+			return IndexFromDescription(desiredLevel);
+		}
+
+		public virtual int IndexFromDescription(LevelDescription desiredLevel)
+		{
+			return ActiveCampaign.IndexFromLevelDescription(desiredLevel, true);
+		}
+
+		public virtual LevelDescription DescriptionFromIndex(int index)
+		{
+			return ActiveCampaign.LevelDescriptionFromIndex(index);
+		}
+
+		public virtual void NextLevelFromWin(LevelDescription currentLevel)
+		{
+			LevelDescription next = DescriptionFromIndex(IndexFromDescription(currentLevel) + 1);
+			if (next != null)
+			{
+				EnterLevel(next);
+			}
+			else
+			{
+				MapFromEndOfLevel(true);
+			}
+		}
+
+		public virtual void MapFromEndOfLevel(bool won)
+		{
+			ShimApp.SceneNavigator.GoToMap();
+		}
+
+		public virtual void EnterLevel(LevelDescription level)
+		{
+			ShimApp.SceneNavigator.GoToLevel(level);
+		}
+
+		public virtual void RetryLevel(LevelDescription level)
+		{
+			EnterLevel(level);
+		}
+
+		public int GetLastLevelPlayed()
+		{
+			return Profile.LastLevel == null ? -1 : ActiveCampaign.IndexFromKey(Profile.LastLevel, false);
+		}
+
+		public virtual void PostInit()
+		{
+		}
+
+		public virtual bool ShouldShowCraftingUI()
+		{
+			return true;
+		}
+
+		public int GetCostForTime(TimeSpan timeSpan)
+		{
+			return (int)Math.Ceiling(timeSpan.TotalHours * TheDescription.CoinsPerHour);
+		}
+
+		public int GetKeyCostForTime(TimeSpan timeSpan)
+		{
+			return (int)Math.Ceiling(timeSpan.TotalHours * TheDescription.KeysPerHour);
+		}
+
+		public bool IsInfiniteLivesActiveThisGame() { return InfiniteLivesThisGame; }
+		public bool ArePostLevelSequencesActive() { return false; }
+		public bool HasPlayedAnyLevelSinceStartup() { return PlayedAnyLevel; }
+
+		public void AbortPostLevelTransitions()
+		{
+		}
+
+		#region ISagaMapProgression
+
+		public List<LevelDescription> LevelsInCampaign { get { return ActiveCampaign.AllLevelDescriptions; } }
+
+		/// <summary>
+		/// The levels of the daily challenge campaign that started last, by its start date.
+		/// </summary>
+		public List<LevelDescription> LevelsinDailyChallengeCampaign
+		{
+			get
+			{
+				DateTime today = App.Instance.Platform.TimeOfDayClock.CurrentTime.ToLocalTime().Date;
+				CampaignDescription current = null;
+				DateTime currentStart = DateTime.MinValue;
+				foreach (var challenge in TheDescription.DailyChallengeCampaigns)
+				{
+					var start = new DateTime(challenge.startDate.year, challenge.startDate.month, challenge.startDate.day);
+					if (start <= today && start >= currentStart)
+					{
+						current = challenge.campaign;
+						currentStart = start;
+					}
+				}
+				return current != null ? current.LevelDescriptions : new List<LevelDescription>();
+			}
+		}
+
+		#endregion
+
+		#region ILifeGate
+
+		TimeSpan TimePerLife { get { return TimeSpan.FromMinutes(TheDescription.MinutesPerLife); } }
+		public int MaxLives { get { return InventoryItems.Life.MaximumAllowed(); } }
+		public int CurrentLives { get { return PlayerInventory().QuantityInInventory(InventoryItems.Life); } }
+		public IPlayerInventory PlayerInventory() { return Profile.GetInventory(); }
+
+		public bool LivesFull(bool forUserDisplay = false)
+		{
+			TimeSpan untilNext;
+			return LifeCheck(out untilNext, forUserDisplay) >= MaxLives;
+		}
+
+		public bool LivesEmpty(bool forUserDisplay = false)
+		{
+			TimeSpan untilNext;
+			return LifeCheck(out untilNext, forUserDisplay) <= 0;
+		}
+
+		/// <summary>
+		/// Adds the lives refilled since the refill began, and gives the time until the next one.
+		/// </summary>
+		public int LifeCheck(out TimeSpan timeUntilNextLife, bool forUserDisplay = false)
+		{
+			timeUntilNextLife = TimeSpan.Zero;
+			if (CurrentLives >= MaxLives || string.IsNullOrEmpty(Profile.LifeStartTime))
+			{
+				return CurrentLives;
+			}
+			DateTime now = App.Instance.Platform.TimeOfDayClock.CurrentTime;
+			DateTime start = BejUtil.TryParseStringAsDateTime(Profile.LifeStartTime, now);
+			int refilled = (int)((now - start).Ticks / TimePerLife.Ticks);
+			if (refilled > 0)
+			{
+				GainLife(refilled);
+				start += TimeSpan.FromTicks(TimePerLife.Ticks * refilled);
+				Profile.LifeStartTime = CurrentLives >= MaxLives ? null : start.ToString();
+			}
+			if (CurrentLives < MaxLives)
+			{
+				timeUntilNextLife = start + TimePerLife - now;
+			}
+			return CurrentLives;
+		}
+
+		public void LifeCheckTillFull(out TimeSpan timeUntilLivesFull)
+		{
+			TimeSpan untilNext;
+			int lives = LifeCheck(out untilNext);
+			timeUntilLivesFull = lives >= MaxLives ? TimeSpan.Zero : untilNext + TimeSpan.FromTicks(TimePerLife.Ticks * (MaxLives - lives - 1));
+		}
+
+		public int GainLife(int lifeCount = 1)
+		{
+			int lives = PlayerInventory().AddInventory(InventoryItems.Life, Math.Min(lifeCount, Math.Max(0, MaxLives - CurrentLives)));
+			if (OnLivesUpdated != null)
+			{
+				OnLivesUpdated(lives);
+			}
+			return lives;
+		}
+
+		/// <summary>
+		/// Spends a life (none while unlimited lives are on); the refill begins when the lives were full.
+		/// </summary>
+		public void SpendLife(InventorySpendDelegate onSuccess, InventorySpendDelegate onFail)
+		{
+			if (Profile.GetTemporals().IsActive(TemporalItems.InfiniteLives))
+			{
+				onSuccess();
+				return;
+			}
+			TimeSpan untilNext;
+			bool wasFull = LifeCheck(out untilNext) >= MaxLives;
+			PlayerInventory().SpendInventory(InventoryItems.Life, () => {
+				if (wasFull)
+				{
+					Profile.LifeStartTime = App.Instance.Platform.TimeOfDayClock.CurrentTime.ToString();
+				}
+				if (OnLivesUpdated != null)
+				{
+					OnLivesUpdated(CurrentLives);
+				}
+				onSuccess();
+			}, onFail);
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bejeweled
+{
+	public delegate void OnCounterChangeDelegate(int profileValue, int appSessionValue, int gameSessionValue);
+}

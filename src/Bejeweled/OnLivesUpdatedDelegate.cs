@@ -1,0 +1,4 @@
+namespace Bejeweled
+{
+	public delegate void OnLivesUpdatedDelegate(int newLifeCount);
+}

@@ -1,0 +1,4 @@
+namespace Bejeweled
+{
+	public delegate void OnStatChangedDelegate(Content.IStatistic stat, int value);
+}

@@ -1,0 +1,4 @@
+namespace Bejeweled
+{
+	public delegate void TemporalActivationDelegate(Content.ITemporalItem item);
+}
