@@ -5,28 +5,28 @@ using System.Globalization;
 namespace Bejeweled
 {
 	/// <summary>
-	/// Small helpers for the saved data.
+	/// Small helpers shared by the game's code.
 	/// </summary>
 	public static class BejUtil
 	{
 		/// <summary>
-		/// The date and time the string holds, or the default where it holds none.
+		/// A UTC time written with DateTime.ToString(), or the default value when it does not parse.
 		/// </summary>
 		public static DateTime TryParseStringAsDateTime(string value, DateTime defaultValue)
 		{
 			DateTime result;
-			return DateTime.TryParse(value, CultureInfo.CurrentCulture, DateTimeStyles.None, out result) ? result : defaultValue;
+			return DateTime.TryParse(value, CultureInfo.CurrentCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal, out result) ? result : defaultValue;
 		}
 
 		/// <summary>
-		/// A new dictionary of the same type holding the same entries.
+		/// A new dictionary of the same type with the same entries.
 		/// </summary>
 		public static TDict ClonePersistableDictionary<TDict, TVal>(TDict source) where TDict : PersistableDictionary<TVal>, new()
 		{
 			TDict clone = new TDict();
-			foreach (KeyValuePair<string, TVal> kvp in source)
+			foreach (KeyValuePair<string, TVal> entry in source)
 			{
-				clone[kvp.Key] = kvp.Value;
+				clone[entry.Key] = entry.Value;
 			}
 			return clone;
 		}
