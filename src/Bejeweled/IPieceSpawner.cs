@@ -1,3 +1,4 @@
+using Bejeweled.Content;
 using Bejeweled.Model;
 
 namespace Bejeweled

@@ -12,7 +12,7 @@ namespace Bejeweled
 
 		IFenceAction CreateFenceAction(
 			IBoardEvent fence,
-			IEnumerable<IBoardEvent> gates);
+			IEnumerable<IBoardEvent> gates = null);
 
 		IFallAction CreateFallAction(
 			IBoardEvent fence, 

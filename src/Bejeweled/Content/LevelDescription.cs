@@ -1,12 +1,19 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace Bejeweled.Content
 {
 	/// <summary>
-	/// A level: its scene, keyed by its name in the campaigns.
+	/// A level: its scene, keyed by its name in the campaigns; its board (Width x Height cells that
+	/// spawn from Palette) and the goals and limits it is played to.
 	/// </summary>
 	public class LevelDescription : ScriptableObject
 	{
 		public string SceneFilename;
+		public int Width;
+		public int Height;
+		public SpawnPalette Palette;
+		public List<GoalDescription> Goals;
+		public List<LimitDescription> Limits;
 	}
 }

@@ -1,0 +1,9 @@
+namespace Bejeweled.Model
+{
+	/// <summary>
+	/// The cascade a drop belongs to.
+	/// </summary>
+	public class CascadeContext
+	{
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bejeweled.Model
+{
+	public delegate Descriptor GetOverrideDescriptorDelegate(ModelPiece piece);
+}

@@ -1,0 +1,9 @@
+namespace Bejeweled.Model
+{
+	/// <summary>
+	/// Places a piece in a cell.
+	/// </summary>
+	public class ModelPiecePlacer
+	{
+	}
+}

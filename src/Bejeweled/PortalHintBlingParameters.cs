@@ -1,0 +1,9 @@
+namespace Bejeweled
+{
+	/// <summary>
+	/// What a portal hint shows.
+	/// </summary>
+	public class PortalHintBlingParameters
+	{
+	}
+}
