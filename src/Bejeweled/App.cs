@@ -19,6 +19,8 @@ namespace Bejeweled
 		public static IHeartbeatProvider Heartbeat { get; private set; }
 
 		public static SoundManager SoundManager { get; private set; }
+		// The hub of gameplay events, and the state of the game in play.
+		public static IGameStateProvider GameState { get; private set; }
 
 		// The saga map, where the game begins.
 		public string FirstScene = "SagaPassiveMapSmart1";
@@ -54,6 +56,7 @@ namespace Bejeweled
 			Platform = new DevicePlatform();
 			Localizer = new Localization.Localizer(ThePlugIns);
 			Heartbeat = gameObject.AddComponent<Heartbeat>();
+			GameState = new GameStateProvider();
 			Debug.Log("App: event manager started");
 			SoundManager = new SoundManager(new WwiseSoundEngine());
 			Debug.Log("App: sound manager started (Wwise)");

@@ -101,6 +101,26 @@ namespace Bejeweled.Tests
 		}
 
 		[Fact]
+		public void GameStateKeepsTheLevelInPlayAndItsResultUntilGameplayExits()
+		{
+			var level = ScriptableObject.CreateInstance<Bejeweled.Content.LevelDescription>();
+			var entered = new List<Bejeweled.Content.LevelDescription>();
+			App.GameState.OnGameplayEnter += entered.Add;
+
+			App.GameState.TriggerOnGameplayEnter(level);
+			App.GameState.NotifyGameLost(null);
+			Assert.True(App.GameState.GameOver);
+			App.GameState.TriggerOnGameplayEnter(level);
+			Assert.False(App.GameState.GameLost);
+			App.GameState.NotifyGameWon();
+			Assert.Same(level, App.GameState.Level);
+			App.GameState.TriggerOnGameplayExit();
+
+			Assert.Equal(new[] { level, level }, entered);
+			Assert.Null(App.GameState.Level);
+		}
+
+		[Fact]
 		public void ChangeScenesFadesOutLoadsTheSceneAndFadesBackIn()
 		{
 			Hud.Instance.ChangeScenes("Level1", true);
