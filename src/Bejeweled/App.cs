@@ -2,6 +2,8 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Bejeweled.impl;
 using Bejeweled.Platform;
+using Bejeweled.Meta;
+using Bejeweled.Persistence;
 using Bejeweled.Sound;
 using AutomationServer.Connections;
 using AutomationServer.PerformanceMetrics;
@@ -17,6 +19,7 @@ namespace Bejeweled
 		public static IPlatform Platform { get; private set; }
 		// The once-a-second beat that timed things (temporals, crafting) run on.
 		public static IHeartbeatProvider Heartbeat { get; private set; }
+		public static IPlayer LocalPlayer { get; private set; }
 
 		public static SoundManager SoundManager { get; private set; }
 
@@ -32,12 +35,15 @@ namespace Bejeweled
 
 		private IEventManager TheEventManager;
 		private IPlugIns ThePlugIns;
+		private ILuckModifier TheLuckModifier;
 		private bool Initialized;
 
 		IEventManager IApplication.EventManager { get { return TheEventManager; } }
 		IPlugIns IApplication.PlugIns { get { return ThePlugIns; } }
 		ILocalizer IApplication.Localizer { get { return Localizer; } }
 		IPlatform IApplication.Platform { get { return Platform; } }
+		IPlayer IApplication.LocalPlayer { get { return LocalPlayer; } }
+		ILuckModifier IApplication.LuckModifier { get { return TheLuckModifier; } }
 		bool IApplication.IsInitialized { get { return Initialized; } }
 
 		private void Awake()
@@ -58,6 +64,15 @@ namespace Bejeweled
 			SoundManager = new SoundManager(new WwiseSoundEngine());
 			Debug.Log("App: sound manager started (Wwise)");
 			gameObject.AddComponent<Bejeweled.Persistence.GamePersistableManager>();
+			LoadLocalPlayer();
+		}
+
+		// The local player with its saved profile (its metagame comes with the game state).
+		private void LoadLocalPlayer()
+		{
+			BasicPlayerProfile profile = new BasicPlayerProfile(Heartbeat);
+			LocalPlayer = new LocalPlayer(null, profile);
+			Debug.Log("App: player " + GamePersistableManager.PlayerID.StringValue + " loaded, " + profile.GetLevelProgress().data.ScoreData.Count + " levels played");
 		}
 
 		private void Start()

@@ -7,6 +7,8 @@ namespace Bejeweled
 		IPlugIns PlugIns { get; }
 		Platform.ILocalizer Localizer { get; }
 		Platform.IPlatform Platform { get; }
+		IPlayer LocalPlayer { get; }
+		Meta.ILuckModifier LuckModifier { get; }
 		bool IsInitialized { get; }
 	}
 }

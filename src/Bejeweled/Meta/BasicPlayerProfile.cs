@@ -139,7 +139,7 @@ namespace Bejeweled.Meta
 
 		public void BeginCraft(int slot, DateTime time, string recipekey, TimeSpan duration)
 		{
-			ProfileData.ActiveCrafts[slot.ToString()] = new CraftData { RecipeKey = recipekey, StartTime = time.Ticks, Duration = duration.Ticks };
+			ProfileData.ActiveCrafts[slot.ToString()] = new CraftData { Recipe = recipekey, StartTime = time.Ticks, Duration = duration.Ticks };
 			ProfileData.OnDataChanged();
 		}
 

@@ -148,12 +148,12 @@ namespace Bejeweled.Meta
 
 		public virtual void MapFromEndOfLevel(bool won)
 		{
-			ShimApp.SceneNavigator.GoToMap();
+			App.SceneNavigator.GoToMap();
 		}
 
 		public virtual void EnterLevel(LevelDescription level)
 		{
-			ShimApp.SceneNavigator.GoToLevel(level);
+			App.SceneNavigator.GoToLevel(level);
 		}
 
 		public virtual void RetryLevel(LevelDescription level)
