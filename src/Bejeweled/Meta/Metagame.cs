@@ -247,24 +247,33 @@ namespace Bejeweled.Meta
 		public int LifeCheck(out TimeSpan timeUntilNextLife, bool forUserDisplay = false)
 		{
 			timeUntilNextLife = TimeSpan.Zero;
-			if (CurrentLives >= MaxLives || string.IsNullOrEmpty(Profile.LifeStartTime))
+			if (CurrentLives >= MaxLives)
 			{
+				if (Profile.LifeStartTime != null)
+				{
+					Profile.LifeStartTime = null;
+				}
 				return CurrentLives;
 			}
 			DateTime now = App.Instance.Platform.TimeOfDayClock.CurrentTime;
+			if (string.IsNullOrEmpty(Profile.LifeStartTime))
+			{
+				Profile.LifeStartTime = now.ToString();
+			}
 			DateTime start = BejUtil.TryParseStringAsDateTime(Profile.LifeStartTime, now);
 			int refilled = (int)((now - start).Ticks / TimePerLife.Ticks);
 			if (refilled > 0)
 			{
 				GainLife(refilled);
 				start += TimeSpan.FromTicks(TimePerLife.Ticks * refilled);
-				Profile.LifeStartTime = CurrentLives >= MaxLives ? null : start.ToString();
+				Profile.LifeStartTime = start.ToString();
 			}
 			if (CurrentLives < MaxLives)
 			{
 				timeUntilNextLife = start + TimePerLife - now;
+				return CurrentLives;
 			}
-			return CurrentLives;
+			return LifeCheck(out timeUntilNextLife, forUserDisplay);
 		}
 
 		public void LifeCheckTillFull(out TimeSpan timeUntilLivesFull)
@@ -285,7 +294,7 @@ namespace Bejeweled.Meta
 		}
 
 		/// <summary>
-		/// Spends a life (none while unlimited lives are on); the refill begins when the lives were full.
+		/// Spends a life (none while unlimited lives are on); the refill begins when the lives are not full.
 		/// </summary>
 		public void SpendLife(InventorySpendDelegate onSuccess, InventorySpendDelegate onFail)
 		{
@@ -295,12 +304,9 @@ namespace Bejeweled.Meta
 				return;
 			}
 			TimeSpan untilNext;
-			bool wasFull = LifeCheck(out untilNext) >= MaxLives;
+			LifeCheck(out untilNext);
 			PlayerInventory().SpendInventory(InventoryItems.Life, () => {
-				if (wasFull)
-				{
-					Profile.LifeStartTime = App.Instance.Platform.TimeOfDayClock.CurrentTime.ToString();
-				}
+				LifeCheck(out untilNext);
 				if (OnLivesUpdated != null)
 				{
 					OnLivesUpdated(CurrentLives);

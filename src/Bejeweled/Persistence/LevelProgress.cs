@@ -237,6 +237,22 @@ namespace Bejeweled.Persistence
             return GetHighScoreForLevel(sceneFilename) > 0;
         }
         
+        /// <summary>
+        /// Whether this daily challenge level, the current one, has been won.
+        /// </summary>
+        public bool HasWonDailyChallengeLevel(string sceneFilename)
+        {
+            return sceneFilename == _data.LastDailyChallengeSceneFilename && HasWonLevel(sceneFilename);
+        }
+
+        /// <summary>
+        /// The index of the campaign level to play next: the one after the highest completed.
+        /// </summary>
+        public int GetCurrentLevel()
+        {
+            return _data.HighestLevelCompleted + 1;
+        }
+
         public bool HasBoostPickerShown(string sceneFileName)
         {
             if(_data.ScoreData.ContainsKey(sceneFileName)) {
