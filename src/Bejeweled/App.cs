@@ -24,6 +24,8 @@ namespace Bejeweled
 		public static SoundManager SoundManager { get; private set; }
 		// The hub of gameplay events, and the state of the game in play.
 		public static IGameStateProvider GameState { get; private set; }
+		// Goes between the map, the levels and the cinematics.
+		public static ISceneNavigator SceneNavigator { get; private set; }
 
 		// The saga map, where the game begins.
 		public string FirstScene = "SagaPassiveMapSmart1";
@@ -63,6 +65,7 @@ namespace Bejeweled
 			Localizer = new Localization.Localizer(ThePlugIns);
 			Heartbeat = gameObject.AddComponent<Heartbeat>();
 			GameState = new GameStateProvider();
+			SceneNavigator = new impl.Proto.Constellations.ConstellationsSceneNavigator();
 			Debug.Log("App: event manager started");
 			SoundManager = new SoundManager(new WwiseSoundEngine());
 			Debug.Log("App: sound manager started (Wwise)");

@@ -121,19 +121,35 @@ namespace Bejeweled.Tests
 		}
 
 		[Fact]
-		public void ChangeScenesFadesOutLoadsTheSceneAndFadesBackIn()
+		public void GoToLevelSpendsALifeAndLoadsItsSceneOrFailsWithNoLivesLeft()
 		{
-			Hud.Instance.ChangeScenes("Level1", true);
+			var level = Resources.Load<Bejeweled.Content.LevelDescription>("Levels/LEVEL_1_1");
+			IPlayerInventory inventory = App.LocalPlayer.Profile.GetInventory();
+			int lives = inventory.QuantityInInventory(InventoryItems.Life);
+			int started = 0, failed = 0;
+			App.Instance.EventManager.RegisterListenerForEvent<Bejeweled.Events.LevelLoadStarted>(e => started++);
+			App.SceneNavigator.OnLevelLoadFailed += () => failed++;
+
+			App.SceneNavigator.GoToLevel(level);
 			Engine.Step();
 			Assert.True(Hud.Instance.InputBlocker.activeSelf);
-			Assert.NotEqual("Level1", SceneManager.GetActiveScene().name);
+			Assert.True(App.SceneNavigator.IsOnMap);
+			Engine.Run(30);
+			Assert.Equal("LEVEL_1_1", SceneManager.GetActiveScene().name);
+			Assert.False(Hud.Instance.InputBlocker.activeSelf);
+			Assert.Equal(lives - 1, inventory.QuantityInInventory(InventoryItems.Life));
+			Assert.Same(level, App.GameState.Level);
 
+			App.SceneNavigator.GoToMap();
+			Engine.Run(30);
+			inventory.SetInventoryDirectForCheat(InventoryItems.Life, 0);
+			App.SceneNavigator.GoToLevel(level);
 			Engine.Run(30);
 
-			Assert.Equal("Level1", SceneManager.GetActiveScene().name);
-			Assert.Equal(0f, Hud.Instance.SceneFader.GetComponent<CanvasGroup>().alpha);
-			Assert.False(Hud.Instance.InputBlocker.activeSelf);
-			Assert.NotNull(GameObject.Find("Hud/ModalDialogAnchor"));
+			Assert.True(App.SceneNavigator.IsOnMap);
+			Assert.Null(App.GameState.Level);
+			Assert.Equal(1, started);
+			Assert.Equal(1, failed);
 		}
 	}
 }

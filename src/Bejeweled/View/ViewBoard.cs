@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Bejeweled.Content;
 using Bejeweled.Model;
 using UnityEngine;
 
@@ -10,6 +11,15 @@ namespace Bejeweled.View
 	/// </summary>
 	public class ViewBoard : MonoBehaviour
 	{
+		// The board in play, and its level.
+		public static ViewBoard Instance { get; private set; }
+		public LevelDescription TheLevelDescription;
+
+		void Awake()
+		{
+			Instance = this;
+		}
+
 		private readonly Dictionary<object, IViewActionTarget> Targets = new Dictionary<object, IViewActionTarget>();
 
 		public IViewActionTarget FromHandle(ModelCell cell)

@@ -38,6 +38,11 @@ namespace Bejeweled.impl.Proto.Constellations
 			}
 			private set { TheCurrentLevel = value; }
 		}
+		
+		// The current level's index in the player's campaign; -1 with none.
+		public int CurrentLevelIndex {
+			get { return CurrentLevel != null ? App.LocalPlayer.Metagame.IndexFromDescription(CurrentLevel) : -1; }
+		}
 		#endregion
 		
 		#region class_properties
@@ -100,6 +105,12 @@ namespace Bejeweled.impl.Proto.Constellations
 			if (wasPlayingLevel) {
 				App.GameState.TriggerOnGameplayExit();
 			}
+		}
+
+		// The game's main menu is the map.
+		public void GoToMainMenu()
+		{
+			GoToMap();
 		}
 
 		public void GoToCinematic(Cinematic cinematicToShow)
