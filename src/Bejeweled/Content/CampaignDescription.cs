@@ -93,7 +93,10 @@ namespace Bejeweled.Content
 
 			//Bah, the offset is included in the normal functionality, but the new Map UI does NOT want it included
 			//(world island homescreen, )
-			index += includeStartLevelIndex ? StartingLevelIndex : 0;
+			if (index >= 0)
+			{
+				index += includeStartLevelIndex ? StartingLevelIndex : 0;
+			}
 
 			return index;
 		}
