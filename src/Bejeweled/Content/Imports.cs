@@ -1,2 +1,4 @@
-// Declared so that the using directives naming it resolve (IGameStateProvider.cs, ICrafter.cs).
-namespace Bejeweled.Content.Imports { }
+// The namespace that IGameStateProvider and ICrafter import; none of its types is left in src/.
+namespace Bejeweled.Content.Imports
+{
+}
