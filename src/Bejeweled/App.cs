@@ -52,6 +52,7 @@ namespace Bejeweled
 			TheEventManager = new EventManager();
 			ThePlugIns = new PlugIns();
 			Platform = new DevicePlatform();
+			UnityPlatform.StaticUnityPlatform.Get().Initialize();
 			Localizer = new Localization.Localizer(ThePlugIns);
 			Heartbeat = gameObject.AddComponent<Heartbeat>();
 			Debug.Log("App: event manager started");
