@@ -52,7 +52,10 @@ namespace Bejeweled
 			TheEventManager = new EventManager();
 			ThePlugIns = new PlugIns();
 			Platform = new DevicePlatform();
-			UnityPlatform.StaticUnityPlatform.Get().Initialize();
+			UnityPlatform.SyneRenUnityPlatform unityPlatform = UnityPlatform.StaticUnityPlatform.Get();
+			unityPlatform.Initialize();
+			unityPlatform.InitializeSupersonic();
+			Debug.Log("App: platform started (" + unityPlatform.GetPlatformString() + "), rewarded videos (IronSource)");
 			Localizer = new Localization.Localizer(ThePlugIns);
 			Heartbeat = gameObject.AddComponent<Heartbeat>();
 			Debug.Log("App: event manager started");

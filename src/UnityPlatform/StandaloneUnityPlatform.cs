@@ -12,14 +12,14 @@ namespace UnityPlatform
 	// The platform as this machine has it: a desktop (standalone) player. Versions, build, locale and
 	// the user agent come from the native plug-ins, the IDs from the device ID persistor, files from the
 	// file system; a desktop opens web addresses but has no other apps to open, no store review, no
-	// crash-reporter prefab and no GPU or memory tracker.
+	// crash-reporter prefab, no ads and no GPU or memory tracker.
 	public class StandaloneUnityPlatform : SyneRenUnityPlatform
 	{
 		private readonly IDPersistor IDs = new MobileIDPersistor();
 
 		private static IPlugIns PlugIns { get { return Bejeweled.impl.PlugIns.Instance; } }
 
-		public void Initialize() { Debug.Log("UnityPlatform: " + GetPlatformString() + ", " + GetOSVersion()); }
+		public void Initialize() { }
 		public void OnFBReady(string userID) { }
 		public void OnSplashDone() { }
 		public string GetLocalUID() { return IDs.GetLocalUID(); }
@@ -38,8 +38,9 @@ namespace UnityPlatform
 		public int GetLocalNoteStats() { return 0; }
 		public string GetLanguageCode() { return PlugIns.GetCurrLanguageCode(); }
 		public string GetCountryCode() { return PlugIns.GetCurrCountryCode(); }
+		// No ads account here: the key is empty, and the ads SDK stand-in never fills.
 		public string GetSupersonicAppKey() { return string.Empty; }
-		public void InitializeSupersonic() { }
+		public void InitializeSupersonic() { SupersonicManager.instance.Initialize(GetSupersonicAppKey()); }
 		public IFile GetFileHandle() { return new FileWrapper(); }
 		public string GetPackagedBundleFileName() { return string.Empty; }
 		public GameObject PickHockeyAppPrefabForPlatform(GameObject androidAlpha, GameObject iosAlpha, GameObject androidStore, GameObject iosStore) { return null; }
