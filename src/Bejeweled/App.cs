@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Bejeweled.impl;
 using Bejeweled.Platform;
+using Bejeweled.Sound;
 using AutomationServer.Connections;
 using AutomationServer.PerformanceMetrics;
 
@@ -16,6 +17,8 @@ namespace Bejeweled
 		public static IPlatform Platform { get; private set; }
 		// The once-a-second beat that timed things (temporals, crafting) run on.
 		public static IHeartbeatProvider Heartbeat { get; private set; }
+
+		public static SoundManager SoundManager { get; private set; }
 
 		// The saga map, where the game begins.
 		public string FirstScene = "SagaPassiveMapSmart1";
@@ -52,6 +55,8 @@ namespace Bejeweled
 			Localizer = new Localization.Localizer(ThePlugIns);
 			Heartbeat = gameObject.AddComponent<Heartbeat>();
 			Debug.Log("App: event manager started");
+			SoundManager = new SoundManager(new WwiseSoundEngine());
+			Debug.Log("App: sound manager started (Wwise)");
 		}
 
 		private void Start()
