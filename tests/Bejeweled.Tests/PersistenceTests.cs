@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -31,6 +32,11 @@ namespace Bejeweled.Tests
 			GameRun.Start(3, 0, null, folder);
 			Assert.Equal(id, GamePersistableManager.PlayerID.StringValue);
 			Assert.Equal(9, GamePersistableManager.Get<DDADraperData>().LevelData[0].LevelMax);
+
+			// A save that does not read gives fresh data.
+			File.WriteAllText(Path.Combine(folder, "DDADraperDatalocal.txt"), "newjson{\"LevelData\":");
+			GameRun.Start(3, 0, null, folder);
+			Assert.Empty(GamePersistableManager.Get<DDADraperData>().LevelData);
 		}
 	
 		[Fact]
