@@ -1,9 +1,7 @@
-using Bejeweled.Persistence;
-
-namespace Bejeweled.Meta
+namespace Bejeweled.Persistence
 {
 	/// <summary>
-	/// The player's saved inventory: quantities, unlocked and completed items, upgrade levels, by item key.
+	/// The player's inventory: quantities, unlocked and completed items, upgrade levels, by item key.
 	/// </summary>
 	public class InventoryData : Persistable<InventoryData>
 	{
