@@ -45,7 +45,7 @@ namespace Bejeweled.Tests
 			GameRun.Start();
 
 			foreach (Type map in new[] { typeof(Descriptors), typeof(DialogSequences), typeof(SpawnPalettes), typeof(SpawnPaletteSequences),
-				typeof(Stats), typeof(Counters), typeof(Recipes) }) {
+				typeof(Stats), typeof(Counters), typeof(Recipes), typeof(StaticCharmList) }) {
 				foreach (PropertyInfo item in map.GetProperties(BindingFlags.Public | BindingFlags.Static)) {
 					if (typeof(UnityEngine.Object).IsAssignableFrom(item.PropertyType)) {
 						Assert.True((UnityEngine.Object)item.GetValue(null), map.Name + "." + item.Name);

@@ -1,0 +1,5 @@
+namespace Bejeweled.Events{
+	public class CharmCategoryClicked{
+		public CharmCategoryDescription category;
+	}
+}
