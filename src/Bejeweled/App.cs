@@ -22,6 +22,8 @@ namespace Bejeweled
 		public static IPlayer LocalPlayer { get; private set; }
 
 		public static SoundManager SoundManager { get; private set; }
+		// The hub of gameplay events, and the state of the game in play.
+		public static IGameStateProvider GameState { get; private set; }
 
 		// The saga map, where the game begins.
 		public string FirstScene = "SagaPassiveMapSmart1";
@@ -64,6 +66,7 @@ namespace Bejeweled
 			Debug.Log("App: platform started (" + unityPlatform.GetPlatformString() + "), rewarded videos (IronSource)");
 			Localizer = new Localization.Localizer(ThePlugIns);
 			Heartbeat = gameObject.AddComponent<Heartbeat>();
+			GameState = new GameStateProvider();
 			Debug.Log("App: event manager started");
 			SoundManager = new SoundManager(new WwiseSoundEngine());
 			Debug.Log("App: sound manager started (Wwise)");
@@ -71,11 +74,13 @@ namespace Bejeweled
 			LoadLocalPlayer();
 		}
 
-		// The local player with its saved profile (its metagame comes with the game state).
+		// The local player with its saved profile (its metagame comes with the scene navigator); the
+		// player's luck moves towards 0 with each win and towards 1000 with each loss.
 		private void LoadLocalPlayer()
 		{
 			BasicPlayerProfile profile = new BasicPlayerProfile(Heartbeat);
 			LocalPlayer = new LocalPlayer(null, profile);
+			TheLuckModifier = new Meta.impl.LuckModifier(profile.ProfileData, GameState, 0f, 1000f, 0.25f);
 			Debug.Log("App: player " + GamePersistableManager.PlayerID.StringValue + " loaded, " + profile.GetLevelProgress().data.ScoreData.Count + " levels played");
 		}
 
