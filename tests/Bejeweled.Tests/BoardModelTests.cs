@@ -1,0 +1,195 @@
+using System.Collections.Generic;
+using Bejeweled.Content;
+using Bejeweled.Model;
+using Bejeweled.View;
+using UnityEngine;
+using Xunit;
+
+namespace Bejeweled.Tests
+{
+	public class BoardModelTests
+	{
+		// The board of a level, built and filled as the game does it.
+		private static ModelBoard Build(LevelDescription level, out ModelGame game, int seed = 1)
+		{
+			var randoms = new Randoms(seed);
+			var board = new ModelBoard(level, randoms, new ViewActionFactory(null, level.Palette, randoms), new ViewBlingActionFactory(null), null);
+			game = new ModelGame(level, board);
+			Assert.True(board.CommandFactory.Fill(board.ActiveCells()).Submit());
+			Run(board);
+			return board;
+		}
+
+		private static void Run(ModelBoard board)
+		{
+			for (int i = 0; i < 100; i++) {
+				board.AdvanceTime();
+			}
+		}
+
+		private static LevelDescription Level(int size, string palette, int goalScore, int moves)
+		{
+			var level = ScriptableObject.CreateInstance<LevelDescription>();
+			level.Width = level.Height = size;
+			level.Palette = Resources.Load<SpawnPalette>("SpawnPalettes/" + palette);
+			var goal = ScriptableObject.CreateInstance<GoalDescription>();
+			goal.Target = goalScore;
+			var limit = ScriptableObject.CreateInstance<LimitDescription>();
+			limit.Target = moves;
+			limit.IsMoves = true;
+			limit.Loss = ScriptableObject.CreateInstance<LossDescription>();
+			level.Goals = new List<GoalDescription> { goal };
+			level.Limits = new List<LimitDescription> { limit };
+			return level;
+		}
+
+		// Sets the board's pieces from rows of colour letters (R, G, B, Y, O, P); '.' empties a cell.
+		private static void Paint(ModelBoard board, params string[] rows)
+		{
+			var colours = new Dictionary<char, string> { { 'R', "Red" }, { 'G', "Green" }, { 'B', "Blue" }, { 'Y', "Yellow" }, { 'O', "Orange" }, { 'P', "Purple" } };
+			foreach (ModelCell cell in board.ActiveCells()) {
+				if (cell.Piece != null) {
+					cell.DetachPiece();
+				}
+				char c = cell.Y < rows.Length && cell.X < rows[cell.Y].Length ? rows[cell.Y][cell.X] : '.';
+				if (c != '.') {
+					cell.AttachPiece(new ModelPiece(new[] { Descriptors.FromKey(colours[c]) }, new[] { Descriptors.dTakesMatchDamage }));
+				}
+			}
+		}
+
+		private static bool Swap(ModelBoard board, ModelCell a, ModelCell b)
+		{
+			bool swapped = false;
+			Assert.True(board.CommandFactory.Swap(a, b, true, (ok, consumed, x, y, why) => swapped = ok, false, false).Submit());
+			Run(board);
+			return swapped;
+		}
+
+		private static void AssertFullWithoutMatch(ModelBoard board)
+		{
+			Assert.True(board.ActiveCells().TrueForAll(c => c.Piece != null));
+			Assert.False(board.GetMatchMaker().TestMatches(board.ActiveCells()));
+		}
+
+		[Fact]
+		public void ALevelsBoardIsFilledWithoutAMatch()
+		{
+			GameRun.Start();
+			ModelGame game;
+			ModelBoard board = Build(Resources.Load<LevelDescription>("Levels/Level1"), out game);
+
+			Assert.Equal(64, board.ActiveCells().Count);
+			AssertFullWithoutMatch(board);
+			Assert.Equal(20, game.GetLimitRemaining());
+		}
+
+		[Fact]
+		public void ASwapThatMatchesClearsRefillsAndScores()
+		{
+			GameRun.Start();
+			ModelGame game;
+			ModelBoard board = Build(Resources.Load<LevelDescription>("Levels/Level1"), out game);
+			var destroyed = new List<IModelPiece>();
+			board.OnPieceDestroyed += (piece, where, why) => destroyed.Add(piece);
+			IPossibleMove move = board.MoveFinder.GetAllPossibleMoves(board)[0];
+
+			Assert.True(Swap(board, move.A(), move.B()));
+
+			Assert.True(destroyed.Count >= 3);
+			Assert.True(game.Score >= 3 * MatchScorer.PointsPerPiece);
+			Assert.Equal(19, game.GetLimitRemaining());
+			AssertFullWithoutMatch(board);
+		}
+
+		[Fact]
+		public void ASwapWithoutAMatchGoesBack()
+		{
+			GameRun.Start();
+			ModelGame game;
+			ModelBoard board = Build(Level(5, "ThreeGems", 1000, 10), out game);
+			Paint(board, "BGBRG", "GBRGB", "BRGBR", "RGBRG", "GBRGB");
+			ModelPiece a = board.QueryXY(0, 0).Piece, b = board.QueryXY(1, 0).Piece;
+
+			Assert.False(Swap(board, board.QueryXY(0, 0), board.QueryXY(1, 0)));
+
+			Assert.Same(a, board.QueryXY(0, 0).Piece);
+			Assert.Same(b, board.QueryXY(1, 0).Piece);
+			Assert.Equal(0, game.Score);
+			Assert.Equal(10, game.GetLimitRemaining());
+		}
+
+		[Fact]
+		public void ALevelIsWonByItsGoalAndLostByItsLimit()
+		{
+			GameRun.Start();
+			ModelGame won, lost;
+			ModelBoard board = Build(Level(8, "SixGems", 1, 5), out won);
+			IPossibleMove move = board.MoveFinder.GetAllPossibleMoves(board)[0];
+			int score = -1;
+			won.OnWinGame += (why, cells, s, level, goals, limits) => score = s;
+			Swap(board, move.A(), move.B());
+
+			Assert.True(won.GameWon);
+			Assert.True(board.LastHurrahCompleted);
+			Assert.Equal(won.Score, score);
+			Assert.True(score >= 3 * MatchScorer.PointsPerPiece + 4 * ModelGame.PointsPerMoveLeft);
+
+			LevelDescription hard = Level(8, "SixGems", 1000000, 1);
+			board = Build(hard, out lost);
+			LossDescription loss = null;
+			lost.OnLoseGame += (why, l, s, level, goals, limits) => loss = l;
+			move = board.MoveFinder.GetAllPossibleMoves(board)[0];
+			Swap(board, move.A(), move.B());
+
+			Assert.True(lost.GameLost);
+			Assert.Same(hard.Limits[0].Loss, loss);
+		}
+
+		[Fact]
+		public void ABoardWithNoMoveLeftIsScrambled()
+		{
+			GameRun.Start();
+			ModelGame game;
+			ModelBoard board = Build(Level(5, "ThreeGems", 1000, 10), out game);
+			Paint(board, "RGBRG", "GBRGB", "BRGBR", "RGBRG", "GBRGB");
+			Assert.True(board.MoveFinder.NoMovesRemaining(board));
+			bool noMoves = false;
+			board.OnNoMovesRemaining += () => noMoves = true;
+
+			board.SubmitDirtyCells(board.ActiveCells());
+			Run(board);
+
+			Assert.True(noMoves);
+			AssertFullWithoutMatch(board);
+			Assert.False(board.MoveFinder.NoMovesRemaining(board));
+		}
+
+		[Fact]
+		public void MatchesAreFoundByTheirShape()
+		{
+			GameRun.Start();
+			ModelGame game;
+			ModelBoard board = Build(Level(8, "SixGems", 1000, 10), out game);
+			Paint(board, "RRRGOBBB", "PGOYPRPB", "YYYORORB", "BYPBPGPY", "OYBYRPBG", "YOPRPRPB", "BGRGGGGR", "OOOOORYP");
+			List<BoardMatch> matches;
+			Assert.True(board.GetMatchMaker().GetMatches(new HashSet<ModelCell>(board.ActiveCells()), out matches));
+
+			var shapes = matches.ConvertAll(m => m.Shape + ":" + m.Cells.Count);
+			shapes.Sort();
+			Assert.Equal(new[] { "Five:5", "Four:4", "L:5", "T:5", "Three:3" }, shapes.ToArray());
+		}
+
+		[Fact]
+		public void TheScorerCountsEachPieceOnceTimesTheCascade()
+		{
+			GameRun.Start();
+			ModelGame game;
+			ModelBoard board = Build(Level(5, "SixGems", 1000, 10), out game);
+			List<ModelCell> row = board.QueryRect(true, 0, 2, true, 0, 0), column = board.QueryRect(true, 2, 2, true, 0, 2);
+			var matches = new List<BoardMatch> { new BoardMatch(BoardMatch.Type.Delete, row, row[2]), new BoardMatch(BoardMatch.Type.Delete, column, row[2]) };
+
+			Assert.Equal(5 * MatchScorer.PointsPerPiece * 3, new MatchScorer().ScoreRegularMatches(matches, 3, new HashSet<ModelCell>()));
+		}
+	}
+}
