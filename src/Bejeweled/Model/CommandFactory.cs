@@ -39,27 +39,27 @@ namespace Bejeweled.Model
 		public ICommand DestroyPiece(ModelCell inputCell, IEnumerable<ModelCell> boardCells) { return NotYet("DestroyPiece"); }
 		public ICommand DetonateBomb(ModelCell inputCell, ModelPiece daBomb, IEnumerable<ModelCell> boardCells) { return NotYet("DetonateBomb"); }
 		public ICommand AnchorDragGroup(CloudNodeCollection groupCellCollection, CloudNodeAnchor anchor) { return NotYet("AnchorDragGroup"); }
-		public ICommand FireCannon(ModelCell inputCell) { return NotYet("FireCannon"); }
-		public ICommand LightRocket(ModelCell inputCell) { return NotYet("LightRocket"); }
-		public ICommand Place(List<ModelCell> inputCells, ISpawnablePiece piece) { return NotYet("Place"); }
-		public ICommand TurnOffGoalToggles(IEnumerable<ModelCell> inputCells) { return NotYet("TurnOffGoalToggles"); }
-		public ICommand SetAccordionState(ModelCell accordionFixtureCell, ChainEvent chain) { return NotYet("SetAccordionState"); }
+		public ICommand FireCannon(ModelCell inputCell) { return new FireCannonCommand(Board, Transitions, Effects, inputCell); }
+		public ICommand LightRocket(ModelCell inputCell) { return new LightRocketCommand(Board, Transitions, Effects, inputCell); }
+		public ICommand Place(List<ModelCell> inputCells, ISpawnablePiece piece) { return new PlaceCommand(Board, Transitions, Effects, inputCells, piece); }
+		public ICommand TurnOffGoalToggles(IEnumerable<ModelCell> inputCells) { return new TurnOffGoalTogglesCommand(Board, Transitions, Effects, inputCells); }
+		public ICommand SetAccordionState(ModelCell accordionFixtureCell, ChainEvent chain) { return new SetAccordionStateCommand(Board, Transitions, Effects, accordionFixtureCell, chain); }
 		public ICommand ButtercupCaptureCheck(ModelCell buttercupFixtureCell, IEnumerable<ModelCell> boardCells) { return NotYet("ButtercupCaptureCheck"); }
 		public ICommand AppendDescriptor(ModelCell inputCell, Descriptor addedDescriptor) { return NotYet("AppendDescriptor"); }
-		public ICommand PlaceFixture(List<ModelCell> inputCells, ISpawnableFixture fixture) { return NotYet("PlaceFixture"); }
+		public ICommand PlaceFixture(List<ModelCell> inputCells, ISpawnableFixture fixture) { return new PlaceFixtureCommand(Board, Transitions, Effects, inputCells, fixture); }
 		public ICommand DestroyFixturesByDescriptor(Descriptor descriptor) { return NotYet("DestroyFixturesByDescriptor"); }
-		public ICommand SetPausedState() { return NotYet("SetPausedState"); }
-		public ICommand ReverseShuffleDirection() { return NotYet("ReverseShuffleDirection"); }
-		public ICommand GetBoard(IEnumerable<IViewActionTarget> targets, GetBoardStartDelegate onStartAction) { return NotYet("GetBoard"); }
-		public ICommand TimeMachine(List<ModelCell> inputCells) { return NotYet("TimeMachine"); }
-		public ICommand SwapCellsCommand(List<ModelCell> cells) { return NotYet("SwapCellsCommand"); }
+		public ICommand SetPausedState() { return new SetPausedStateCommand(Board, Transitions, Effects); }
+		public ICommand ReverseShuffleDirection() { return new ReverseShuffleDirectionCommand(Board, Transitions, Effects); }
+		public ICommand GetBoard(IEnumerable<IViewActionTarget> targets, GetBoardStartDelegate onStartAction) { return new GetBoardCommand(Board, Transitions, Effects, targets, onStartAction); }
+		public ICommand TimeMachine(List<ModelCell> inputCells) { return new TimeMachineCommand(Board, Transitions, Effects, inputCells); }
+		public ICommand SwapCellsCommand(List<ModelCell> cells) { return new SwapCellsCommand(Board, Transitions, Effects, cells); }
 		public ICommand BlazingSteed(IModelGame Game, List<ModelCell> inputCells, List<Descriptor> noScrambleDescriptors, bool playerInvoked) { return NotYet("BlazingSteed"); }
 		public ICommand Starwhal(IModelGame Game, List<ModelCell> inputCells, StarwhalParameters data) { return NotYet("Starwhal"); }
 		public ICommand ButterflyMagnetCommand(float animationDelay) { return NotYet("ButterflyMagnetCommand"); }
 		public ICommand MysteryGem(IModelGame Game, List<ModelCell> inputCells, List<Descriptor> noScrambleDescriptors, List<PowerUpRatio> PowerUpList) { return NotYet("MysteryGem"); }
-		public ICommand RotateRocket(ModelFixture rocket) { return NotYet("RotateRocket"); }
+		public ICommand RotateRocket(ModelFixture rocket) { return new RotateRocketCommand(Board, Transitions, Effects, rocket); }
 		public ICommand RainDeer(IModelGame Game, List<ModelCell> inputCells, bool playerInvoked, List<Descriptor> noRainDescriptors) { return NotYet("RainDeer"); }
-		public ICommand Detonator(IModelGame Game, List<Descriptor> meteoDescriptors, List<ModelCell> inputCells) { return NotYet("Detonator"); }
+		public ICommand Detonator(IModelGame Game, List<Descriptor> meteoDescriptors, List<ModelCell> inputCells) { return new DetonatorCommand(Game, Board, Transitions, Effects, meteoDescriptors, inputCells); }
 		public ICommand WildBull(IModelGame Game, ModelCell inputCell, IEnumerable<ModelCell> boardCells) { return NotYet("WildBull"); }
 		public ICommand PhoenixGem(IModelGame Game, List<ModelCell> inputCells, int gemsToPromote) { return NotYet("PhoenixGem"); }
 	}

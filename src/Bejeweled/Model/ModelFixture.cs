@@ -14,6 +14,9 @@ using Bejeweled.View;
 
 namespace Bejeweled.Model {
   public class ModelFixture : IModelFixture, IPostMoveProcessTarget, IViewActionSource {
+    // Orientations, as the cell's neighbour directions.
+    public const int UP = 0, RIGHT = 1, DOWN = 2, LEFT = 3;
+
     public string Name;
     public int HitPoints { get; private set; }
     public int Orientation { get; set; }

@@ -80,6 +80,16 @@ namespace Bejeweled.Model {
       return true;
     }
 
+    // The piece becomes another: its descriptors are replaced (a spawn rolled again).
+    public void PatchDescriptors(IModelBoard board, IEnumerable<Descriptor> matchDescriptors, IEnumerable<Descriptor> behaviorDescriptors, ISpawnAction why) {
+      MatchDescriptors = new List<Descriptor>(matchDescriptors);
+      BehaviorDescriptors.Clear();
+      BehaviorDescriptors.UnionWith(behaviorDescriptors);
+      if (Owner != null) {
+        board.PieceHasDirtyDescriptors(Owner, why);
+      }
+    }
+
     public void PrepareForAction(IViewAction action) {
       ActionQueue.Add(action);
     }
