@@ -1,6 +1,7 @@
 // The host's part, as the Unity player does it: create what the boot scene holds, then run the
 // engine stand-in's frame loop until the game quits or the given number of frames has run.
 //   dotnet run --project player -- [--frames N] [--data DIR] [--automation-port N] [--automation-ws HOST:PORT]
+//     [--cloud-port N]   (starts the cloud-save stand-in on 127.0.0.1:N and saves to it)
 using System;
 using UnityEngine;
 using UnityEngine.StandIn;
@@ -18,6 +19,9 @@ public static class Program
 				case "--data": Engine.PersistentDataPath = args[i + 1]; break;
 				case "--automation-port": automationPort = int.Parse(args[i + 1]); break;
 				case "--automation-ws": automationWebSocket = args[i + 1]; break;
+				case "--cloud-port":
+					Bejeweled.Persistence.EndureStorage.EndureURL = new Endure.StandIn.EndureServer(int.Parse(args[i + 1])).Url;
+					break;
 				default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 			}
 		}
@@ -29,12 +33,21 @@ public static class Program
 		return 0;
 	}
 
-	// The boot scene: the App object, with the settings the player was given.
+	// The boot scene: the App object, with the settings the player was given, and the HUD. A scene
+	// that loads holds its view, when there is one named after it.
 	public static GameObject Boot(int automationPort = 0, string automationWebSocket = null)
 	{
+		Engine.SceneLoading += scene => Show(scene);
 		GameObject app = new GameObject("App", typeof(Bejeweled.App));
 		app.GetComponent<Bejeweled.App>().AutomationPort = automationPort;
 		app.GetComponent<Bejeweled.App>().AutomationWebSocket = automationWebSocket;
+		Show("Hud");
 		return app;
+	}
+
+	private static void Show(string view)
+	{
+		GameObject prefab = Resources.Load<GameObject>(view);
+		if (prefab != null) UnityEngine.Object.Instantiate(prefab).name = prefab.name;
 	}
 }
