@@ -27,7 +27,7 @@ namespace Bejeweled.Tests
 			}
 		}
 
-		private static LevelDescription Level(int size, string palette, int goalScore, int moves)
+		private static LevelDescription Level(int size, string palette, int goalScore, int moves, bool isMoves = true)
 		{
 			var level = ScriptableObject.CreateInstance<LevelDescription>();
 			level.Width = level.Height = size;
@@ -36,7 +36,7 @@ namespace Bejeweled.Tests
 			goal.Target = goalScore;
 			var limit = ScriptableObject.CreateInstance<LimitDescription>();
 			limit.Target = moves;
-			limit.IsMoves = true;
+			limit.IsMoves = isMoves;
 			limit.Loss = ScriptableObject.CreateInstance<LossDescription>();
 			level.Goals = new List<GoalDescription> { goal };
 			level.Limits = new List<LimitDescription> { limit };
@@ -144,6 +144,9 @@ namespace Bejeweled.Tests
 
 			Assert.True(lost.GameLost);
 			Assert.Same(hard.Limits[0].Loss, loss);
+
+			Build(Level(8, "SixGems", 1000000, 1, false), out lost);
+			Assert.True(lost.GameLost);
 		}
 
 		[Fact]

@@ -68,6 +68,7 @@ namespace Bejeweled.Model
 		public IDamagePostProcessor DamagePostProcessor { get; private set; }
 		public bool ButterfliesCanEscape { get; private set; }
 		public int LastMoveSubmitted { get; private set; }
+		public bool IsIdle { get { return Idle; } }
 		public bool HasDisabledPortals { get; private set; }
 		public bool DestructionBonusesOver { get; private set; }
 		public bool LastHurrahStarted { get; set; }

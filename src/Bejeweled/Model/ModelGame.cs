@@ -132,6 +132,9 @@ namespace Bejeweled.Model
 			}
 			for (Seconds += Time.deltaTime; Seconds >= 1f; Seconds -= 1f) {
 				RunDown(false, null);
+				if (Board.IsIdle) {
+					HoldForWin();
+				}
 			}
 		}
 
