@@ -6,3 +6,4 @@ namespace Bejeweled.Controller { }
 namespace Bejeweled.Event { }
 namespace Bejeweled.Graphics { }
 namespace Bejeweled.Content.Templating { }
+namespace Bejeweled.Content.Imports { }
