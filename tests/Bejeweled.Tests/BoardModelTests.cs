@@ -77,7 +77,7 @@ namespace Bejeweled.Tests
 		{
 			GameRun.Start();
 			ModelGame game;
-			ModelBoard board = Build(Resources.Load<LevelDescription>("Levels/Level1"), out game);
+			ModelBoard board = Build(Resources.Load<LevelDescription>("Levels/LEVEL_1_1"), out game);
 
 			Assert.Equal(64, board.ActiveCells().Count);
 			AssertFullWithoutMatch(board);
@@ -89,7 +89,7 @@ namespace Bejeweled.Tests
 		{
 			GameRun.Start();
 			ModelGame game;
-			ModelBoard board = Build(Resources.Load<LevelDescription>("Levels/Level1"), out game);
+			ModelBoard board = Build(Resources.Load<LevelDescription>("Levels/LEVEL_1_1"), out game);
 			var destroyed = new List<IModelPiece>();
 			board.OnPieceDestroyed += (piece, where, why) => destroyed.Add(piece);
 			IPossibleMove move = board.MoveFinder.GetAllPossibleMoves(board)[0];
