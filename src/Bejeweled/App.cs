@@ -61,7 +61,8 @@ namespace Bejeweled
 			UnityPlatform.SyneRenUnityPlatform unityPlatform = UnityPlatform.StaticUnityPlatform.Get();
 			unityPlatform.Initialize();
 			unityPlatform.InitializeSupersonic();
-			Debug.Log("App: platform started (" + unityPlatform.GetPlatformString() + "), rewarded videos (IronSource)");
+			gameObject.AddComponent<DraperManager>();
+			Debug.Log("App: platform started (" + unityPlatform.GetPlatformString() + "), ads (Draper placements, IronSource rewarded videos)");
 			Localizer = new Localization.Localizer(ThePlugIns);
 			Heartbeat = gameObject.AddComponent<Heartbeat>();
 			Debug.Log("App: event manager started");

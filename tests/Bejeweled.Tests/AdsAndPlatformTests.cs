@@ -17,5 +17,17 @@ namespace Bejeweled.Tests
 			SupersonicManager.instance.ShowRewardedVideo(SupersonicPlacement.outOfLivesPlacement);
 			Assert.False(rewarded);
 		}
+
+		// The Draper service stand-in never fills: the game start placement gets the null ad, which
+		// completes at once, not clicked.
+		[Fact]
+		public void DraperPlacementGetsTheNullAd()
+		{
+			GameRun.Start();
+			bool? clicked = null;
+
+			DraperManager.instance.ShowPlacement("GameStart", string.Empty, c => clicked = c, true);
+			Assert.Equal(false, clicked);
+		}
 	}
 }
