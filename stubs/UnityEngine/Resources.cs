@@ -119,10 +119,19 @@ namespace UnityEngine
 				prefab = AssetJson.BuildView(path, name, view);
 				return type == typeof(GameObject) ? prefab : (Object)prefab.GetComponent(type);
 			}
-			foreach (string ext in s_Extensions) {
+			return FromFiles(ext => {
 				string file = Path.Combine(Engine.ResourcesPath, path + ext);
-				if (!File.Exists(file)) continue;
-				byte[] bytes = File.ReadAllBytes(file);
+				return File.Exists(file) ? File.ReadAllBytes(file) : null;
+			}, name, type);
+		}
+
+		// The asset of the given type from the first file that read(extension) finds (a text or JSON
+		// asset); a blank placeholder for art. Asset bundles make their assets this way too.
+		internal static Object FromFiles(Func<string, byte[]> read, string name, Type type)
+		{
+			foreach (string ext in s_Extensions) {
+				byte[] bytes = read(ext);
+				if (bytes == null) continue;
 				Type script = typeof(ScriptableObject).IsAssignableFrom(type) ? type : ext == ".json" && type.IsAssignableFrom(typeof(ScriptableObject)) ? ScriptNamed(bytes) : null;
 				Object asset;
 				if (script != null && type.IsAssignableFrom(script))

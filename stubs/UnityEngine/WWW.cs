@@ -1,7 +1,8 @@
 // Stand-in for Unity's WWW (UnityEngine): a real download of the URL (http, https or file) on a
 // worker thread; a coroutine that yields it resumes once it is done. texture reads the size of a
 // PNG or JPEG answer; its pixels are not decoded (nothing is drawn) and an answer that is not an
-// image gives Unity's 8x8 stand-in texture.
+// image gives Unity's 8x8 stand-in texture. A file:// URL naming a folder gives that folder as an
+// asset bundle (AssetBundle.cs); LoadFromCacheOrDownload keeps no cache: it downloads.
 using System;
 using System.IO;
 using System.Net.Http;
@@ -23,7 +24,22 @@ namespace UnityEngine
             m_Download = Task.Run(() => Download(url));
         }
 
+        public static WWW LoadFromCacheOrDownload(string url, int version)
+        {
+            return new WWW(url);
+        }
+
         public string url { get; private set; }
+
+        public float progress
+        {
+            get { return isDone ? 1f : 0f; }
+        }
+
+        public AssetBundle assetBundle
+        {
+            get { return error == null ? AssetBundle.FromZip(bytes) : null; }
+        }
 
         public bool isDone
         {
@@ -79,6 +95,8 @@ namespace UnityEngine
         private static async Task<byte[]> Download(string url)
         {
             Uri uri = new Uri(url);
+            if (uri.IsFile && Directory.Exists(uri.LocalPath))
+                return AssetBundle.Zip(uri.LocalPath);
             if (uri.IsFile)
                 return File.ReadAllBytes(uri.LocalPath);
             using (HttpResponseMessage response = await s_Client.GetAsync(uri))
