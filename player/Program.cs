@@ -1,6 +1,7 @@
 // The host's part, as the Unity player does it: create what the boot scene holds, then run the
 // engine stand-in's frame loop until the game quits or the given number of frames has run.
 //   dotnet run --project player -- [--frames N] [--data DIR] [--automation-port N] [--automation-ws HOST:PORT]
+//     [--cdn-port N]   (starts the asset CDN stand-in on 127.0.0.1:N and loads the bundles from it)
 using System;
 using UnityEngine;
 using UnityEngine.StandIn;
@@ -18,6 +19,9 @@ public static class Program
 				case "--data": Engine.PersistentDataPath = args[i + 1]; break;
 				case "--automation-port": automationPort = int.Parse(args[i + 1]); break;
 				case "--automation-ws": automationWebSocket = args[i + 1]; break;
+				case "--cdn-port":
+					Bejeweled.Bundles.AssetBundleManager.CdnURL = new AssetCdn.StandIn.AssetCdnServer(int.Parse(args[i + 1]), Bejeweled.Bundles.ConceptFile.StreamingAssetsFullPath).Url;
+					break;
 				default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 			}
 		}

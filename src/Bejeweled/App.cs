@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Bejeweled.impl;
+using Bejeweled.Bundles;
 using Bejeweled.Platform;
 using Bejeweled.Sound;
 using AutomationServer.Connections;
@@ -55,6 +56,8 @@ namespace Bejeweled
 			Localizer = new Localization.Localizer(ThePlugIns);
 			Heartbeat = gameObject.AddComponent<Heartbeat>();
 			Debug.Log("App: event manager started");
+			new AssetBundleManager(this, gameObject);
+			Debug.Log("App: asset bundles from " + (AssetBundleManager.CdnURL ?? "the local folder"));
 			SoundManager = new SoundManager(new WwiseSoundEngine());
 			Debug.Log("App: sound manager started (Wwise)");
 		}

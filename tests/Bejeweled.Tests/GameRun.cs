@@ -7,13 +7,15 @@ using Xunit;
 
 namespace Bejeweled.Tests
 {
-	// Starts the game as the player does, in a fresh world and a fresh data folder.
+	// Starts the game as the player does, in a fresh world and a fresh data folder, loading the asset
+	// bundles from the CDN stand-in at cdnUrl when one is given.
 	public static class GameRun
 	{
-		public static void Start(int frames = 3, int automationPort = 0, string automationWebSocket = null)
+		public static void Start(int frames = 3, int automationPort = 0, string automationWebSocket = null, string cdnUrl = null)
 		{
 			Engine.Reset();
 			Engine.PersistentDataPath = Path.Combine(Path.GetTempPath(), "bejeweled-tests", Path.GetRandomFileName());
+			Bejeweled.Bundles.AssetBundleManager.CdnURL = cdnUrl;
 			Program.Boot(automationPort, automationWebSocket);
 			Engine.Run(frames);
 		}

@@ -12,7 +12,7 @@ namespace Bejeweled.Bundles
 
 		private void Awake()
 		{
-			localFolderPath = null;
+			localFolderPath = ConceptFile.StreamingAssetsFullPath;
 		}
 
 		private const string PathPrefix = "file://";

@@ -6,7 +6,7 @@ namespace Bejeweled.Bundles
 	{
 		public const string AndroidCompressionFilePath = "Bejeweled/Build/AndroidCompression";
 		public const string StreamNameFilePath = "Bejeweled/Build/StreamName";
-		private const string ServerURLFormat = "https://bjskies-{ENVIRONMENT}.assets.example/assetbundles/{PLATFORM}/{BUILD_TYPE}/{STREAM_NAME}/{VERSION}.{BUILD_NUMBER}/";
+		private const string ServerURLFormat = "{CDN}/assetbundles/{PLATFORM}/{BUILD_TYPE}/{STREAM_NAME}/{VERSION}.{BUILD_NUMBER}/";
 
 		protected sealed override string URL
 		{
@@ -18,7 +18,7 @@ namespace Bejeweled.Bundles
 
 		public override void Initialize(IApplication app, AssetBundleManager manager, string environment, string platform)
 		{
-			url = ServerURLFormat;
+			url = ServerURLFormat.Replace("{CDN}", AssetBundleManager.CdnURL);
 			url = url.Replace("{PLATFORM}", platform);
 			url = url.Replace("{VERSION}", impl.PlugIns.Instance.GetVersionString());
 
