@@ -53,6 +53,10 @@ namespace Bejeweled
 			TheEventManager = new EventManager();
 			ThePlugIns = new PlugIns();
 			Platform = new DevicePlatform();
+			UnityPlatform.SyneRenUnityPlatform unityPlatform = UnityPlatform.StaticUnityPlatform.Get();
+			unityPlatform.Initialize();
+			unityPlatform.InitializeSupersonic();
+			Debug.Log("App: platform started (" + unityPlatform.GetPlatformString() + "), rewarded videos (IronSource)");
 			Localizer = new Localization.Localizer(ThePlugIns);
 			Heartbeat = gameObject.AddComponent<Heartbeat>();
 			Debug.Log("App: event manager started");
@@ -60,6 +64,7 @@ namespace Bejeweled
 			Debug.Log("App: asset bundles from " + (AssetBundleManager.CdnURL ?? "the local folder"));
 			SoundManager = new SoundManager(new WwiseSoundEngine());
 			Debug.Log("App: sound manager started (Wwise)");
+			gameObject.AddComponent<Bejeweled.Persistence.GamePersistableManager>();
 		}
 
 		private void Start()

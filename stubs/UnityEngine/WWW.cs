@@ -1,5 +1,5 @@
-// Stand-in for Unity's WWW (UnityEngine): a real download of the URL (http, https or file) on a
-// worker thread; a coroutine that yields it resumes once it is done. texture reads the size of a
+// Stand-in for Unity's WWW (UnityEngine): a real download of the URL (http, https or file), or a
+// POST of the given bytes, on a worker thread; a coroutine that yields it resumes once it is done. texture reads the size of a
 // PNG or JPEG answer; its pixels are not decoded (nothing is drawn) and an answer that is not an
 // image gives Unity's 8x8 stand-in texture. A file:// URL naming a folder gives that folder as an
 // asset bundle (AssetBundle.cs); LoadFromCacheOrDownload keeps no cache: it downloads.
@@ -22,6 +22,12 @@ namespace UnityEngine
         {
             this.url = url;
             m_Download = Task.Run(() => Download(url));
+        }
+
+        public WWW(string url, byte[] postData)
+        {
+            this.url = url;
+            m_Download = Task.Run(() => Upload(url, postData));
         }
 
         public static WWW LoadFromCacheOrDownload(string url, int version)
@@ -90,6 +96,15 @@ namespace UnityEngine
         public override bool keepWaiting
         {
             get { return !isDone; }
+        }
+
+        private static async Task<byte[]> Upload(string url, byte[] postData)
+        {
+            using (HttpResponseMessage response = await s_Client.PostAsync(url, new ByteArrayContent(postData)))
+            {
+                response.EnsureSuccessStatusCode();
+                return await response.Content.ReadAsByteArrayAsync();
+            }
         }
 
         private static async Task<byte[]> Download(string url)

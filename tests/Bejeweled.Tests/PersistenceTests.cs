@@ -1,0 +1,95 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Bejeweled.Persistence;
+using Endure.StandIn;
+using UnityEngine;
+using UnityEngine.StandIn;
+using Xunit;
+
+namespace Bejeweled.Tests
+{
+	public class PersistenceTests
+	{
+		private static DDADraperData.DDADraperLevelData Level(int max)
+		{
+			return new DDADraperData.DDADraperLevelData { LevelMin = 1, LevelMax = max };
+		}
+
+		[Fact]
+		public void SavedDataAndTheSaveIdentitySurviveARestartOnTheSameDataFolder()
+		{
+			GameRun.Start();
+			string folder = Engine.PersistentDataPath, id = GamePersistableManager.PlayerID.StringValue;
+			DDADraperData dda = GamePersistableManager.Get<DDADraperData>();
+			dda.LevelData.Add(Level(9));
+			dda.OnDataChanged();
+			Application.Quit();
+			Engine.Run(1);
+
+			GameRun.Start(3, 0, null, folder);
+			Assert.Equal(id, GamePersistableManager.PlayerID.StringValue);
+			Assert.Equal(9, GamePersistableManager.Get<DDADraperData>().LevelData[0].LevelMax);
+		}
+	
+		[Fact]
+		public void ASaveToTheCloudMeetingAnotherDevicesSaveIsResolvedAsTheTypeSays()
+		{
+			using (EndureServer server = new EndureServer(FreePort())) {
+				GameRun.Start(3, 0, null, null, server.Url);
+				DDADraperData dda = Change<DDADraperData>(d => d.LevelData.Add(Level(5)));
+				PartnerAffiliationData partners = Change<PartnerAffiliationData>(p => p.affiliations["a"] = true);
+				LevelProgressData progress = Change<LevelProgressData>(p => p.HighestLevelCompleted = 4);
+				GamePersistableManager.ChangeID("player-1");
+				RunUntil(() => !dda.IsDirty(SaveType.Network) && !partners.IsDirty(SaveType.Network) && !progress.IsDirty(SaveType.Network));
+
+				// Another device with its own data logs in to the same account: the server's DDA data wins,
+				// the affiliations are joined, the highest level completed is the higher one.
+				GameRun.Start(3, 0, null, null, server.Url);
+				dda = Change<DDADraperData>(d => d.LevelData.Add(Level(7)));
+				partners = Change<PartnerAffiliationData>(p => p.affiliations["b"] = false);
+				progress = Change<LevelProgressData>(p => p.HighestLevelCompleted = 2);
+				GamePersistableManager.ChangeID("player-1");
+				RunUntil(() => !dda.IsDirty(SaveType.Network) && !partners.IsDirty(SaveType.Network) && !progress.IsDirty(SaveType.Network));
+				Assert.Equal(5, dda.LevelData[0].LevelMax);
+				Assert.Single(dda.LevelData);
+				Assert.True(partners.affiliations["a"]);
+				Assert.False(partners.affiliations["b"]);
+				Assert.Equal(4, progress.HighestLevelCompleted);
+
+				// A third device with nothing saved yet loads the account's data from the server.
+				GameRun.Start(3, 0, null, null, server.Url);
+				GamePersistableManager.ChangeID("player-1");
+				partners = GamePersistableManager.Get<PartnerAffiliationData>();
+				RunUntil(() => partners.affiliations.Count == 2);
+			}
+		}
+
+		private static T Change<T>(Action<T> change) where T : class, IPersistable, new()
+		{
+			T data = GamePersistableManager.Get<T>();
+			change(data);
+			data.OnDataChanged();
+			return data;
+		}
+
+		private static void RunUntil(Func<bool> done)
+		{
+			for (int i = 0; i < 500 && !done(); i++) {
+				Engine.Step();
+				Thread.Sleep(5);
+			}
+			Assert.True(done());
+		}
+
+		private static int FreePort()
+		{
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			return port;
+		}
+	}
+}
