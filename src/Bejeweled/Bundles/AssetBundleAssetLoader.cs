@@ -64,7 +64,7 @@ namespace Bejeweled.Bundles
 
 		public void UnloadAsset(string conceptID)
 		{
-			if( Initialized && conceptFile.ContainsConceptID(conceptID) )
+			if( conceptID != null && Initialized && conceptFile.ContainsConceptID(conceptID) )
 			{
 				string bundleName = GetBundleName(conceptID);
 				loadedBundles.RemoveUsageReference(bundleName, conceptID);
@@ -113,7 +113,7 @@ namespace Bejeweled.Bundles
 		private IEnumerator Load(string conceptID, Func<Asset[], IAssetRequest> makeRequest)
 		{
 			yield return conceptFileDownload;
-			bool known = Initialized && conceptFile.ContainsConceptID(conceptID);
+			bool known = conceptID != null && Initialized && conceptFile.ContainsConceptID(conceptID);
 			IAssetRequest request = makeRequest == null ? null : makeRequest(known ? conceptFile.GetAssets(conceptID) : new Asset[0]);
 			List<BundleRequest> toFetch = new List<BundleRequest>();
 			BundleRequest bundle = known ? RequestBundle(GetBundleName(conceptID), toFetch) : new BundleRequest(conceptID, false);
