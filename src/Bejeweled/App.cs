@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Bejeweled.impl;
+using Bejeweled.Bundles;
 using Bejeweled.Platform;
 using Bejeweled.Meta;
 using Bejeweled.Persistence;
@@ -72,6 +73,8 @@ namespace Bejeweled
 			GameState = new GameStateProvider();
 			SceneNavigator = new impl.Proto.Constellations.ConstellationsSceneNavigator();
 			Debug.Log("App: event manager started");
+			new AssetBundleManager(this, gameObject);
+			Debug.Log("App: asset bundles from " + (AssetBundleManager.CdnURL ?? "the local folder"));
 			SoundManager = new SoundManager(new WwiseSoundEngine());
 			Debug.Log("App: sound manager started (Wwise)");
 			gameObject.AddComponent<Bejeweled.Persistence.GamePersistableManager>();

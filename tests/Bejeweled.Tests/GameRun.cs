@@ -8,14 +8,16 @@ using Xunit;
 namespace Bejeweled.Tests
 {
 	// Starts the game as the player does, in a fresh world and a fresh data folder (or the one given),
-	// saving to the cloud-save stand-in at cloudUrl when one is given.
+	// saving to the cloud-save stand-in at cloudUrl when one is given, and
+	// loading the asset bundles from the CDN stand-in at cdnUrl when one is given.
 	public static class GameRun
 	{
-		public static void Start(int frames = 3, int automationPort = 0, string automationWebSocket = null, string dataFolder = null, string cloudUrl = null)
+		public static void Start(int frames = 3, int automationPort = 0, string automationWebSocket = null, string dataFolder = null, string cloudUrl = null, string cdnUrl = null)
 		{
 			Engine.Reset();
 			Engine.PersistentDataPath = dataFolder ?? Path.Combine(Path.GetTempPath(), "bejeweled-tests", Path.GetRandomFileName());
 			Bejeweled.Persistence.EndureStorage.EndureURL = cloudUrl;
+			Bejeweled.Bundles.AssetBundleManager.CdnURL = cdnUrl;
 			Program.Boot(automationPort, automationWebSocket);
 			Engine.Run(frames);
 		}
