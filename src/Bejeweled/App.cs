@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Bejeweled.impl;
+using Bejeweled.Bundles;
 using Bejeweled.Platform;
 using Bejeweled.Meta;
 using Bejeweled.Persistence;
@@ -62,22 +63,31 @@ namespace Bejeweled
 			TheEventManager = new EventManager();
 			ThePlugIns = new PlugIns();
 			Platform = new DevicePlatform();
+			UnityPlatform.SyneRenUnityPlatform unityPlatform = UnityPlatform.StaticUnityPlatform.Get();
+			unityPlatform.Initialize();
+			unityPlatform.InitializeSupersonic();
+			gameObject.AddComponent<DraperManager>();
+			Debug.Log("App: platform started (" + unityPlatform.GetPlatformString() + "), ads (Draper placements, IronSource rewarded videos)");
 			Localizer = new Localization.Localizer(ThePlugIns);
 			Heartbeat = gameObject.AddComponent<Heartbeat>();
 			GameState = new GameStateProvider();
 			SceneNavigator = new impl.Proto.Constellations.ConstellationsSceneNavigator();
 			Debug.Log("App: event manager started");
+			new AssetBundleManager(this, gameObject);
+			Debug.Log("App: asset bundles from " + (AssetBundleManager.CdnURL ?? "the local folder"));
 			SoundManager = new SoundManager(new WwiseSoundEngine());
 			Debug.Log("App: sound manager started (Wwise)");
 			gameObject.AddComponent<Bejeweled.Persistence.GamePersistableManager>();
 			LoadLocalPlayer();
 		}
 
-		// The local player with its saved profile (its metagame comes with the game state).
+		// The local player with its saved profile (its metagame comes with the scene navigator); the
+		// player's luck moves towards 0 with each win and towards 1000 with each loss.
 		private void LoadLocalPlayer()
 		{
 			BasicPlayerProfile profile = new BasicPlayerProfile(Heartbeat);
 			LocalPlayer = new LocalPlayer(null, profile);
+			TheLuckModifier = new Meta.impl.LuckModifier(profile.ProfileData, GameState, 0f, 1000f, 0.25f);
 			Debug.Log("App: player " + GamePersistableManager.PlayerID.StringValue + " loaded, " + profile.GetLevelProgress().data.ScoreData.Count + " levels played");
 		}
 
