@@ -69,6 +69,8 @@ namespace Bejeweled
 			Debug.Log("App: sound manager started (Wwise)");
 			gameObject.AddComponent<Bejeweled.Persistence.GamePersistableManager>();
 			LoadLocalPlayer();
+			MTX.GetManager();
+			Debug.Log("App: store started (Nimble MTX)");
 		}
 
 		// The local player with its saved profile (its metagame comes with the game state).

@@ -30,5 +30,13 @@ namespace Bejeweled
 			}
 			return clone;
 		}
+
+		/// <summary>
+		/// The text without the line break at its end.
+		/// </summary>
+		public static string chomp(string value)
+		{
+			return value.TrimEnd('\r', '\n');
+		}
 	}
 }

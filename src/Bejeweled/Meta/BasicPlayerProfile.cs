@@ -100,8 +100,16 @@ namespace Bejeweled.Meta
 
 		public MTXDecider.PurchaseResultType PurchaseOffer(IOffer offer, OnOfferDelegate onPurchaseAccepted, OnMTXErrorDelegate onPurchaseRejected, OnOfferDelegate onPurchaseDeferred)
 		{
-			// Only an offer priced in an in-game currency is paid here; billing answers unpaid.
-			if (offer.Currency() == null || !CanPurchaseOffer(offer))
+			// An offer for money is sold by the store; its items are granted once the store accepts it.
+			if (offer.Currency() == null)
+			{
+				MTX.GetManager().PurchaseOffer(offer.Key(),
+					o => { GrantOfferItems(o); if (onPurchaseAccepted != null) onPurchaseAccepted(o); if (OnMTXSuccess != null) OnMTXSuccess(o); },
+					(o, code) => { if (onPurchaseRejected != null) onPurchaseRejected(o, code); if (OnMTXFailed != null) OnMTXFailed(o, code); },
+					o => { if (onPurchaseDeferred != null) onPurchaseDeferred(o); if (OnMTXDeferred != null) OnMTXDeferred(o); });
+				return MTXDecider.PurchaseResultType.Deferred;
+			}
+			if (!CanPurchaseOffer(offer))
 			{
 				if (onPurchaseRejected != null) onPurchaseRejected(offer, 0);
 				if (OnMTXFailed != null) OnMTXFailed(offer, 0);

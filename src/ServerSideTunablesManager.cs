@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The game's server-side tunables, and the injectors that set them on the game's objects, by prefix.
+/// </summary>
+public class ServerSideTunablesManager
+{
+	public static readonly ServerSideTunablesManager Instance = new ServerSideTunablesManager();
+
+	readonly Dictionary<string, IVariableInjector> injectors = new Dictionary<string, IVariableInjector>();
+
+	public void RegisterVariableInjector(IVariableInjector injector)
+	{
+		injectors[injector.GetPrefix()] = injector;
+	}
+}
