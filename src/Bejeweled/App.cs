@@ -71,6 +71,8 @@ namespace Bejeweled
 			LoadLocalPlayer();
 			MTX.GetManager();
 			Debug.Log("App: store started (Nimble MTX)");
+			SocialFactory.GetSocialNetworkManager(SocialNetwork.Facebook).Initialize();
+			Debug.Log("App: social network started (Facebook)");
 		}
 
 		// The local player with its saved profile (its metagame comes with the game state).

@@ -5,6 +5,8 @@ using Bejeweled.Content;
 
 namespace Bejeweled
 {
+#if SOCIAL_NETWORK_OLDER_ENUM
+	// An older copy of SocialNetwork: the one in SocialNetwork.cs, whose members the callers use, is built.
 	public enum SocialNetwork
 	{
 		FACEBOOK,
@@ -12,6 +14,7 @@ namespace Bejeweled
 		FOURSQUARE,
 		TUMBLR
 	}
+#endif
 
 	public interface ISocial
 	{

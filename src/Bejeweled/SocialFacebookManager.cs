@@ -12,6 +12,8 @@ using Facebook.Unity;
 using UnityEngine;
 
 #region Event Delegates
+#if SOCIAL_NETWORK_DELEGATES_COPY
+// A second copy of the delegates of SocialNetworkDelegates.cs (namespace Bejeweled), which are built.
 public delegate void OnSocialNetworkInitializedDelegate(SocialNetwork network);
 public delegate void OnSocialNetworkLoginChangedDelegate(SocialNetwork network, SocialLoginType type);
 public delegate void OnSocialNetworkDataLoadedDelegate(SocialNetwork network);
@@ -21,6 +23,7 @@ public delegate void OnSocialNetworkAchievementPostResultDelegate(SocialNetwork 
 public delegate void OnSocialNetworkLeaderBoardPostResultDelegate(SocialNetwork network, bool success);
 public delegate void OnSocialNetworkPermissionAuthorizedDelegate(SocialNetwork network, string[] permissions);
 public delegate void OnSocialNetworkAppRequestDataLoadedDelegate(SocialNetwork network, AppRequestData[] data);
+#endif
 #endregion
 
 

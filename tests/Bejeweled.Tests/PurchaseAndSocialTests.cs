@@ -26,5 +26,25 @@ namespace Bejeweled.Tests
 			Assert.Equal(lives, profile.GetInventory().QuantityInInventory(InventoryItems.Life));
 			Assert.Empty(restored);
 		}
+
+		// The sign-in stand-in cancels a login: the Facebook manager reports an error, stays logged
+		// out with no friends, and the save identity stays the device's.
+		[Fact]
+		public void FacebookLoginEndsNotLoggedIn()
+		{
+			GameRun.Start();
+			string playerId = Persistence.GamePersistableManager.PlayerID.StringValue;
+			ISocial facebook = SocialFactory.GetSocialNetworkManager(SocialNetwork.Facebook);
+			SocialLoginType? change = null;
+			facebook.OnSocialNetworkLoginChanged += (network, type) => change = type;
+
+			facebook.Login();
+			Engine.Run(2);
+
+			Assert.Equal(SocialLoginType.Error, change);
+			Assert.False(facebook.IsAuthenticated());
+			Assert.Null(facebook.GetFriendIds());
+			Assert.Equal(playerId, Persistence.GamePersistableManager.PlayerID.StringValue);
+		}
 	}
 }

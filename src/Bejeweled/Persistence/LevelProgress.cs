@@ -97,9 +97,7 @@ namespace Bejeweled.Persistence
 
         public void OnEnterLevel( LevelDescription levelDescription )
         {
-#if SOCIAL
             ISocial preferredSOcialNetworkManager = SocialFactory.GetSocialNetworkManager(SocialNetwork.Facebook);
-#endif
         }
 
         public void OnLoseLevel( string sceneFilename, int index, LevelType levelType )

@@ -1,0 +1,13 @@
+using Bejeweled.Content;
+
+namespace Bejeweled
+{
+	public sealed class ConstellationUnlockables : GenericContentMap<ConstellationUnlockables, UnlockableInventoryItemList, UnlockableInventoryItem>
+	{
+		private static readonly string ResourceFile = "ConstellationUnlockables_List";
+
+		private readonly UnlockableInventoryItem _SocialFeatureUnlock;
+
+		public static UnlockableInventoryItem SocialFeatureUnlock { get { return Instance._SocialFeatureUnlock; } }
+	}
+}
