@@ -79,6 +79,10 @@ namespace Bejeweled
 			Debug.Log("App: sound manager started (Wwise)");
 			gameObject.AddComponent<Bejeweled.Persistence.GamePersistableManager>();
 			LoadLocalPlayer();
+			MTX.GetManager();
+			Debug.Log("App: store started (Nimble MTX)");
+			SocialFactory.GetSocialNetworkManager(SocialNetwork.Facebook).Initialize();
+			Debug.Log("App: social network started (Facebook)");
 		}
 
 		// The local player with its saved profile (its metagame comes with the scene navigator); the
