@@ -77,13 +77,15 @@ namespace Bejeweled
 			LoadLocalPlayer();
 		}
 
-		// The local player with its saved profile (its metagame comes with the scene navigator); the
-		// player's luck moves towards 0 with each win and towards 1000 with each loss.
+		// The local player with its saved profile and the metagame over the game state; the player's
+		// luck moves towards 0 with each win and towards 1000 with each loss.
 		private void LoadLocalPlayer()
 		{
 			BasicPlayerProfile profile = new BasicPlayerProfile(Heartbeat);
-			LocalPlayer = new LocalPlayer(null, profile);
+			Metagame metagame = new Metagame(GameState, profile, new CraftingLaboratory(Heartbeat), Platform, TheEventManager, Resources.Load<Content.MetagameDescription>("Metagame"));
+			LocalPlayer = new LocalPlayer(metagame, profile);
 			TheLuckModifier = new Meta.impl.LuckModifier(profile.ProfileData, GameState, 0f, 1000f, 0.25f);
+			metagame.PostInit();
 			Debug.Log("App: player " + GamePersistableManager.PlayerID.StringValue + " loaded, " + profile.GetLevelProgress().data.ScoreData.Count + " levels played");
 		}
 
