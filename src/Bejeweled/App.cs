@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Bejeweled.impl;
+using Bejeweled.Bundles;
 using Bejeweled.Platform;
 using Bejeweled.Meta;
 using Bejeweled.Persistence;
@@ -65,12 +66,15 @@ namespace Bejeweled
 			UnityPlatform.SyneRenUnityPlatform unityPlatform = UnityPlatform.StaticUnityPlatform.Get();
 			unityPlatform.Initialize();
 			unityPlatform.InitializeSupersonic();
-			Debug.Log("App: platform started (" + unityPlatform.GetPlatformString() + "), rewarded videos (IronSource)");
+			gameObject.AddComponent<DraperManager>();
+			Debug.Log("App: platform started (" + unityPlatform.GetPlatformString() + "), ads (Draper placements, IronSource rewarded videos)");
 			Localizer = new Localization.Localizer(ThePlugIns);
 			Heartbeat = gameObject.AddComponent<Heartbeat>();
 			GameState = new GameStateProvider();
 			SceneNavigator = new impl.Proto.Constellations.ConstellationsSceneNavigator();
 			Debug.Log("App: event manager started");
+			new AssetBundleManager(this, gameObject);
+			Debug.Log("App: asset bundles from " + (AssetBundleManager.CdnURL ?? "the local folder"));
 			SoundManager = new SoundManager(new WwiseSoundEngine());
 			Debug.Log("App: sound manager started (Wwise)");
 			gameObject.AddComponent<Bejeweled.Persistence.GamePersistableManager>();
