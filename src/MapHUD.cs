@@ -14,7 +14,9 @@ public class MapHUD : MonoBehaviour
 	private GameObject LivesWidget;
 	private GameObject CurrencyWidget;
 
+#if MAP_HUD_WIDGETS
 	public CrossPromoButton CrossPromoButton;
+#endif
 	public GameObject CrossPromoButtonAnchor;
 
 	public GameObject StoreButton;
@@ -31,6 +33,7 @@ public class MapHUD : MonoBehaviour
 	[SerializeField]
 	private GameObject FooterArt;
 
+#if MAP_HUD_WIDGETS
 	// Facebook friends bouquet widget
 	[SerializeField]
 	private FriendsBouquetWidget friendsBouquetWidget;
@@ -38,6 +41,7 @@ public class MapHUD : MonoBehaviour
 	// Message button widget 
 	[SerializeField]
 	private LiveHubWidget messagesWidget;
+#endif
 
 	// Transform in UI where treasure chest should go
 	[SerializeField]
@@ -47,12 +51,14 @@ public class MapHUD : MonoBehaviour
 	[SerializeField]
 	private Transform treasureChestActualParent;
 
+#if MAP_HUD_WIDGETS
 	// Treasure chest widget
 	[SerializeField]
 	private CharmsHubWidget charmsHubWidget;
 	
 	[SerializeField]
 	private LiveHubNavigator liveHubNavigator;
+#endif
 
 	// HUD content that appears on the bottom
 	[SerializeField]
@@ -72,6 +78,7 @@ public class MapHUD : MonoBehaviour
 
 	public float UIHideTime;
 
+#if MAP_HUD_WIDGETS
 	public LiveHubNavigator LiveHubNavigator
 	{
 		get
@@ -80,6 +87,7 @@ public class MapHUD : MonoBehaviour
 		}
 	}
 
+#endif
 	public Transform TreasureChestParent
 	{
 		get
@@ -88,6 +96,7 @@ public class MapHUD : MonoBehaviour
 		}
 	}
 
+#if MAP_HUD_WIDGETS
 	public FriendsBouquetWidget FriendsBouquet
 	{
 		get
@@ -103,6 +112,7 @@ public class MapHUD : MonoBehaviour
 			return charmsHubWidget;
 		}
 	}
+#endif
 
 	// Use this for initialization
 	void Start () 
@@ -130,9 +140,13 @@ public class MapHUD : MonoBehaviour
 		StoreButtonStartingPos = (StoreButton) ? StoreButton.transform.localPosition : Vector3.zero;
 		TimedOfferButtonStartingPos = (TimedOfferButton) ? TimedOfferButton.transform.localPosition : Vector3.zero;
 
+#if MAP_HUD_WIDGETS
 		FacebookWidgetStartingPos = (friendsBouquetWidget) ? friendsBouquetWidget.transform.localPosition : Vector3.zero;
+#endif
 		CrossPromoButtonStartingPos = (CrossPromoButtonAnchor) ? CrossPromoButtonAnchor.transform.localPosition : Vector3.zero;
+#if MAP_HUD_WIDGETS
 		MessagesWidgetStartingPos = (messagesWidget) ? messagesWidget.transform.localPosition : Vector3.zero;
+#endif
 		TreasureChestAnchorStartingPos = (charmsAnchor) ? charmsAnchor.transform.localPosition : Vector3.zero;
 	}
 
@@ -257,15 +271,21 @@ public class MapHUD : MonoBehaviour
 		Vector3 leftTargetOffset = new Vector3(hideLeftOffset, 0);
 		Vector3 rightTargetOffset = new Vector3(hideRightOffset, 0);
 		
+#if MAP_HUD_WIDGETS
 		MoveHelper(friendsBouquetWidget.gameObject, (show) ? FacebookWidgetStartingPos : (FacebookWidgetStartingPos + rightTargetOffset));
+#endif
 		MoveHelper(CrossPromoButtonAnchor, (show) ? CrossPromoButtonStartingPos : (CrossPromoButtonStartingPos + rightTargetOffset));
+#if MAP_HUD_WIDGETS
 		MoveHelper(messagesWidget.gameObject, (show) ? MessagesWidgetStartingPos : (MessagesWidgetStartingPos + rightTargetOffset));
+#endif
 		MoveHelper(charmsAnchor.gameObject, (show) ? TreasureChestAnchorStartingPos : (TreasureChestAnchorStartingPos + leftTargetOffset));
 	}
 
+#if MAP_HUD_WIDGETS
 	[CanBeNull]
 	public GameObject GetLiveHubWidgetForFUE()
 	{
 		return messagesWidget.gameObject;
 	}
+#endif
 }

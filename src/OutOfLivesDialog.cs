@@ -19,6 +19,8 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using JetBrains.Annotations;
+using Bejeweled.Content;
 
 public class OutOfLivesDialog : Dialog
 {
@@ -104,6 +106,7 @@ public class OutOfLivesDialog : Dialog
 				{
 					// When lives are waiting, the notice's OK button closes this dialog through
 					// OnHasGiftsConfirmCallback, and the button label is left unchanged.
+#if FACEBOOK_GIFTING
 					if (SocialUtils.GetHasReceivableLives)
 					{
 						var title = App.Instance.Localizer.GetLocalizedString(OutOfLivesTitle);
@@ -112,6 +115,7 @@ public class OutOfLivesDialog : Dialog
 						DialogManager.Instance.ShowGenericDialog(title, message, buttonYes, string.Empty, OnHasGiftsConfirmCallback);
 					}
 					else
+#endif
 					{
 						if (facebookManager.IsPermissionGranted("user_friends"))
 						{
@@ -300,10 +304,14 @@ public class OutOfLivesDialog : Dialog
 
 		var facebookManager = SocialFactory.GetSocialNetworkManager(SocialNetwork.Facebook);
 		if (SocialFactory.GetSocialNetworkManager(SocialNetwork.Facebook).IsCompliantForSocialFeatures()
-			&& SocialFactory.CanAttemptSocialNetworkLogin())
+#if HUD_FUE_HELPER
+			&& SocialFactory.CanAttemptSocialNetworkLogin()
+#endif
+			)
 		{
 			if (facebookManager.IsAuthenticated())
 			{
+#if FACEBOOK_GIFTING
 				// Get gifts
 				if (SocialTrackedData.instance.CanAskForLives())
 				{
@@ -320,6 +328,7 @@ public class OutOfLivesDialog : Dialog
 					DialogManager.Instance.ShowGenericDialog(title, message, buttonYes, string.Empty, null);
 					CopernicusObject.instance.ReportUIBehavior(SourceNames.OutOfLivesDialog, "Lives", string.Empty, "RequestFailed");
 				}
+#endif
 			}
 			else
 			{
@@ -383,7 +392,11 @@ public class OutOfLivesDialog : Dialog
 			return;
 		}
 
-		if (App.SceneNavigator.IsOnMap || Hud.Instance.GetCrafting().isInCraftingState)
+		if (App.SceneNavigator.IsOnMap
+#if HUD_TABS
+			|| Hud.Instance.GetCrafting().isInCraftingState
+#endif
+			)
 		{
 			Close();
 		}

@@ -9,8 +9,16 @@ public class ServerSideTunablesManager
 
 	readonly Dictionary<string, IVariableInjector> injectors = new Dictionary<string, IVariableInjector>();
 
+	// Where the tunables' values come from.
+	readonly ISSTProvider provider = new SwrveSSTProvider();
+
 	public void RegisterVariableInjector(IVariableInjector injector)
 	{
 		injectors[injector.GetPrefix()] = injector;
+	}
+
+	public int GetIntProperty(string key, int defaultValue)
+	{
+		return provider.GetIntProperty(key, defaultValue);
 	}
 }

@@ -460,7 +460,9 @@ public class UIButtonMapLevelNode : MonoBehaviour
     /// </summary>
     void OnStarFlyUp()
     {
+#if HUD_TABS
         Hud.Instance.GetConstellations().PulseStarButton();
         Hud.Instance.GetConstellations().UpdateHUDButton();
+#endif
     }
 }

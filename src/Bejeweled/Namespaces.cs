@@ -7,3 +7,15 @@ namespace Bejeweled.Event { }
 namespace Bejeweled.Graphics { }
 namespace Bejeweled.Content.Templating { }
 namespace Bejeweled.Content.Imports { }
+// Namespaces the saga map and its dialogs import (SagaMap, UIButtonMapLevelNode, GameOverDialog) that
+// hold nothing the build has.
+namespace Bejeweled.Meta.Gifting { }
+namespace Bejeweled.Meta.Leagues { }
+namespace Bejeweled.Meta.UI { }
+namespace Bejeweled.Meta.Inventory { }
+namespace Bejeweled.Store { }
+namespace Bejeweled.Ui.Menus { }
+namespace Bejeweled.Tune { }
+namespace Bejeweled.Gifting { }
+namespace Bejeweled.Ads { }
+namespace Bejeweled.Analytics { }

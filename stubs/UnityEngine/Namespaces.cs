@@ -4,3 +4,5 @@ namespace UnityEngine.Rendering { }
 namespace UnityEngine.Audio { }
 namespace UnityEngine.Networking { }
 namespace UnityEngine.Serialization { }
+// Stand-in for Unity's mobile native plug-in namespace (Unity.Mobile.Native), which SagaMap imports.
+namespace Unity.Mobile.Native { }

@@ -16,5 +16,18 @@ namespace Bejeweled.Content
 		public SpawnPalette Palette;
 		public List<GoalDescription> Goals;
 		public List<LimitDescription> Limits;
+		// Whether entering the level costs a life.
+		public bool RequiresLives = true;
+		// How the map shows the level's node: as a special node, and marked hard.
+		public UniqueNodeType uniqueNodeType;
+		public LevelDifficulty Difficulty;
+
+		public enum UniqueNodeType { None, BoostPicker, NewMechanic }
+		public enum LevelDifficulty { Normal, Hard }
+
+		public bool IsDailyChallengeLevel
+		{
+			get { return levelType == Bejeweled.Meta.LevelType.DailyChallenge; }
+		}
 	}
 }

@@ -158,6 +158,7 @@ namespace Bejeweled.Meta.Saga
 
       MapScrollRect = GetComponent<ScrollRect>();
 
+#if FRIENDS_ON_MAP
       // Update the friend node images once Facebook data is valid
       ISocial facebook = SocialFactory.GetSocialNetworkManager(SocialNetwork.Facebook);
       facebook.OnSocialNetworkLoginChanged += HandleOnSocialNetworkLoginChanged;
@@ -166,6 +167,7 @@ namespace Bejeweled.Meta.Saga
       instance.loaded += HandleFriendProgressLoaded;
 
       StartCoroutine(RefreshPicturesCoroutine());
+#endif
 
       Instance = this;
 
@@ -183,8 +185,10 @@ namespace Bejeweled.Meta.Saga
         StartCoroutine(WaitThenTriggerFUECoroutine());
       }
 
+#if TREASURE_CHESTS
       // initialize chest system
       treasureChestSpawner.Initialize();
+#endif
 
       App.Instance.EventManager.RegisterListenerForEvent<NetworkDataLoaded>(HandleNetworkDataLoadEvent);
       App.Instance.EventManager.RegisterListenerForEvent<CraftingTabSlidingBegin>(HandleCraftingTabSlidingBegin);
@@ -195,11 +199,13 @@ namespace Bejeweled.Meta.Saga
       App.GameState.OnAboutToLoadIntoLevelScene += NotifiedPendingSceneTransition;
       App.GameState.OnAboutToLoadIntoMapScene += NotifiedPendingSceneTransition;
 
+#if HUD_TABS
       Bejeweled.Ui.SelectARecipe crafting = Hud.Instance.GetCrafting();
       if (crafting != null)
       {
         crafting.EnableInput(true);
       }
+#endif
 
       // Update Audio
       InvokeRepeating("UpdateAudio", 0, 0.2f);
@@ -209,9 +215,11 @@ namespace Bejeweled.Meta.Saga
 
     private void OnDestroy()
     {
+#if FRIENDS_ON_MAP
       ISocial facebook = SocialFactory.GetSocialNetworkManager(SocialNetwork.Facebook);
       facebook.OnSocialNetworkLoginChanged -= HandleOnSocialNetworkLoginChanged;
       FriendProgressManager.instance.loaded -= HandleFriendProgressLoaded;
+#endif
 
       if (OnMapDestroyed != null)
       {
@@ -235,6 +243,7 @@ namespace Bejeweled.Meta.Saga
     // Called every x seconds
     private void UpdateAudio()
     {
+#if FRIENDS_ON_MAP
       // Compute closest map node, offset by 2.
       int targetNodeID = mapControl.GetClosestNodeIndexAtScrollingPercent(mapControl.GetScrollDistancePercent()) + 2;
 
@@ -260,6 +269,7 @@ namespace Bejeweled.Meta.Saga
         // send rtpc distance from target
         _pictureNodes[i].Pictures[0].charmTagNotification.SetAudioParameter(AudioRTPCList.CHARMS_SAGAMAP_NODEDISTANCETOCENTER, distance);
       }
+#endif
     }
 
     private IEnumerator WaitThenTriggerFUECoroutine()
@@ -336,6 +346,7 @@ namespace Bejeweled.Meta.Saga
 
       bool exexcuted = false;
 
+#if FUE_SEQUENCES
       // Handle the hardcoded sequences
       foreach (FUETrigger trigger in FUETriggers)
       {
@@ -388,6 +399,7 @@ namespace Bejeweled.Meta.Saga
           }
         }
       }
+#endif
 
       return exexcuted;
     }
@@ -461,6 +473,7 @@ namespace Bejeweled.Meta.Saga
 
     private void Update()
     {
+#if HUD_TABS
       if (craftingTabObject != null || constellationsTabObject != null)
       {
         float percent;
@@ -480,6 +493,7 @@ namespace Bejeweled.Meta.Saga
           mapControl.LocalCamera.localEulerAngles = newOrientation;
         }
       }
+#endif
     }
 
     public void SelectLevel(LevelDescription level, string friendlyName, bool replay = false)
@@ -551,6 +565,7 @@ namespace Bejeweled.Meta.Saga
       }
     }
 
+#if FRIENDS_ON_MAP
     private IEnumerator RefreshPicturesCoroutine()
     {
       yield return null;
@@ -646,6 +661,7 @@ namespace Bejeweled.Meta.Saga
     {
       StartCoroutine(RefreshPicturesCoroutine());
     }
+#endif
 
     // checks if the node for the given level is within the camera view (along the X axis)
     public bool IsNodeOnScreen(int levelIndex)
@@ -748,11 +764,13 @@ namespace Bejeweled.Meta.Saga
       }
     }
 
+#if TREASURE_CHESTS
     public bool RollForTreasureChest(int starsEarned, LevelDescription level, bool firstTime, System.Action spawnCallback)
     {
       treasureChestSpawner.Initialize();
       return treasureChestSpawner.SpawnChestIfPending(level, spawnCallback);
     }
+#endif
 
     public void DisableVisuals(bool disable)
     {
@@ -788,7 +806,9 @@ namespace Bejeweled.Meta.Saga
 
     public float ActiveNodePercentFromScreenBottom = 0.33f;
 
+#if FRIENDS_ON_MAP
     private readonly List<FriendsOnNode> _pictureNodes = new List<FriendsOnNode>();
+#endif
 
     public FUETrigger[] FUETriggers;
 

@@ -1,0 +1,7 @@
+namespace Bejeweled.Events
+{
+	// Sent when the constellations dialog opens.
+	public class ConstellationsDialogOpening
+	{
+	}
+}

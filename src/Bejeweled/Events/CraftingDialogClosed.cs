@@ -1,0 +1,7 @@
+namespace Bejeweled.Events
+{
+	// Sent when the crafting dialog has closed.
+	public class CraftingDialogClosed
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace Bejeweled.Events
+{
+	// Sent when the crafting dialog opens.
+	public class CraftingDialogOpening
+	{
+	}
+}

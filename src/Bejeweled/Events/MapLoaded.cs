@@ -1,0 +1,7 @@
+namespace Bejeweled.Events
+{
+	// Sent when the saga map has started.
+	public class MapLoaded
+	{
+	}
+}

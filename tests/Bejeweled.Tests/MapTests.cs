@@ -1,0 +1,137 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Newtonsoft.Json.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.StandIn;
+using Bejeweled.Meta;
+using Xunit;
+
+namespace Bejeweled.Tests
+{
+	// The saga map, its HUD and its dialogs, from the game's start, tapped through the automation
+	// server. The map's first node is the campaign's second level: the first is the one before it.
+	public class MapTests : IDisposable
+	{
+		private readonly TcpClient client;
+
+		public MapTests()
+		{
+			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+			free.Start();
+			int port = ((IPEndPoint)free.LocalEndpoint).Port;
+			free.Stop();
+			GameRun.Start(3, port);
+			Stopwatch clock = Stopwatch.StartNew();
+			while (client == null)
+			{
+				try { client = new TcpClient("127.0.0.1", port); }
+				catch (SocketException) { Assert.True(clock.Elapsed.TotalSeconds < 10); Thread.Sleep(10); }
+			}
+		}
+
+		public void Dispose()
+		{
+			client.Dispose();
+		}
+
+		private JToken Request(string type, string name = null)
+		{
+			byte[] body = Encoding.UTF8.GetBytes("{\"" + type + "\":{\"Type\":\"" + type + "\"" + (name != null ? ",\"Name\":\"" + name + "\"" : "") + "}}");
+			client.GetStream().Write(BitConverter.GetBytes(body.Length), 0, 4);
+			client.GetStream().Write(body, 0, body.Length);
+			byte[] length = Read(4);
+			return JObject.Parse(Encoding.UTF8.GetString(Read(BitConverter.ToInt32(length, 0))))["ResponseMessage"];
+		}
+
+		private string Tap(string name)
+		{
+			string reply = (string)Request("TapMoving", name)["TextResponseMessage"];
+			Engine.Run(2);
+			return reply;
+		}
+
+		private byte[] Read(int count)
+		{
+			byte[] data = new byte[count];
+			Stopwatch clock = Stopwatch.StartNew();
+			for (int got = 0; got < count; )
+			{
+				Assert.True(clock.Elapsed.TotalSeconds < 10, "no reply from the automation server");
+				if (client.Client.Poll(1000, SelectMode.SelectRead)) got += client.GetStream().Read(data, got, count - got);
+				else Engine.Step();
+			}
+			return data;
+		}
+
+		// The first level won, back on the map.
+		private void WinFirstLevel()
+		{
+			var metagame = (Metagame)App.LocalPlayer.Metagame;
+			App.LocalPlayer.Profile.WinLevel(metagame.ActiveCampaign, metagame.DescriptionFromIndex(0), 0, 1000);
+			App.SceneNavigator.GoToMap();
+			Engine.Run(30);
+		}
+
+		[Fact]
+		public void MapOpensWithItsLevelNodesAndHud()
+		{
+			JToken map = ((JArray)Request("GetMessageHierarchy")["JsonGameObjectList"]).Single(r => (string)r["Name"] == "SagaPassiveMapSmart1");
+
+			JToken nodes = map["Children"].Single(c => (string)c["Name"] == "SagaMap")["Children"].Single(c => (string)c["Name"] == "Nodes");
+			Assert.Equal(new[] { "SagaMapNode_001", "SagaMapNode_002", "SagaMapNode_003", "SagaMapNode_004", "SagaMapNode_005" },
+				nodes["Children"].Select(n => (string)n["Name"]).OrderBy(n => n));
+			Assert.Contains(map["Children"], c => (string)c["Name"] == "MapHUD");
+			Assert.Equal(UIButtonMapLevelNode.MapLevelNodeState.Locked, GameObject.Find("SagaMapNode_001").GetComponentInChildren<UIButtonMapLevelNode>().NodeState);
+		}
+
+		[Fact]
+		public void TapOnTheFirstNodeEntersItsLevelWithALife()
+		{
+			WinFirstLevel();
+			IPlayerInventory inventory = App.LocalPlayer.Profile.GetInventory();
+			int lives = inventory.QuantityInInventory(InventoryItems.Life);
+			Assert.Equal(UIButtonMapLevelNode.MapLevelNodeState.Active, GameObject.Find("SagaMapNode_001").GetComponentInChildren<UIButtonMapLevelNode>().NodeState);
+
+			Assert.Equal("Pass", Tap("SagaMapNode_002"));
+			Assert.False(DialogManager.Instance.AreDialogsOpen());
+			Assert.Equal("Pass", Tap("SagaMapNode_001"));
+			Assert.Equal("Pass", Tap("PlayButton"));
+			Engine.Run(30);
+
+			Assert.Equal("LEVEL_1_2", SceneManager.GetActiveScene().name);
+			Assert.Equal(lives - 1, inventory.QuantityInInventory(InventoryItems.Life));
+		}
+
+		[Fact]
+		public void WithNoLivesLeftTheOutOfLivesDialogOpens()
+		{
+			WinFirstLevel();
+			App.LocalPlayer.Profile.GetInventory().SetInventoryDirectForCheat(InventoryItems.Life, 0);
+
+			Tap("SagaMapNode_001");
+			Tap("PlayButton");
+			Engine.Run(30);
+
+			Assert.True(App.SceneNavigator.IsOnMap);
+			OutOfLivesDialog dialog = UnityEngine.Object.FindObjectOfType<OutOfLivesDialog>();
+			Assert.Matches(@"^29:[0-5][0-9]$", dialog.transform.Find("Countdown").GetComponent<TMPro.TextMeshProUGUI>().text);
+			Assert.Equal("Pass", Tap("CloseButton"));
+			Assert.False(DialogManager.Instance.AreDialogsOpen());
+		}
+
+		[Fact]
+		public void SettingsDialogOpensFromTheMapHud()
+		{
+			Assert.Equal("Pass", Tap("SettingsButton"));
+
+			Assert.True(DialogManager.Instance.AreDialogsOpen());
+			Assert.Same(Hud.Instance.ModalDialogAnchor, UnityEngine.Object.FindObjectOfType<Dialog>().transform.parent);
+		}
+	}
+}
