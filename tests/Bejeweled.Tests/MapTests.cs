@@ -109,6 +109,29 @@ namespace Bejeweled.Tests
 		}
 
 		[Fact]
+		public void BackOnTheMapAfterAWinItScrollsOnToTheNextLevel()
+		{
+			var metagame = (Metagame)App.LocalPlayer.Metagame;
+			App.LocalPlayer.Profile.WinLevel(metagame.ActiveCampaign, metagame.DescriptionFromIndex(1), 1, 1000);
+			WinFirstLevel();
+			Tap("SagaMapNode_002");
+			Tap("PlayButton");
+			Engine.Run(30);
+			App.GameState.NotifyGameScoringFinalized(true, 1000, 2);
+			App.SceneNavigator.GoToMap();
+			Engine.Run(12);
+			Bejeweled.Meta.Saga.SagaMap map = Bejeweled.Meta.Saga.SagaMap.Instance;
+			Assert.Equal(map.mapControl.GetNodePosition(1, map), map.mapControl.currentPosition);
+
+			Engine.Run(90);
+
+			Assert.False(Hud.Instance.InputBlocker.activeSelf);
+			Assert.Equal(map.mapControl.GetNodePosition(2, map), map.mapControl.currentPosition);
+			Assert.NotEqual(map.mapControl.GetNodePosition(1, map), map.mapControl.currentPosition);
+			Assert.Equal(UIButtonMapLevelNode.MapLevelNodeState.Active, GameObject.Find("SagaMapNode_003").GetComponentInChildren<UIButtonMapLevelNode>().NodeState);
+		}
+
+		[Fact]
 		public void WithNoLivesLeftTheOutOfLivesDialogOpens()
 		{
 			WinFirstLevel();

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using Bejeweled.Content;
 using Bejeweled.Crafting;
@@ -18,6 +19,9 @@ namespace Bejeweled.Meta
 		readonly CraftingLaboratory CraftingLaboratory;
 		bool PlayedAnyLevel;
 		bool InfiniteLivesThisGame;
+		// The level played last, until the map shows the way on from it; the step showing it.
+		PostLevelTransitionState.StateData PendingPostLevel;
+		PostLevelTransitionState PostLevelTransition;
 
 		public event OnLivesUpdatedDelegate OnLivesUpdated;
 
@@ -31,6 +35,7 @@ namespace Bejeweled.Meta
 			ActiveCampaign = MainCampaign;
 			GameState.OnGameplayEnter += HandleGameplayEnter;
 			GameState.OnScoreFinalized += HandleScoreFinalized;
+			eventManager.RegisterListenerForEvent<Events.MapLoadedComplete>(HandleMapLoadedComplete);
 		}
 
 		void HandleGameplayEnter(LevelDescription level)
@@ -45,6 +50,7 @@ namespace Bejeweled.Meta
 			LevelDescription level = GameState.Level;
 			int index = IndexFromDescription(level, false);
 			var basicProfile = Profile as BasicPlayerProfile;
+			PendingPostLevel = new PostLevelTransitionState.StateData { won = win, firstTime = win && !Profile.GetLevelProgress().HasWonLevel(level.SceneFilename), lastNodeIndex = index, nextNodeIndex = index + 1 };
 			if (!win)
 			{
 				Profile.LoseLevel(ActiveCampaign, level, index);
@@ -186,11 +192,41 @@ namespace Bejeweled.Meta
 		}
 
 		public bool IsInfiniteLivesActiveThisGame() { return InfiniteLivesThisGame; }
-		public bool ArePostLevelSequencesActive() { return false; }
+		public bool ArePostLevelSequencesActive() { return PostLevelTransition != null; }
 		public bool HasPlayedAnyLevelSinceStartup() { return PlayedAnyLevel; }
 
 		public void AbortPostLevelTransitions()
 		{
+			if (PostLevelTransition != null)
+			{
+				PostLevelTransition.Abort();
+				PostLevelTransition = null;
+			}
+		}
+
+		// Back on the map after a level, the map scrolls on to the next level.
+		void HandleMapLoadedComplete(Events.MapLoadedComplete e)
+		{
+			if (PendingPostLevel != null)
+			{
+				PostLevelTransition = new PostLevelScrollToNextLevel();
+				Saga.SagaMap.Instance.StartCoroutine(RunPostLevelTransition(PostLevelTransition, PendingPostLevel));
+				PendingPostLevel = null;
+			}
+		}
+
+		IEnumerator RunPostLevelTransition(PostLevelTransitionState transition, PostLevelTransitionState.StateData data)
+		{
+			yield return transition.Run(data);
+			if (PostLevelTransition == transition)
+			{
+				PostLevelTransition = null;
+			}
+		}
+
+		public void AutoScrollToNextLevel(int nodeIndex, bool firstTime, Action onComplete)
+		{
+			Saga.SagaMap.Instance.AutoScrollMapToNode(nodeIndex, onComplete);
 		}
 
 		#region ISagaMapProgression
