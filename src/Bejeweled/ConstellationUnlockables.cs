@@ -6,7 +6,11 @@ namespace Bejeweled
 	{
 		private static readonly string ResourceFile = "ConstellationUnlockables_List";
 
+		private readonly UnlockableInventoryItem _GiftingFeatureUnlock;
+
 		private readonly UnlockableInventoryItem _SocialFeatureUnlock;
+
+		public static UnlockableInventoryItem GiftingFeatureUnlock { get { return Instance._GiftingFeatureUnlock; } }
 
 		public static UnlockableInventoryItem SocialFeatureUnlock { get { return Instance._SocialFeatureUnlock; } }
 	}
