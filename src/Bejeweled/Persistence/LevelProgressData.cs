@@ -109,9 +109,9 @@ namespace Bejeweled.Persistence
 
             //daily challenge attempts
             DateTime now = App.Instance.Platform.TimeOfDayClock.CurrentTime;
-            int today =                                 now.Day;
-            int lastSentDay =                           TimeOfDayClock.FromUnixTime( _dataSent.LastDailyChallengePlayDate ).Day;
-            int lastServerDay =                         TimeOfDayClock.FromUnixTime( _dataOnServer.LastDailyChallengePlayDate ).Day;
+            DateTime today =                            now.Date;
+            DateTime lastSentDay =                      TimeOfDayClock.FromUnixTime( _dataSent.LastDailyChallengePlayDate ).Date;
+            DateTime lastServerDay =                    TimeOfDayClock.FromUnixTime( _dataOnServer.LastDailyChallengePlayDate ).Date;
             
             if( lastSentDay != today && lastServerDay != lastSentDay ) //neither date is today or the same day
             {
