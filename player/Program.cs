@@ -2,6 +2,7 @@
 // engine stand-in's frame loop until the game quits or the given number of frames has run.
 //   dotnet run --project player -- [--frames N] [--data DIR] [--automation-port N] [--automation-ws HOST:PORT]
 //     [--cloud-port N]   (starts the cloud-save stand-in on 127.0.0.1:N and saves to it)
+//     [--cdn-port N]   (starts the asset CDN stand-in on 127.0.0.1:N and loads the bundles from it)
 using System;
 using UnityEngine;
 using UnityEngine.StandIn;
@@ -21,6 +22,9 @@ public static class Program
 				case "--automation-ws": automationWebSocket = args[i + 1]; break;
 				case "--cloud-port":
 					Bejeweled.Persistence.EndureStorage.EndureURL = new Endure.StandIn.EndureServer(int.Parse(args[i + 1])).Url;
+					break;
+				case "--cdn-port":
+					Bejeweled.Bundles.AssetBundleManager.CdnURL = new AssetCdn.StandIn.AssetCdnServer(int.Parse(args[i + 1]), Bejeweled.Bundles.ConceptFile.StreamingAssetsFullPath).Url;
 					break;
 				default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 			}

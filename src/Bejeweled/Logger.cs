@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Bejeweled
 {
 	/// <summary>
-	/// The log's formats: the style the lines of each source are shown in.
+	/// The style each category's log lines are shown in.
 	/// </summary>
 	public static class Logger
 	{
@@ -14,11 +14,11 @@ namespace Bejeweled
 			Green
 		}
 
-		static readonly Dictionary<string, FormatStyle> Formats = new Dictionary<string, FormatStyle>();
+		private static readonly Dictionary<string, FormatStyle> formats = new Dictionary<string, FormatStyle>();
 
-		public static void SetFormat(string source, FormatStyle style)
+		public static void SetFormat(string category, FormatStyle style)
 		{
-			Formats[source] = style;
+			formats[category] = style;
 		}
 	}
 }
