@@ -29,15 +29,17 @@ public static class Program
 				default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 			}
 		}
-		// A client drives the game: frames then take the time they take on a device.
-		Engine.Paced = automationPort > 0 || automationWebSocket != null;
+		// A client drives the game, or the game downloads its bundles from the CDN: frames then take the
+		// time they take on a device.
+		Engine.Paced = automationPort > 0 || automationWebSocket != null || Bejeweled.Bundles.AssetBundleManager.CdnURL != null;
 		Boot(automationPort, automationWebSocket);
 		int ran = Engine.Run(frames);
 		Debug.Log("Player: " + ran + " frames run");
 		return 0;
 	}
 
-	// The boot scene: the App object, with the settings the player was given, and the HUD. A scene
+	// The boot scene: the App object, with the settings the player was given, the HUD and the splash
+	// that downloads the charms' art. A scene
 	// that loads holds its view, when there is one named after it.
 	public static GameObject Boot(int automationPort = 0, string automationWebSocket = null)
 	{
@@ -46,6 +48,7 @@ public static class Program
 		app.GetComponent<Bejeweled.App>().AutomationPort = automationPort;
 		app.GetComponent<Bejeweled.App>().AutomationWebSocket = automationWebSocket;
 		Show("Hud");
+		Show("AllAssetDownload");
 		return app;
 	}
 

@@ -86,6 +86,13 @@ namespace Bejeweled
 		{
 			Initialized = true;
 			StartAutomation();
+			// The boot scene's splash, when it holds one, has the charms' art downloaded before the game goes on.
+			AllAssetDownloadController splash = FindObjectOfType<AllAssetDownloadController>();
+			if (splash != null) splash.OnComplete += LoadFirstScene; else LoadFirstScene();
+		}
+
+		private void LoadFirstScene()
+		{
 			Debug.Log("App: initialized, loading " + FirstScene);
 			SceneManager.LoadScene(FirstScene);
 		}

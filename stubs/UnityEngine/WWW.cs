@@ -1,5 +1,5 @@
-// Stand-in for Unity's WWW (UnityEngine): a real download of the URL (http, https or file), or a
-// POST of the given bytes, on a worker thread; a coroutine that yields it resumes once it is done. texture reads the size of a
+// Stand-in for Unity's WWW (UnityEngine): a real download of the URL (http or https; a file is read at
+// once), or a POST of the given bytes, on a worker thread; a coroutine that yields it resumes once it is done. texture reads the size of a
 // PNG or JPEG answer; its pixels are not decoded (nothing is drawn) and an answer that is not an
 // image gives Unity's 8x8 stand-in texture. A file:// URL naming a folder gives that folder as an
 // asset bundle (AssetBundle.cs); LoadFromCacheOrDownload keeps no cache: it downloads.
@@ -21,7 +21,7 @@ namespace UnityEngine
         public WWW(string url)
         {
             this.url = url;
-            m_Download = Task.Run(() => Download(url));
+            m_Download = url.StartsWith("file:") ? Download(url) : Task.Run(() => Download(url));
         }
 
         public WWW(string url, byte[] postData)

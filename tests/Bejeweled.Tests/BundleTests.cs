@@ -1,9 +1,11 @@
+using System;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using AssetCdn.StandIn;
 using Bejeweled.Bundles;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.StandIn;
 using Xunit;
 
@@ -11,22 +13,29 @@ namespace Bejeweled.Tests
 {
 	public class BundleTests
 	{
+		// The boot's splash has the charms' art from the local bundles before the game goes to the map.
 		[Fact]
 		public void AConceptLoadsFromItsBundleInTheLocalFolder()
 		{
 			GameRun.Start();
+			Assert.Equal("SagaPassiveMapSmart1", SceneManager.GetActiveScene().name);
+			Assert.Equal(1f, CharmWidget.GetCurrentAllCharmsDownloadProgress());
 
 			Assert.Equal("work_3_chart_large", Load("work_3_chart_large").name);
 			Assert.Null(Load("no_such_concept"));
 		}
 
-		// The charms bundle comes from the CDN after the bundle it depends on; that one stays in while
-		// one of its concepts is used, and is unloaded with the last.
+		// From the CDN, the splash's progress fills before the game goes on. The charms bundle comes after
+		// the bundle it depends on; that one stays in while one of its concepts is used.
 		[Fact]
 		public void AConceptLoadsFromItsBundleOnTheCdnAndItsDependencyStaysWhileUsed()
 		{
 			using (AssetCdnServer cdn = new AssetCdnServer(FreePort(), ConceptFile.StreamingAssetsFullPath)) {
 				GameRun.Start(cdnUrl: cdn.Url);
+				Assert.Equal(0f, CharmWidget.GetCurrentAllCharmsDownloadProgress());
+				RunUntil(() => SceneManager.GetActiveScene().name == "SagaPassiveMapSmart1");
+				Assert.Equal(1f, CharmWidget.GetCurrentAllCharmsDownloadProgress());
+
 				Assert.Equal("work_3_chart_large", Load("work_3_chart_large").name);
 			}
 
@@ -39,17 +48,22 @@ namespace Bejeweled.Tests
 		}
 
 		// Loads the concept as the game does, running frames until it comes.
-		private static Object Load(string conceptID)
+		private static UnityEngine.Object Load(string conceptID)
 		{
 			bool done = false;
-			Object loaded = null;
+			UnityEngine.Object loaded = null;
 			AssetBundleManager.Instance.LoadAsset<Sprite>(conceptID, (id, asset) => { done = true; loaded = asset; });
-			for (int i = 0; i < 500 && !done; i++) {
+			RunUntil(() => done);
+			return loaded;
+		}
+
+		private static void RunUntil(Func<bool> condition)
+		{
+			for (int i = 0; i < 500 && !condition(); i++) {
 				Engine.Step();
 				Thread.Sleep(5);
 			}
-			Assert.True(done);
-			return loaded;
+			Assert.True(condition());
 		}
 
 		private static int FreePort()

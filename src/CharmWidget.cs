@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using Bejeweled.Bundles;
+using UnityEngine;
+
+// A charm's widget. What is here so far is the download of every charm's large art, which the boot's
+// AllAssetDownloadController starts and follows: it completes once each charm's large concept has come
+// from its bundle, or fails once they have all reported and one did not come.
+public class CharmWidget : MonoBehaviour
+{
+	public static event Action OnAllCharmsDownloadComplete;
+	public static event Action OnAllCharmsDownloadFailure;
+
+	// The download into the game's bundle manager of this run (a restart makes a new one)
+	private static AssetBundleManager allCharmsManager;
+	private static Dictionary<string, float> allCharmsProgress;
+	private static int allCharmsPending;
+	private static bool allCharmsFailed;
+
+	public static bool HasCharmsDownloadHappened()
+	{
+		return allCharmsProgress != null && allCharmsManager == AssetBundleManager.Instance;
+	}
+
+	public static float GetCurrentAllCharmsDownloadProgress()
+	{
+		if (!HasCharmsDownloadHappened())
+		{
+			return 0f;
+		}
+		float sum = 0f;
+		foreach (float progress in allCharmsProgress.Values)
+		{
+			sum += progress;
+		}
+		return allCharmsProgress.Count == 0 ? 1f : sum / allCharmsProgress.Count;
+	}
+
+	public static void DownloadAllCharms()
+	{
+		allCharmsManager = AssetBundleManager.Instance;
+		allCharmsProgress = new Dictionary<string, float>();
+		allCharmsFailed = false;
+		foreach (CharmDescription charm in CharmList.instance.ItemsByName.Values)
+		{
+			if (!string.IsNullOrEmpty(charm.largeConceptID))
+			{
+				allCharmsProgress[charm.largeConceptID] = 0f;
+			}
+		}
+		allCharmsPending = allCharmsProgress.Count;
+		if (allCharmsPending == 0 && OnAllCharmsDownloadComplete != null)
+		{
+			OnAllCharmsDownloadComplete();
+		}
+		foreach (string conceptID in new List<string>(allCharmsProgress.Keys))
+		{
+			AssetBundleManager.Instance.LoadAsset<Sprite>(conceptID, OnCharmDownloaded, OnCharmDownloadProgress);
+		}
+	}
+
+	private static void OnCharmDownloadProgress(string conceptID, float progress)
+	{
+		allCharmsProgress[conceptID] = progress;
+	}
+
+	private static void OnCharmDownloaded(string conceptID, UnityEngine.Object asset)
+	{
+		allCharmsProgress[conceptID] = 1f;
+		allCharmsFailed |= asset == null;
+		if (--allCharmsPending > 0)
+		{
+			return;
+		}
+		Action done = allCharmsFailed ? OnAllCharmsDownloadFailure : OnAllCharmsDownloadComplete;
+		if (done != null)
+		{
+			done();
+		}
+	}
+}
