@@ -10,7 +10,7 @@ namespace Bejeweled.Tests
 	public class BoardModelTests
 	{
 		// The board of a level, built and filled as the game does it.
-		private static ModelBoard Build(LevelDescription level, out ModelGame game, int seed = 1)
+		internal static ModelBoard Build(LevelDescription level, out ModelGame game, int seed = 1)
 		{
 			var randoms = new Randoms(seed);
 			var board = new ModelBoard(level, randoms, new ViewActionFactory(null, level.Palette, randoms), new ViewBlingActionFactory(null), null);
@@ -20,14 +20,14 @@ namespace Bejeweled.Tests
 			return board;
 		}
 
-		private static void Run(ModelBoard board)
+		internal static void Run(ModelBoard board)
 		{
 			for (int i = 0; i < 100; i++) {
 				board.AdvanceTime();
 			}
 		}
 
-		private static LevelDescription Level(int size, string palette, int goalScore, int moves, bool isMoves = true)
+		internal static LevelDescription Level(int size, string palette, int goalScore, int moves, bool isMoves = true)
 		{
 			var level = ScriptableObject.CreateInstance<LevelDescription>();
 			level.Width = level.Height = size;
@@ -44,7 +44,7 @@ namespace Bejeweled.Tests
 		}
 
 		// Sets the board's pieces from rows of colour letters (R, G, B, Y, O, P); '.' empties a cell.
-		private static void Paint(ModelBoard board, params string[] rows)
+		internal static void Paint(ModelBoard board, params string[] rows)
 		{
 			var colours = new Dictionary<char, string> { { 'R', "Red" }, { 'G', "Green" }, { 'B', "Blue" }, { 'Y', "Yellow" }, { 'O', "Orange" }, { 'P', "Purple" } };
 			foreach (ModelCell cell in board.ActiveCells()) {
@@ -53,12 +53,12 @@ namespace Bejeweled.Tests
 				}
 				char c = cell.Y < rows.Length && cell.X < rows[cell.Y].Length ? rows[cell.Y][cell.X] : '.';
 				if (c != '.') {
-					cell.AttachPiece(new ModelPiece(new[] { Descriptors.FromKey(colours[c]) }, new[] { Descriptors.dTakesMatchDamage }));
+					cell.AttachPiece(new ModelPiece(new[] { Descriptors.FromKey(colours[c]) }, new[] { Descriptors.dTakesMatchDamage, Descriptors.dTakesDetonationDamage }));
 				}
 			}
 		}
 
-		private static bool Swap(ModelBoard board, ModelCell a, ModelCell b)
+		internal static bool Swap(ModelBoard board, ModelCell a, ModelCell b)
 		{
 			bool swapped = false;
 			Assert.True(board.CommandFactory.Swap(a, b, true, (ok, consumed, x, y, why) => swapped = ok, false, false).Submit());

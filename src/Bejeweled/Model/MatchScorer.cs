@@ -12,6 +12,7 @@ namespace Bejeweled.Model
 	{
 		public const int PointsPerPiece = 10;
 		public const int SpecialGemBonus = 50;
+		public const int PointsPerDetonatedCell = 2 * PointsPerPiece;
 
 		public int ScoreRegularMatches(List<BoardMatch> matches, int cascadeNumber, HashSet<ModelCell> scoredCells)
 		{
@@ -28,7 +29,7 @@ namespace Bejeweled.Model
 
 		public int ScoreDetonation(ModelPiece detonator, List<ModelCell> deletedCells)
 		{
-			return 2 * PointsPerPiece * deletedCells.Count;
+			return PointsPerDetonatedCell * deletedCells.Count;
 		}
 
 		public int BonusPointsForDescriptor(Descriptor pieceDescriptor)

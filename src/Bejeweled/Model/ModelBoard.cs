@@ -20,6 +20,7 @@ namespace Bejeweled.Model
 		private readonly IEffectFactory Effects;
 		private readonly IMatchMaker MatchMaker = new MatchMaker();
 		private readonly IMatchScorer MatchScorer = new MatchScorer();
+		private readonly ISwapEvaluator SwapEvaluator = new SwapEvaluator();
 		private readonly Queue<ICommand> Commands = new Queue<ICommand>();
 		private readonly Queue<ICommand> IdleCommands = new Queue<ICommand>();
 		private readonly Queue<ICommand> ImmediateCommands = new Queue<ICommand>();
@@ -177,9 +178,9 @@ namespace Bejeweled.Model
 		public IViewActionFactory GetActionFactory() { return ActionFactory; }
 		public IMatchMaker GetMatchMaker() { return MatchMaker; }
 		public IMatchScorer GetMatchScorer() { return MatchScorer; }
-		// Special swaps, match checkers and fixtures' post-move processors come with special gems and fixtures.
+		// Match checkers and fixtures' post-move processors come with fixtures.
 		public IMatchCheckerFactory GetMatchCheckerFactory() { return null; }
-		public ISwapEvaluator GetSwapEvaluator() { return null; }
+		public ISwapEvaluator GetSwapEvaluator() { return SwapEvaluator; }
 		public IFixturePostMoveProcessors GetFixturePostMoveProcessors() { return null; }
 
 		public void SubmitDirtyCell(ModelCell cell) { SubmitDirtyCells(new[] { cell }); }

@@ -4,6 +4,7 @@
  * when they share a match descriptor. A piece's Owner is the cell that holds it; ModelCell keeps it.
  */
 using System.Collections.Generic;
+using Bejeweled.Model.Patterns;
 using Bejeweled.View;
 
 namespace Bejeweled.Model {
@@ -57,9 +58,13 @@ namespace Bejeweled.Model {
       BombBlowUpable = true;
     }
 
-    // A plain piece damages only the cell it stands in.
+    private static readonly IDamagePattern FlamePattern = new FlameGemPattern(), StarPattern = new StarGemPattern(), HyperPattern = new HyperCubePattern();
+
+    // A special gem damages the cells of its pattern (a hypercube: those of the initiator's colour); a
+    // plain piece only the cell it stands in.
     public List<ModelCell> GetDamageReceivers(ICellCollection board, ModelCell location, ModelPiece initiator) {
-      return new List<ModelCell> { location };
+      IDamagePattern pattern = HasDescriptor(Descriptors.dFlameGem) ? FlamePattern : HasDescriptor(Descriptors.dStarGem) ? StarPattern : IsHyperCube ? HyperPattern : null;
+      return pattern == null ? new List<ModelCell> { location } : pattern.FilterCells(board, location, initiator == null ? null : initiator.Owner, null);
     }
 
     public ICommand CreatePreGameCommand(IModelBoard board, ICommandFactory commandFactory, ICellCollection cellCollection) {

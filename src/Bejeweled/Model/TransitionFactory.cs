@@ -11,7 +11,8 @@ namespace Bejeweled.Model
 {
 	/// <summary>
 	/// Makes the board's transitions. The transitions of a plain move (swap, delete, drop and fill,
-	/// scramble) and the explosion are written; asking for one that is not yet written throws.
+	/// scramble), of the special gems and the explosion are written; asking for one that is not yet
+	/// written throws.
 	/// </summary>
 	public class TransitionFactory : ITransitionFactory
 	{
@@ -57,17 +58,29 @@ namespace Bejeweled.Model
 			return new ExplosionTransition(inputFence, board, inputCells, effectPrefab);
 		}
 
-		public IDamageTransition CombineIntoTransition(IBoardEvent inputFence, List<ModelCell> inputCells, ModelCell atLocation, ModifyPieceDelegate modifyPiece, IEffectPrefab creationEffect, int score) { return NotYet<IDamageTransition>("CombineIntoTransition"); }
+		public IDamageTransition CombineIntoTransition(IBoardEvent inputFence, List<ModelCell> inputCells, ModelCell atLocation, ModifyPieceDelegate modifyPiece, IEffectPrefab creationEffect, int score)
+		{
+			return new CombineIntoTransition(inputFence, Board, inputCells, atLocation, modifyPiece, creationEffect, score);
+		}
+
+		public IDamageTransition GemDetonationTransition(IBoardEvent inputFence, ModelCell initiator, ModelPiece detonatorPiece, List<ModelCell> inputCells, IEffectPrefab effectPrefab, IEffectPrefab causeEffectPrefab, Descriptor initiatorColor, int sequenceNumber, int score, List<ModelPiece> childDetonationCells = null)
+		{
+			return new GemDetonationTransition(inputFence, Board, initiator, detonatorPiece, inputCells, effectPrefab, causeEffectPrefab, initiatorColor, sequenceNumber, score, childDetonationCells);
+		}
+
+		public IDamageTransition SwapDetonationTransition(IBoardEvent inputFence, IAutoSwapMatch autoSwapMatch, List<ModelCell> destroyedCells, List<ModelCell> inDestructibleDamageBlockerCells, int score, List<ModelPiece> childDetonationsModel = null)
+		{
+			return new SwapDetonationTransition(inputFence, Board, autoSwapMatch, destroyedCells, inDestructibleDamageBlockerCells, score, childDetonationsModel);
+		}
+
 		public IModelTransition DamageFixturesTransition(IBoardEvent inputFence, List<ModelCell> damagedCells) { return NotYet<IModelTransition>("DamageFixturesTransition"); }
 		public IModelTransition DestroyAllFixturesTransition(IBoardEvent inputFence, List<ModelCell> destroyCells) { return NotYet<IModelTransition>("DestroyAllFixturesTransition"); }
 		public IModelTransition DestroyAllPiecesTransition(IBoardEvent inputFence, List<ModelCell> destroyCells) { return NotYet<IModelTransition>("DestroyAllPiecesTransition"); }
 		public IModelTransition AnchorGroupTransition(IBoardEvent inputFence, CloudNodeCollection dragCollection, CloudNodeAnchor anchor) { return NotYet<IModelTransition>("AnchorGroupTransition"); }
-		public IDamageTransition GemDetonationTransition(IBoardEvent inputFence, ModelCell initiator, ModelPiece detonatorPiece, List<ModelCell> inputCells, IEffectPrefab effectPrefab, IEffectPrefab causeEffectPrefab, Descriptor initiatorColor, int sequenceNumber, int score, List<ModelPiece> childDetonationCells = null) { return NotYet<IDamageTransition>("GemDetonationTransition"); }
 		public IModelTransition LightRocketTransition(IBoardEvent inputFence, ModelCell rocketCell, ModelFixture rocketFixture, ModelCell explosionCell, List<ModelCell> verticals, List<ModelCell> explosionCells) { return NotYet<IModelTransition>("LightRocketTransition"); }
 		public ICannonTransition FireCannonTransition(IBoardEvent inputFence, ModelCell cannonCell, IEffectFactory effectFactory) { return NotYet<ICannonTransition>("FireCannonTransition"); }
 		public IModelTransition PlaceTransition(IBoardEvent inputFence, List<ModelCell> inputCells, ISpawnablePiece piece) { return NotYet<IModelTransition>("PlaceTransition"); }
 		public IModelTransition ShuffleTransition(IBoardEvent inputFence, int movementLayer) { return NotYet<IModelTransition>("ShuffleTransition"); }
-		public IDamageTransition SwapDetonationTransition(IBoardEvent inputFence, IAutoSwapMatch autoSwapMatch, List<ModelCell> destroyedCells, List<ModelCell> inDestructibleDamageBlockerCells, int score, List<ModelPiece> childDetonationsModel = null) { return NotYet<IDamageTransition>("SwapDetonationTransition"); }
 		public IModelTransition TurnOffGoalTogglesTransition(IBoardEvent inputFence, List<ModelCell> cells) { return NotYet<IModelTransition>("TurnOffGoalTogglesTransition"); }
 		public IModelTransition SetAccordionTransition(IBoardEvent inputFence, IEffectFactory effectFactory, ModelCell atLocation) { return NotYet<IModelTransition>("SetAccordionTransition"); }
 		public IModelTransition ButtercupCaptureCheckTransition(IBoardEvent inputFence, IEffectFactory effectFactory, ModelCell buttercupLocation, IEnumerable<ModelCell> boardCells) { return NotYet<IModelTransition>("ButtercupCaptureCheckTransition"); }

@@ -36,15 +36,36 @@ namespace Bejeweled.Model.Transitions
 			IViewAction swap = ActionFactory.CreateSwapAction(InputFence, a, b, pieceA, pieceB, InvisibleSwap,
 				PieceEffects != null && PieceEffects.Count > 0 ? PieceEffects[0] : null, PieceEffects != null && PieceEffects.Count > 1 ? PieceEffects[1] : null);
 			AddAction(swap);
-			if (RejectIfNoMatch && !Board.GetMatchMaker().TestMatches(InputCells)) {
+			IAutoSwapMatch special = Board.GetSwapEvaluator().Evaluate(a, b);
+			if (special != null) {
+				Detonate(special, swap);
+			} else if (RejectIfNoMatch && !Board.GetMatchMaker().TestMatches(InputCells)) {
 				a.SwapPieces(b);
 				AddAction(ActionFactory.CreateSwapAction(swap, a, b, pieceB, pieceA, InvisibleSwap));
 				Result(false, false);
 				return;
+			} else {
+				Board.SubmitDirtyCells(InputCells);
 			}
-			Board.SubmitDirtyCells(InputCells);
 			Result(true, true);
 			Board.NotifyMoveComplete();
+		}
+
+		// A special swap goes off at once; the special gems it reaches detonate after it.
+		private void Detonate(IAutoSwapMatch special, IViewAction swap)
+		{
+			ITransitionFactory factory = ((ModelBoard)Board).TransitionFactory;
+			List<ModelCell> cells = special.FilterCells(Board.CellCollection());
+			List<ModelCell> destroyed = cells.FindAll(c => c.HasDetonationDestructablePiece());
+			List<ModelCell> children = destroyed.FindAll(c => !InputCells.Contains(c) && c.IsDamageInitiator());
+			var computer = new DamageComputer(Board, factory, null, swap, null, null, 0, Board.DamagePostProcessor);
+			computer.PreResolve(destroyed);
+			var transitions = new List<IModelTransition> { factory.SwapDetonationTransition(swap, special, destroyed, cells.FindAll(c => c.HasDetonationInDestructablePiece()), special.ScoreValue(destroyed.Count), children.ConvertAll(c => c.Piece)) };
+			children.ForEach(c => transitions.AddRange(computer.DetonateAt(transitions[0], c, new[] { c.Piece }, special.Keystone())));
+			foreach (IModelTransition transition in transitions) {
+				transition.Apply();
+				AddAction(transition.OutputFence());
+			}
 		}
 
 		private void Result(bool successful, bool moveConsumed)
