@@ -1,8 +1,8 @@
-// Stand-in for Unity's WWW (UnityEngine): a real download of the URL (http or https; a file is read at
-// once), or a POST of the given bytes, on a worker thread; a coroutine that yields it resumes once it is done. texture reads the size of a
-// PNG or JPEG answer; its pixels are not decoded (nothing is drawn) and an answer that is not an
-// image gives Unity's 8x8 stand-in texture. A file:// URL naming a folder gives that folder as an
-// asset bundle (AssetBundle.cs); LoadFromCacheOrDownload keeps no cache: it downloads.
+// Stand-in for Unity's WWW (UnityEngine): a real download of the URL (http or https), or a POST of the
+// given bytes, on a worker thread (a file:// URL is read at once); a coroutine that yields it resumes
+// once it is done. texture reads the size of a PNG or JPEG answer; its pixels are not decoded (nothing is
+// drawn) and an answer that is not an image gives Unity's 8x8 stand-in texture. A file:// URL naming a
+// folder gives that folder as an asset bundle (AssetBundle.cs); LoadFromCacheOrDownload keeps no cache.
 using System;
 using System.IO;
 using System.Net.Http;
