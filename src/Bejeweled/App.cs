@@ -94,6 +94,7 @@ namespace Bejeweled
 			LocalPlayer = new LocalPlayer(metagame, profile);
 			TheLuckModifier = new Meta.impl.LuckModifier(profile.ProfileData, GameState, 0f, 1000f, 0.25f);
 			metagame.PostInit();
+			new Crafting.CraftingNotifications(metagame.CraftingLabs());
 			Debug.Log("App: player " + GamePersistableManager.PlayerID.StringValue + " loaded, " + profile.GetLevelProgress().data.ScoreData.Count + " levels played");
 		}
 
@@ -101,6 +102,13 @@ namespace Bejeweled
 		{
 			Initialized = true;
 			StartAutomation();
+			// The boot scene's splash, when it holds one, has the charms' art downloaded before the game goes on.
+			AllAssetDownloadController splash = FindObjectOfType<AllAssetDownloadController>();
+			if (splash != null) splash.OnComplete += LoadFirstScene; else LoadFirstScene();
+		}
+
+		private void LoadFirstScene()
+		{
 			Debug.Log("App: initialized, loading " + FirstScene);
 			SceneManager.LoadScene(FirstScene);
 		}
