@@ -1,14 +1,27 @@
 namespace Bejeweled
 {
 	/// <summary>
-	/// A bling action that tells someone when its turn comes.
+	/// A bling action that tells someone when its turn comes: once, when its fence is finished.
 	/// </summary>
 	public class GenericBlingAction : ViewBlingAction
 	{
 		public delegate void WhoTheHellToNotifyDelegate();
 
-		public GenericBlingAction(IBoardEvent fence) : base(fence)
+		private WhoTheHellToNotifyDelegate WhoToNotify;
+
+		public GenericBlingAction(IBoardEvent fence, WhoTheHellToNotifyDelegate whoToNotify = null) : base(fence)
 		{
+			WhoToNotify = whoToNotify;
+		}
+
+		public override bool IsFinished()
+		{
+			if (IsReady() && WhoToNotify != null) {
+				WhoTheHellToNotifyDelegate notify = WhoToNotify;
+				WhoToNotify = null;
+				notify();
+			}
+			return IsReady();
 		}
 	}
 }

@@ -7,3 +7,4 @@ namespace Bejeweled.Event { }
 namespace Bejeweled.Graphics { }
 namespace Bejeweled.Content.Templating { }
 namespace Bejeweled.Content.Imports { }
+namespace Bejeweled.EditorAttributes { }

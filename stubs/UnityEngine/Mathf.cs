@@ -94,6 +94,8 @@ namespace UnityEngine
 	{
 		[SerializeField] private Keyframe[] m_Curve;
 
+		public AnimationCurve() : this(new Keyframe[0]) { }
+
 		public AnimationCurve(params Keyframe[] keys)
 		{
 			m_Curve = (Keyframe[])keys.Clone();

@@ -5,7 +5,7 @@ namespace Bejeweled.Content
 {
 	/// <summary>
 	/// A level: its scene and type, keyed by its name in the campaigns; its board (Width x Height cells that
-	/// spawn from Palette) and the goals and limits it is played to.
+	/// spawn from Palette) and the goals and limits it is played to; the score each of its stars takes.
 	/// </summary>
 	public class LevelDescription : ScriptableObject
 	{
@@ -16,5 +16,11 @@ namespace Bejeweled.Content
 		public SpawnPalette Palette;
 		public List<GoalDescription> Goals;
 		public List<LimitDescription> Limits;
+		public List<int> StarScores = new List<int>();
+
+		public int GetStarsEarned(int score)
+		{
+			return StarScores.FindAll(s => score >= s).Count;
+		}
 	}
 }

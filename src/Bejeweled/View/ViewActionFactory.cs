@@ -7,8 +7,9 @@ namespace Bejeweled.View
 {
 	/// <summary>
 	/// Makes the view actions that show the model's transitions on the board's view, and the random
-	/// pieces of the initial fill (from the board's spawner). Its smallest form: fences and falls are
-	/// their own kinds, every other action is a GenericAction until the view has its own.
+	/// pieces of the initial fill (from the board's spawner). Fences and falls are their own kinds; so
+	/// are the fill, spawn, swap, delete-group and scramble actions on a board with a view. Every other
+	/// action (and every one with no view: a model driven alone) is a GenericAction.
 	/// </summary>
 	public class ViewActionFactory : IViewActionFactory
 	{
@@ -32,15 +33,15 @@ namespace Bejeweled.View
 		public IFenceAction CreateFenceAction(IBoardEvent fence, IEnumerable<IBoardEvent> gates) { return new FenceAction(Board, fence, gates); }
 		public IFallAction CreateFallAction(IBoardEvent fence, FallParameters parameters) { return new FallAction(Board, fence, parameters); }
 		public IViewAction CreateReparentAction(IBoardEvent fence, Dictionary<ModelCell, ModelPiece> modelMoveMap) { return Generic(fence); }
-		public IViewAction CreateFillPieceAction(IBoardEvent fence, ISpawnablePiece spawn, ModelPiece piece, ModelCell at) { return Generic(fence); }
-		public ISpawnAction CreateSpawnPieceAction(IBoardEvent fence, ISpawnablePiece spawn, ModelPiece piece, ModelCell at, int SpawnStack) { return Generic(fence); }
-		public IDamageAction CreateDeleteGroupAction(IBoardEvent fence, IEnumerable<ModelCell> modelCells, IEnumerable<ModelPiece> pieces, int cascadeNumber, IEffectPrefab effectPrefab) { return Generic(fence); }
+		public IViewAction CreateFillPieceAction(IBoardEvent fence, ISpawnablePiece spawn, ModelPiece piece, ModelCell at) { return Board != null ? new FillPieceAction(Board, fence, spawn, piece, at) : (IViewAction)Generic(fence); }
+		public ISpawnAction CreateSpawnPieceAction(IBoardEvent fence, ISpawnablePiece spawn, ModelPiece piece, ModelCell at, int SpawnStack) { return Board != null ? new SpawnPieceAction(Board, fence, spawn, piece, at, SpawnStack) : (ISpawnAction)Generic(fence); }
+		public IDamageAction CreateDeleteGroupAction(IBoardEvent fence, IEnumerable<ModelCell> modelCells, IEnumerable<ModelPiece> pieces, int cascadeNumber, IEffectPrefab effectPrefab) { return Board != null ? new DeleteGroupAction(Board, fence, modelCells, pieces) : (IDamageAction)Generic(fence); }
 		public IViewAction CreateDamageFixturesAction(IBoardEvent fence, IEnumerable<ModelFixture> damagedFixtures, IEnumerable<ModelFixture> destroyedFixtures) { return Generic(fence); }
-		public IViewAction CreateSwapAction(IBoardEvent fence, ModelCell swapeeA, ModelCell swapeeB, ModelPiece pieceA, ModelPiece pieceB, bool invisibleSwap, GameObject pieceAEffect = null, GameObject pieceBEffect = null) { return Generic(fence); }
+		public IViewAction CreateSwapAction(IBoardEvent fence, ModelCell swapeeA, ModelCell swapeeB, ModelPiece pieceA, ModelPiece pieceB, bool invisibleSwap, GameObject pieceAEffect = null, GameObject pieceBEffect = null) { return Board != null ? new SwapAction(Board, fence, swapeeA, swapeeB, pieceA, pieceB, invisibleSwap, pieceAEffect, pieceBEffect) : (IViewAction)Generic(fence); }
 		public IViewAction CreateUpdatePieceDescriptorsAction(IBoardEvent fence, ModelPiece piece, IEnumerable<Descriptor> newMatchDescriptors, IEnumerable<Descriptor> newDescriptors, IEffectPrefab effectPrefab, bool releaseCellEarly = true) { return Generic(fence); }
 		public IViewAction CreateUpdateFixtureDescriptorsAction(IBoardEvent fence, ModelFixture fixture, DescriptorSet newDescriptors, IEffectPrefab effectPrefab) { return Generic(fence); }
 		public IDamageAction CreateGemDetonationAction(IBoardEvent fence, ModelCell center, ModelPiece detonator, List<ModelCell> modelCells, List<ModelPiece> spokes, IEffectPrefab effectPrefab, IEffectPrefab causeEffectPrefab, Descriptor initiatorColor, int sequenceNumber, List<ModelPiece> childDetonations = null) { return Generic(fence); }
-		public IViewAction CreateScrambleAction(IBoardEvent fence, IEnumerable<ModelCell> modelCells, bool playerInvoked, IEffectPrefab effectPrefab, ModelCell centerCell) { return Generic(fence); }
+		public IViewAction CreateScrambleAction(IBoardEvent fence, IEnumerable<ModelCell> modelCells, bool playerInvoked, IEffectPrefab effectPrefab, ModelCell centerCell) { return Board != null ? new ScrambleAction(Board, fence, modelCells) : (IViewAction)Generic(fence); }
 		public IDamageAction CreateCombineGroupAction(IBoardEvent fence, IEnumerable<ModelCell> modelCells, IEnumerable<ModelPiece> pieces, ModelCell toCellHandle) { return Generic(fence); }
 		public IViewAction CreateLightRocketAction(IBoardEvent fence, ModelFixture rocketModelFixture, ModelCell explosionModelCell, List<ModelPiece> verticalModelPieces, List<ModelPiece> explosionModelPieces, List<ModelFixture> explosionFixtures) { return Generic(fence); }
 		public IViewAction CreateFireCannonAction(IBoardEvent fence, ModelCell cannonModelCell, ModelFixture cannonModelFixture, ModelPiece pieceToFire, CannonRecord[] cannonRecords, GameObject projectileEffect) { return Generic(fence); }

@@ -6,8 +6,12 @@ using UnityEngine;
 namespace Bejeweled.View
 {
 	/// <summary>
-	/// The board's view. For now its smallest form: the handles that tie the model's cells, pieces and
-	/// fixtures to the view objects that show them (none yet: a board without a view shows nothing).
+	/// The board's view, the object a level's scene holds. At Start it builds the model board and its
+	/// game from the level in play (as the navigator entered it), a view cell for each of its cells,
+	/// and fills it. Each frame the model advances, then the view actions are pumped in the order they
+	/// were made. The handles tie the model's cells and pieces to the views that show them. The game's
+	/// score, goals and limits reach the game state as the view shows them; when the game is over and
+	/// the view has caught up, the result is reported and the game-over dialog opens.
 	/// </summary>
 	public class ViewBoard : MonoBehaviour
 	{
@@ -15,21 +19,164 @@ namespace Bejeweled.View
 		public static ViewBoard Instance { get; private set; }
 		public LevelDescription TheLevelDescription;
 
+		public ModelBoard Model { get; private set; }
+		public ModelGame Game { get; private set; }
+
+		private readonly Dictionary<object, IViewActionTarget> Targets = new Dictionary<object, IViewActionTarget>();
+		private readonly List<ViewAction> Actions = new List<ViewAction>();
+		private readonly List<ViewAction> NewActions = new List<ViewAction>();
+		private ViewBlingActionFactory Bling;
+		private bool ControlDisabled, GameOverShown;
+
 		void Awake()
 		{
 			Instance = this;
 		}
 
-		private readonly Dictionary<object, IViewActionTarget> Targets = new Dictionary<object, IViewActionTarget>();
-
-		public IViewActionTarget FromHandle(ModelCell cell)
+		void OnDestroy()
 		{
-			return Target(cell);
+			if (Instance == this) {
+				Instance = null;
+				App.GameState.TriggerOnGameplayDisconnect(this);
+			}
 		}
 
-		public IViewActionTarget FromHandle(ModelPiece piece)
+		void Start()
 		{
-			return Target(piece);
+			if (App.SceneNavigator.CurrentLevel != null) {
+				TheLevelDescription = App.SceneNavigator.CurrentLevel;
+			}
+			LevelDescription level = TheLevelDescription;
+			// The board in the middle of the screen, row 0 at the top.
+			transform.position = new Vector3((Screen.width - (level.Width - 1) * ViewCell.CellSize) / 2f, (Screen.height + (level.Height - 1) * ViewCell.CellSize) / 2f, 0);
+			var randoms = new Randoms(Random.Range(0, int.MaxValue));
+			Bling = new ViewBlingActionFactory(this);
+			Model = new ModelBoard(level, randoms, new ViewActionFactory(this, level.Palette, randoms), Bling, null);
+			Game = new ModelGame(level, Model);
+			foreach (ModelCell cell in Model.ActiveCells()) {
+				CreateCell(cell);
+				if (cell.Up != null && cell.Up.IsSpawner) {
+					CreateCell(cell.Up);
+				}
+			}
+			App.GameState.TriggerOnGameplayConnect(this, null);
+			App.GameState.TriggerOnScoreUpdated(0);
+			Game.Goals.ForEach(App.GameState.TriggerOnGameplayGoalUpdated);
+			Game.Limits.ForEach(App.GameState.TriggerOnGameplayLimitUpdated);
+			Model.CommandFactory.Fill(Model.ActiveCells()).Submit();
+			App.GameState.NotifyBoardBeginGame();
+		}
+
+		private void CreateCell(ModelCell cell)
+		{
+			var view = new GameObject("Cell_" + cell.X + "_" + cell.Y).AddComponent<ViewCell>();
+			view.transform.SetParent(transform, false);
+			view.Bind(cell);
+			Targets[cell] = view;
+		}
+
+		void Update()
+		{
+			Model.AdvanceTime();
+			Pump(Time.deltaTime);
+			Bling.OutstandingViewActions.IsFinished();
+			if (Game.GameOver && !GameOverShown && IsStill) {
+				GameOverShown = true;
+				ShowGameOver();
+			}
+		}
+
+		// The model is idle and its view has shown all it did.
+		public bool IsStill
+		{
+			get { return Model.IsIdle && Actions.Count == 0 && NewActions.Count == 0; }
+		}
+
+		// Each action made so far takes its frame; those made meanwhile take theirs next frame.
+		private void Pump(float deltaTime)
+		{
+			Actions.AddRange(NewActions);
+			NewActions.Clear();
+			Actions.RemoveAll(a => !a.Pump(deltaTime));
+		}
+
+		public void AddAction(ViewAction action)
+		{
+			NewActions.Add(action);
+		}
+
+		// The level's result goes to the game state (which records it for the player) and the game-over
+		// dialog opens; its button leaves for the map.
+		private void ShowGameOver()
+		{
+			bool won = Game.GameWon;
+			int stars = won ? TheLevelDescription.GetStarsEarned(Game.Score) : 0;
+			if (won) {
+				App.GameState.NotifyGameWon();
+			} else {
+				App.GameState.NotifyGameLost(Game.Loss);
+			}
+			App.GameState.NotifyGameScoringFinalized(won, Game.Score, stars);
+			string title = won ? "Level Complete" : Game.Loss != null ? Game.Loss.name : "Level Failed";
+			DialogManager.Instance.ShowGenericDialog(title, "Score " + Game.Score + (won ? ", stars " + stars : ""), "OK", "GameOverDialog",
+				() => App.LocalPlayer.Metagame.MapFromEndOfLevel(won));
+		}
+
+		// A swap asked for by the player's touch, while the game is on and control is enabled.
+		public bool SwapCommand(ViewCell a, ViewCell b)
+		{
+			if (ControlDisabled || Game.GameOver || a == null || b == null) {
+				return false;
+			}
+			return Model.CommandFactory.Swap(a.Cell, b.Cell, true, OnSwapResult, false, false).Submit();
+		}
+
+		private void OnSwapResult(bool success, bool consumed, ModelCell a, ModelCell b, IBoardEvent why)
+		{
+			if (success) {
+				App.GameState.NotifySwapSuccessful(a, b);
+				App.GameState.NotifyMoveComplete(Model.LastMoveSubmitted);
+			} else {
+				App.GameState.NotifySwapFailed(a, b);
+			}
+		}
+
+		public void DisableControl() { ControlDisabled = true; App.GameState.NotifyControlDisabled(true); }
+		public void EnableControl() { ControlDisabled = false; App.GameState.NotifyControlDisabled(false); }
+
+		public IEnumerable<ViewCell> ActiveCells
+		{
+			get { return GetComponentsInChildren<ViewCell>(); }
+		}
+
+		public ViewCell FindCell(int x, int y)
+		{
+			return FromHandle(Model.QueryXY(x, y));
+		}
+
+		public void Bind(ModelPiece piece, ViewPiece view)
+		{
+			Targets[piece] = view;
+		}
+
+		public void Unbind(ModelPiece piece)
+		{
+			Targets.Remove(piece);
+		}
+
+		public bool IsBound(ModelPiece piece)
+		{
+			return piece != null && Targets.ContainsKey(piece);
+		}
+
+		public ViewCell FromHandle(ModelCell cell)
+		{
+			return Target(cell) as ViewCell;
+		}
+
+		public ViewPiece FromHandle(ModelPiece piece)
+		{
+			return Target(piece) as ViewPiece;
 		}
 
 		public IViewActionTarget FromHandle(ModelFixture fixture)
@@ -37,10 +184,35 @@ namespace Bejeweled.View
 			return Target(fixture);
 		}
 
+		public List<ViewCell> FromHandles(IEnumerable<ModelCell> cells)
+		{
+			var views = new List<ViewCell>();
+			foreach (ModelCell cell in cells) {
+				views.Add(FromHandle(cell));
+			}
+			return views;
+		}
+
+		public IEnumerable<ViewPiece> FromHandles(List<ModelPiece> pieces)
+		{
+			return pieces.ConvertAll(FromHandle);
+		}
+
+		public IEnumerable<ModelCell> GetHandles(IEnumerable<ViewCell> cells)
+		{
+			var handles = new List<ModelCell>();
+			foreach (ViewCell cell in cells) {
+				handles.Add(cell.Cell);
+			}
+			return handles;
+		}
+
 		private IViewActionTarget Target(object handle)
 		{
-			IViewActionTarget target;
-			Targets.TryGetValue(handle, out target);
+			IViewActionTarget target = null;
+			if (handle != null) {
+				Targets.TryGetValue(handle, out target);
+			}
 			return target;
 		}
 	}

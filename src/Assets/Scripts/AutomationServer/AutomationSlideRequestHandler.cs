@@ -32,7 +32,9 @@ namespace Assets.Scripts.AutomationServer
                 		Debug.Log ("************************* We have a gameObject name that matches the request name");
                              
                     	Vector2 from = new Vector2( draggableObject.transform.position.x, draggableObject.transform.position.y);
-              			Vector2 to = new Vector2( draggableObject.transform.position.x + 0.02f, draggableObject.transform.position.y + 0.02f);
+              			// A slide to the end point the request gives (another object's position), else a nudge.
+              			Vector2 to = request.EndX != 0 || request.EndY != 0 ? new Vector2(request.EndX, request.EndY)
+              				: new Vector2( draggableObject.transform.position.x + 0.02f, draggableObject.transform.position.y + 0.02f);
                                 
                         Vector2 delta = from - to;
 

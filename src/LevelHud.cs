@@ -1,0 +1,47 @@
+using System.Collections.Generic;
+using Bejeweled;
+using UnityEngine;
+using UnityEngine.UI;
+
+// The HUD of a level's scene: the score, the limits left (moves or seconds) and each goal's progress,
+// as the game state reports them while the level is played.
+public class LevelHud : MonoBehaviour
+{
+	public Text ScoreLabel;
+	public Text LimitsLabel;
+	public Text GoalsLabel;
+
+	private readonly SortedDictionary<int, string> limits = new SortedDictionary<int, string>();
+	private readonly SortedDictionary<int, string> goals = new SortedDictionary<int, string>();
+
+	void Awake()
+	{
+		App.GameState.OnScoreChanged += ShowScore;
+		App.GameState.OnGameplayLimitUpdated += ShowLimit;
+		App.GameState.OnGameplayGoalUpdated += ShowGoal;
+	}
+
+	void OnDestroy()
+	{
+		App.GameState.OnScoreChanged -= ShowScore;
+		App.GameState.OnGameplayLimitUpdated -= ShowLimit;
+		App.GameState.OnGameplayGoalUpdated -= ShowGoal;
+	}
+
+	private void ShowScore(int score)
+	{
+		ScoreLabel.text = "Score " + score;
+	}
+
+	private void ShowLimit(ILimitState limit)
+	{
+		limits[limit.Index] = limit.Name + " " + limit.Remaining;
+		LimitsLabel.text = string.Join(", ", new List<string>(limits.Values).ToArray());
+	}
+
+	private void ShowGoal(IGoalState goal)
+	{
+		goals[goal.Index] = goal.Name + " " + goal.Completed + "/" + goal.InitialTarget;
+		GoalsLabel.text = string.Join(", ", new List<string>(goals.Values).ToArray());
+	}
+}
