@@ -7,6 +7,7 @@ using System.Text;
 using System.Threading;
 using Bejeweled.Content;
 using Bejeweled.Model;
+using Bejeweled.Persistence;
 using Bejeweled.View;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
@@ -80,6 +81,16 @@ namespace Bejeweled.Tests
 			return data;
 		}
 
+		// A slide from a gem of a move that matches to its neighbour; the reply's text.
+		private string SlideAMatch(ViewBoard board)
+		{
+			IPossibleMove move = board.Model.MoveFinder.GetAllPossibleMoves(board.Model)[0];
+			ViewPiece a = board.FromHandle(move.A()).Piece, b = board.FromHandle(move.B()).Piece;
+			JToken slide = Request("Slide", ",\"Name\":\"" + a.name + "\",\"EndX\":" + b.transform.position.x + ",\"EndY\":" + b.transform.position.y);
+			UntilStill();
+			return (string)slide["TextResponseMessage"];
+		}
+
 		private static string Label(string name)
 		{
 			return GameObject.Find("Level").transform.Find("LevelHud/" + name).GetComponent<Text>().text;
@@ -104,16 +115,40 @@ namespace Bejeweled.Tests
 		public void ASlideThatMatchesChangesTheBoardAndTheScoreShown()
 		{
 			ViewBoard board = EnterFirstLevel();
-			IPossibleMove move = board.Model.MoveFinder.GetAllPossibleMoves(board.Model)[0];
-			ViewPiece a = board.FromHandle(move.A()).Piece, b = board.FromHandle(move.B()).Piece;
 
-			JToken slide = Request("Slide", ",\"Name\":\"" + a.name + "\",\"EndX\":" + b.transform.position.x + ",\"EndY\":" + b.transform.position.y);
-			UntilStill();
-
-			Assert.Equal("Pass", (string)slide["TextResponseMessage"]);
+			Assert.Equal("Pass", SlideAMatch(board));
 			Assert.NotEqual("Score 0", Label("Score"));
 			Assert.Equal("Moves 19", Label("Limits"));
 			Assert.True(board.Model.ActiveCells().TrueForAll(c => c.Piece != null && board.FindCell(c.X, c.Y).Piece.Model == c.Piece));
+		}
+
+		[Fact]
+		public void WinningByTheGoalAndLosingByTheLimitRecordTheResultAndOpenTheGameOverDialog()
+		{
+			LevelDescription level = App.LocalPlayer.Metagame.DescriptionFromIndex(0);
+			LevelProgress progress = App.LocalPlayer.Profile.GetLevelProgress();
+			float luck = App.Instance.LuckModifier.GetLuckValue().PlayerLuck;
+			level.Goals[0].Target = 1;
+			SlideAMatch(EnterFirstLevel());
+			Engine.Run(5);
+
+			Transform dialog = GameObject.Find("GameOverDialog").transform;
+			Assert.Equal("Level Complete", dialog.Find("Title").GetComponent<Text>().text);
+			Assert.True(progress.GetStarsEarnedForLevel("LEVEL_1_1") >= 1);
+			Assert.True(App.Instance.LuckModifier.GetLuckValue().PlayerLuck <= luck);
+
+			Assert.Equal("Pass", Request("TapMoving", ",\"Name\":\"OkButton\"")["TextResponseMessage"].ToString());
+			Engine.Run(60);
+			Assert.True(App.SceneNavigator.IsOnMap);
+			level.Goals[0].Target = 1000000;
+			level.Limits[0].Target = 1;
+			SlideAMatch(EnterFirstLevel());
+			Engine.Run(5);
+
+			Assert.Equal("OutOfMoves", GameObject.Find("GameOverDialog").transform.Find("Title").GetComponent<Text>().text);
+			Assert.Equal(2, progress.GetTotalAttemptsForLevel("LEVEL_1_1"));
+			Assert.Equal(1, progress.GetLossCount("LEVEL_1_1"));
+			Assert.True(App.Instance.LuckModifier.GetLuckValue().PlayerLuck > luck);
 		}
 	}
 }
