@@ -26,8 +26,10 @@ public abstract class GameOverDialog : Dialog
     [SerializeField]
     private Animator animator;
 
+#if LEVEL_OBJECTIVES
     [SerializeField]
     private ObjectiveStatusWidget objectiveStatusWidget;
+#endif
 
     [SerializeField]
     private GameObject leaderBoardWidget;
@@ -104,6 +106,7 @@ public abstract class GameOverDialog : Dialog
 
         Initialize();
 
+#if LEADERBOARDS
         if (App.LocalPlayer.Metagame.AreWeOnTheMainCampaign())
         {
             var go = PerLevelLeaderBoardWidget.Create(leaderBoardWidget, currentLevel);
@@ -117,7 +120,10 @@ public abstract class GameOverDialog : Dialog
             }
 
         }
+#endif
+#if SUPER_BOOSTS
         AssetBundleManager.Instance.UnloadAssetGroup(SuperBoostAssetGroup.Instance);
+#endif
     }
 
     public virtual void OnDestroy()
@@ -148,15 +154,19 @@ public abstract class GameOverDialog : Dialog
 
     protected void ReturnToMap(bool won)
     {
+#if BACK_BUTTON
         BackButtonMonitor.Pause(true);
+#endif
         metagame.MapFromEndOfLevel(won);        
     }
 
     public void CloseThenCallback(System.Action callback)
     {
         closeCallback = callback;
+#if LEADERBOARDS
 		ProfileDialog.CloseOpenProfile();
         PerLevelLeaderBoardWidget.Close(true);
+#endif
 
         Close();
     }
