@@ -6,7 +6,7 @@ namespace Bejeweled.View
 	/// The view of a buttercup fixture (its smallest form: the directions it captures in, which the
 	/// model's capture transitions name).
 	/// </summary>
-	public class ButtercupFixture : MonoBehaviour
+	public class ButtercupFixture : ViewFixture
 	{
 		public enum CaptureDirection
 		{

@@ -1,0 +1,22 @@
+using System;
+using Bejeweled.View;
+
+namespace Bejeweled
+{
+	/// <summary>
+	/// The render layers: a view object's sorting layer is its target's name; its number orders it
+	/// by gameplay layer, then target, then offset (-1 just below the target, 1 just above).
+	/// </summary>
+	public class Constants
+	{
+		public static string GetRenderLayer(int layer, RenderLayerTarget target, int offset)
+		{
+			return target.ToString();
+		}
+
+		public static int GetNumericRenderLayer(int layer, RenderLayerTarget target, int offset)
+		{
+			return (layer * Enum.GetValues(typeof(RenderLayerTarget)).Length + (int)target) * 3 + offset + 1;
+		}
+	}
+}

@@ -1,0 +1,28 @@
+using Bejeweled.Model;
+using UnityEngine;
+
+namespace Bejeweled.View
+{
+	/// <summary>
+	/// The view of a fixture (a prefab the board spawns fixtures from): told of its model when the model
+	/// is made; actions take their turns on it for that model.
+	/// </summary>
+	public class ViewFixture : MonoBehaviour, ISpawnableFixture, IViewActionTarget
+	{
+		public ModelFixture Model { get; private set; }
+
+		public virtual void Start()
+		{
+		}
+
+		public virtual void OnModelCreated(ModelFixture fixture)
+		{
+			Model = fixture;
+		}
+
+		public IViewActionSource ActionSource { get { return Model; } }
+		public bool IsReadyForAction(IViewAction action) { return ViewAction.IsFree(Model, action); }
+		public void BeginAction(IViewAction action) { ViewAction.Begin(Model, action); }
+		public void ReleaseFromAction(IViewAction action) { if (Model.CurrentAction == action) Model.CurrentAction = null; }
+	}
+}
