@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Bejeweled.Content;
 using Bejeweled.Model;
 using UnityEngine;
 using Xunit;
@@ -11,11 +12,11 @@ namespace Bejeweled.Tests
 		// A board with no match: colour (x + 2y) mod 6.
 		private static readonly string[] Plain = { "RGBYOPRG", "BYOPRGBY", "OPRGBYOP", "RGBYOPRG", "BYOPRGBY", "OPRGBYOP", "RGBYOPRG", "BYOPRGBY" };
 
-		private static ModelBoard Board()
+		private static ModelBoard Board(string level = null)
 		{
 			GameRun.Start();
 			ModelGame game;
-			ModelBoard board = Build(Level(8, "SixGems", 100000, 10), out game);
+			ModelBoard board = Build(level == null ? Level(8, "SixGems", 100000, 10) : Resources.Load<LevelDescription>("Levels/" + level), out game);
 			Paint(board, Plain);
 			return board;
 		}
@@ -85,6 +86,43 @@ namespace Bejeweled.Tests
 			cleared.AddRange(Cells(board, 5, 7, 4, 6).FindAll(c => !cleared.Contains(c)));
 			cleared.Sort();
 			Assert.Equal(cleared, FirstDamage(board, cube, board.QueryXY(4, 3)));
+		}
+
+		[Fact]
+		public void ARocketHitByAMatchFliesUpItsColumnAndBlastsWhereItLeaves()
+		{
+			ModelBoard board = Board("LEVEL_1_2");
+			ModelCell rocket = board.QueryXY(2, 7);
+			Assert.True(rocket.Fixture.IsRocket);
+			Paint(board, "RGBYOPRG", "BYOPRGBY", "OPRGBYOP", "RGBYOPRG", "BYOPRGBY", "OPRGBYOP", "RGBYOPRG", "OOOPRGBY");
+			var destroyed = new HashSet<string>();
+			board.OnPieceDestroyed += (piece, where, why) => destroyed.Add(where.X + "," + where.Y);
+
+			board.SubmitDirtyCells(board.ActiveCells());
+			Run(board);
+
+			Assert.Null(rocket.Fixture);
+			Assert.Subset(destroyed, new HashSet<string>(Cells(board, 2, 2, 0, 7)));
+			Assert.Subset(destroyed, new HashSet<string>(Cells(board, 1, 3, 0, 1)));
+		}
+
+		[Fact]
+		public void AGoalToggleFlipsWhenHitAndTurnedOffStaysAGoal()
+		{
+			ModelBoard board = Board("LEVEL_1_3");
+			ModelFixture toggle = board.QueryXY(3, 3).Fixture;
+			Paint(board, "RGBYOPRG", "BYOPRGBY", "OPRGBYOP", "RYYYOPRG", "BYOPRGBY", "OPRGBYOP", "RGBYOPRG", "BYOPRGBY");
+			Assert.False(toggle.HasDescriptor(Descriptors.dGoal));
+
+			board.SubmitDirtyCells(board.ActiveCells());
+			board.AdvanceTime();
+			Assert.True(toggle.HasDescriptor(Descriptors.dGoal));
+
+			Run(board);
+			Assert.True(board.CommandFactory.TurnOffGoalToggles(board.ActiveCells()).Submit());
+			Run(board);
+			Assert.True(toggle.HasDescriptor(Descriptors.dGoal));
+			Assert.False(toggle.HasDescriptor(Descriptors.dGoalToggle));
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -5,7 +6,8 @@ namespace Bejeweled.Content
 {
 	/// <summary>
 	/// A level: its scene and type, keyed by its name in the campaigns; its board (Width x Height cells that
-	/// spawn from Palette) and the goals and limits it is played to.
+	/// spawn from Palette, with the fixtures and pieces placed in them) and the goals and limits it is
+	/// played to.
 	/// </summary>
 	public class LevelDescription : ScriptableObject
 	{
@@ -16,5 +18,32 @@ namespace Bejeweled.Content
 		public SpawnPalette Palette;
 		public List<GoalDescription> Goals;
 		public List<LimitDescription> Limits;
+		// The fixtures and pieces that stand in the board's cells from the start (the rest is filled
+		// from the palette); descriptors by name.
+		public List<FixturePlacement> Fixtures;
+		public List<PiecePlacement> Pieces;
+
+		[Serializable]
+		public class FixturePlacement : ISpawnableFixture
+		{
+			public int X, Y, HitPoints, Orientation;
+			public string[] Behavior;
+
+			public Descriptor[] BehaviorDescriptors() { return Array.ConvertAll(Behavior, Descriptors.FromKey); }
+			public int StartingHitPoints() { return HitPoints; }
+			public int StartingOrientation() { return Orientation; }
+		}
+
+		[Serializable]
+		public class PiecePlacement : ISpawnablePiece
+		{
+			public int X, Y;
+			public string Color;
+			public string[] Behavior;
+
+			public GameObject Prefab() { return null; }
+			public Descriptor[] MatchDescriptors() { return string.IsNullOrEmpty(Color) ? new Descriptor[0] : new[] { Descriptors.FromKey(Color) }; }
+			public Descriptor[] BehaviorDescriptors() { return Array.ConvertAll(Behavior, Descriptors.FromKey); }
+		}
 	}
 }

@@ -6,7 +6,8 @@ namespace Bejeweled.Model
 	/// Turns a cascade's matches into the transitions that damage the board: the pieces of each match
 	/// that take its damage are deleted, scored by the board's scorer. A match of four makes a flame
 	/// gem, an L or a T a star gem, and a match of five a hypercube, at its keystone. A special gem
-	/// that is damaged detonates with its pattern, and so do the special gems its pattern reaches.
+	/// that is damaged detonates with its pattern, and so do the special gems its pattern reaches. The
+	/// fixtures that a match or a detonation reaches are hit.
 	/// </summary>
 	public class DamageComputer : IDamageComputer
 	{
@@ -20,6 +21,7 @@ namespace Bejeweled.Model
 		private readonly IDamagePostProcessor PostProcessor;
 		private readonly HashSet<ModelCell> Damaged = new HashSet<ModelCell>();
 		private readonly HashSet<ModelPiece> Detonated = new HashSet<ModelPiece>();
+		private readonly HashSet<ModelCell> FixturesHit = new HashSet<ModelCell>();
 		private int Sequence;
 
 		public DamageComputer(IModelBoard board, ITransitionFactory transitionFactory, IEffectFactory effectFactory, IBoardEvent fence, OnDropCompleteDelegate onDropComplete, List<BoardMatch> matches, int cascadeNumber, IDamagePostProcessor postProcessor)
@@ -50,7 +52,11 @@ namespace Bejeweled.Model
 			foreach (BoardMatch match in Matches) {
 				List<ModelCell> deleted = match.Cells.FindAll(c => !Damaged.Contains(c) && (match.MatchType == BoardMatch.Type.Delete ? c.HasMatchDestructablePiece() : c.HasDetonationDestructablePiece()));
 				Damaged.UnionWith(deleted);
+				List<ModelCell> hit = HitFixtures(match.Cells, match.MatchType == BoardMatch.Type.Delete);
 				if (deleted.Count == 0) {
+					if (hit.Count > 0) {
+						transitions.Add(TransitionFactory.DamageFixturesTransition(Fence, hit));
+					}
 					continue;
 				}
 				int score = Board.GetMatchScorer().ScoreRegularMatches(new List<BoardMatch> { match }, CascadeNumber, scored);
@@ -60,6 +66,9 @@ namespace Bejeweled.Model
 				IDamageTransition transition = at == null ? TransitionFactory.DeleteGroupTransition(Fence, deleted, CascadeNumber, score, null)
 					: TransitionFactory.CombineIntoTransition(Fence, deleted, at, (piece, board, why) => MakeSpecial(piece, board, special), Effect(special, true), score);
 				transitions.Add(transition);
+				if (hit.Count > 0) {
+					transitions.Add(TransitionFactory.DamageFixturesTransition(transition, hit));
+				}
 				if (PostProcessor != null) {
 					PostProcessor.BoardMatchProcessed(transition, match, deleted);
 				}
@@ -95,6 +104,10 @@ namespace Bejeweled.Model
 				IDamageTransition transition = TransitionFactory.GemDetonationTransition(theCause, location, piece, deleted, Effect(Kind(piece), false), null,
 					colour == null ? null : colour.MatchDescriptors[0], Sequence++, Board.GetMatchScorer().ScoreDetonation(piece, deleted), children.ConvertAll(c => c.Piece));
 				transitions.Add(transition);
+				List<ModelCell> hit = HitFixtures(receivers, false);
+				if (hit.Count > 0) {
+					transitions.Add(TransitionFactory.DamageFixturesTransition(transition, hit));
+				}
 				if (PostProcessor != null) {
 					PostProcessor.DetonationProcessed(transition, location, receivers, deleted);
 				}
@@ -103,6 +116,18 @@ namespace Bejeweled.Model
 				}
 			}
 			return transitions;
+		}
+
+		// The fixtures a match (or a detonation) hits: those in its cells that take its damage and those
+		// next to them that take its proximity damage, each once.
+		private List<ModelCell> HitFixtures(List<ModelCell> cells, bool match)
+		{
+			List<ModelCell> hit = cells.FindAll(c => match ? c.HasMatchDestructableFixture() : c.HasDetonationDestructableFixture());
+			foreach (ModelCell cell in cells) {
+				hit.AddRange(cell.GetProximityDamageReceivers(Board.CellCollection()).FindAll(c => match ? c.HasMatchProxDestructableFixture() : c.HasDetonationProxDestructableFixture()));
+			}
+			hit.RemoveAll(c => !FixturesHit.Add(c));
+			return hit;
 		}
 
 		private static bool MakeSpecial(ModelPiece piece, IModelBoard board, Descriptor special)

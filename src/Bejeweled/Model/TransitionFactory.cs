@@ -11,7 +11,8 @@ namespace Bejeweled.Model
 {
 	/// <summary>
 	/// Makes the board's transitions. The transitions of a plain move (swap, delete, drop and fill,
-	/// scramble), of the special gems and the explosion are written; asking for one that is not yet
+	/// scramble), of the special gems, the placed pieces and fixtures, fixture damage, rockets, goal
+	/// toggles and the explosion are written; asking for one that is not yet
 	/// written throws.
 	/// </summary>
 	public class TransitionFactory : ITransitionFactory
@@ -73,20 +74,44 @@ namespace Bejeweled.Model
 			return new SwapDetonationTransition(inputFence, Board, autoSwapMatch, destroyedCells, inDestructibleDamageBlockerCells, score, childDetonationsModel);
 		}
 
-		public IModelTransition DamageFixturesTransition(IBoardEvent inputFence, List<ModelCell> damagedCells) { return NotYet<IModelTransition>("DamageFixturesTransition"); }
-		public IModelTransition DestroyAllFixturesTransition(IBoardEvent inputFence, List<ModelCell> destroyCells) { return NotYet<IModelTransition>("DestroyAllFixturesTransition"); }
 		public IModelTransition DestroyAllPiecesTransition(IBoardEvent inputFence, List<ModelCell> destroyCells) { return NotYet<IModelTransition>("DestroyAllPiecesTransition"); }
+		public IModelTransition DamageFixturesTransition(IBoardEvent inputFence, List<ModelCell> damagedCells)
+		{
+			return new DamageFixturesTransition(inputFence, Board, damagedCells);
+		}
+
+		public IModelTransition DestroyAllFixturesTransition(IBoardEvent inputFence, List<ModelCell> destroyCells)
+		{
+			return new DestroyAllFixturesTransition(inputFence, Board, destroyCells);
+		}
+
+		public IModelTransition LightRocketTransition(IBoardEvent inputFence, ModelCell rocketCell, ModelFixture rocketFixture, ModelCell explosionCell, List<ModelCell> verticals, List<ModelCell> explosionCells)
+		{
+			return new LightRocketTransition(inputFence, Board, rocketCell, rocketFixture, explosionCell, verticals, explosionCells);
+		}
+
+		public IModelTransition PlaceTransition(IBoardEvent inputFence, List<ModelCell> inputCells, ISpawnablePiece piece)
+		{
+			return new PlaceTransition(inputFence, Board, inputCells, piece);
+		}
+
+		public IModelTransition PlaceFixtureTransition(IBoardEvent inputFence, List<ModelCell> inputCells, ISpawnableFixture fixture)
+		{
+			return new PlaceFixtureTransition(inputFence, Board, inputCells, fixture);
+		}
+
+		public IModelTransition TurnOffGoalTogglesTransition(IBoardEvent inputFence, List<ModelCell> cells)
+		{
+			return new TurnOffGoalTogglesTransition(inputFence, Board, cells);
+		}
+
 		public IModelTransition AnchorGroupTransition(IBoardEvent inputFence, CloudNodeCollection dragCollection, CloudNodeAnchor anchor) { return NotYet<IModelTransition>("AnchorGroupTransition"); }
-		public IModelTransition LightRocketTransition(IBoardEvent inputFence, ModelCell rocketCell, ModelFixture rocketFixture, ModelCell explosionCell, List<ModelCell> verticals, List<ModelCell> explosionCells) { return NotYet<IModelTransition>("LightRocketTransition"); }
 		public ICannonTransition FireCannonTransition(IBoardEvent inputFence, ModelCell cannonCell, IEffectFactory effectFactory) { return NotYet<ICannonTransition>("FireCannonTransition"); }
-		public IModelTransition PlaceTransition(IBoardEvent inputFence, List<ModelCell> inputCells, ISpawnablePiece piece) { return NotYet<IModelTransition>("PlaceTransition"); }
 		public IModelTransition ShuffleTransition(IBoardEvent inputFence, int movementLayer) { return NotYet<IModelTransition>("ShuffleTransition"); }
-		public IModelTransition TurnOffGoalTogglesTransition(IBoardEvent inputFence, List<ModelCell> cells) { return NotYet<IModelTransition>("TurnOffGoalTogglesTransition"); }
 		public IModelTransition SetAccordionTransition(IBoardEvent inputFence, IEffectFactory effectFactory, ModelCell atLocation) { return NotYet<IModelTransition>("SetAccordionTransition"); }
 		public IModelTransition ButtercupCaptureCheckTransition(IBoardEvent inputFence, IEffectFactory effectFactory, ModelCell buttercupLocation, IEnumerable<ModelCell> boardCells) { return NotYet<IModelTransition>("ButtercupCaptureCheckTransition"); }
 		public IModelTransition ButtercupCapturePiecesTransition(IBoardEvent inputFence, IEffectFactory effectFactory, ModelCell buttercupLocation, IEnumerable<ModelCell> boardCells, IEnumerable<ButtercupFixture.CaptureDirection> directions) { return NotYet<IModelTransition>("ButtercupCapturePiecesTransition"); }
 		public IModelTransition AppendDescriptorTransition(IBoardEvent inputFence, List<ModelCell> inputCells, Descriptor addedDescriptor) { return NotYet<IModelTransition>("AppendDescriptorTransition"); }
-		public IModelTransition PlaceFixtureTransition(IBoardEvent inputFence, List<ModelCell> inputCells, ISpawnableFixture fixture) { return NotYet<IModelTransition>("PlaceFixtureTransition"); }
 		public IModelTransition GetBoardTransition(IBoardEvent inputFence, IEnumerable<IViewActionTarget> targets, GetBoardStartDelegate onStartAction) { return NotYet<IModelTransition>("GetBoardTransition"); }
 		public IModelTransition ReverseShuffleDirectionTransition(IBoardEvent inputFence, ShuffleNodeCollection shuffleGroup) { return NotYet<IModelTransition>("ReverseShuffleDirectionTransition"); }
 		public IModelTransition SwapCellsTransition(IBoardEvent inputFence, List<ModelCell> inputCells) { return NotYet<IModelTransition>("SwapCellsTransition"); }

@@ -122,8 +122,9 @@ namespace Bejeweled.Model.Commands
             transitions.Add(transition);
             
             List<BoardMatch> matches = new List<BoardMatch>();
-            matches.Add(new BoardMatch(BoardMatch.Type.DetonationOnly, verticals, verticals[0]));
-            matches.Add(new BoardMatch(BoardMatch.Type.DetonationOnly, cleanUp, verticals[0]));
+            ModelCell keystone = verticals.Count > 0 ? verticals[0] : initCell;
+            matches.Add(new BoardMatch(BoardMatch.Type.DetonationOnly, verticals, keystone));
+            matches.Add(new BoardMatch(BoardMatch.Type.DetonationOnly, cleanUp, keystone));
 
             initCell.DetachFixture();
 
