@@ -146,6 +146,10 @@ namespace Bejeweled
 			IBoardEvent fence,
 			Dictionary<ModelCell, ModelCell> targets);
 
+		IViewAction CreateSnakeAnchorAction(
+			IBoardEvent fence,
+			SnakeNodeCollection snake);
+
 		IViewAction CreateButtercupCapturePieceAction(IBoardEvent fence, ModelCell buttercupLocation, View.ButtercupFixture.CaptureDirection captureDirection);
 		
 		IViewAction CreateCloseButtercupAction(

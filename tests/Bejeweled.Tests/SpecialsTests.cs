@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Bejeweled.Content;
 using Bejeweled.Model;
+using Bejeweled.Model.Commands;
 using UnityEngine;
 using Xunit;
 using static Bejeweled.Tests.BoardModelTests;
@@ -123,6 +124,25 @@ namespace Bejeweled.Tests
 			Run(board);
 			Assert.True(toggle.HasDescriptor(Descriptors.dGoal));
 			Assert.False(toggle.HasDescriptor(Descriptors.dGoalToggle));
+		}
+
+		[Fact]
+		public void TheSnakeMovesIntoFreePlacesOnlyAndItsCellsFindTheirNewNeighbours()
+		{
+			ModelBoard board = Board();
+			board.QueryRect(true, 1, 7, true, 7, 7).ForEach(board.DetachCell);
+			ModelCell head = board.QueryXY(0, 7), tail = board.QueryXY(0, 6);
+			var snake = new SnakeNodeCollection(new List<SnakeNode> { new SnakeNode(head, 0, 7), new SnakeNode(tail, 0, 6) });
+			var into = new List<KeyValuePair<int, int>> { new KeyValuePair<int, int>(1, 6), new KeyValuePair<int, int>(0, 6) };
+			var along = new List<KeyValuePair<int, int>> { new KeyValuePair<int, int>(1, 7), new KeyValuePair<int, int>(0, 7) };
+
+			Assert.False(new SnakeAnchorCommand(board, board.TransitionFactory, null, snake, into).Submit());
+			Assert.True(new SnakeAnchorCommand(board, board.TransitionFactory, null, snake, along).Submit());
+			Run(board);
+
+			Assert.Same(head, board.QueryXY(1, 7));
+			Assert.Same(tail, head.Left);
+			Assert.Null(tail.Up);
 		}
 	}
 }

@@ -74,6 +74,8 @@ namespace Bejeweled.Model
 
         IModelTransition SwapCellsTransition(IBoardEvent inputFence, List<ModelCell> inputCells);
 
+        IModelTransition SnakeAnchorTransition(IBoardEvent inputFence, SnakeNodeCollection snake, List<KeyValuePair<int, int>> proposedPosition);
+
         IModelTransition TimeMachineTransition(IBoardEvent inputFence, List<ModelCell> inputCells, IEffectPrefab effectPrefab);
 
         IModelTransition BlazingSteedTransition(IBoardEvent inputFence, List<ModelCell> inputCells, List<Descriptor> noScrambleDescriptors, bool playerInvoked, IEffectPrefab effectPrefab);

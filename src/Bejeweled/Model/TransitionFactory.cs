@@ -12,7 +12,7 @@ namespace Bejeweled.Model
 	/// <summary>
 	/// Makes the board's transitions. The transitions of a plain move (swap, delete, drop and fill,
 	/// scramble), of the special gems, the placed pieces and fixtures, fixture damage, rockets, goal
-	/// toggles and the explosion are written; asking for one that is not yet
+	/// toggles, the board's hold, swapped cells, the meteor, the snake and the explosion are written; asking for one that is not yet
 	/// written throws.
 	/// </summary>
 	public class TransitionFactory : ITransitionFactory
@@ -105,6 +105,26 @@ namespace Bejeweled.Model
 			return new TurnOffGoalTogglesTransition(inputFence, Board, cells);
 		}
 
+		public IModelTransition GetBoardTransition(IBoardEvent inputFence, IEnumerable<IViewActionTarget> targets, GetBoardStartDelegate onStartAction)
+		{
+			return new GetBoardTransition(inputFence, Board, targets, onStartAction);
+		}
+
+		public IModelTransition SwapCellsTransition(IBoardEvent inputFence, List<ModelCell> inputCells)
+		{
+			return new SwapCellsTransition(inputFence, Board, inputCells);
+		}
+
+		public IModelTransition DetonatorTransition(IBoardEvent inputFence, IModelBoard board, List<ModelCell> inputCells, ChainEvent meteoChain)
+		{
+			return new DetonatorTransition(inputFence, board, inputCells, meteoChain);
+		}
+
+		public IModelTransition SnakeAnchorTransition(IBoardEvent inputFence, SnakeNodeCollection snake, List<KeyValuePair<int, int>> proposedPosition)
+		{
+			return new SnakeAnchorTransition(inputFence, Board, snake, proposedPosition);
+		}
+
 		public IModelTransition AnchorGroupTransition(IBoardEvent inputFence, CloudNodeCollection dragCollection, CloudNodeAnchor anchor) { return NotYet<IModelTransition>("AnchorGroupTransition"); }
 		public ICannonTransition FireCannonTransition(IBoardEvent inputFence, ModelCell cannonCell, IEffectFactory effectFactory) { return NotYet<ICannonTransition>("FireCannonTransition"); }
 		public IModelTransition ShuffleTransition(IBoardEvent inputFence, int movementLayer) { return NotYet<IModelTransition>("ShuffleTransition"); }
@@ -112,16 +132,13 @@ namespace Bejeweled.Model
 		public IModelTransition ButtercupCaptureCheckTransition(IBoardEvent inputFence, IEffectFactory effectFactory, ModelCell buttercupLocation, IEnumerable<ModelCell> boardCells) { return NotYet<IModelTransition>("ButtercupCaptureCheckTransition"); }
 		public IModelTransition ButtercupCapturePiecesTransition(IBoardEvent inputFence, IEffectFactory effectFactory, ModelCell buttercupLocation, IEnumerable<ModelCell> boardCells, IEnumerable<ButtercupFixture.CaptureDirection> directions) { return NotYet<IModelTransition>("ButtercupCapturePiecesTransition"); }
 		public IModelTransition AppendDescriptorTransition(IBoardEvent inputFence, List<ModelCell> inputCells, Descriptor addedDescriptor) { return NotYet<IModelTransition>("AppendDescriptorTransition"); }
-		public IModelTransition GetBoardTransition(IBoardEvent inputFence, IEnumerable<IViewActionTarget> targets, GetBoardStartDelegate onStartAction) { return NotYet<IModelTransition>("GetBoardTransition"); }
 		public IModelTransition ReverseShuffleDirectionTransition(IBoardEvent inputFence, ShuffleNodeCollection shuffleGroup) { return NotYet<IModelTransition>("ReverseShuffleDirectionTransition"); }
-		public IModelTransition SwapCellsTransition(IBoardEvent inputFence, List<ModelCell> inputCells) { return NotYet<IModelTransition>("SwapCellsTransition"); }
 		public IModelTransition TimeMachineTransition(IBoardEvent inputFence, List<ModelCell> inputCells, IEffectPrefab effectPrefab) { return NotYet<IModelTransition>("TimeMachineTransition"); }
 		public IModelTransition BlazingSteedTransition(IBoardEvent inputFence, List<ModelCell> inputCells, List<Descriptor> noScrambleDescriptors, bool playerInvoked, IEffectPrefab effectPrefab) { return NotYet<IModelTransition>("BlazingSteedTransition"); }
 		public IModelTransition StarwhalTransition(IBoardEvent inputFence, List<ModelCell> inputCells, StarwhalParameters data, IEffectPrefab effectPrefab) { return NotYet<IModelTransition>("StarwhalTransition"); }
 		public IModelTransition ButterflyMagnetTransition(IBoardEvent inputFence, IEffectFactory effectFactory, List<ModelCell> inputCells, float time) { return NotYet<IModelTransition>("ButterflyMagnetTransition"); }
 		public IModelTransition MysteryGemTransition(IBoardEvent inputFence, List<ModelCell> inputCells, List<Descriptor> noScrambleDescriptors, List<PowerUpRatio> PowerUpList, IEffectPrefab effectPrefab) { return NotYet<IModelTransition>("MysteryGemTransition"); }
 		public IModelTransition RainDeerTransition(IBoardEvent inputFence, List<ModelCell> inputCells, bool playerInvoked, IEffectPrefab effectPrefab, List<Descriptor> noRainDescriptors) { return NotYet<IModelTransition>("RainDeerTransition"); }
-		public IModelTransition DetonatorTransition(IBoardEvent inputFence, IModelBoard board, List<ModelCell> inputCells, ChainEvent meteoChain) { return NotYet<IModelTransition>("DetonatorTransition"); }
 		public IModelTransition WildBullTransition(IBoardEvent inputFence, List<ModelCell> inputCells, bool playerInvoked, IEffectPrefab effectPrefab, IEffectFactory effectFactory, ITransitionFactory transitionFactory) { return NotYet<IModelTransition>("WildBullTransition"); }
 		public IModelTransition PhoenixGemTransition(IBoardEvent inputFence, List<ModelCell> inputCells, IEffectPrefab effectPrefab, int gemsToPromote) { return NotYet<IModelTransition>("PhoenixGemTransition"); }
 	}

@@ -54,6 +54,7 @@ namespace Bejeweled.View
 		public IViewAction FillFixtureAction(IBoardEvent fence, ISpawnableFixture spawn, ModelFixture fixture, ModelCell at) { return Generic(fence); }
 		public IViewAction GetBoardAction(IBoardEvent fence, IEnumerable<IViewActionTarget> targets, GetBoardStartDelegate onStartAction) { return Generic(fence); }
 		public IViewAction SwapCellsAction(IBoardEvent fence, Dictionary<ModelCell, ModelCell> targets) { return Generic(fence); }
+		public IViewAction CreateSnakeAnchorAction(IBoardEvent fence, SnakeNodeCollection snake) { return Generic(fence); }
 		public IViewAction CreateButtercupCapturePieceAction(IBoardEvent fence, ModelCell buttercupLocation, ButtercupFixture.CaptureDirection captureDirection) { return Generic(fence); }
 		public IViewAction CreateCloseButtercupAction(IBoardEvent fence, ModelCell ButtercupLocation) { return Generic(fence); }
 		public IViewAction CreateTimeMachineAction(IBoardEvent fence, IEffectPrefab effectPrefab, List<ModelCell> inputCells) { return Generic(fence); }

@@ -63,9 +63,7 @@ namespace Bejeweled.Model.Commands
 
                 foreach (ModelCell cell in damageCells)
                 {
-                    damageComputerFence = new ChainEvent();
-
-                    IModelTransition detonatorTransition = this.TransitionFactory.DetonatorTransition(null, TheBoard, new List<ModelCell>() { cell }, damageComputerFence);
+                    IModelTransition detonatorTransition = this.TransitionFactory.DetonatorTransition(fence, TheBoard, new List<ModelCell>() { cell }, damageComputerFence);
                     transitions.Add(detonatorTransition);
                 }
                 transitions.AddRange(ApplyDamages(damageComputerFence, damageCells));
