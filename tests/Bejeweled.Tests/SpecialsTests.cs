@@ -144,5 +144,20 @@ namespace Bejeweled.Tests
 			Assert.Same(tail, head.Left);
 			Assert.Null(tail.Up);
 		}
+
+		[Fact]
+		public void APortalsDestinationTakesItsPiecesFromWhereThePortalLeads()
+		{
+			ModelBoard board = Board("LEVEL_2_1");
+			Paint(board, "RGBYPPPG", "BYOPRGBY", "OPRGBYOP", "RGBYOPRG", "BYOPRGBY", "OPRGBYOP", "RGBYOPRG", "BYOPRGBY");
+			ModelPiece source = board.QueryXY(2, 7).Piece, above = board.QueryXY(2, 6).Piece;
+
+			board.SubmitDirtyCells(board.ActiveCells());
+			board.AdvanceTime();
+			board.AdvanceTime();
+
+			Assert.Same(source, board.QueryXY(5, 0).Piece);
+			Assert.Same(above, board.QueryXY(2, 7).Piece);
+		}
 	}
 }

@@ -1,13 +1,14 @@
 using System;
 using System.Collections.Generic;
+using Bejeweled.Model;
 using UnityEngine;
 
 namespace Bejeweled.Content
 {
 	/// <summary>
 	/// A level: its scene and type, keyed by its name in the campaigns; its board (Width x Height cells that
-	/// spawn from Palette, with the fixtures and pieces placed in them) and the goals and limits it is
-	/// played to.
+	/// spawn from Palette, with the fixtures, pieces and portals placed in them) and the goals and
+	/// limits it is played to.
 	/// </summary>
 	public class LevelDescription : ScriptableObject
 	{
@@ -22,6 +23,9 @@ namespace Bejeweled.Content
 		// from the palette); descriptors by name.
 		public List<FixturePlacement> Fixtures;
 		public List<PiecePlacement> Pieces;
+		// The cells that pieces reach through portals: a destination takes its pieces from the cells its
+		// portal leads to, in its direction, instead of its neighbour.
+		public List<PortalPlacement> Portals;
 
 		[Serializable]
 		public class FixturePlacement : ISpawnableFixture
@@ -32,6 +36,12 @@ namespace Bejeweled.Content
 			public Descriptor[] BehaviorDescriptors() { return Array.ConvertAll(Behavior, Descriptors.FromKey); }
 			public int StartingHitPoints() { return HitPoints; }
 			public int StartingOrientation() { return Orientation; }
+		}
+
+		[Serializable]
+		public class PortalPlacement : PortalVisualization
+		{
+			public int X, Y;
 		}
 
 		[Serializable]

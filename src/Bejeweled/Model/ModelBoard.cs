@@ -1,7 +1,7 @@
 /*
  * The board: its cells (built from the level: a Width x Height grid, with a row of spawner cells
- * above it that spawn from the level's palette; the level's fixtures and pieces are placed in them
- * by the first commands), the queues of commands, and the cascade. Each
+ * above it that spawn from the level's palette, and the level's portals; the level's fixtures and
+ * pieces are placed in them by the first commands), the queues of commands, and the cascade. Each
  * AdvanceTime is one step: immediate commands first; then, while cells are cleared, the pieces
  * above drop into them; while cells are dirty, their matches are damaged; once the board is still,
  * the next command; when nothing is left, the board is idle (a board with no move left is scrambled)
@@ -54,6 +54,7 @@ namespace Bejeweled.Model
 			}
 			Connectivity = new ModelCellCollection(all);
 			Collection = new ModelCellCollection(Cells);
+			(level.Portals ?? new List<LevelDescription.PortalPlacement>()).ForEach(p => QueryXY(p.X, p.Y).ConnectModelCell(p.X, p.Y, p));
 			UpdateConnectivity();
 			MoveFinder = new MoveFinder(this, MatchMaker);
 			(level.Fixtures ?? new List<LevelDescription.FixturePlacement>()).ForEach(f => CommandFactory.PlaceFixture(new List<ModelCell> { QueryXY(f.X, f.Y) }, f).Submit());
