@@ -54,13 +54,13 @@ namespace Bejeweled.Model
 		public ICommand TimeMachine(List<ModelCell> inputCells) { return new TimeMachineCommand(Board, Transitions, Effects, inputCells); }
 		public ICommand SwapCellsCommand(List<ModelCell> cells) { return new SwapCellsCommand(Board, Transitions, Effects, cells); }
 		public ICommand BlazingSteed(IModelGame Game, List<ModelCell> inputCells, List<Descriptor> noScrambleDescriptors, bool playerInvoked) { return NotYet("BlazingSteed"); }
-		public ICommand Starwhal(IModelGame Game, List<ModelCell> inputCells, StarwhalParameters data) { return NotYet("Starwhal"); }
+		public ICommand Starwhal(IModelGame Game, List<ModelCell> inputCells, StarwhalParameters data) { return new StarwhalCommand(Game, Board, Transitions, Effects, inputCells, data); }
 		public ICommand ButterflyMagnetCommand(float animationDelay) { return NotYet("ButterflyMagnetCommand"); }
-		public ICommand MysteryGem(IModelGame Game, List<ModelCell> inputCells, List<Descriptor> noScrambleDescriptors, List<PowerUpRatio> PowerUpList) { return NotYet("MysteryGem"); }
+		public ICommand MysteryGem(IModelGame Game, List<ModelCell> inputCells, List<Descriptor> noScrambleDescriptors, List<PowerUpRatio> PowerUpList) { return new MysteryGemCommand(Game, Board, Transitions, Effects, inputCells, noScrambleDescriptors, PowerUpList); }
 		public ICommand RotateRocket(ModelFixture rocket) { return new RotateRocketCommand(Board, Transitions, Effects, rocket); }
-		public ICommand RainDeer(IModelGame Game, List<ModelCell> inputCells, bool playerInvoked, List<Descriptor> noRainDescriptors) { return NotYet("RainDeer"); }
+		public ICommand RainDeer(IModelGame Game, List<ModelCell> inputCells, bool playerInvoked, List<Descriptor> noRainDescriptors) { return new RainDeerCommand(Game, Board, Transitions, Effects, inputCells, playerInvoked, noRainDescriptors); }
 		public ICommand Detonator(IModelGame Game, List<Descriptor> meteoDescriptors, List<ModelCell> inputCells) { return new DetonatorCommand(Game, Board, Transitions, Effects, meteoDescriptors, inputCells); }
-		public ICommand WildBull(IModelGame Game, ModelCell inputCell, IEnumerable<ModelCell> boardCells) { return NotYet("WildBull"); }
-		public ICommand PhoenixGem(IModelGame Game, List<ModelCell> inputCells, int gemsToPromote) { return NotYet("PhoenixGem"); }
+		public ICommand WildBull(IModelGame Game, ModelCell inputCell, IEnumerable<ModelCell> boardCells) { return new WildBullCommand(Game, Board, Transitions, Effects, inputCell, true); }
+		public ICommand PhoenixGem(IModelGame Game, List<ModelCell> inputCells, int gemsToPromote) { return new PhoenixGemCommand(Game, Board, Transitions, Effects, inputCells, gemsToPromote); }
 	}
 }

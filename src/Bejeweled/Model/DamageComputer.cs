@@ -64,7 +64,7 @@ namespace Bejeweled.Model
 				Descriptor special = match.Shape == BoardMatch.MatchShape.Four ? Descriptors.dFlameGem : match.Shape == BoardMatch.MatchShape.Five ? Descriptors.dHyperCube : match.Shape == BoardMatch.MatchShape.L || match.Shape == BoardMatch.MatchShape.T ? Descriptors.dStarGem : null;
 				ModelCell at = special == null ? null : deleted.Contains(match.Keystone) && !match.Keystone.IsDamageInitiator() ? match.Keystone : deleted.Find(c => !c.IsDamageInitiator());
 				IDamageTransition transition = at == null ? TransitionFactory.DeleteGroupTransition(Fence, deleted, CascadeNumber, score, null)
-					: TransitionFactory.CombineIntoTransition(Fence, deleted, at, (piece, board, why) => MakeSpecial(piece, board, special), Effect(special, true), score);
+					: TransitionFactory.CombineIntoTransition(Fence, deleted, at, (piece, board, why) => { piece.Promote(board, special); return true; }, Effect(special, true), score);
 				transitions.Add(transition);
 				if (hit.Count > 0) {
 					transitions.Add(TransitionFactory.DamageFixturesTransition(transition, hit));
@@ -128,13 +128,6 @@ namespace Bejeweled.Model
 			}
 			hit.RemoveAll(c => !FixturesHit.Add(c));
 			return hit;
-		}
-
-		private static bool MakeSpecial(ModelPiece piece, IModelBoard board, Descriptor special)
-		{
-			var behavior = new List<Descriptor>(piece.BehaviorDescriptors) { special };
-			piece.PatchDescriptors(board, special == Descriptors.dHyperCube ? new List<Descriptor>() : piece.MatchDescriptors, behavior, null);
-			return true;
 		}
 
 		private static Descriptor Kind(ModelPiece piece)

@@ -222,6 +222,12 @@ namespace Bejeweled.Model
 			return seconds * PointsPerSecondLeft;
 		}
 
+		// A super boost's gems go off as in the Last Hurrah once it has made them.
+		public void EnqueueLastHurrahCommand(ICommand boost)
+		{
+			Board.CommandFactory.LastHurrah(Board.ActiveCells()).Submit();
+		}
+
 		// A loss bought back: play goes on.
 		public void ResetFromPOLPurchase()
 		{

@@ -95,6 +95,12 @@ namespace Bejeweled.Model {
       }
     }
 
+    // The piece becomes a special gem of that kind; a hypercube or a dark cube has no colour.
+    public void Promote(IModelBoard board, Descriptor special) {
+      var behavior = new List<Descriptor>(BehaviorDescriptors) { special };
+      PatchDescriptors(board, special == Descriptors.dHyperCube || special == Descriptors.dDarkCube ? new List<Descriptor>() : MatchDescriptors, behavior, null);
+    }
+
     public void PrepareForAction(IViewAction action) {
       ActionQueue.Add(action);
     }

@@ -12,7 +12,8 @@ namespace Bejeweled.Model
 	/// <summary>
 	/// Makes the board's transitions. The transitions of a plain move (swap, delete, drop and fill,
 	/// scramble), of the special gems, the placed pieces and fixtures, fixture damage, rockets, goal
-	/// toggles, the board's hold, swapped cells, the meteor, the snake and the explosion are written; asking for one that is not yet
+	/// toggles, the board's hold, swapped cells, the meteor, the snake, the
+	/// Mystery Gem, the Starwhal and the explosion are written; asking for one that is not yet
 	/// written throws.
 	/// </summary>
 	public class TransitionFactory : ITransitionFactory
@@ -125,6 +126,16 @@ namespace Bejeweled.Model
 			return new SnakeAnchorTransition(inputFence, Board, snake, proposedPosition);
 		}
 
+		public IModelTransition MysteryGemTransition(IBoardEvent inputFence, List<ModelCell> inputCells, List<Descriptor> noScrambleDescriptors, List<PowerUpRatio> PowerUpList, IEffectPrefab effectPrefab)
+		{
+			return new MysteryGemTransition(inputFence, Board, inputCells, noScrambleDescriptors, PowerUpList, effectPrefab);
+		}
+
+		public IModelTransition StarwhalTransition(IBoardEvent inputFence, List<ModelCell> inputCells, StarwhalParameters data, IEffectPrefab effectPrefab)
+		{
+			return new StarwhalTransition(inputFence, Board, inputCells, data, effectPrefab);
+		}
+
 		public IModelTransition AnchorGroupTransition(IBoardEvent inputFence, CloudNodeCollection dragCollection, CloudNodeAnchor anchor) { return NotYet<IModelTransition>("AnchorGroupTransition"); }
 		public ICannonTransition FireCannonTransition(IBoardEvent inputFence, ModelCell cannonCell, IEffectFactory effectFactory) { return NotYet<ICannonTransition>("FireCannonTransition"); }
 		public IModelTransition ShuffleTransition(IBoardEvent inputFence, int movementLayer) { return NotYet<IModelTransition>("ShuffleTransition"); }
@@ -135,9 +146,7 @@ namespace Bejeweled.Model
 		public IModelTransition ReverseShuffleDirectionTransition(IBoardEvent inputFence, ShuffleNodeCollection shuffleGroup) { return NotYet<IModelTransition>("ReverseShuffleDirectionTransition"); }
 		public IModelTransition TimeMachineTransition(IBoardEvent inputFence, List<ModelCell> inputCells, IEffectPrefab effectPrefab) { return NotYet<IModelTransition>("TimeMachineTransition"); }
 		public IModelTransition BlazingSteedTransition(IBoardEvent inputFence, List<ModelCell> inputCells, List<Descriptor> noScrambleDescriptors, bool playerInvoked, IEffectPrefab effectPrefab) { return NotYet<IModelTransition>("BlazingSteedTransition"); }
-		public IModelTransition StarwhalTransition(IBoardEvent inputFence, List<ModelCell> inputCells, StarwhalParameters data, IEffectPrefab effectPrefab) { return NotYet<IModelTransition>("StarwhalTransition"); }
 		public IModelTransition ButterflyMagnetTransition(IBoardEvent inputFence, IEffectFactory effectFactory, List<ModelCell> inputCells, float time) { return NotYet<IModelTransition>("ButterflyMagnetTransition"); }
-		public IModelTransition MysteryGemTransition(IBoardEvent inputFence, List<ModelCell> inputCells, List<Descriptor> noScrambleDescriptors, List<PowerUpRatio> PowerUpList, IEffectPrefab effectPrefab) { return NotYet<IModelTransition>("MysteryGemTransition"); }
 		public IModelTransition RainDeerTransition(IBoardEvent inputFence, List<ModelCell> inputCells, bool playerInvoked, IEffectPrefab effectPrefab, List<Descriptor> noRainDescriptors) { return NotYet<IModelTransition>("RainDeerTransition"); }
 		public IModelTransition WildBullTransition(IBoardEvent inputFence, List<ModelCell> inputCells, bool playerInvoked, IEffectPrefab effectPrefab, IEffectFactory effectFactory, ITransitionFactory transitionFactory) { return NotYet<IModelTransition>("WildBullTransition"); }
 		public IModelTransition PhoenixGemTransition(IBoardEvent inputFence, List<ModelCell> inputCells, IEffectPrefab effectPrefab, int gemsToPromote) { return NotYet<IModelTransition>("PhoenixGemTransition"); }

@@ -28,7 +28,7 @@ namespace Bejeweled.Model.Commands
         protected override IModelTransition GetTransition(IBoardEvent fence)
         {
             IEffectPrefab effectTemplate = ((GameObject)LoadedResource).GetComponent<ViewEffect>();
-            return TransitionFactory.StarwhalTransition(null, InputCells, Data, effectTemplate);
+            return TransitionFactory.StarwhalTransition(fence, InputCells, Data, effectTemplate);
         }
 
         protected override void OnTransitionEnqued()

@@ -1,7 +1,12 @@
 namespace Bejeweled.Model.GameElementParameters
 {
-	// The parameters of a board element's action (named by the action and transition factories).
+	/// <summary>
+	/// What the Starwhal does: how many gems it turns into which kind, after how long an effect.
+	/// </summary>
 	public class StarwhalParameters
 	{
+		public int CellsToConvert;
+		public Descriptor NewDescriptor;
+		public float TimeDelay;
 	}
 }
