@@ -7,7 +7,7 @@ namespace Bejeweled.Content
 {
 	/// <summary>
 	/// A level: its scene and type, keyed by its name in the campaigns; its board (Width x Height cells that
-	/// spawn from Palette, with the fixtures, pieces and portals placed in them) and the goals and
+	/// spawn from Palette, with the fixtures, pieces, portals and conveyors placed in them) and the goals and
 	/// limits it is played to.
 	/// </summary>
 	public class LevelDescription : ScriptableObject
@@ -26,6 +26,8 @@ namespace Bejeweled.Content
 		// The cells that pieces reach through portals: a destination takes its pieces from the cells its
 		// portal leads to, in its direction, instead of its neighbour.
 		public List<PortalPlacement> Portals;
+		// The conveyors: each a loop of places (its cells) that shuffle on one place after each move.
+		public List<ConveyorPlacement> Conveyors;
 
 		[Serializable]
 		public class FixturePlacement : ISpawnableFixture
@@ -42,6 +44,13 @@ namespace Bejeweled.Content
 		public class PortalPlacement : PortalVisualization
 		{
 			public int X, Y;
+		}
+
+		[Serializable]
+		public class ConveyorPlacement
+		{
+			public int Layer;
+			public List<Vector2> Cells;
 		}
 
 		[Serializable]

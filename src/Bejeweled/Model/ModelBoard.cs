@@ -1,12 +1,13 @@
 /*
  * The board: its cells (built from the level: a Width x Height grid, with a row of spawner cells
- * above it that spawn from the level's palette, and the level's portals; the level's fixtures and
- * pieces are placed in them by the first commands), the queues of commands, and the cascade. Each
- * AdvanceTime is one step: immediate commands first; then, while cells are cleared, the pieces
- * above drop into them; while cells are dirty, their matches are damaged; once the board is still,
- * the next command; when nothing is left, the board is idle (a board with no move left is scrambled)
- * and the idle commands run. Transitions change the model at once; their view actions follow the
- * board's gate, so the view shows the changes in order.
+ * above it that spawn from the level's palette, and the level's portals and conveyors; the level's
+ * fixtures and pieces are placed in them by the first commands), the queues of commands, and the
+ * cascade. Each AdvanceTime is one step: immediate commands first; then, while cells are cleared,
+ * the pieces above drop into them; while cells are dirty, their matches are damaged; once the board
+ * is still, the conveyors take a step after a move, then the next command; when nothing is left, the
+ * board is idle (a board with no move left is scrambled) and the idle commands run. Transitions
+ * change the model at once; their view actions follow the board's gate, so the view shows the
+ * changes in order.
  */
 using System.Collections.Generic;
 using Bejeweled.Content;
@@ -27,9 +28,10 @@ namespace Bejeweled.Model
 		private readonly Queue<ICommand> ImmediateCommands = new Queue<ICommand>();
 		private readonly HashSet<ModelCell> Dirty = new HashSet<ModelCell>();
 		private readonly HashSet<ModelCell> Cleared = new HashSet<ModelCell>();
+		private readonly Dictionary<int, List<ShuffleNodeCollection>> Shuffles = new Dictionary<int, List<ShuffleNodeCollection>>();
 		private IBoardEvent Gate;
 		private int Frame, Cascade;
-		private bool Idle, Paused, ConnectivityDirty;
+		private bool Idle, Paused, ConnectivityDirty, ShufflePending;
 
 		public ModelBoard(LevelDescription level, IRandoms randoms, IViewActionFactory actionFactory, IViewBlingActionFactory blingActionFactory, IEffectFactory effects)
 		{
@@ -55,6 +57,12 @@ namespace Bejeweled.Model
 			Connectivity = new ModelCellCollection(all);
 			Collection = new ModelCellCollection(Cells);
 			(level.Portals ?? new List<LevelDescription.PortalPlacement>()).ForEach(p => QueryXY(p.X, p.Y).ConnectModelCell(p.X, p.Y, p));
+			foreach (LevelDescription.ConveyorPlacement conveyor in level.Conveyors ?? new List<LevelDescription.ConveyorPlacement>()) {
+				if (!Shuffles.ContainsKey(conveyor.Layer)) {
+					Shuffles[conveyor.Layer] = new List<ShuffleNodeCollection>();
+				}
+				Shuffles[conveyor.Layer].Add(new ShuffleNodeCollection(conveyor.Cells.ConvertAll(p => new ShuffleNode(QueryXY((int)p.x, (int)p.y), (int)p.x, (int)p.y))));
+			}
 			UpdateConnectivity();
 			MoveFinder = new MoveFinder(this, MatchMaker);
 			(level.Fixtures ?? new List<LevelDescription.FixturePlacement>()).ForEach(f => CommandFactory.PlaceFixture(new List<ModelCell> { QueryXY(f.X, f.Y) }, f).Submit());
@@ -123,6 +131,13 @@ namespace Bejeweled.Model
 					Cascade++;
 					ApplyAll(new DamageComputer(this, TransitionFactory, Effects, Gate, null, matches, Cascade, DamagePostProcessor).ResolveDamage());
 				}
+			} else if (ShufflePending) {
+				ShufflePending = false;
+				var shuffles = new List<IModelTransition>();
+				foreach (int layer in Shuffles.Keys) {
+					shuffles.Add(TransitionFactory.ShuffleTransition(Gate, layer));
+				}
+				ApplyAll(shuffles);
 			} else if (Commands.Count > 0) {
 				Apply(Commands.Dequeue());
 			} else if (!Idle) {
@@ -210,6 +225,7 @@ namespace Bejeweled.Model
 		public void NotifyMoveComplete()
 		{
 			LastMoveSubmitted++;
+			ShufflePending = Shuffles.Count > 0;
 			if (OnPostPlayerMove != null) {
 				OnPostPlayerMove();
 			}
@@ -291,10 +307,22 @@ namespace Bejeweled.Model
 
 		public void UpdateSwap(ModelCell a, ModelCell b) { SubmitDirtyCells(new[] { a, b }); }
 
-		// A plain board has no conveyors.
-		public IEnumerable<ShuffleNodeCollection> GetShuffleGroups(int movementLayer) { return new List<ShuffleNodeCollection>(); }
-		public List<ModelCell> GetShuffleGroupsCells(int movementLayer) { return new List<ModelCell>(); }
-		public IEnumerable<int> GetAllShuffleMovementLayers() { return new List<int>(); }
+		public IEnumerable<ShuffleNodeCollection> GetShuffleGroups(int movementLayer)
+		{
+			List<ShuffleNodeCollection> groups;
+			return Shuffles.TryGetValue(movementLayer, out groups) ? groups : new List<ShuffleNodeCollection>();
+		}
+
+		public List<ModelCell> GetShuffleGroupsCells(int movementLayer)
+		{
+			var cells = new List<ModelCell>();
+			foreach (ShuffleNodeCollection group in GetShuffleGroups(movementLayer)) {
+				cells.AddRange(group.Nodes.ConvertAll(n => n.AttachedCell).FindAll(c => c != null));
+			}
+			return cells;
+		}
+
+		public IEnumerable<int> GetAllShuffleMovementLayers() { return Shuffles.Keys; }
 
 		public IBoardEvent GetEntireBoardFence(IBoardEvent gate)
 		{
