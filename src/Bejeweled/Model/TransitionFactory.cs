@@ -12,7 +12,7 @@ namespace Bejeweled.Model
 	/// <summary>
 	/// Makes the board's transitions. The transitions of a plain move (swap, delete, drop and fill,
 	/// scramble), of the special gems, the placed pieces and fixtures, fixture damage, rockets, goal
-	/// toggles, the board's hold, swapped cells, the meteor, the snake, the conveyors, the
+	/// toggles, the board's hold, swapped cells, the meteor, the snake, the conveyors, the Time Machine, the
 	/// Mystery Gem, the Starwhal and the explosion are written; asking for one that is not yet
 	/// written throws.
 	/// </summary>
@@ -146,13 +146,17 @@ namespace Bejeweled.Model
 			return new ReverseShuffleDirectionTransition(inputFence, Board, shuffleGroup);
 		}
 
+		public IModelTransition TimeMachineTransition(IBoardEvent inputFence, List<ModelCell> inputCells, IEffectPrefab effectPrefab)
+		{
+			return new TimeMachineTransition(inputFence, Board, inputCells, effectPrefab);
+		}
+
 		public IModelTransition AnchorGroupTransition(IBoardEvent inputFence, CloudNodeCollection dragCollection, CloudNodeAnchor anchor) { return NotYet<IModelTransition>("AnchorGroupTransition"); }
 		public ICannonTransition FireCannonTransition(IBoardEvent inputFence, ModelCell cannonCell, IEffectFactory effectFactory) { return NotYet<ICannonTransition>("FireCannonTransition"); }
 		public IModelTransition SetAccordionTransition(IBoardEvent inputFence, IEffectFactory effectFactory, ModelCell atLocation) { return NotYet<IModelTransition>("SetAccordionTransition"); }
 		public IModelTransition ButtercupCaptureCheckTransition(IBoardEvent inputFence, IEffectFactory effectFactory, ModelCell buttercupLocation, IEnumerable<ModelCell> boardCells) { return NotYet<IModelTransition>("ButtercupCaptureCheckTransition"); }
 		public IModelTransition ButtercupCapturePiecesTransition(IBoardEvent inputFence, IEffectFactory effectFactory, ModelCell buttercupLocation, IEnumerable<ModelCell> boardCells, IEnumerable<ButtercupFixture.CaptureDirection> directions) { return NotYet<IModelTransition>("ButtercupCapturePiecesTransition"); }
 		public IModelTransition AppendDescriptorTransition(IBoardEvent inputFence, List<ModelCell> inputCells, Descriptor addedDescriptor) { return NotYet<IModelTransition>("AppendDescriptorTransition"); }
-		public IModelTransition TimeMachineTransition(IBoardEvent inputFence, List<ModelCell> inputCells, IEffectPrefab effectPrefab) { return NotYet<IModelTransition>("TimeMachineTransition"); }
 		public IModelTransition BlazingSteedTransition(IBoardEvent inputFence, List<ModelCell> inputCells, List<Descriptor> noScrambleDescriptors, bool playerInvoked, IEffectPrefab effectPrefab) { return NotYet<IModelTransition>("BlazingSteedTransition"); }
 		public IModelTransition ButterflyMagnetTransition(IBoardEvent inputFence, IEffectFactory effectFactory, List<ModelCell> inputCells, float time) { return NotYet<IModelTransition>("ButterflyMagnetTransition"); }
 		public IModelTransition RainDeerTransition(IBoardEvent inputFence, List<ModelCell> inputCells, bool playerInvoked, IEffectPrefab effectPrefab, List<Descriptor> noRainDescriptors) { return NotYet<IModelTransition>("RainDeerTransition"); }
