@@ -62,6 +62,12 @@ public class Hud : MonoBehaviour
 		SceneFader.FadeOut(() => BlockUI(false));
 	}
 
+	// The crafting tab.
+	public Bejeweled.Ui.SelectARecipe GetCrafting()
+	{
+		return GetComponentInChildren<Bejeweled.Ui.SelectARecipe>(true);
+	}
+
 	// The coin store, opened as a dialog from the place that source names.
 	public void ShowCoinStore(string source, bool modal)
 	{

@@ -93,9 +93,9 @@ namespace Bejeweled.Crafting
             OSNotification notification = new OSNotification();
             OSNotification reengageNotification = new OSNotification();
 
-            // Example: a job started 10:00 local with 2 hours remaining fires at 12:00; the
+            // Example: a job started 10:00 local that takes 2 hours fires at 12:00; the
             // re-engage one fires at 10:00 three days later, whatever the remaining time.
-            notification.fireDate = lab.TimeStarted().ToLocalTime().Add(lab.TimeRemaining());
+            notification.fireDate = lab.TimeStarted().ToLocalTime().Add(lab.TimeTotal());
             reengageNotification.fireDate = lab.TimeStarted().ToLocalTime().AddDays(3);
 
             // Both counts are read before either reminder is scheduled, so with 2 already

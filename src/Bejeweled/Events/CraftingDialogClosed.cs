@@ -1,0 +1,7 @@
+namespace Bejeweled.Events
+{
+	// Sent when the crafting tab of the HUD has closed.
+	public class CraftingDialogClosed
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace Bejeweled.Events
+{
+	// Sent when the crafting tab of the HUD opens.
+	public class CraftingDialogOpening
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace Bejeweled.Events
+{
+	public class IngredientClaimed
+	{
+		public Descriptor Descriptor;
+	}
+}

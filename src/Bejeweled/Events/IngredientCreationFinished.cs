@@ -1,0 +1,7 @@
+namespace Bejeweled.Events
+{
+	public class IngredientCreationFinished
+	{
+		public int CountCreated;
+	}
+}

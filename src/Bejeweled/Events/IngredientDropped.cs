@@ -1,0 +1,7 @@
+namespace Bejeweled.Events
+{
+	public class IngredientDropped
+	{
+		public Descriptor Descriptor;
+	}
+}
