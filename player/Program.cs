@@ -3,6 +3,7 @@
 //   dotnet run --project player -- [--frames N] [--data DIR] [--automation-port N] [--automation-ws HOST:PORT]
 //     [--cloud-port N]   (starts the cloud-save stand-in on 127.0.0.1:N and saves to it)
 //     [--cdn-port N]   (starts the asset CDN stand-in on 127.0.0.1:N and loads the bundles from it)
+//     [--deep-link URL]   (the game is opened by that deep link, e.g. bejskies://grant?item0=Life&quantity0=1)
 using System;
 using UnityEngine;
 using UnityEngine.StandIn;
@@ -14,6 +15,7 @@ public static class Program
 		int frames = 0;
 		int automationPort = 0;
 		string automationWebSocket = null;
+		string deepLink = null;
 		for (int i = 0; i + 1 < args.Length; i += 2) {
 			switch (args[i]) {
 				case "--frames": frames = int.Parse(args[i + 1]); break;
@@ -26,12 +28,14 @@ public static class Program
 				case "--cdn-port":
 					Bejeweled.Bundles.AssetBundleManager.CdnURL = new AssetCdn.StandIn.AssetCdnServer(int.Parse(args[i + 1]), Bejeweled.Bundles.ConceptFile.StreamingAssetsFullPath).Url;
 					break;
+				case "--deep-link": deepLink = args[i + 1]; break;
 				default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 			}
 		}
 		// A client drives the game: frames then take the time they take on a device.
 		Engine.Paced = automationPort > 0 || automationWebSocket != null;
 		Boot(automationPort, automationWebSocket);
+		if (deepLink != null) ((Bejeweled.impl.PlugIns)Bejeweled.impl.PlugIns.Instance).OpenDeepLink(deepLink);
 		int ran = Engine.Run(frames);
 		Debug.Log("Player: " + ran + " frames run");
 		return 0;

@@ -15,6 +15,11 @@ public class CopernicusObject
 		Debug.Log("Copernicus: UIBehavior " + source + " / " + subtype + " / " + subtype2 + " / " + eventType);
 	}
 
+	public void RecordRatedTheGame()
+	{
+		Debug.Log("Copernicus: rated the game");
+	}
+
 	public void ReportMTXRestored(OfferDescription[] offers)
 	{
 		Debug.Log("Copernicus: MTXRestored " + string.Join(", ", offers.Select(offer => offer.Key()).ToArray()));

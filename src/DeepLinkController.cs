@@ -213,8 +213,11 @@ public class DeepLinkController : MonoBehaviour
 	
 	public void HandleFacebookLink(string param)
 	{
-		if (!SocialFactory.GetSocialNetworkManager(SocialNetwork.Facebook).IsAuthenticated() &&
-			 SocialFactory.CanAttemptSocialNetworkLogin(false))
+		if (!SocialFactory.GetSocialNetworkManager(SocialNetwork.Facebook).IsAuthenticated()
+#if HUD_FUE_HELPER
+			 && SocialFactory.CanAttemptSocialNetworkLogin(false)
+#endif
+			)
 		{
 			StartCoroutine(WaitOneFrameThenLoginCoroutine());
 		}
@@ -244,11 +247,13 @@ public class DeepLinkController : MonoBehaviour
 					Bejeweled.Content.RecipeDescription recipeDescription = Bejeweled.Content.GenericContentMap<Bejeweled.Recipes, Bejeweled.Content.RecipeBook, Bejeweled.Content.RecipeDescription>.FromKey(recipeKeyObj.ToString());
 					e.recipeDescription = recipeDescription;
 				}
+#if BOOST_WHEEL
 				else if (boostKeyObj != null)
 				{
 					Bejeweled.Content.BoostDescription boostDescription = Bejeweled.Content.GenericContentMap<Bejeweled.Boosts, Bejeweled.Content.BoostList, Bejeweled.Content.BoostDescription>.FromKey(boostKeyObj.ToString());
 					e.boostDescription = boostDescription;
 				}
+#endif
 			}
 		}
 		App.Instance.EventManager.SendEvent(e);

@@ -3,6 +3,19 @@
 /// </summary>
 public class MTXDecider
 {
+	private static readonly MTXDecider Instance = new MTXDecider();
+
+	public static MTXDecider GetInstance()
+	{
+		return Instance;
+	}
+
+	// Purchases go through the store: there is no fake purchase loop.
+	public bool IsFakePurchaseLoopEnabled()
+	{
+		return false;
+	}
+
 	public enum PurchaseResultType
 	{
 		Purchased,

@@ -66,6 +66,11 @@ namespace Facebook.Unity
 			Answer(callback, new Result(null, true));
 		}
 
+		public static void GetAppLink(FacebookDelegate<IAppLinkResult> callback)
+		{
+			Answer(callback, new Result(null, false));
+		}
+
 		private static void Answer<T>(FacebookDelegate<T> callback, T result) where T : IResult
 		{
 			if (callback != null) Engine.Post(() => callback(result));

@@ -85,5 +85,31 @@ namespace Bejeweled.Tests
 			Assert.False(lab.IsBusy());
 			Assert.Equal(1, inventory.QuantityInInventory(Recipes.Hammer.Output));
 		}
+	
+		[Fact]
+		public void ADeepLinkGivenToThePlugInsRunsItsCommandOnTheSchemesItIsRegisteredFor()
+		{
+			var plugIns = (Bejeweled.impl.PlugIns)App.Instance.PlugIns;
+			IPlayerInventory inventory = App.LocalPlayer.Profile.GetInventory();
+
+			plugIns.OpenDeepLink("bejskies-ext://grant?item0=CraftFactory&quantity0=1");
+			plugIns.OpenDeepLink("bejskies://grant?item0=CraftFactory&quantity0=2&item1=InfiniteLives&quantity1=1&item2=Nothing&quantity2=1#");
+
+			Assert.Equal(3, inventory.QuantityInInventory(InventoryItems.CraftFactory));
+			Assert.True(App.LocalPlayer.Profile.GetTemporals().IsActive(TemporalItems.InfiniteLives));
+		}
+
+		[Fact]
+		public void ASaleDeepLinkEndsInTheStoresAnswerAndItsOkClosesTheDialogs()
+		{
+			((Bejeweled.impl.PlugIns)App.Instance.PlugIns).OpenDeepLink("bejskies://sale?sku=LivesRefill");
+			Engine.Run(3);
+			Assert.NotNull(UnityEngine.Object.FindObjectOfType<StoreConfirmationDialog>());
+
+			Assert.Equal("Pass", Tap("OkButton"));
+			Engine.Step();
+
+			Assert.False(DialogManager.Instance.AreDialogsOpen());
+		}
 	}
 }

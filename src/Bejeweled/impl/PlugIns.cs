@@ -21,6 +21,7 @@ namespace Bejeweled.impl
 		private string DeepLinkObject;
 		private readonly Dictionary<string, string> DeepLinkCommands = new Dictionary<string, string>();
 		private readonly Dictionary<string, bool> DeepLinkSchemes = new Dictionary<string, bool>();
+		private readonly List<string> PendingDeepLinks = new List<string>();
 		private string NetworkMonitor;
 
 		public PlugIns()
@@ -170,10 +171,39 @@ namespace Bejeweled.impl
 
 		public string GetFacebookAppId() { return string.Empty; }
 
-		// Nothing hands this machine a deep link: the registrations are only kept.
+		// A deep link that opens the game ("scheme://command?name=value&..."), as the phone's system hands
+		// it over: its command's method, registered for its scheme, gets the parameters as a JSON object,
+		// on the deep link object (once that is registered).
+		public void OpenDeepLink(string url)
+		{
+			if (DeepLinkObject == null)
+			{
+				PendingDeepLinks.Add(url);
+				return;
+			}
+			int schemeEnd = url.IndexOf("://");
+			string[] parts = url.Substring(schemeEnd + 3).Split('#')[0].Split(new[] { '?' }, 2);
+			string func;
+			if (schemeEnd < 0 || !DeepLinkCommands.TryGetValue(url.Substring(0, schemeEnd) + "://" + parts[0].TrimEnd('/'), out func))
+			{
+				Debug.Log("PlugIns: no deep link command for " + url);
+				return;
+			}
+			Dictionary<string, object> parameters = new Dictionary<string, object>();
+			foreach (string pair in parts.Length > 1 ? parts[1].Split('&') : new string[0])
+			{
+				string[] nameValue = pair.Split(new[] { '=' }, 2);
+				parameters[nameValue[0]] = nameValue.Length > 1 ? nameValue[1] : string.Empty;
+			}
+			GameObject.Find(DeepLinkObject).SendMessage(func, Endure.Json.Serialize(parameters));
+		}
+
 		public void RegisterDeepLinkCommand(string command, string[] schemes, string func)
 		{
-			DeepLinkCommands[command] = func;
+			foreach (string scheme in schemes)
+			{
+				DeepLinkCommands[scheme + "://" + command] = func;
+			}
 			Debug.Log("PlugIns: deep link command " + command + " -> " + func + " (" + string.Join(", ", schemes) + ")");
 		}
 
@@ -181,6 +211,8 @@ namespace Bejeweled.impl
 		{
 			DeepLinkObject = name;
 			Debug.Log("PlugIns: deep link object " + name);
+			PendingDeepLinks.ForEach(OpenDeepLink);
+			PendingDeepLinks.Clear();
 		}
 
 		public void RegisterDeepLinkScheme(string scheme, bool allowExternal)

@@ -1,0 +1,8 @@
+namespace Bejeweled.Events
+{
+	public class LocalNotificationAccepted
+	{
+		public string category;
+		public bool coldStart;
+	}
+}
