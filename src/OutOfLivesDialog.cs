@@ -392,11 +392,7 @@ public class OutOfLivesDialog : Dialog
 			return;
 		}
 
-		if (App.SceneNavigator.IsOnMap
-#if HUD_TABS
-			|| Hud.Instance.GetCrafting().isInCraftingState
-#endif
-			)
+		if (App.SceneNavigator.IsOnMap || Hud.Instance.GetCrafting().isInCraftingState)
 		{
 			Close();
 		}

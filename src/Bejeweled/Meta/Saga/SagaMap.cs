@@ -199,13 +199,11 @@ namespace Bejeweled.Meta.Saga
       App.GameState.OnAboutToLoadIntoLevelScene += NotifiedPendingSceneTransition;
       App.GameState.OnAboutToLoadIntoMapScene += NotifiedPendingSceneTransition;
 
-#if HUD_TABS
       Bejeweled.Ui.SelectARecipe crafting = Hud.Instance.GetCrafting();
       if (crafting != null)
       {
         crafting.EnableInput(true);
       }
-#endif
 
       // Update Audio
       InvokeRepeating("UpdateAudio", 0, 0.2f);
