@@ -32,7 +32,11 @@ public class DailyChallengeLiveHubBadge : MonoBehaviour
         bool unlocked = LocalPlayer.Profile.GetInventory().IsUnlocked(ConstellationUnlockables.DailyChallengesFeatureUnlock);
         Bejeweled.Content.LevelDescription currentDailyChallengeLevel = DailyChallengesManager.instance.GetCurrentLevel();
         bool hasCompletedCurrentDailyChallenge = LocalPlayer.Profile.GetLevelProgress().HasWonDailyChallengeLevel(currentDailyChallengeLevel.SceneFilename);
+#if SURPRISE_LOOT_TABLES
         bool hasPendingLootTableRewards = Bejeweled.SurpriseLootTableItems.DailyChallengeLootTable.HasPendingReward();
+#else
+        bool hasPendingLootTableRewards = false;
+#endif
         notificationObject.SetActive(unlocked && (!hasCompletedCurrentDailyChallenge || hasPendingLootTableRewards));
         unlockedButton.SetActive(unlocked);
         lockedButton.SetActive(!unlocked);

@@ -37,11 +37,11 @@ public class MapHUD : MonoBehaviour
 	// Facebook friends bouquet widget
 	[SerializeField]
 	private FriendsBouquetWidget friendsBouquetWidget;
+#endif
 
 	// Message button widget 
 	[SerializeField]
 	private LiveHubWidget messagesWidget;
-#endif
 
 	// Transform in UI where treasure chest should go
 	[SerializeField]
@@ -55,10 +55,10 @@ public class MapHUD : MonoBehaviour
 	// Treasure chest widget
 	[SerializeField]
 	private CharmsHubWidget charmsHubWidget;
+#endif
 	
 	[SerializeField]
 	private LiveHubNavigator liveHubNavigator;
-#endif
 
 	// HUD content that appears on the bottom
 	[SerializeField]
@@ -78,7 +78,6 @@ public class MapHUD : MonoBehaviour
 
 	public float UIHideTime;
 
-#if MAP_HUD_WIDGETS
 	public LiveHubNavigator LiveHubNavigator
 	{
 		get
@@ -87,7 +86,6 @@ public class MapHUD : MonoBehaviour
 		}
 	}
 
-#endif
 	public Transform TreasureChestParent
 	{
 		get
@@ -144,9 +142,7 @@ public class MapHUD : MonoBehaviour
 		FacebookWidgetStartingPos = (friendsBouquetWidget) ? friendsBouquetWidget.transform.localPosition : Vector3.zero;
 #endif
 		CrossPromoButtonStartingPos = (CrossPromoButtonAnchor) ? CrossPromoButtonAnchor.transform.localPosition : Vector3.zero;
-#if MAP_HUD_WIDGETS
 		MessagesWidgetStartingPos = (messagesWidget) ? messagesWidget.transform.localPosition : Vector3.zero;
-#endif
 		TreasureChestAnchorStartingPos = (charmsAnchor) ? charmsAnchor.transform.localPosition : Vector3.zero;
 	}
 
@@ -275,17 +271,13 @@ public class MapHUD : MonoBehaviour
 		MoveHelper(friendsBouquetWidget.gameObject, (show) ? FacebookWidgetStartingPos : (FacebookWidgetStartingPos + rightTargetOffset));
 #endif
 		MoveHelper(CrossPromoButtonAnchor, (show) ? CrossPromoButtonStartingPos : (CrossPromoButtonStartingPos + rightTargetOffset));
-#if MAP_HUD_WIDGETS
 		MoveHelper(messagesWidget.gameObject, (show) ? MessagesWidgetStartingPos : (MessagesWidgetStartingPos + rightTargetOffset));
-#endif
 		MoveHelper(charmsAnchor.gameObject, (show) ? TreasureChestAnchorStartingPos : (TreasureChestAnchorStartingPos + leftTargetOffset));
 	}
 
-#if MAP_HUD_WIDGETS
 	[CanBeNull]
 	public GameObject GetLiveHubWidgetForFUE()
 	{
 		return messagesWidget.gameObject;
 	}
-#endif
 }

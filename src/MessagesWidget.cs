@@ -30,7 +30,7 @@ public class MessagesWidget : MonoBehaviour
 	public int chickenPageIndex;
 	public int dailyChallengePageIndex;
 	bool relaunchOnMapLoad = false;
-	LiveHub liveHub;
+	protected LiveHub liveHub;
 	/// <summary>
 	/// Page chosen by SetOpeningPage for the next click while the hub is closed; -1 means none, so
 	/// the click falls back to the first page with a notification.
@@ -41,7 +41,9 @@ public class MessagesWidget : MonoBehaviour
 	{ 
         button.onClick.AddListener(HandleClick); 
 		DailyTimer.OnTimerComplete += Refresh;
+#if SURPRISE_CHICKEN_DIALOG
 		SurpriseChickenDialog.chickenDialogClosed += Refresh;
+#endif
 		FacebookRequestManager.instance.OnDataLoaded += Refresh;
 		App.LocalPlayer.Profile.GetInventory().OnInventoryItemUnlocked += OnInventoryItemUnlocked;
 		Refresh();
@@ -69,7 +71,9 @@ public class MessagesWidget : MonoBehaviour
     void OnDestroy()
     {
 		DailyTimer.OnTimerComplete -= Refresh;
+#if SURPRISE_CHICKEN_DIALOG
 		SurpriseChickenDialog.chickenDialogClosed -= Refresh;
+#endif
 		FacebookRequestManager.instance.OnDataLoaded -= Refresh;
 		App.LocalPlayer.Profile.GetInventory().OnInventoryItemUnlocked -= OnInventoryItemUnlocked;
         button.onClick.RemoveListener(HandleClick);
@@ -199,7 +203,11 @@ public class MessagesWidget : MonoBehaviour
 		bool dailyChallengesFeatureIsUnlocked = App.LocalPlayer.Profile.GetInventory().IsUnlocked(ConstellationUnlockables.DailyChallengesFeatureUnlock);
 		LevelDescription nextChallengeLevel = DailyChallengesManager.instance.GetCurrentLevel();
 		bool nextLevelHasBeenPlayed = App.LocalPlayer.Profile.GetLevelProgress().HasWonDailyChallengeLevel(nextChallengeLevel.SceneFilename);
+#if SURPRISE_LOOT_TABLES
 		bool hasUnclaimedPrize = SurpriseLootTableItems.DailyChallengeLootTable.HasPendingReward();
+#else
+		bool hasUnclaimedPrize = false;
+#endif
 
 		// Notifies when the feature is unlocked and either the current level has not been won or a
 		// prize is pending, so a won level with an unclaimed prize still returns true.

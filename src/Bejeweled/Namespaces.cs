@@ -19,3 +19,4 @@ namespace Bejeweled.Tune { }
 namespace Bejeweled.Gifting { }
 namespace Bejeweled.Ads { }
 namespace Bejeweled.Analytics { }
+namespace Bejeweled.Sessions { }

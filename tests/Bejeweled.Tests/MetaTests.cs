@@ -8,6 +8,7 @@ using System.Threading;
 using Bejeweled.Crafting;
 using Bejeweled.Platform;
 using Newtonsoft.Json.Linq;
+using UnityEngine;
 using UnityEngine.StandIn;
 using Xunit;
 
@@ -109,6 +110,26 @@ namespace Bejeweled.Tests
 			Assert.Equal("Pass", Tap("OkButton"));
 			Engine.Step();
 
+			Assert.False(DialogManager.Instance.AreDialogsOpen());
+		}
+	
+		[Fact]
+		public void ALiveHubBadgeShowsWhatThePlayerHasAndOpensTheHubAtItsPage()
+		{
+			Transform badge = UnityEngine.GameObject.Find("SagaPassiveMapSmart1/MapHUD/LiveHubBadges/CharmsBadge").transform;
+			Assert.True(badge.Find("CharmsLocked").gameObject.activeSelf);
+
+			App.LocalPlayer.Profile.GetInventory().Unlock(ConstellationUnlockables.CharmsFeatureUnlock);
+			CharmList.instance.Items()[0].AwardThisCharm(1, Bejeweled.Events.CharmAwarded.Type.Achievement);
+			Assert.True(badge.Find("CharmsNotification").gameObject.activeSelf);
+			Assert.True(UnityEngine.GameObject.Find("SagaPassiveMapSmart1/MapHUD/LiveHubButton/LiveHubNotification").activeSelf);
+			Assert.Equal("Pass", Tap("CharmsButton"));
+			Engine.Step();
+
+			LiveHub hub = UnityEngine.Object.FindObjectOfType<LiveHub>();
+			Assert.Equal(new[] { "CharmsPage" }, hub.Pages.Where(p => p.activeSelf).Select(p => p.name));
+			Assert.Equal("Pass", Tap("LiveHubCloseButton"));
+			Engine.Step();
 			Assert.False(DialogManager.Instance.AreDialogsOpen());
 		}
 	}
