@@ -86,6 +86,23 @@ namespace Bejeweled.Tests
 			Assert.False(lab.IsBusy());
 			Assert.Equal(1, inventory.QuantityInInventory(Recipes.Hammer.Output));
 		}
+
+		[Fact]
+		public void ACraftGoesOnAfterARestart()
+		{
+			string folder = Engine.PersistentDataPath;
+			ICraftLab lab = App.LocalPlayer.Metagame.CraftingLabs().GetLab(0);
+			lab.BeginCrafting(Recipes.Detonator, true);
+			lab.ReduceTimeRemaining(TimeSpan.FromMinutes(30));
+			Application.Quit();
+			Engine.Run(1);
+
+			GameRun.Start(3, 0, null, folder);
+			ICraftLab resumed = App.LocalPlayer.Metagame.CraftingLabs().GetLab(0);
+			Assert.Same(Recipes.Detonator, resumed.CurrentRecipe());
+			Assert.Equal(lab.TimeStarted(), resumed.TimeStarted());
+			Assert.InRange(resumed.TimeRemaining().TotalMinutes, 29, 30);
+		}
 	
 		[Fact]
 		public void ADeepLinkGivenToThePlugInsRunsItsCommandOnTheSchemesItIsRegisteredFor()

@@ -31,6 +31,25 @@ namespace Bejeweled.Meta
 			ActiveCampaign = MainCampaign;
 			GameState.OnGameplayEnter += HandleGameplayEnter;
 			GameState.OnScoreFinalized += HandleScoreFinalized;
+			LoadCrafts();
+		}
+
+		// The labs go on with the crafts the profile saved, and the profile keeps what each lab does.
+		void LoadCrafts()
+		{
+			foreach (KeyValuePair<string, CraftData> craft in Profile.GetActiveCrafts())
+			{
+				CraftingLaboratory.Labs[int.Parse(craft.Key)].Load(Recipes.FromKey(craft.Value.Recipe), new DateTime(craft.Value.StartTime, DateTimeKind.Utc), TimeSpan.FromTicks(craft.Value.Duration), craft.Value.Complete);
+			}
+			CraftingLaboratory.OnCraftStarted += (lab, recipe) => Profile.BeginCraft(Slot(lab), lab.TimeStarted(), recipe.Key(), lab.TimeTotal());
+			CraftingLaboratory.OnCraftStartTimeChanged += (lab, recipe) => Profile.ChangeCraftStartTime(Slot(lab), lab.TimeStarted());
+			CraftingLaboratory.OnCraftFinished += (lab, recipe) => Profile.CompleteCraft(Slot(lab));
+			CraftingLaboratory.OnCraftRedeemed += (lab, recipe) => Profile.EndCraft(Slot(lab));
+		}
+
+		static int Slot(ICraftLab lab)
+		{
+			return ((CraftingLaboratory.CraftLab)lab).Slot;
 		}
 
 		void HandleGameplayEnter(LevelDescription level)
