@@ -118,6 +118,27 @@ namespace Bejeweled.Tests
 		}
 
 		[Fact]
+		public void DeepLinkParametersReachTheirCommandsEvents()
+		{
+			var plugIns = (Bejeweled.impl.PlugIns)App.Instance.PlugIns;
+			var promos = new System.Collections.Generic.List<Bejeweled.Events.PromoDeepLink>();
+			var notifications = new System.Collections.Generic.List<Bejeweled.Events.LocalNotificationAccepted>();
+			App.Instance.EventManager.RegisterListenerForEvent<Bejeweled.Events.PromoDeepLink>(promos.Add);
+			App.Instance.EventManager.RegisterListenerForEvent<Bejeweled.Events.LocalNotificationAccepted>(notifications.Add);
+
+			plugIns.OpenDeepLink("bejskies://promo?promo=spring");
+			plugIns.OpenDeepLink("bejskies-ext://promo?source=mail");
+			plugIns.OpenDeepLink("bejskies-ext://promo?promo=spring&source=mail");
+			plugIns.OpenDeepLink("bejskies://localNotification?category=1&running=false");
+			plugIns.OpenDeepLink("bejskies://localNotification?category=2");
+
+			Assert.Equal("spring", promos.Single().promo);
+			Assert.Equal("mail", promos.Single().args.Single(a => a.Key == "source").Value);
+			Assert.Equal("1", notifications.Single().category);
+			Assert.True(notifications.Single().coldStart);
+		}
+
+		[Fact]
 		public void ASaleDeepLinkEndsInTheStoresAnswerAndItsOkClosesTheDialogs()
 		{
 			((Bejeweled.impl.PlugIns)App.Instance.PlugIns).OpenDeepLink("bejskies://sale?sku=LivesRefill");
