@@ -85,12 +85,13 @@ namespace Bejeweled
 			Debug.Log("App: social network started (Facebook)");
 		}
 
-		// The local player with its saved profile and the metagame over the game state; the player's
+		// The local player with its saved profile and the metagame over the game state (the
+		// constellations' profile and metagame); the player's
 		// luck moves towards 0 with each win and towards 1000 with each loss.
 		private void LoadLocalPlayer()
 		{
-			BasicPlayerProfile profile = new BasicPlayerProfile(Heartbeat);
-			Metagame metagame = new Metagame(GameState, profile, new CraftingLaboratory(Heartbeat), Platform, TheEventManager, Resources.Load<Content.MetagameDescription>("Metagame"));
+			var profile = new Meta.Proto.Constellations.ConstellationsPlayerProfile(Heartbeat);
+			Metagame metagame = new Meta.Proto.Constellations.ConstellationsMetagame(GameState, profile, new CraftingLaboratory(Heartbeat), Platform, TheEventManager, Resources.Load<Content.MetagameDescription>("Metagame"));
 			LocalPlayer = new LocalPlayer(metagame, profile);
 			TheLuckModifier = new Meta.impl.LuckModifier(profile.ProfileData, GameState, 0f, 1000f, 0.25f);
 			metagame.PostInit();

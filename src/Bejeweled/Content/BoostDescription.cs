@@ -3,12 +3,28 @@ using UnityEngine;
 namespace Bejeweled.Content
 {
 	/// <summary>
-	/// A boost the player can take into a level, and the level that teaches it.
+	/// A boost the player can take into a level, and the level that teaches it. The player unlocks
+	/// it by picking it (locked until then).
 	/// </summary>
-	public class BoostDescription : ScriptableObject
+	public class BoostDescription : ScriptableObject, IUnlockableItem, IContentItem
 	{
 		public string _Key;
 
 		public LevelDescription _TutorialLevel;
+
+		public string Key()
+		{
+			return _Key;
+		}
+
+		public bool InitiallyLocked()
+		{
+			return true;
+		}
+
+		public string Name()
+		{
+			return name;
+		}
 	}
 }

@@ -5,7 +5,8 @@ using Bejeweled.Meta;
 namespace Bejeweled.Persistence
 {
 	/// <summary>
-	/// The player profile's saved data: counters, timed items, luck, settings and recent charms.
+	/// The player profile's saved data: counters, timed items, luck, settings, recent charms, and the
+	/// constellations' stars and level overrides.
 	/// </summary>
 	public class ProfileData : Persistable<ProfileData>, ILuckValue
 	{
@@ -28,6 +29,9 @@ namespace Bejeweled.Persistence
 		public bool HasMovedClouds;
 		public List<string> RecentlyUsedCharms = new List<string>();
 		public List<string> RecentlyUnlockedCharms = new List<string>();
+		public int ConstellationStars;
+		public int ConstellationStarsShown;
+		public PersistableStringDictionary LevelOverrides = new PersistableStringDictionary();
 
 		public float PlayerLuck
 		{
@@ -56,6 +60,7 @@ namespace Bejeweled.Persistence
 			Counters.ReadFromLists();
 			TemporalMap.ReadFromLists();
 			ActiveCrafts.ReadFromLists();
+			LevelOverrides.ReadFromLists();
 		}
 
 		public override void WriteDictionariesToLists()
@@ -63,6 +68,7 @@ namespace Bejeweled.Persistence
 			Counters.WriteToLists();
 			TemporalMap.WriteToLists();
 			ActiveCrafts.WriteToLists();
+			LevelOverrides.WriteToLists();
 		}
 	}
 }
