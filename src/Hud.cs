@@ -16,6 +16,7 @@ public class Hud : MonoBehaviour
 	public GameObject InputBlocker;
 	public FadeCanvasGroup SceneFader;
 	public GameObject CoinStorePrefab;
+	public GameObject ConstellationsPrefab;
 
 	void Awake()
 	{
@@ -66,6 +67,25 @@ public class Hud : MonoBehaviour
 	public Bejeweled.Ui.SelectARecipe GetCrafting()
 	{
 		return GetComponentInChildren<Bejeweled.Ui.SelectARecipe>(true);
+	}
+
+	// The constellations tab, once made.
+	public ConstellationsHUD GetConstellations()
+	{
+		return GetComponentInChildren<ConstellationsHUD>(true);
+	}
+
+	// The constellations tab, made from its template under the scaling anchor the first time.
+	public ConstellationsHUD GetOrCreateConstellations()
+	{
+		ConstellationsHUD constellations = GetConstellations();
+		return constellations != null ? constellations : Instantiate(ConstellationsPrefab, ScalingAnchor, false).GetComponent<ConstellationsHUD>();
+	}
+
+	// Shows or hides the constellations tab with its button.
+	public void EnableConstellations(bool enable)
+	{
+		GetOrCreateConstellations().gameObject.SetActive(enable);
 	}
 
 	// The coin store, opened as a dialog from the place that source names.

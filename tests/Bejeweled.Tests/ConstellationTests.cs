@@ -1,15 +1,69 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using Bejeweled.Content;
 using Bejeweled.Content.Proto.Constellations;
 using Bejeweled.Meta.Proto.Constellations;
+using Newtonsoft.Json.Linq;
 using UnityEngine.SceneManagement;
 using UnityEngine.StandIn;
 using Xunit;
 
 namespace Bejeweled.Tests
 {
-	// The constellations from the game's start: stars won fill them, and their screens.
-	public class ConstellationTests
+	// The constellations from the game's start: stars won fill them, and their screens, tapped through
+	// the automation server.
+	public class ConstellationTests : IDisposable
 	{
+		private TcpClient client;
+
+		public void Dispose()
+		{
+			if (client != null) client.Dispose();
+		}
+
+		// The game started with its automation server, and a client connected to it.
+		private void StartWithAutomation()
+		{
+			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+			free.Start();
+			int port = ((IPEndPoint)free.LocalEndpoint).Port;
+			free.Stop();
+			GameRun.Start(3, port);
+			Stopwatch clock = Stopwatch.StartNew();
+			while (client == null)
+			{
+				try { client = new TcpClient("127.0.0.1", port); }
+				catch (SocketException) { Assert.True(clock.Elapsed.TotalSeconds < 10); Thread.Sleep(10); }
+			}
+		}
+
+		// A tap on the object of that name; the reply's text.
+		private string Tap(string name)
+		{
+			byte[] body = Encoding.UTF8.GetBytes("{\"TapMoving\":{\"Type\":\"TapMoving\",\"Name\":\"" + name + "\"}}");
+			client.GetStream().Write(BitConverter.GetBytes(body.Length).Concat(body).ToArray(), 0, body.Length + 4);
+			byte[] length = Read(4);
+			return (string)JObject.Parse(Encoding.UTF8.GetString(Read(BitConverter.ToInt32(length, 0))))["ResponseMessage"]["TextResponseMessage"];
+		}
+
+		private byte[] Read(int count)
+		{
+			byte[] data = new byte[count];
+			Stopwatch clock = Stopwatch.StartNew();
+			for (int got = 0; got < count; )
+			{
+				Assert.True(clock.Elapsed.TotalSeconds < 10, "no reply from the automation server");
+				if (client.Client.Poll(1000, SelectMode.SelectRead)) got += client.GetStream().Read(data, got, count - got);
+				else Engine.Step();
+			}
+			return data;
+		}
+
 		// A level played as the game reports it: entered, won and scored.
 		private static void Win(LevelDescription level, int stars)
 		{
@@ -40,6 +94,32 @@ namespace Bejeweled.Tests
 			metagame.NextLevelFromWin(metagame.DescriptionFromIndex(1));
 			Engine.Run(1);
 			Assert.Equal("PickABoostScene", SceneManager.GetActiveScene().name);
+		}
+
+		[Fact]
+		public void ABoostPickedOnTheConstellationsTabOfThePickABoostSceneIsUnlockedAndItsTutorialComesNext()
+		{
+			StartWithAutomation();
+			IMetagame metagame = App.LocalPlayer.Metagame;
+			BoostDescription deer = Boosts.FromKey("RainDeer");
+			Win(metagame.DescriptionFromIndex(0), 3);
+			App.SceneNavigator.GoToLevel(metagame.DescriptionFromIndex(1));
+			Engine.Run(30);
+			App.GameState.NotifyGameScoringFinalized(true, 1000, 1);
+			metagame.NextLevelFromWin(metagame.DescriptionFromIndex(1));
+			Engine.Run(2);
+			Assert.False(Hud.Instance.GetConstellations().IsSlidingOrOpen());
+
+			Assert.Equal("Pass", Tap("ConstellationsButton"));
+			Assert.True(Hud.Instance.GetConstellations().IsSlidingOrOpen());
+			Assert.Equal("Pass", Tap("RainDeer"));
+			Engine.Run(30);
+
+			Assert.True(App.LocalPlayer.Profile.GetInventory().IsUnlocked(deer));
+			Assert.Equal("Tutorial_RainDeer", metagame.DescriptionFromIndex(2).name);
+			Assert.Equal(2, metagame.IndexFromDescription(deer._TutorialLevel));
+			Assert.True(App.SceneNavigator.IsOnMap);
+			Assert.False(Hud.Instance.GetConstellations().gameObject.activeSelf);
 		}
 	}
 }
