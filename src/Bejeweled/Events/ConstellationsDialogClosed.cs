@@ -1,6 +1,6 @@
 namespace Bejeweled.Events
 {
-	// Sent when the constellations tab of the HUD has closed.
+	// Sent when the constellations dialog has closed.
 	public class ConstellationsDialogClosed
 	{
 	}

@@ -1,6 +1,6 @@
 namespace Bejeweled.Events
 {
-	// Sent when the constellations tab of the HUD begins to open.
+	// Sent when the constellations dialog opens.
 	public class ConstellationsDialogOpening
 	{
 	}

@@ -1,6 +1,6 @@
 namespace Bejeweled.Events
 {
-	// Sent when the crafting tab of the HUD has closed.
+	// Sent when the crafting dialog has closed.
 	public class CraftingDialogClosed
 	{
 	}

@@ -1,6 +1,6 @@
 namespace Bejeweled.Events
 {
-	// Sent when the crafting tab of the HUD opens.
+	// Sent when the crafting dialog opens.
 	public class CraftingDialogOpening
 	{
 	}
