@@ -20,3 +20,4 @@ namespace Bejeweled.Tune { }
 namespace Bejeweled.Gifting { }
 namespace Bejeweled.Ads { }
 namespace Bejeweled.Analytics { }
+namespace Bejeweled.Sessions { }

@@ -8,6 +8,7 @@ using System.Threading;
 using Bejeweled.Crafting;
 using Bejeweled.Platform;
 using Newtonsoft.Json.Linq;
+using UnityEngine;
 using UnityEngine.StandIn;
 using Xunit;
 
@@ -84,6 +85,52 @@ namespace Bejeweled.Tests
 
 			Assert.False(lab.IsBusy());
 			Assert.Equal(1, inventory.QuantityInInventory(Recipes.Hammer.Output));
+		}
+	
+		[Fact]
+		public void ADeepLinkGivenToThePlugInsRunsItsCommandOnTheSchemesItIsRegisteredFor()
+		{
+			var plugIns = (Bejeweled.impl.PlugIns)App.Instance.PlugIns;
+			IPlayerInventory inventory = App.LocalPlayer.Profile.GetInventory();
+
+			plugIns.OpenDeepLink("bejskies-ext://grant?item0=CraftFactory&quantity0=1");
+			plugIns.OpenDeepLink("bejskies://grant?item0=CraftFactory&quantity0=2&item1=InfiniteLives&quantity1=1&item2=Nothing&quantity2=1#");
+
+			Assert.Equal(3, inventory.QuantityInInventory(InventoryItems.CraftFactory));
+			Assert.True(App.LocalPlayer.Profile.GetTemporals().IsActive(TemporalItems.InfiniteLives));
+		}
+
+		[Fact]
+		public void ASaleDeepLinkEndsInTheStoresAnswerAndItsOkClosesTheDialogs()
+		{
+			((Bejeweled.impl.PlugIns)App.Instance.PlugIns).OpenDeepLink("bejskies://sale?sku=LivesRefill");
+			Engine.Run(3);
+			Assert.NotNull(UnityEngine.Object.FindObjectOfType<StoreConfirmationDialog>());
+
+			Assert.Equal("Pass", Tap("OkButton"));
+			Engine.Step();
+
+			Assert.False(DialogManager.Instance.AreDialogsOpen());
+		}
+	
+		[Fact]
+		public void ALiveHubBadgeShowsWhatThePlayerHasAndOpensTheHubAtItsPage()
+		{
+			Transform badge = UnityEngine.GameObject.Find("SagaPassiveMapSmart1/MapHUD/LiveHubBadges/CharmsBadge").transform;
+			Assert.True(badge.Find("CharmsLocked").gameObject.activeSelf);
+
+			App.LocalPlayer.Profile.GetInventory().Unlock(ConstellationUnlockables.CharmsFeatureUnlock);
+			CharmList.instance.Items()[0].AwardThisCharm(1, Bejeweled.Events.CharmAwarded.Type.Achievement);
+			Assert.True(badge.Find("CharmsNotification").gameObject.activeSelf);
+			Assert.True(UnityEngine.GameObject.Find("SagaPassiveMapSmart1/MapHUD/LiveHubButton/LiveHubNotification").activeSelf);
+			Assert.Equal("Pass", Tap("CharmsButton"));
+			Engine.Step();
+
+			LiveHub hub = UnityEngine.Object.FindObjectOfType<LiveHub>();
+			Assert.Equal(new[] { "CharmsPage" }, hub.Pages.Where(p => p.activeSelf).Select(p => p.name));
+			Assert.Equal("Pass", Tap("LiveHubCloseButton"));
+			Engine.Step();
+			Assert.False(DialogManager.Instance.AreDialogsOpen());
 		}
 	}
 }
