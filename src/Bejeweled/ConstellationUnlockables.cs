@@ -8,6 +8,10 @@ namespace Bejeweled
 
 		private readonly UnlockableInventoryItem _CharmsFeatureUnlock;
 
+		private readonly UnlockableInventoryItem _ConstellationsFeatureUnlock;
+
+		private readonly UnlockableInventoryItem _CraftingUnlock;
+
 		private readonly UnlockableInventoryItem _DailyChallengesFeatureUnlock;
 
 		private readonly UnlockableInventoryItem _QuestionOfTheDayFeatureUnlock;
@@ -19,6 +23,10 @@ namespace Bejeweled
 		private readonly UnlockableInventoryItem _SocialFeatureUnlock;
 
 		public static UnlockableInventoryItem CharmsFeatureUnlock { get { return Instance._CharmsFeatureUnlock; } }
+
+		public static UnlockableInventoryItem ConstellationsFeatureUnlock { get { return Instance._ConstellationsFeatureUnlock; } }
+
+		public static UnlockableInventoryItem CraftingUnlock { get { return Instance._CraftingUnlock; } }
 
 		public static UnlockableInventoryItem DailyChallengesFeatureUnlock { get { return Instance._DailyChallengesFeatureUnlock; } }
 
