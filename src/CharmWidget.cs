@@ -3,11 +3,38 @@ using System.Collections.Generic;
 using Bejeweled.Bundles;
 using UnityEngine;
 
-// A charm's widget. What is here so far is the download of every charm's large art, which the boot's
-// AllAssetDownloadController starts and follows: it completes once each charm's large concept has come
-// from its bundle, or fails once they have all reported and one did not come.
+// A charm's widget: the charm it shows, by its name. It also holds the download of every charm's large
+// art, which the boot's AllAssetDownloadController starts and follows: it completes once each charm's
+// large concept has come from its bundle, or fails once they have all reported and one did not come.
 public class CharmWidget : MonoBehaviour
 {
+	public UnityEngine.UI.Text NameLabel;
+	private CharmDescription charm;
+
+	public static CharmWidget CreateCharmWidget(GameObject prefab, CharmDescription charm, Transform parent)
+	{
+		CharmWidget widget = Instantiate(prefab, parent, false).GetComponent<CharmWidget>();
+		widget.SetCharm(charm);
+		return widget;
+	}
+
+	public void SetCharm(CharmDescription charmDescription)
+	{
+		charm = charmDescription;
+		Bejeweled.App.Localizer.UpdateTextWithString(NameLabel, charm.Name());
+	}
+
+	public void SetCharm(string charmName)
+	{
+		SetCharm(CharmList.instance.ItemsByName[charmName]);
+	}
+
+	public void ClearCharm()
+	{
+		charm = null;
+		Bejeweled.App.Localizer.UpdateTextWithString(NameLabel, string.Empty);
+	}
+
 	public static event Action OnAllCharmsDownloadComplete;
 	public static event Action OnAllCharmsDownloadFailure;
 

@@ -17,6 +17,11 @@ public class ServerSideTunablesManager
 		injectors[injector.GetPrefix()] = injector;
 	}
 
+	public float GetFloatProperty(string key, float defaultValue)
+	{
+		return provider.GetFloatProperty(key, defaultValue);
+	}
+
 	public int GetIntProperty(string key, int defaultValue)
 	{
 		return provider.GetIntProperty(key, defaultValue);
