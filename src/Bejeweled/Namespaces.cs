@@ -7,6 +7,7 @@ namespace Bejeweled.Event { }
 namespace Bejeweled.Graphics { }
 namespace Bejeweled.Content.Templating { }
 namespace Bejeweled.Content.Imports { }
+namespace Bejeweled.EditorAttributes { }
 // Namespaces the saga map and its dialogs import (SagaMap, UIButtonMapLevelNode, GameOverDialog) that
 // hold nothing the build has.
 namespace Bejeweled.Meta.Gifting { }
