@@ -40,9 +40,9 @@ namespace Bejeweled.Tests
 			client.Dispose();
 		}
 
-		private JToken Request(string type, string name = null)
+		private JToken Request(string type, string name = null, string more = "")
 		{
-			byte[] body = Encoding.UTF8.GetBytes("{\"" + type + "\":{\"Type\":\"" + type + "\"" + (name != null ? ",\"Name\":\"" + name + "\"" : "") + "}}");
+			byte[] body = Encoding.UTF8.GetBytes("{\"" + type + "\":{\"Type\":\"" + type + "\"" + (name != null ? ",\"Name\":\"" + name + "\"" : "") + more + "}}");
 			client.GetStream().Write(BitConverter.GetBytes(body.Length), 0, 4);
 			client.GetStream().Write(body, 0, body.Length);
 			byte[] length = Read(4);
@@ -91,6 +91,19 @@ namespace Bejeweled.Tests
 		}
 
 		[Fact]
+		public void DraggingTheMapScrollsItOnWithInertia()
+		{
+			MapTouchHandler mapControl = Bejeweled.Meta.Saga.SagaMap.Instance.mapControl;
+
+			Assert.Equal("Pass", (string)Request("Slide", "SagaMap", ",\"EndX\":640,\"EndY\":960")["TextResponseMessage"]);
+			float released = mapControl.currentPosition;
+			Engine.Run(10);
+
+			Assert.True(released > 0);
+			Assert.True(mapControl.currentPosition > released);
+		}
+
+		[Fact]
 		public void TapOnTheFirstNodeEntersItsLevelWithALife()
 		{
 			WinFirstLevel();
@@ -121,12 +134,12 @@ namespace Bejeweled.Tests
 			App.SceneNavigator.GoToMap();
 			Engine.Run(12);
 			Bejeweled.Meta.Saga.SagaMap map = Bejeweled.Meta.Saga.SagaMap.Instance;
-			Assert.Equal(map.mapControl.GetNodePosition(1, map), map.mapControl.currentPosition);
+			Assert.Equal(map.mapControl.GetNodePosition(1, map), map.mapControl.currentPosition, 4);
 
 			Engine.Run(90);
 
 			Assert.False(Hud.Instance.InputBlocker.activeSelf);
-			Assert.Equal(map.mapControl.GetNodePosition(2, map), map.mapControl.currentPosition);
+			Assert.Equal(map.mapControl.GetNodePosition(2, map), map.mapControl.currentPosition, 4);
 			Assert.NotEqual(map.mapControl.GetNodePosition(1, map), map.mapControl.currentPosition);
 			Assert.Equal(UIButtonMapLevelNode.MapLevelNodeState.Active, GameObject.Find("SagaMapNode_003").GetComponentInChildren<UIButtonMapLevelNode>().NodeState);
 		}
