@@ -141,6 +141,8 @@ namespace Bejeweled.Tests
 			Assert.False(Hud.Instance.InputBlocker.activeSelf);
 			Assert.Equal(map.mapControl.GetNodePosition(2, map), map.mapControl.currentPosition, 4);
 			Assert.NotEqual(map.mapControl.GetNodePosition(1, map), map.mapControl.currentPosition);
+			// The light along the path is on its way from the day trigger's to the dusk trigger's.
+			Assert.InRange(GameObject.Find("MapLight").GetComponent<Light>().intensity, 0.61f, 0.99f);
 			Assert.Equal(UIButtonMapLevelNode.MapLevelNodeState.Active, GameObject.Find("SagaMapNode_003").GetComponentInChildren<UIButtonMapLevelNode>().NodeState);
 		}
 
