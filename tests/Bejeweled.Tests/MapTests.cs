@@ -164,6 +164,24 @@ namespace Bejeweled.Tests
 		}
 
 		[Fact]
+		public void OutOfLivesCoinsRefillTheLives()
+		{
+			WinFirstLevel();
+			IPlayerInventory inventory = App.LocalPlayer.Profile.GetInventory();
+			inventory.SetInventoryDirectForCheat(InventoryItems.Life, 0);
+			inventory.SetInventoryDirectForCheat(Currencies.Gold, 1000);
+			Tap("SagaMapNode_001");
+			Tap("PlayButton");
+
+			Assert.Equal("Pass", Tap("CoinButton"));
+			Engine.Run(60);
+
+			Assert.Equal(5, inventory.QuantityInInventory(InventoryItems.Life));
+			Assert.Equal(100, inventory.QuantityInInventory(Currencies.Gold));
+			Assert.False(DialogManager.Instance.AreDialogsOpen());
+		}
+
+		[Fact]
 		public void SettingsDialogOpensFromTheMapHud()
 		{
 			Assert.Equal("Pass", Tap("SettingsButton"));
