@@ -8,7 +8,8 @@ namespace Bejeweled.View
 	/// <summary>
 	/// Makes the view actions that show the model's transitions on the board's view, and the random
 	/// pieces of the initial fill (from the board's spawner). Fences and falls are their own kinds; so
-	/// are the fill, spawn, swap, delete-group and scramble actions on a board with a view. Every other
+	/// are the fill, spawn, swap, scramble, special swap and piece update actions on a board with a view,
+	/// and pieces combined or detonated are deleted as a group. Every other
 	/// action (and every one with no view: a model driven alone) is a GenericAction.
 	/// </summary>
 	public class ViewActionFactory : IViewActionFactory
@@ -38,17 +39,17 @@ namespace Bejeweled.View
 		public IDamageAction CreateDeleteGroupAction(IBoardEvent fence, IEnumerable<ModelCell> modelCells, IEnumerable<ModelPiece> pieces, int cascadeNumber, IEffectPrefab effectPrefab) { return Board != null ? new DeleteGroupAction(Board, fence, modelCells, pieces) : (IDamageAction)Generic(fence); }
 		public IViewAction CreateDamageFixturesAction(IBoardEvent fence, IEnumerable<ModelFixture> damagedFixtures, IEnumerable<ModelFixture> destroyedFixtures) { return Generic(fence); }
 		public IViewAction CreateSwapAction(IBoardEvent fence, ModelCell swapeeA, ModelCell swapeeB, ModelPiece pieceA, ModelPiece pieceB, bool invisibleSwap, GameObject pieceAEffect = null, GameObject pieceBEffect = null) { return Board != null ? new SwapAction(Board, fence, swapeeA, swapeeB, pieceA, pieceB, invisibleSwap, pieceAEffect, pieceBEffect) : (IViewAction)Generic(fence); }
-		public IViewAction CreateUpdatePieceDescriptorsAction(IBoardEvent fence, ModelPiece piece, IEnumerable<Descriptor> newMatchDescriptors, IEnumerable<Descriptor> newDescriptors, IEffectPrefab effectPrefab, bool releaseCellEarly = true) { return Generic(fence); }
+		public IViewAction CreateUpdatePieceDescriptorsAction(IBoardEvent fence, ModelPiece piece, IEnumerable<Descriptor> newMatchDescriptors, IEnumerable<Descriptor> newDescriptors, IEffectPrefab effectPrefab, bool releaseCellEarly = true) { return Board != null ? new UpdatePieceAction(Board, fence, piece) : (IViewAction)Generic(fence); }
 		public IViewAction CreateUpdateFixtureDescriptorsAction(IBoardEvent fence, ModelFixture fixture, DescriptorSet newDescriptors, IEffectPrefab effectPrefab) { return Generic(fence); }
-		public IDamageAction CreateGemDetonationAction(IBoardEvent fence, ModelCell center, ModelPiece detonator, List<ModelCell> modelCells, List<ModelPiece> spokes, IEffectPrefab effectPrefab, IEffectPrefab causeEffectPrefab, Descriptor initiatorColor, int sequenceNumber, List<ModelPiece> childDetonations = null) { return Generic(fence); }
+		public IDamageAction CreateGemDetonationAction(IBoardEvent fence, ModelCell center, ModelPiece detonator, List<ModelCell> modelCells, List<ModelPiece> spokes, IEffectPrefab effectPrefab, IEffectPrefab causeEffectPrefab, Descriptor initiatorColor, int sequenceNumber, List<ModelPiece> childDetonations = null) { return Board != null ? new DeleteGroupAction(Board, fence, modelCells, spokes) : (IDamageAction)Generic(fence); }
 		public IViewAction CreateScrambleAction(IBoardEvent fence, IEnumerable<ModelCell> modelCells, bool playerInvoked, IEffectPrefab effectPrefab, ModelCell centerCell) { return Board != null ? new ScrambleAction(Board, fence, modelCells) : (IViewAction)Generic(fence); }
-		public IDamageAction CreateCombineGroupAction(IBoardEvent fence, IEnumerable<ModelCell> modelCells, IEnumerable<ModelPiece> pieces, ModelCell toCellHandle) { return Generic(fence); }
+		public IDamageAction CreateCombineGroupAction(IBoardEvent fence, IEnumerable<ModelCell> modelCells, IEnumerable<ModelPiece> pieces, ModelCell toCellHandle) { return Board != null ? new DeleteGroupAction(Board, fence, modelCells, pieces) : (IDamageAction)Generic(fence); }
 		public IViewAction CreateLightRocketAction(IBoardEvent fence, ModelFixture rocketModelFixture, ModelCell explosionModelCell, List<ModelPiece> verticalModelPieces, List<ModelPiece> explosionModelPieces, List<ModelFixture> explosionFixtures) { return Generic(fence); }
 		public IViewAction CreateFireCannonAction(IBoardEvent fence, ModelCell cannonModelCell, ModelFixture cannonModelFixture, ModelPiece pieceToFire, CannonRecord[] cannonRecords, GameObject projectileEffect) { return Generic(fence); }
 		public IViewAction CreateShuffleAction(IBoardEvent fence, IEnumerable<ShuffleNodeCollection> shuffleCollections) { return Generic(fence); }
 		public IViewAction CreateReverseShuffleDirectionAction(IBoardEvent fence, ShuffleNodeCollection shuffleGroup) { return Generic(fence); }
 		public IViewAction CreateAnchorGroupAction(IBoardEvent fence, AnchorGroupParameters parameters) { return Generic(fence); }
-		public IDamageAction CreateSwapDetonationAction(IBoardEvent fence, IAutoSwapMatch swapAutoMatch, List<ModelPiece> destroyedPieces, List<ModelPiece> inDesctructiblePieces, List<ModelPiece> childDetonationsModel = null) { return Generic(fence); }
+		public IDamageAction CreateSwapDetonationAction(IBoardEvent fence, IAutoSwapMatch swapAutoMatch, List<ModelPiece> destroyedPieces, List<ModelPiece> inDesctructiblePieces, List<ModelPiece> childDetonationsModel = null) { return Board != null ? new SwapDetonationAction(Board, fence, swapAutoMatch, destroyedPieces, inDesctructiblePieces, childDetonationsModel) : (IDamageAction)Generic(fence); }
 		public IViewAction CreateCellsAction(IBoardEvent fence, IEnumerable<CellAndPosition> cells, ModelCell parentModel) { return Generic(fence); }
 		public IViewAction DestroyCellsAction(IBoardEvent fence, IEnumerable<CellAndPieceAndFixture> cells, ModelCell parentModel) { return Generic(fence); }
 		public IViewAction SetAccordionState(IBoardEvent fence, ModelFixture accordion, bool stateExpanded) { return Generic(fence); }
