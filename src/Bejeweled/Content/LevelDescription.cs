@@ -22,5 +22,19 @@ namespace Bejeweled.Content
 		{
 			return StarScores.FindAll(s => score >= s).Count;
 		}
+
+		// Whether entering the level costs a life.
+		public bool RequiresLives = true;
+		// How the map shows the level's node: as a special node, and marked hard.
+		public UniqueNodeType uniqueNodeType;
+		public LevelDifficulty Difficulty;
+
+		public enum UniqueNodeType { None, BoostPicker, NewMechanic }
+		public enum LevelDifficulty { Normal, Hard }
+
+		public bool IsDailyChallengeLevel
+		{
+			get { return levelType == Bejeweled.Meta.LevelType.DailyChallenge; }
+		}
 	}
 }
