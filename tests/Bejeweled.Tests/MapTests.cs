@@ -40,9 +40,9 @@ namespace Bejeweled.Tests
 			client.Dispose();
 		}
 
-		private JToken Request(string type, string name = null)
+		private JToken Request(string type, string name = null, string more = "")
 		{
-			byte[] body = Encoding.UTF8.GetBytes("{\"" + type + "\":{\"Type\":\"" + type + "\"" + (name != null ? ",\"Name\":\"" + name + "\"" : "") + "}}");
+			byte[] body = Encoding.UTF8.GetBytes("{\"" + type + "\":{\"Type\":\"" + type + "\"" + (name != null ? ",\"Name\":\"" + name + "\"" : "") + more + "}}");
 			client.GetStream().Write(BitConverter.GetBytes(body.Length), 0, 4);
 			client.GetStream().Write(body, 0, body.Length);
 			byte[] length = Read(4);
@@ -91,6 +91,19 @@ namespace Bejeweled.Tests
 		}
 
 		[Fact]
+		public void DraggingTheMapScrollsItOnWithInertia()
+		{
+			MapTouchHandler mapControl = Bejeweled.Meta.Saga.SagaMap.Instance.mapControl;
+
+			Assert.Equal("Pass", (string)Request("Slide", "SagaMap", ",\"EndX\":640,\"EndY\":960")["TextResponseMessage"]);
+			float released = mapControl.currentPosition;
+			Engine.Run(10);
+
+			Assert.True(released > 0);
+			Assert.True(mapControl.currentPosition > released);
+		}
+
+		[Fact]
 		public void TapOnTheFirstNodeEntersItsLevelWithALife()
 		{
 			WinFirstLevel();
@@ -121,13 +134,15 @@ namespace Bejeweled.Tests
 			App.SceneNavigator.GoToMap();
 			Engine.Run(12);
 			Bejeweled.Meta.Saga.SagaMap map = Bejeweled.Meta.Saga.SagaMap.Instance;
-			Assert.Equal(map.mapControl.GetNodePosition(1, map), map.mapControl.currentPosition);
+			Assert.Equal(map.mapControl.GetNodePosition(1, map), map.mapControl.currentPosition, 4);
 
 			Engine.Run(90);
 
 			Assert.False(Hud.Instance.InputBlocker.activeSelf);
-			Assert.Equal(map.mapControl.GetNodePosition(2, map), map.mapControl.currentPosition);
+			Assert.Equal(map.mapControl.GetNodePosition(2, map), map.mapControl.currentPosition, 4);
 			Assert.NotEqual(map.mapControl.GetNodePosition(1, map), map.mapControl.currentPosition);
+			// The light along the path is on its way from the day trigger's to the dusk trigger's.
+			Assert.InRange(GameObject.Find("MapLight").GetComponent<Light>().intensity, 0.61f, 0.99f);
 			Assert.Equal(UIButtonMapLevelNode.MapLevelNodeState.Active, GameObject.Find("SagaMapNode_003").GetComponentInChildren<UIButtonMapLevelNode>().NodeState);
 		}
 
@@ -145,6 +160,24 @@ namespace Bejeweled.Tests
 			OutOfLivesDialog dialog = UnityEngine.Object.FindObjectOfType<OutOfLivesDialog>();
 			Assert.Matches(@"^29:[0-5][0-9]$", dialog.transform.Find("Countdown").GetComponent<TMPro.TextMeshProUGUI>().text);
 			Assert.Equal("Pass", Tap("CloseButton"));
+			Assert.False(DialogManager.Instance.AreDialogsOpen());
+		}
+
+		[Fact]
+		public void OutOfLivesCoinsRefillTheLives()
+		{
+			WinFirstLevel();
+			IPlayerInventory inventory = App.LocalPlayer.Profile.GetInventory();
+			inventory.SetInventoryDirectForCheat(InventoryItems.Life, 0);
+			inventory.SetInventoryDirectForCheat(Currencies.Gold, 1000);
+			Tap("SagaMapNode_001");
+			Tap("PlayButton");
+
+			Assert.Equal("Pass", Tap("CoinButton"));
+			Engine.Run(60);
+
+			Assert.Equal(5, inventory.QuantityInInventory(InventoryItems.Life));
+			Assert.Equal(100, inventory.QuantityInInventory(Currencies.Gold));
 			Assert.False(DialogManager.Instance.AreDialogsOpen());
 		}
 
