@@ -41,6 +41,7 @@ namespace Bejeweled.Meta
 		void HandleGameplayEnter(LevelDescription level)
 		{
 			PlayedAnyLevel = true;
+			PendingPostLevel = null;
 			InfiniteLivesThisGame = Profile.GetTemporals().IsActive(TemporalItems.InfiniteLives);
 			Profile.EnterLevel(level);
 		}
