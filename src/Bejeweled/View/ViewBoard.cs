@@ -26,7 +26,7 @@ namespace Bejeweled.View
 		private readonly List<ViewAction> Actions = new List<ViewAction>();
 		private readonly List<ViewAction> NewActions = new List<ViewAction>();
 		private ViewBlingActionFactory Bling;
-		private bool ControlDisabled, GameOverShown;
+		private bool GameOverShown;
 
 		void Awake()
 		{
@@ -122,10 +122,10 @@ namespace Bejeweled.View
 				() => App.LocalPlayer.Metagame.MapFromEndOfLevel(won));
 		}
 
-		// A swap asked for by the player's touch, while the game is on and control is enabled.
+		// A swap asked for by the player's touch, while the game is on.
 		public bool SwapCommand(ViewCell a, ViewCell b)
 		{
-			if (ControlDisabled || Game.GameOver || a == null || b == null) {
+			if (Game.GameOver || a == null || b == null) {
 				return false;
 			}
 			return Model.CommandFactory.Swap(a.Cell, b.Cell, true, OnSwapResult, false, false).Submit();
@@ -140,9 +140,6 @@ namespace Bejeweled.View
 				App.GameState.NotifySwapFailed(a, b);
 			}
 		}
-
-		public void DisableControl() { ControlDisabled = true; App.GameState.NotifyControlDisabled(true); }
-		public void EnableControl() { ControlDisabled = false; App.GameState.NotifyControlDisabled(false); }
 
 		public IEnumerable<ViewCell> ActiveCells
 		{

@@ -19,7 +19,6 @@ namespace Bejeweled.View
 
 		public int X { get { return Cell.X; } }
 		public int Y { get { return Cell.Y; } }
-		public bool IsSpawnpoint { get { return Cell.IsSpawner; } }
 
 		public void Bind(ModelCell cell)
 		{

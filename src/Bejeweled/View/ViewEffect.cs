@@ -11,7 +11,6 @@ namespace Bejeweled.View
 	public class ViewEffect : MonoBehaviour, IEffectPrefab
 	{
 		public Color EffectColor = Color.white;
-		public float EffectDuration;
 		public List<ViewPiece> Targets = new List<ViewPiece>();
 		public List<ViewPiece> EffectTargets;
 		public List<ViewPiece> IndestructibleTargets = new List<ViewPiece>();

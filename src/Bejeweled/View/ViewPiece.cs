@@ -13,8 +13,6 @@ namespace Bejeweled.View
 	{
 		public ModelPiece Model { get; private set; }
 		public ViewCell Owner { get; set; }
-		public GameObject BaseGem { get { return gameObject; } }
-		public Descriptor[] MatchDescriptors { get { return Model.MatchDescriptors.ToArray(); } }
 		public bool Moving { get; private set; }
 
 		// The view of a piece made from its prefab (a blank object without art), bound to its handle.
