@@ -20,6 +20,7 @@ public class ConstellationsHUD : MonoBehaviour
 	public Button BoostTemplate;
 
 	private bool open;
+	private bool opening;
 
 	private ConstellationsController Constellations
 	{
@@ -43,12 +44,21 @@ public class ConstellationsHUD : MonoBehaviour
 		Refresh();
 	}
 
-	// Shows the HUD with its tab closed, as a scene that holds the constellations begins (animated
-	// or not: nothing is animated here).
+	// Shows the HUD as a scene that holds the constellations begins (animated or not: nothing is
+	// animated here).
 	public void Show(bool animate)
 	{
-		SetOpen(false);
 		Refresh();
+	}
+
+	// The tab is open once it has slid in: the first frame after it began that the HUD is shown.
+	void Update()
+	{
+		if (opening)
+		{
+			opening = false;
+			App.Instance.EventManager.SendEvent(new ConstellationsDialogOpened());
+		}
 	}
 
 	// The star button.
@@ -64,6 +74,7 @@ public class ConstellationsHUD : MonoBehaviour
 			return;
 		}
 		open = show;
+		opening = false;
 		if (open)
 		{
 			App.Instance.EventManager.SendEvent(new ConstellationsDialogOpening());
@@ -73,7 +84,7 @@ public class ConstellationsHUD : MonoBehaviour
 		if (open)
 		{
 			Constellations.MarkStarsShown();
-			App.Instance.EventManager.SendEvent(new ConstellationsDialogOpened());
+			opening = true;
 		}
 		else
 		{

@@ -1,4 +1,5 @@
 using System.Collections;
+using Bejeweled;
 using static Bejeweled.App;
 using Bejeweled.Events;
 using Bejeweled.Meta.Saga.Constellation;

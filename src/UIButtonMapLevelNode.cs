@@ -460,9 +460,7 @@ public class UIButtonMapLevelNode : MonoBehaviour
     /// </summary>
     void OnStarFlyUp()
     {
-#if HUD_TABS
         Hud.Instance.GetConstellations().PulseStarButton();
         Hud.Instance.GetConstellations().UpdateHUDButton();
-#endif
     }
 }

@@ -21,3 +21,6 @@ namespace Bejeweled.Gifting { }
 namespace Bejeweled.Ads { }
 namespace Bejeweled.Analytics { }
 namespace Bejeweled.Sessions { }
+// Namespaces the constellations' files import (PostLevelShowConstellation, ConstellationSurpriseChickenButton).
+namespace Bejeweled.Meta.Saga.Constellation { }
+namespace Bejeweled.Content.Proto.UI { }

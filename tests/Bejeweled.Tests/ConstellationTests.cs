@@ -97,6 +97,28 @@ namespace Bejeweled.Tests
 		}
 
 		[Fact]
+		public void BackOnTheMapWithNewStarsTheConstellationsTabOpensAndItsButtonClosesIt()
+		{
+			StartWithAutomation();
+			App.SceneNavigator.GoToLevel(App.LocalPlayer.Metagame.DescriptionFromIndex(0));
+			Engine.Run(30);
+			App.GameState.NotifyGameScoringFinalized(true, 1000, 2);
+			App.SceneNavigator.GoToMap();
+			Engine.Run(120);
+			ConstellationsHUD constellations = Hud.Instance.GetConstellations();
+			Assert.True(constellations.IsSlidingOrOpen());
+			Assert.False(Hud.Instance.InputBlocker.activeSelf);
+			Assert.True(App.LocalPlayer.Metagame.ArePostLevelSequencesActive());
+
+			Assert.Equal("Pass", Tap("ConstellationsButton"));
+			Engine.Run(2);
+
+			Assert.False(constellations.IsSlidingOrOpen());
+			Assert.False(App.LocalPlayer.Metagame.ArePostLevelSequencesActive());
+			Assert.Equal("2", constellations.StarCount.text);
+		}
+
+		[Fact]
 		public void ABoostPickedOnTheConstellationsTabOfThePickABoostSceneIsUnlockedAndItsTutorialComesNext()
 		{
 			StartWithAutomation();
@@ -119,7 +141,6 @@ namespace Bejeweled.Tests
 			Assert.Equal("Tutorial_RainDeer", metagame.DescriptionFromIndex(2).name);
 			Assert.Equal(2, metagame.IndexFromDescription(deer._TutorialLevel));
 			Assert.True(App.SceneNavigator.IsOnMap);
-			Assert.False(Hud.Instance.GetConstellations().gameObject.activeSelf);
 		}
 	}
 }

@@ -204,24 +204,29 @@ namespace Bejeweled.Meta
 			}
 		}
 
-		// Back on the map after a level, the map scrolls on to the next level.
+		// Back on the map after a level, the map scrolls on to the next level, then shows the
+		// constellations if there are new stars in them.
 		void HandleMapLoadedComplete(Events.MapLoadedComplete e)
 		{
 			if (PendingPostLevel != null)
 			{
-				PostLevelTransition = new PostLevelScrollToNextLevel();
-				Saga.SagaMap.Instance.StartCoroutine(RunPostLevelTransition(PostLevelTransition, PendingPostLevel));
+				Saga.SagaMap.Instance.StartCoroutine(RunPostLevelTransitions(PendingPostLevel, new PostLevelScrollToNextLevel(), new PostLevelShowConstellation()));
 				PendingPostLevel = null;
 			}
 		}
 
-		IEnumerator RunPostLevelTransition(PostLevelTransitionState transition, PostLevelTransitionState.StateData data)
+		IEnumerator RunPostLevelTransitions(PostLevelTransitionState.StateData data, params PostLevelTransitionState[] transitions)
 		{
-			yield return transition.Run(data);
-			if (PostLevelTransition == transition)
+			foreach (PostLevelTransitionState transition in transitions)
 			{
-				PostLevelTransition = null;
+				PostLevelTransition = transition;
+				yield return transition.Run(data);
+				if (PostLevelTransition != transition)
+				{
+					yield break;
+				}
 			}
+			PostLevelTransition = null;
 		}
 
 		public void AutoScrollToNextLevel(int nodeIndex, bool firstTime, Action onComplete)
