@@ -247,13 +247,11 @@ public class DeepLinkController : MonoBehaviour
 					Bejeweled.Content.RecipeDescription recipeDescription = Bejeweled.Content.GenericContentMap<Bejeweled.Recipes, Bejeweled.Content.RecipeBook, Bejeweled.Content.RecipeDescription>.FromKey(recipeKeyObj.ToString());
 					e.recipeDescription = recipeDescription;
 				}
-#if BOOST_WHEEL
 				else if (boostKeyObj != null)
 				{
 					Bejeweled.Content.BoostDescription boostDescription = Bejeweled.Content.GenericContentMap<Bejeweled.Boosts, Bejeweled.Content.BoostList, Bejeweled.Content.BoostDescription>.FromKey(boostKeyObj.ToString());
 					e.boostDescription = boostDescription;
 				}
-#endif
 			}
 		}
 		App.Instance.EventManager.SendEvent(e);

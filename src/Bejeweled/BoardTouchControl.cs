@@ -1,3 +1,4 @@
+using Bejeweled.Content;
 using Bejeweled.View;
 using UnityEngine;
 
@@ -15,6 +16,9 @@ namespace Bejeweled
 
 		private Vector2 PressedAt;
 
+		// The boost picked on the boost wheel for the board's touch (hammer mode), or null.
+		public BoostDescription HammerBoost { get; private set; }
+
 		void Awake()
 		{
 			Instance = this;
@@ -25,6 +29,12 @@ namespace Bejeweled
 			if (Instance == this) {
 				Instance = null;
 			}
+		}
+
+		// The same boost again puts it back; another one takes its place.
+		public void ToggleHammerMode(BoostDescription boost)
+		{
+			HammerBoost = HammerBoost == boost ? null : boost;
 		}
 
 		public void Press(Vector2 position)

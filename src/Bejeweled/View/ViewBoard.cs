@@ -18,6 +18,8 @@ namespace Bejeweled.View
 		// The board in play, and its level.
 		public static ViewBoard Instance { get; private set; }
 		public LevelDescription TheLevelDescription;
+		// Whether a boost is at work on the board (the boost wheel locks its icons meanwhile).
+		public static event System.Action<bool> BoostActiveEvent;
 
 		public ModelBoard Model { get; private set; }
 		public ModelGame Game { get; private set; }

@@ -1,0 +1,84 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Bejeweled.Content;
+using Bejeweled.Meta.Proto.Constellations;
+using Bejeweled.View;
+using Newtonsoft.Json.Linq;
+using UnityEngine;
+using UnityEngine.StandIn;
+using Xunit;
+
+namespace Bejeweled.Tests
+{
+	// The first-time experience and what goes with it (the boost wheel, the tutorial, the cinematics,
+	// the map's friends), from the game's start, tapped through the automation server.
+	public class FueTests : IDisposable
+	{
+		private readonly TcpClient client;
+
+		public FueTests()
+		{
+			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+			free.Start();
+			int port = ((IPEndPoint)free.LocalEndpoint).Port;
+			free.Stop();
+			GameRun.Start(3, port);
+			Stopwatch clock = Stopwatch.StartNew();
+			while (client == null)
+			{
+				try { client = new TcpClient("127.0.0.1", port); }
+				catch (SocketException) { Assert.True(clock.Elapsed.TotalSeconds < 10); Thread.Sleep(10); }
+			}
+		}
+
+		public void Dispose()
+		{
+			client.Dispose();
+		}
+
+		// A tap on the object of that name; the reply's text.
+		private string Tap(string name)
+		{
+			byte[] body = Encoding.UTF8.GetBytes("{\"TapMoving\":{\"Type\":\"TapMoving\",\"Name\":\"" + name + "\"}}");
+			client.GetStream().Write(BitConverter.GetBytes(body.Length).Concat(body).ToArray(), 0, body.Length + 4);
+			return (string)JObject.Parse(Encoding.UTF8.GetString(Read(BitConverter.ToInt32(Read(4), 0))))["ResponseMessage"]["TextResponseMessage"];
+		}
+
+		private byte[] Read(int count)
+		{
+			byte[] data = new byte[count];
+			Stopwatch clock = Stopwatch.StartNew();
+			for (int got = 0; got < count; )
+			{
+				Assert.True(clock.Elapsed.TotalSeconds < 10, "no reply from the automation server");
+				if (client.Client.Poll(1000, SelectMode.SelectRead)) got += client.GetStream().Read(data, got, count - got);
+				else Engine.Step();
+			}
+			return data;
+		}
+
+		private static void EnterFirstLevel()
+		{
+			App.SceneNavigator.GoToLevel(App.LocalPlayer.Metagame.DescriptionFromIndex(0));
+			Engine.Run(60);
+		}
+
+		[Fact]
+		public void ABoostPickedOnTheWheelGoesIntoTheLevelsBoard()
+		{
+			BoostDescription boost = Boosts.All.Items()[1];
+			((ConstellationsMetagame)App.LocalPlayer.Metagame).UnlockPlayerSelectedBoost(boost);
+			EnterFirstLevel();
+
+			Assert.Equal("Pass", Tap("CraftingTabButton"));
+			Assert.Equal("Pass", Tap("BoostIcon(Clone)"));
+			Assert.Same(boost, BoardTouchControl.Instance.HammerBoost);
+			Assert.True(GameObject.Find("BoostIcon(Clone)").transform.Find("Selected").gameObject.activeSelf);
+		}
+	}
+}
