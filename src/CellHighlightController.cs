@@ -7,6 +7,7 @@ using Bejeweled.Ui;
 using Bejeweled.View;
 
 using Diagnostics = System.Diagnostics;
+using LevelHUD = LevelHud;
 
 /// <summary>
 /// Handle creating cell highlights

@@ -214,9 +214,7 @@ public class DeepLinkController : MonoBehaviour
 	public void HandleFacebookLink(string param)
 	{
 		if (!SocialFactory.GetSocialNetworkManager(SocialNetwork.Facebook).IsAuthenticated()
-#if HUD_FUE_HELPER
 			 && SocialFactory.CanAttemptSocialNetworkLogin(false)
-#endif
 			)
 		{
 			StartCoroutine(WaitOneFrameThenLoginCoroutine());

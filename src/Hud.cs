@@ -17,6 +17,8 @@ public class Hud : MonoBehaviour
 	public FadeCanvasGroup SceneFader;
 	public GameObject CoinStorePrefab;
 	public GameObject ConstellationsPrefab;
+	public FUEHelper fueHelper;
+	public CellHighlightController cellHighlightController;
 
 	void Awake()
 	{
@@ -67,6 +69,12 @@ public class Hud : MonoBehaviour
 	public Bejeweled.Ui.SelectARecipe GetCrafting()
 	{
 		return GetComponentInChildren<Bejeweled.Ui.SelectARecipe>(true);
+	}
+
+	// The level scene's HUD, in a level.
+	public LevelHud GetLevelHUD()
+	{
+		return FindObjectOfType<LevelHud>();
 	}
 
 	// The constellations tab, once made.

@@ -10,9 +10,15 @@ public class LevelHud : MonoBehaviour
 	public Text ScoreLabel;
 	public Text LimitsLabel;
 	public Text GoalsLabel;
+	public GameObject WorldSpaceCanvas;
 
 	private readonly SortedDictionary<int, string> limits = new SortedDictionary<int, string>();
 	private readonly SortedDictionary<int, string> goals = new SortedDictionary<int, string>();
+
+	public GameObject GetWorldSpaceCanvas()
+	{
+		return WorldSpaceCanvas;
+	}
 
 	void Awake()
 	{

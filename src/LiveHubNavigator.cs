@@ -95,9 +95,7 @@ public class LiveHubNavigator : MonoBehaviour {
     // We should not be relaunching if we are entering the required level.
     private bool ShouldRelaunch() {
         return relaunchWidget != null && relaunchPageIndex != -1
-#if HUD_FUE_HELPER
             && !Hud.Instance.fueHelper.InFUEMode ()
-#endif
             ;
     }
 

@@ -304,9 +304,7 @@ public class OutOfLivesDialog : Dialog
 
 		var facebookManager = SocialFactory.GetSocialNetworkManager(SocialNetwork.Facebook);
 		if (SocialFactory.GetSocialNetworkManager(SocialNetwork.Facebook).IsCompliantForSocialFeatures()
-#if HUD_FUE_HELPER
 			&& SocialFactory.CanAttemptSocialNetworkLogin()
-#endif
 			)
 		{
 			if (facebookManager.IsAuthenticated())

@@ -18,11 +18,7 @@ public class PostLevelScrollToNextLevel : PostLevelTransitionState {
 	{
 		if (stateData.won == true) {
 			Metagame meta = App.LocalPlayer.Metagame as Metagame;
-#if HUD_FUE_HELPER
 			bool inFUE = Hud.Instance.fueHelper.InFUEMode();
-#else
-			bool inFUE = false;
-#endif
 			if (!inFUE) {
 				meta.AutoScrollToNextLevel(stateData.nextNodeIndex, stateData.firstTime, ScrollComplete);
 			}

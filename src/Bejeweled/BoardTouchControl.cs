@@ -15,6 +15,7 @@ namespace Bejeweled
 		public static BoardTouchControl InstanceOrNull { get { return Instance; } }
 
 		private Vector2 PressedAt;
+		private bool ControlDisabled;
 
 		// The boost picked on the boost wheel for the board's touch (hammer mode), or null.
 		public BoostDescription HammerBoost { get; private set; }
@@ -37,6 +38,17 @@ namespace Bejeweled
 			HammerBoost = HammerBoost == boost ? null : boost;
 		}
 
+		// A tutorial step holds the board's touch.
+		public void DisableControl()
+		{
+			ControlDisabled = true;
+		}
+
+		public void EnableControl()
+		{
+			ControlDisabled = false;
+		}
+
 		public void Press(Vector2 position)
 		{
 			PressedAt = position;
@@ -45,7 +57,7 @@ namespace Bejeweled
 		public void Release(Vector2 position)
 		{
 			Vector2 swipe = position - PressedAt;
-			if (swipe.magnitude < BoardProperties.Instance.MoveThreshold) {
+			if (ControlDisabled || swipe.magnitude < BoardProperties.Instance.MoveThreshold) {
 				return;
 			}
 			int x, y;

@@ -24,3 +24,5 @@ namespace Bejeweled.Sessions { }
 // Namespaces the constellations' files import (PostLevelShowConstellation, ConstellationSurpriseChickenButton).
 namespace Bejeweled.Meta.Saga.Constellation { }
 namespace Bejeweled.Content.Proto.UI { }
+// Imported by CellHighlightController.
+namespace Bejeweled.DynamicData { }

@@ -7,6 +7,7 @@ using System.Text;
 using System.Threading;
 using Bejeweled.Content;
 using Bejeweled.Meta.Proto.Constellations;
+using Bejeweled.Ui;
 using Bejeweled.View;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
@@ -62,9 +63,9 @@ namespace Bejeweled.Tests
 			return data;
 		}
 
-		private static void EnterFirstLevel()
+		private static void EnterLevel(int index)
 		{
-			App.SceneNavigator.GoToLevel(App.LocalPlayer.Metagame.DescriptionFromIndex(0));
+			App.SceneNavigator.GoToLevel(App.LocalPlayer.Metagame.DescriptionFromIndex(index));
 			Engine.Run(60);
 		}
 
@@ -73,12 +74,39 @@ namespace Bejeweled.Tests
 		{
 			BoostDescription boost = Boosts.All.Items()[1];
 			((ConstellationsMetagame)App.LocalPlayer.Metagame).UnlockPlayerSelectedBoost(boost);
-			EnterFirstLevel();
+			EnterLevel(0);
 
 			Assert.Equal("Pass", Tap("CraftingTabButton"));
 			Assert.Equal("Pass", Tap("BoostIcon(Clone)"));
 			Assert.Same(boost, BoardTouchControl.Instance.HammerBoost);
 			Assert.True(GameObject.Find("BoostIcon(Clone)").transform.Find("Selected").gameObject.activeSelf);
+		}
+
+		[Fact]
+		public void TheChunksTutorialDueAfterItsLevelIsWonBlocksAndHighlightsItsCellsAndEndsAtItsLastOK()
+		{
+			for (int won = 0; won < 4; won++)
+			{
+				App.GameState.TriggerOnGameplayEnter(App.LocalPlayer.Metagame.DescriptionFromIndex(won));
+				App.GameState.NotifyGameWon();
+				App.GameState.NotifyGameScoringFinalized(true, 1000, 1);
+				App.GameState.TriggerOnGameplayExit();
+			}
+			EnterLevel(4);
+
+			Assert.True(Hud.Instance.fueHelper.InFUEMode());
+			Assert.True(GameObject.Find("Blocker").activeSelf);
+			Assert.True(GameObject.Find("DarkBoardOverlay").activeSelf);
+			CellHighlightBorderHelper[] borders = GameObject.Find("WorldSpaceCanvas").GetComponentsInChildren<CellHighlightBorderHelper>();
+			Assert.Equal(new[] { true, false, false }, new[] { borders[1].Top.activeSelf, borders[1].Left.activeSelf, borders[1].Right.activeSelf });
+			Assert.Equal("Pass", Tap("OkButton"));
+			Engine.Run(5);
+			Assert.Null(GameObject.Find("DarkBoardOverlay"));
+			Assert.True(GameObject.Find("BlockerTransparent").activeSelf);
+			Assert.Equal("Pass", Tap("OkButton"));
+			Engine.Run(5);
+			Assert.False(Hud.Instance.fueHelper.InFUEMode());
+			Assert.True(App.LocalPlayer.Profile.GetInventory().IsUnlocked(DialogSequences.Level_FlameGems));
 		}
 	}
 }

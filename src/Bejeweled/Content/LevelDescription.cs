@@ -35,6 +35,17 @@ namespace Bejeweled.Content
 		public enum UniqueNodeType { None, BoostPicker, NewMechanic }
 		public enum LevelDifficulty { Normal, Hard }
 
+		// The first-time-experience dialog sequences that the level's result begins, back on the map.
+		public List<FUETrigger> FUETriggers = new List<FUETrigger>();
+		public enum FUETriggerType { GameWon }
+
+		[Serializable]
+		public class FUETrigger
+		{
+			public FUETriggerType Trigger;
+			public Bejeweled.Ui.DialogSequence Sequence;
+		}
+
 		public bool IsDailyChallengeLevel
 		{
 			get { return levelType == Bejeweled.Meta.LevelType.DailyChallenge; }

@@ -5,7 +5,7 @@ namespace Bejeweled.FUE
 	/// <summary>
 	/// The first-time experience of one campaign chunk: a trigger is due when the player's highest
 	/// level won is the trigger's level in the chunk and its sequence has not been shown; showing it
-	/// unlocks the sequence in the player's inventory, so it shows once.
+	/// begins the sequence, which unlocks it in the player's inventory, so it shows once.
 	/// </summary>
 	public class FUEController : IFUEController
 	{
@@ -53,7 +53,7 @@ namespace Bejeweled.FUE
 				}
 				if (execute)
 				{
-					inventory.Unlock(trigger.Sequence);
+					trigger.Sequence.Begin("Level");
 				}
 				due = true;
 			}

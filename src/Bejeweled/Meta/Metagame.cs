@@ -35,6 +35,7 @@ namespace Bejeweled.Meta
 			ActiveCampaign = MainCampaign;
 			GameState.OnGameplayEnter += HandleGameplayEnter;
 			GameState.OnScoreFinalized += HandleScoreFinalized;
+			GameState.OnBoardBeginGame += HandleBoardBeginGame;
 			eventManager.RegisterListenerForEvent<Events.MapLoadedComplete>(HandleMapLoadedComplete);
 			LoadCrafts();
 		}
@@ -63,6 +64,12 @@ namespace Bejeweled.Meta
 			PendingPostLevel = null;
 			InfiniteLivesThisGame = Profile.GetTemporals().IsActive(TemporalItems.InfiniteLives);
 			Profile.EnterLevel(level);
+		}
+
+		// The first-time experience due in the chunk of the level in play begins with its board.
+		void HandleBoardBeginGame()
+		{
+			TheDescription.MainCampaign.GetCampaignForLevelIndex(IndexFromDescription(GameState.Level, false)).TriggerFUE();
 		}
 
 		void HandleScoreFinalized(bool win, int score, int stars)

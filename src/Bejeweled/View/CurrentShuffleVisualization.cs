@@ -8,5 +8,11 @@ namespace Bejeweled.View
 	/// </summary>
 	public class CurrentShuffleVisualization : MonoBehaviour
 	{
+		// The jewel drawn at a board cell: its child named "x_y".
+		public GameObject GetVisualizationAt(int x, int y)
+		{
+			Transform jewel = transform.Find(x + "_" + y);
+			return jewel != null ? jewel.gameObject : null;
+		}
 	}
 }

@@ -344,7 +344,6 @@ namespace Bejeweled.Meta.Saga
 
       bool exexcuted = false;
 
-#if FUE_SEQUENCES
       // Handle the hardcoded sequences
       foreach (FUETrigger trigger in FUETriggers)
       {
@@ -397,7 +396,6 @@ namespace Bejeweled.Meta.Saga
           }
         }
       }
-#endif
 
       return exexcuted;
     }
