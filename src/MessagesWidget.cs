@@ -41,9 +41,7 @@ public class MessagesWidget : MonoBehaviour
 	{ 
         button.onClick.AddListener(HandleClick); 
 		DailyTimer.OnTimerComplete += Refresh;
-#if SURPRISE_CHICKEN_DIALOG
 		SurpriseChickenDialog.chickenDialogClosed += Refresh;
-#endif
 		FacebookRequestManager.instance.OnDataLoaded += Refresh;
 		App.LocalPlayer.Profile.GetInventory().OnInventoryItemUnlocked += OnInventoryItemUnlocked;
 		Refresh();
@@ -71,9 +69,7 @@ public class MessagesWidget : MonoBehaviour
     void OnDestroy()
     {
 		DailyTimer.OnTimerComplete -= Refresh;
-#if SURPRISE_CHICKEN_DIALOG
 		SurpriseChickenDialog.chickenDialogClosed -= Refresh;
-#endif
 		FacebookRequestManager.instance.OnDataLoaded -= Refresh;
 		App.LocalPlayer.Profile.GetInventory().OnInventoryItemUnlocked -= OnInventoryItemUnlocked;
         button.onClick.RemoveListener(HandleClick);

@@ -49,12 +49,14 @@ public class SurpriseChickenPrizeDialog : MonoBehaviour
                 descriptorValues["{ITEM_NAME}"] = surpriseLoot.NameSingular();
                 App.Instance.Localizer.UpdateTextWithLocalizedString(descriptionText, "SurpriseChickenPrizeDialogDescriptionTemporal", descriptorValues);
 
+#if FUE_SEQUENCES
                 // The tutorial is kept only if it exists and is not complete, and it is started
                 // when the close button is pressed.
                 if (surpriseLoot.TemporalItem.TutorialSequence != null && !surpriseLoot.TemporalItem.TutorialSequence.IsComplete())
                 {
                     _tutorialForTemporalItem = surpriseLoot.TemporalItem.TutorialSequence;
                 }
+#endif
             }
             else
             {
@@ -138,11 +140,13 @@ public class SurpriseChickenPrizeDialog : MonoBehaviour
 
 	public void OnCloseButtonClicked()
 	{
+#if FUE_SEQUENCES
         if (_tutorialForTemporalItem != null)
         {
             _tutorialForTemporalItem.Begin("Map");
             _tutorialForTemporalItem = null;
         }
+#endif
 
 		// While the egg is still shown the prize is unrevealed, so the close is ignored, though
 		// the tutorial above has already been started.

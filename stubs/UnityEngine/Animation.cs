@@ -2,7 +2,8 @@
 // records the state it was told to play and the parameters it was given; with no animator
 // controller to run, no transition fires, so a state is only entered through Play. A state's length
 // is that of the controller's clip of the same name (a controller and its clips are art, which the
-// host supplies where it has them).
+// host supplies where it has them). A controller given as a JSON asset may name, for a bool
+// parameter, the state that setting it enters (what its transitions end in).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -19,6 +20,15 @@ namespace UnityEngine
         [SerializeField] private AnimationClip[] m_AnimationClips = new AnimationClip[0];
 
         public AnimationClip[] animationClips { get { return m_AnimationClips; } set { m_AnimationClips = value; } }
+
+        [System.Serializable]
+        public class Transition
+        {
+            public string m_Parameter;
+            public string m_State;
+        }
+
+        [SerializeField] internal Transition[] m_Transitions = new Transition[0];
     }
 
     public struct AnimatorStateInfo
@@ -70,6 +80,9 @@ namespace UnityEngine
         public void SetBool(string name, bool value)
         {
             m_Bools[name] = value;
+            if (value && m_Controller != null)
+                foreach (RuntimeAnimatorController.Transition t in m_Controller.m_Transitions)
+                    if (t.m_Parameter == name) m_State = t.m_State;
         }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)

@@ -136,6 +136,8 @@ namespace UnityEngine
 				Object asset;
 				if (script != null && type.IsAssignableFrom(script))
 					asset = ScriptableObject.FromJson(script, new TextAsset(bytes).text, name);
+				else if (type == typeof(RuntimeAnimatorController) && ext == ".json")
+					AssetJson.Overwrite(new TextAsset(bytes).text, asset = new RuntimeAnimatorController());
 				else if (type.IsAssignableFrom(typeof(TextAsset)))
 					asset = new TextAsset(bytes);
 				else

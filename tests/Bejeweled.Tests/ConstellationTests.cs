@@ -142,5 +142,29 @@ namespace Bejeweled.Tests
 			Assert.Equal(2, metagame.IndexFromDescription(deer._TutorialLevel));
 			Assert.True(App.SceneNavigator.IsOnMap);
 		}
+
+		[Fact]
+		public void TheSurpriseChickenOfAFullConstellationFedATreatGivesItsPrizeAndHatchesItsEgg()
+		{
+			StartWithAutomation();
+			Engine.Run(30);
+			IPlayerProfile profile = App.LocalPlayer.Profile;
+			Win(App.LocalPlayer.Metagame.DescriptionFromIndex(0), 3);
+			profile.GetInventory().AddInventory(Recipes.BronzeTreat.Output, 1);
+			Assert.Equal("Pass", Tap("ConstellationsButton"));
+			Assert.Equal("Pass", Tap("SurpriseChickenButton"));
+
+			Assert.Equal("Pass", Tap("FeedButton"));
+			Assert.True(SurpriseChickenDialog.Instance.IsDialogBusy());
+			Assert.Equal("Pass", Tap("Egg"));
+			Engine.Step();
+			Assert.Equal("Pass", Tap("PrizeCloseButton"));
+			Engine.Step();
+
+			Assert.False(SurpriseChickenDialog.Instance.IsDialogBusy());
+			Assert.Null(SurpriseChickenDialog.Instance.GetComponentInChildren<SurpriseChickenPrizeDialog>());
+			Assert.Equal(0, profile.GetInventory().QuantityInInventory(Recipes.BronzeTreat.Output));
+			Assert.InRange(profile.GetTemporals().TimeRemaining(TemporalItems.InfiniteLives).TotalMinutes, 119, 120);
+		}
 	}
 }

@@ -5,7 +5,8 @@ using UnityEngine;
 namespace Bejeweled.Content
 {
 	/// <summary>
-	/// A prize a loot table holds: an item, and the dates (if any) it can be won between.
+	/// A prize a loot table holds: a quantity of an item, or a timed item for its default duration times
+	/// the quantity, and the dates (if any) it can be won between.
 	/// </summary>
 	public class SurpriseLootDescription : ScriptableObject
 	{
@@ -20,7 +21,25 @@ namespace Bejeweled.Content
 		}
 
 		public InventoryItem Item;
+		public int ItemQuantity = 1;
+		public bool UseTemporalItem;
+		public TemporalItem TemporalItem;
 		public Dates DateRange = new Dates();
+
+		public string NameSingular()
+		{
+			return UseTemporalItem ? TemporalItem.Name() : Item.NameSingular();
+		}
+
+		public string NamePlural()
+		{
+			return UseTemporalItem ? TemporalItem.Name() : Item.NamePlural();
+		}
+
+		public Sprite SupplementalSprite
+		{
+			get { return UseTemporalItem ? TemporalItem.GetIcon() : Item.SpriteSupplemental(); }
+		}
 
 		public bool IsAvailableNow()
 		{
