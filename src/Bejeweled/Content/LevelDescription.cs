@@ -8,7 +8,7 @@ namespace Bejeweled.Content
 	/// <summary>
 	/// A level: its scene and type, keyed by its name in the campaigns; its board (Width x Height cells that
 	/// spawn from Palette, with the fixtures, pieces, portals and conveyors placed in them) and the goals and
-	/// limits it is played to.
+	/// limits it is played to; the score each of its stars takes.
 	/// </summary>
 	public class LevelDescription : ScriptableObject
 	{
@@ -19,6 +19,7 @@ namespace Bejeweled.Content
 		public SpawnPalette Palette;
 		public List<GoalDescription> Goals;
 		public List<LimitDescription> Limits;
+		public List<int> StarScores = new List<int>();
 		// The fixtures and pieces that stand in the board's cells from the start (the rest is filled
 		// from the palette); descriptors by name.
 		public List<FixturePlacement> Fixtures;
@@ -63,6 +64,11 @@ namespace Bejeweled.Content
 			public GameObject Prefab() { return null; }
 			public Descriptor[] MatchDescriptors() { return string.IsNullOrEmpty(Color) ? new Descriptor[0] : new[] { Descriptors.FromKey(Color) }; }
 			public Descriptor[] BehaviorDescriptors() { return Array.ConvertAll(Behavior, Descriptors.FromKey); }
+		}
+
+		public int GetStarsEarned(int score)
+		{
+			return StarScores.FindAll(s => score >= s).Count;
 		}
 	}
 }
