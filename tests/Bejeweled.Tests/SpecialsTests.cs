@@ -10,7 +10,7 @@ namespace Bejeweled.Tests
 {
 	public class SpecialsTests
 	{
-		// A board with no match: colour (x + 2y) mod 6.
+		// A board with no match and no move: colour (x + 2y) mod 6.
 		private static readonly string[] Plain = { "RGBYOPRG", "BYOPRGBY", "OPRGBYOP", "RGBYOPRG", "BYOPRGBY", "OPRGBYOP", "RGBYOPRG", "BYOPRGBY" };
 
 		private static ModelBoard Board(string level = null)
@@ -81,6 +81,7 @@ namespace Bejeweled.Tests
 			cube.DetachPiece();
 			cube.AttachPiece(new ModelPiece(null, new[] { Descriptors.dHyperCube, Descriptors.dTakesMatchDamage, Descriptors.dTakesDetonationDamage }));
 			board.QueryXY(6, 5).Piece.BehaviorDescriptors.Add(Descriptors.dFlameGem);
+			Assert.False(board.MoveFinder.NoMovesRemaining(board));
 
 			List<string> cleared = board.QueryMatches(board.QueryXY(4, 3).Piece).ConvertAll(c => c.X + "," + c.Y);
 			cleared.Add("3,3");

@@ -3,13 +3,15 @@ using System.Collections.Generic;
 namespace Bejeweled.Model
 {
 	/// <summary>
-	/// Finds the moves left on a board: every swap of two neighbouring pieces that makes a match. The
+	/// Finds the moves left on a board: every swap of two neighbouring pieces that makes a match or is a
+	/// special swap (a hypercube, or two special gems). The
 	/// board's moves are found again after cells change.
 	/// </summary>
 	public class MoveFinder : IMoveFinder
 	{
 		private readonly ICellCollection Board;
 		private readonly IMatchMaker MatchMaker;
+		private readonly ISwapEvaluator SpecialSwaps = new SwapEvaluator();
 		private List<IPossibleMove> Found;
 
 		public MoveFinder(ICellCollection board, IMatchMaker matchMaker)
@@ -60,7 +62,7 @@ namespace Bejeweled.Model
 			var moves = new List<IPossibleMove>();
 			foreach (ModelCell cell in cellCollection.ActiveCells()) {
 				foreach (ModelCell other in new[] { cell.Right, cell.Down }) {
-					if (cell.Piece != null && other != null && other.Piece != null && Try(cell, other).Count > 0) {
+					if (cell.Piece != null && other != null && other.Piece != null && (Try(cell, other).Count > 0 || SpecialSwaps.Evaluate(cell, other) != null)) {
 						moves.Add(new PossibleMove(cell, other));
 					}
 				}
