@@ -20,6 +20,26 @@ namespace Bejeweled.Content
 		public List<GoalDescription> Goals;
 		public List<LimitDescription> Limits;
 		public List<int> StarScores = new List<int>();
+
+		public int GetStarsEarned(int score)
+		{
+			return StarScores.FindAll(s => score >= s).Count;
+		}
+
+		// Whether entering the level costs a life.
+		public bool RequiresLives = true;
+		// How the map shows the level's node: as a special node, and marked hard.
+		public UniqueNodeType uniqueNodeType;
+		public LevelDifficulty Difficulty;
+
+		public enum UniqueNodeType { None, BoostPicker, NewMechanic }
+		public enum LevelDifficulty { Normal, Hard }
+
+		public bool IsDailyChallengeLevel
+		{
+			get { return levelType == Bejeweled.Meta.LevelType.DailyChallenge; }
+		}
+
 		// The fixtures and pieces that stand in the board's cells from the start (the rest is filled
 		// from the palette); descriptors by name.
 		public List<FixturePlacement> Fixtures;
@@ -64,11 +84,6 @@ namespace Bejeweled.Content
 			public GameObject Prefab() { return null; }
 			public Descriptor[] MatchDescriptors() { return string.IsNullOrEmpty(Color) ? new Descriptor[0] : new[] { Descriptors.FromKey(Color) }; }
 			public Descriptor[] BehaviorDescriptors() { return Array.ConvertAll(Behavior, Descriptors.FromKey); }
-		}
-
-		public int GetStarsEarned(int score)
-		{
-			return StarScores.FindAll(s => score >= s).Count;
 		}
 	}
 }

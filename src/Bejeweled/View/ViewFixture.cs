@@ -1,3 +1,4 @@
+using System;
 using Bejeweled.Model;
 using UnityEngine;
 
@@ -10,11 +11,14 @@ namespace Bejeweled.View
 	public class ViewFixture : MonoBehaviour, ISpawnableFixture, IViewActionTarget
 	{
 		public ModelFixture Model { get; private set; }
-		// The fixture the board makes from this prefab: its descriptors (by name), hit points and orientation.
-		public string[] Behavior = new string[0];
-		public int HitPoints, Orientation;
 
-		public Descriptor[] BehaviorDescriptors() { return System.Array.ConvertAll(Behavior, Descriptors.FromKey); }
+		// What a fixture placed from this prefab starts as: its behaviours (descriptors by name), hit points
+		// and orientation.
+		public string[] Behavior = new string[0];
+		public int HitPoints = 1;
+		public int Orientation;
+
+		public Descriptor[] BehaviorDescriptors() { return Array.ConvertAll(Behavior, Descriptors.FromKey); }
 		public int StartingHitPoints() { return HitPoints; }
 		public int StartingOrientation() { return Orientation; }
 
