@@ -74,7 +74,7 @@ namespace Bejeweled {
 		}
 
 #if HUD_FUE_HELPER
-        // Waits for NetworkConnectionTester and the HUD's FUEHelper (whose Vectrosity lines are not built).
+        // Waits for the HUD's FUEHelper (whose Vectrosity lines are not built).
         public static bool CanAttemptSocialNetworkLogin(bool DoQualityOfServiceTest = false)
         {
             return NetworkConnectionTester.IsConnectedToInternet(false, !Hud.Instance.fueHelper.MainObject.activeSelf);
