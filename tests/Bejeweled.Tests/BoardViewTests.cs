@@ -43,7 +43,8 @@ namespace Bejeweled.Tests
 			client.Dispose();
 		}
 
-		// The first level entered from the map, its board filled and still.
+		// The first level entered as the map enters a level (through the scene navigator), its board
+		// filled and still.
 		private static ViewBoard EnterFirstLevel()
 		{
 			App.SceneNavigator.GoToLevel(App.LocalPlayer.Metagame.DescriptionFromIndex(0));
