@@ -1,11 +1,14 @@
+using System;
 using System.Collections.Generic;
+using Bejeweled.Model;
 using UnityEngine;
 
 namespace Bejeweled.Content
 {
 	/// <summary>
 	/// A level: its scene and type, keyed by its name in the campaigns; its board (Width x Height cells that
-	/// spawn from Palette) and the goals and limits it is played to; the score each of its stars takes.
+	/// spawn from Palette, with the fixtures, pieces, portals and conveyors placed in them) and the goals and
+	/// limits it is played to; the score each of its stars takes.
 	/// </summary>
 	public class LevelDescription : ScriptableObject
 	{
@@ -35,6 +38,52 @@ namespace Bejeweled.Content
 		public bool IsDailyChallengeLevel
 		{
 			get { return levelType == Bejeweled.Meta.LevelType.DailyChallenge; }
+		}
+
+		// The fixtures and pieces that stand in the board's cells from the start (the rest is filled
+		// from the palette); descriptors by name.
+		public List<FixturePlacement> Fixtures;
+		public List<PiecePlacement> Pieces;
+		// The cells that pieces reach through portals: a destination takes its pieces from the cells its
+		// portal leads to, in its direction, instead of its neighbour.
+		public List<PortalPlacement> Portals;
+		// The conveyors: each a loop of places (its cells) that shuffle on one place after each move.
+		public List<ConveyorPlacement> Conveyors;
+
+		[Serializable]
+		public class FixturePlacement : ISpawnableFixture
+		{
+			public int X, Y, HitPoints, Orientation;
+			public string[] Behavior;
+
+			public Descriptor[] BehaviorDescriptors() { return Array.ConvertAll(Behavior, Descriptors.FromKey); }
+			public int StartingHitPoints() { return HitPoints; }
+			public int StartingOrientation() { return Orientation; }
+		}
+
+		[Serializable]
+		public class PortalPlacement : PortalVisualization
+		{
+			public int X, Y;
+		}
+
+		[Serializable]
+		public class ConveyorPlacement
+		{
+			public int Layer;
+			public List<Vector2> Cells;
+		}
+
+		[Serializable]
+		public class PiecePlacement : ISpawnablePiece
+		{
+			public int X, Y;
+			public string Color;
+			public string[] Behavior;
+
+			public GameObject Prefab() { return null; }
+			public Descriptor[] MatchDescriptors() { return string.IsNullOrEmpty(Color) ? new Descriptor[0] : new[] { Descriptors.FromKey(Color) }; }
+			public Descriptor[] BehaviorDescriptors() { return Array.ConvertAll(Behavior, Descriptors.FromKey); }
 		}
 	}
 }
