@@ -86,6 +86,23 @@ namespace Bejeweled.Tests
 			Assert.False(lab.IsBusy());
 			Assert.Equal(1, inventory.QuantityInInventory(Recipes.Hammer.Output));
 		}
+
+		[Fact]
+		public void ACraftGoesOnAfterARestart()
+		{
+			string folder = Engine.PersistentDataPath;
+			ICraftLab lab = App.LocalPlayer.Metagame.CraftingLabs().GetLab(0);
+			lab.BeginCrafting(Recipes.Detonator, true);
+			lab.ReduceTimeRemaining(TimeSpan.FromMinutes(30));
+			Application.Quit();
+			Engine.Run(1);
+
+			GameRun.Start(3, 0, null, folder);
+			ICraftLab resumed = App.LocalPlayer.Metagame.CraftingLabs().GetLab(0);
+			Assert.Same(Recipes.Detonator, resumed.CurrentRecipe());
+			Assert.Equal(lab.TimeStarted(), resumed.TimeStarted());
+			Assert.InRange(resumed.TimeRemaining().TotalMinutes, 29, 30);
+		}
 	
 		[Fact]
 		public void ADeepLinkGivenToThePlugInsRunsItsCommandOnTheSchemesItIsRegisteredFor()
@@ -98,6 +115,27 @@ namespace Bejeweled.Tests
 
 			Assert.Equal(3, inventory.QuantityInInventory(InventoryItems.CraftFactory));
 			Assert.True(App.LocalPlayer.Profile.GetTemporals().IsActive(TemporalItems.InfiniteLives));
+		}
+
+		[Fact]
+		public void DeepLinkParametersReachTheirCommandsEvents()
+		{
+			var plugIns = (Bejeweled.impl.PlugIns)App.Instance.PlugIns;
+			var promos = new System.Collections.Generic.List<Bejeweled.Events.PromoDeepLink>();
+			var notifications = new System.Collections.Generic.List<Bejeweled.Events.LocalNotificationAccepted>();
+			App.Instance.EventManager.RegisterListenerForEvent<Bejeweled.Events.PromoDeepLink>(promos.Add);
+			App.Instance.EventManager.RegisterListenerForEvent<Bejeweled.Events.LocalNotificationAccepted>(notifications.Add);
+
+			plugIns.OpenDeepLink("bejskies://promo?promo=spring");
+			plugIns.OpenDeepLink("bejskies-ext://promo?source=mail");
+			plugIns.OpenDeepLink("bejskies-ext://promo?promo=spring&source=mail");
+			plugIns.OpenDeepLink("bejskies://localNotification?category=1&running=false");
+			plugIns.OpenDeepLink("bejskies://localNotification?category=2");
+
+			Assert.Equal("spring", promos.Single().promo);
+			Assert.Equal("mail", promos.Single().args.Single(a => a.Key == "source").Value);
+			Assert.Equal("1", notifications.Single().category);
+			Assert.True(notifications.Single().coldStart);
 		}
 
 		[Fact]

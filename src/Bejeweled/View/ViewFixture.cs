@@ -1,3 +1,4 @@
+using System;
 using Bejeweled.Model;
 using UnityEngine;
 
@@ -10,6 +11,16 @@ namespace Bejeweled.View
 	public class ViewFixture : MonoBehaviour, ISpawnableFixture, IViewActionTarget
 	{
 		public ModelFixture Model { get; private set; }
+
+		// What a fixture placed from this prefab starts as: its behaviours (descriptors by name), hit points
+		// and orientation.
+		public string[] Behavior = new string[0];
+		public int HitPoints = 1;
+		public int Orientation;
+
+		public Descriptor[] BehaviorDescriptors() { return Array.ConvertAll(Behavior, Descriptors.FromKey); }
+		public int StartingHitPoints() { return HitPoints; }
+		public int StartingOrientation() { return Orientation; }
 
 		public virtual void Start()
 		{
