@@ -86,8 +86,8 @@ namespace Bejeweled
 		}
 
 		// The local player with its saved profile and the metagame over the game state (the
-		// constellations' profile and metagame); the player's
-		// luck moves towards 0 with each win and towards 1000 with each loss.
+		// constellations' profile and metagame); the player's luck moves towards 0 with each win and
+		// towards 1000 with each loss.
 		private void LoadLocalPlayer()
 		{
 			var profile = new Meta.Proto.Constellations.ConstellationsPlayerProfile(Heartbeat);
