@@ -2,7 +2,7 @@
 // asset's fields that hold engine objects. In a JSON asset such a field (or list item) is either a
 // resource path (a reference to another asset, loaded through Resources.Load, so every reference to
 // one path is the same object) or an inline object (an object stored inside the asset: a new
-// ScriptableObject of the field's type, named by its "m_Name" key as in a Unity asset file).
+// ScriptableObject or other asset of the field's type, named by its "m_Name" key as in a Unity asset file).
 // A view (a prefab: Resources.Load<GameObject>) is a GameObject tree: each object has "m_Name", an
 // optional "m_IsActive", "m_Components" (each naming its type in "m_Script", with the values of its
 // serialized fields) and "m_Children". In a view a field may also name an object of the same view:
@@ -122,13 +122,13 @@ namespace UnityEngine.StandIn
 				}
 				JObject json = JObject.Load(reader);
 				if (json["m_Path"] != null && s_View != null) return InView(json, objectType);
-				if (!typeof(ScriptableObject).IsAssignableFrom(objectType) || objectType.IsAbstract)
+				if (typeof(Component).IsAssignableFrom(objectType) || objectType == typeof(GameObject) || objectType.IsAbstract)
 					throw new JsonSerializationException("An inline " + objectType.Name + " cannot be stored in an asset; give its resource path");
-				var so = (ScriptableObject)Activator.CreateInstance(objectType, true);
-				so.name = (string)json["m_Name"] ?? "";
-				serializer.Populate(json.CreateReader(), so);
-				so.Born();
-				return so;
+				var asset = (Object)Activator.CreateInstance(objectType, true);
+				asset.name = (string)json["m_Name"] ?? "";
+				serializer.Populate(json.CreateReader(), asset);
+				if (asset is ScriptableObject) ((ScriptableObject)asset).Born();
+				return asset;
 			}
 		}
 	}

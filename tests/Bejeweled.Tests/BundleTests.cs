@@ -47,6 +47,19 @@ namespace Bejeweled.Tests
 			Assert.Null(Load("charm_large_frame"));
 		}
 
+		// A download that fails shows the asset error dialog; once it is closed the game goes on to the map.
+		[Fact]
+		public void AFailedDownloadShowsTheErrorDialogAndItsCloseGoesOnToTheMap()
+		{
+			GameRun.Start(cdnUrl: "http://127.0.0.1:" + FreePort());
+			RunUntil(() => GameObject.Find("CloseButton") != null);
+			Assert.NotEqual("SagaPassiveMapSmart1", SceneManager.GetActiveScene().name);
+
+			GameObject.Find("CloseButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+			RunUntil(() => SceneManager.GetActiveScene().name == "SagaPassiveMapSmart1");
+			Assert.Null(GameObject.Find("CloseButton"));
+		}
+
 		// Loads the concept as the game does, running frames until it comes.
 		private static UnityEngine.Object Load(string conceptID)
 		{
