@@ -6,6 +6,13 @@ namespace Bejeweled.Model
 	/// </summary>
 	public class ShuffleNode
 	{
+		// The way a conveyor runs.
+		public enum Direction
+		{
+			Forward,
+			Reverse,
+		}
+
 		public ShuffleNode(ModelCell attachedCell, int x, int y)
 		{
 			AttachedCell = attachedCell;

@@ -8,7 +8,8 @@ namespace Bejeweled.View
 	/// <summary>
 	/// Makes the view actions that show the model's transitions on the board's view, and the random
 	/// pieces of the initial fill (from the board's spawner). Fences and falls are their own kinds; so
-	/// are the fill, spawn, swap, scramble, special swap and piece update actions on a board with a view,
+	/// are the fill, spawn, swap, scramble, conveyor shuffle, special swap and piece update actions on a
+	/// board with a view,
 	/// and pieces combined or detonated are deleted as a group. Every other
 	/// action (and every one with no view: a model driven alone) is a GenericAction.
 	/// </summary>
@@ -46,7 +47,7 @@ namespace Bejeweled.View
 		public IDamageAction CreateCombineGroupAction(IBoardEvent fence, IEnumerable<ModelCell> modelCells, IEnumerable<ModelPiece> pieces, ModelCell toCellHandle) { return Board != null ? new DeleteGroupAction(Board, fence, modelCells, pieces) : (IDamageAction)Generic(fence); }
 		public IViewAction CreateLightRocketAction(IBoardEvent fence, ModelFixture rocketModelFixture, ModelCell explosionModelCell, List<ModelPiece> verticalModelPieces, List<ModelPiece> explosionModelPieces, List<ModelFixture> explosionFixtures) { return Generic(fence); }
 		public IViewAction CreateFireCannonAction(IBoardEvent fence, ModelCell cannonModelCell, ModelFixture cannonModelFixture, ModelPiece pieceToFire, CannonRecord[] cannonRecords, GameObject projectileEffect) { return Generic(fence); }
-		public IViewAction CreateShuffleAction(IBoardEvent fence, IEnumerable<ShuffleNodeCollection> shuffleCollections) { return Generic(fence); }
+		public IViewAction CreateShuffleAction(IBoardEvent fence, IEnumerable<ShuffleNodeCollection> shuffleCollections) { return Board != null ? new ShuffleAction(Board, fence, shuffleCollections) : (IViewAction)Generic(fence); }
 		public IViewAction CreateReverseShuffleDirectionAction(IBoardEvent fence, ShuffleNodeCollection shuffleGroup) { return Generic(fence); }
 		public IViewAction CreateAnchorGroupAction(IBoardEvent fence, AnchorGroupParameters parameters) { return Generic(fence); }
 		public IDamageAction CreateSwapDetonationAction(IBoardEvent fence, IAutoSwapMatch swapAutoMatch, List<ModelPiece> destroyedPieces, List<ModelPiece> inDesctructiblePieces, List<ModelPiece> childDetonationsModel = null) { return Board != null ? new SwapDetonationAction(Board, fence, swapAutoMatch, destroyedPieces, inDesctructiblePieces, childDetonationsModel) : (IDamageAction)Generic(fence); }

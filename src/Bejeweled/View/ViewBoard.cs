@@ -25,6 +25,7 @@ namespace Bejeweled.View
 		private readonly Dictionary<object, IViewActionTarget> Targets = new Dictionary<object, IViewActionTarget>();
 		private readonly List<ViewAction> Actions = new List<ViewAction>();
 		private readonly List<ViewAction> NewActions = new List<ViewAction>();
+		private readonly Dictionary<ShuffleNodeCollection, ShuffleGroup> ShuffleGroups = new Dictionary<ShuffleNodeCollection, ShuffleGroup>();
 		private ViewBlingActionFactory Bling;
 		private bool GameOverShown;
 
@@ -59,6 +60,15 @@ namespace Bejeweled.View
 					CreateCell(cell.Up);
 				}
 			}
+			foreach (int layer in Model.GetAllShuffleMovementLayers()) {
+				foreach (ShuffleNodeCollection conveyor in Model.GetShuffleGroups(layer)) {
+					ShuffleGroup group = new GameObject("Conveyor_" + layer).AddComponent<ShuffleGroup>();
+					group.transform.SetParent(transform, false);
+					group.Nodes = conveyor;
+					group.Visualization = BoardProperties.Instance.CurrentVisualization;
+					ShuffleGroups[conveyor] = group;
+				}
+			}
 			App.GameState.TriggerOnGameplayConnect(this, null);
 			App.GameState.TriggerOnScoreUpdated(0);
 			Game.Goals.ForEach(App.GameState.TriggerOnGameplayGoalUpdated);
@@ -69,7 +79,7 @@ namespace Bejeweled.View
 
 		private void CreateCell(ModelCell cell)
 		{
-			var view = new GameObject("Cell_" + cell.X + "_" + cell.Y).AddComponent<ViewCell>();
+			var view = new GameObject().AddComponent<ViewCell>();
 			view.transform.SetParent(transform, false);
 			view.Bind(cell);
 			Targets[cell] = view;
@@ -193,6 +203,11 @@ namespace Bejeweled.View
 		public IEnumerable<ViewPiece> FromHandles(List<ModelPiece> pieces)
 		{
 			return pieces.ConvertAll(FromHandle);
+		}
+
+		public ShuffleGroup ShuffleGroupFromHandle(ShuffleNodeCollection conveyor)
+		{
+			return ShuffleGroups[conveyor];
 		}
 
 		public IEnumerable<ModelCell> GetHandles(IEnumerable<ViewCell> cells)

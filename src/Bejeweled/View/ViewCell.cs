@@ -6,7 +6,8 @@ namespace Bejeweled.View
 {
 	/// <summary>
 	/// The view of one board cell, named after its coordinates ("Cell_x_y", row 0 at the top, the
-	/// spawners' row at -1), placed CellSize apart under the board, and the view of the piece it holds.
+	/// spawners' row at -1), placed CellSize apart from the board's place, and the view of the piece it
+	/// holds.
 	/// Actions take their turns on it for its model cell.
 	/// </summary>
 	public class ViewCell : MonoBehaviour, IWaypoint
@@ -25,14 +26,25 @@ namespace Bejeweled.View
 			Cell = cell;
 			float x, y;
 			XYToTransition(cell.X, cell.Y, out x, out y);
-			transform.localPosition = new Vector3(x, y, 0);
+			transform.position = new Vector3(x, y, 0);
+			UpdateName();
 		}
 
-		// A cell's place under the board, and back from a place in the world.
+		// Named after where the model's cell is now (a conveyor moves it), with its piece.
+		public void UpdateName()
+		{
+			name = "Cell_" + Cell.X + "_" + Cell.Y;
+			if (Piece != null) {
+				Piece.UpdateName();
+			}
+		}
+
+		// A cell's place in the world, and back.
 		public static void XYToTransition(int x, int y, out float tx, out float ty)
 		{
-			tx = x * CellSize;
-			ty = -y * CellSize;
+			Vector3 board = ViewBoard.Instance.transform.position;
+			tx = board.x + x * CellSize;
+			ty = board.y - y * CellSize;
 		}
 
 		public static void TransitionToXY(Vector3 position, out int x, out int y)
