@@ -8,8 +8,9 @@ namespace Bejeweled.View
 	/// <summary>
 	/// Makes the view actions that show the model's transitions on the board's view, and the random
 	/// pieces of the initial fill (from the board's spawner). Fences and falls are their own kinds; so
-	/// are the fill, spawn, swap, scramble, conveyor shuffle, special swap and piece update actions on a
-	/// board with a view,
+	/// are the fill, spawn, swap, scramble, conveyor shuffle, special swap, piece update, fixture fill
+	/// and fixture damage actions on a board with a view (a rocket lit leaves its cell as a fixture
+	/// destroyed),
 	/// and pieces combined or detonated are deleted as a group. Every other
 	/// action (and every one with no view: a model driven alone) is a GenericAction.
 	/// </summary>
@@ -38,14 +39,14 @@ namespace Bejeweled.View
 		public IViewAction CreateFillPieceAction(IBoardEvent fence, ISpawnablePiece spawn, ModelPiece piece, ModelCell at) { return Board != null ? new FillPieceAction(Board, fence, spawn, piece, at) : (IViewAction)Generic(fence); }
 		public ISpawnAction CreateSpawnPieceAction(IBoardEvent fence, ISpawnablePiece spawn, ModelPiece piece, ModelCell at, int SpawnStack) { return Board != null ? new SpawnPieceAction(Board, fence, spawn, piece, at, SpawnStack) : (ISpawnAction)Generic(fence); }
 		public IDamageAction CreateDeleteGroupAction(IBoardEvent fence, IEnumerable<ModelCell> modelCells, IEnumerable<ModelPiece> pieces, int cascadeNumber, IEffectPrefab effectPrefab) { return Board != null ? new DeleteGroupAction(Board, fence, modelCells, pieces) : (IDamageAction)Generic(fence); }
-		public IViewAction CreateDamageFixturesAction(IBoardEvent fence, IEnumerable<ModelFixture> damagedFixtures, IEnumerable<ModelFixture> destroyedFixtures) { return Generic(fence); }
+		public IViewAction CreateDamageFixturesAction(IBoardEvent fence, IEnumerable<ModelFixture> damagedFixtures, IEnumerable<ModelFixture> destroyedFixtures) { return Board != null ? new DamageFixturesAction(Board, fence, damagedFixtures, destroyedFixtures) : (IViewAction)Generic(fence); }
 		public IViewAction CreateSwapAction(IBoardEvent fence, ModelCell swapeeA, ModelCell swapeeB, ModelPiece pieceA, ModelPiece pieceB, bool invisibleSwap, GameObject pieceAEffect = null, GameObject pieceBEffect = null) { return Board != null ? new SwapAction(Board, fence, swapeeA, swapeeB, pieceA, pieceB, invisibleSwap, pieceAEffect, pieceBEffect) : (IViewAction)Generic(fence); }
 		public IViewAction CreateUpdatePieceDescriptorsAction(IBoardEvent fence, ModelPiece piece, IEnumerable<Descriptor> newMatchDescriptors, IEnumerable<Descriptor> newDescriptors, IEffectPrefab effectPrefab, bool releaseCellEarly = true) { return Board != null ? new UpdatePieceAction(Board, fence, piece) : (IViewAction)Generic(fence); }
 		public IViewAction CreateUpdateFixtureDescriptorsAction(IBoardEvent fence, ModelFixture fixture, DescriptorSet newDescriptors, IEffectPrefab effectPrefab) { return Generic(fence); }
 		public IDamageAction CreateGemDetonationAction(IBoardEvent fence, ModelCell center, ModelPiece detonator, List<ModelCell> modelCells, List<ModelPiece> spokes, IEffectPrefab effectPrefab, IEffectPrefab causeEffectPrefab, Descriptor initiatorColor, int sequenceNumber, List<ModelPiece> childDetonations = null) { return Board != null ? new DeleteGroupAction(Board, fence, modelCells, spokes) : (IDamageAction)Generic(fence); }
 		public IViewAction CreateScrambleAction(IBoardEvent fence, IEnumerable<ModelCell> modelCells, bool playerInvoked, IEffectPrefab effectPrefab, ModelCell centerCell) { return Board != null ? new ScrambleAction(Board, fence, modelCells) : (IViewAction)Generic(fence); }
 		public IDamageAction CreateCombineGroupAction(IBoardEvent fence, IEnumerable<ModelCell> modelCells, IEnumerable<ModelPiece> pieces, ModelCell toCellHandle) { return Board != null ? new DeleteGroupAction(Board, fence, modelCells, pieces) : (IDamageAction)Generic(fence); }
-		public IViewAction CreateLightRocketAction(IBoardEvent fence, ModelFixture rocketModelFixture, ModelCell explosionModelCell, List<ModelPiece> verticalModelPieces, List<ModelPiece> explosionModelPieces, List<ModelFixture> explosionFixtures) { return Generic(fence); }
+		public IViewAction CreateLightRocketAction(IBoardEvent fence, ModelFixture rocketModelFixture, ModelCell explosionModelCell, List<ModelPiece> verticalModelPieces, List<ModelPiece> explosionModelPieces, List<ModelFixture> explosionFixtures) { return Board != null ? new DamageFixturesAction(Board, fence, new ModelFixture[0], new[] { rocketModelFixture }) : (IViewAction)Generic(fence); }
 		public IViewAction CreateFireCannonAction(IBoardEvent fence, ModelCell cannonModelCell, ModelFixture cannonModelFixture, ModelPiece pieceToFire, CannonRecord[] cannonRecords, GameObject projectileEffect) { return Generic(fence); }
 		public IViewAction CreateShuffleAction(IBoardEvent fence, IEnumerable<ShuffleNodeCollection> shuffleCollections) { return Board != null ? new ShuffleAction(Board, fence, shuffleCollections) : (IViewAction)Generic(fence); }
 		public IViewAction CreateReverseShuffleDirectionAction(IBoardEvent fence, ShuffleNodeCollection shuffleGroup) { return Generic(fence); }
@@ -54,7 +55,7 @@ namespace Bejeweled.View
 		public IViewAction CreateCellsAction(IBoardEvent fence, IEnumerable<CellAndPosition> cells, ModelCell parentModel) { return Generic(fence); }
 		public IViewAction DestroyCellsAction(IBoardEvent fence, IEnumerable<CellAndPieceAndFixture> cells, ModelCell parentModel) { return Generic(fence); }
 		public IViewAction SetAccordionState(IBoardEvent fence, ModelFixture accordion, bool stateExpanded) { return Generic(fence); }
-		public IViewAction FillFixtureAction(IBoardEvent fence, ISpawnableFixture spawn, ModelFixture fixture, ModelCell at) { return Generic(fence); }
+		public IViewAction FillFixtureAction(IBoardEvent fence, ISpawnableFixture spawn, ModelFixture fixture, ModelCell at) { return Board != null ? new FillFixtureAction(Board, fence, spawn, fixture, at) : (IViewAction)Generic(fence); }
 		public IViewAction GetBoardAction(IBoardEvent fence, IEnumerable<IViewActionTarget> targets, GetBoardStartDelegate onStartAction) { return Generic(fence); }
 		public IViewAction SwapCellsAction(IBoardEvent fence, Dictionary<ModelCell, ModelCell> targets) { return Generic(fence); }
 		public IViewAction CreateSnakeAnchorAction(IBoardEvent fence, SnakeNodeCollection snake) { return Generic(fence); }

@@ -161,14 +161,14 @@ namespace Bejeweled.View
 			return FromHandle(Model.QueryXY(x, y));
 		}
 
-		public void Bind(ModelPiece piece, ViewPiece view)
+		public void Bind(object handle, IViewActionTarget view)
 		{
-			Targets[piece] = view;
+			Targets[handle] = view;
 		}
 
-		public void Unbind(ModelPiece piece)
+		public void Unbind(object handle)
 		{
-			Targets.Remove(piece);
+			Targets.Remove(handle);
 		}
 
 		public bool IsBound(ModelPiece piece)
