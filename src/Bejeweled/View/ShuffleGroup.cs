@@ -1,10 +1,30 @@
+using Bejeweled.Model;
 using UnityEngine;
 
 namespace Bejeweled.View
 {
-	// A shuffle group of the board (a conveyor's loop) and the visualization that draws its jewels.
+	/// <summary>
+	/// The view of one conveyor: its shuffle moves its cells' views along the path as its visualization
+	/// shows it; after it the cells are named after their new places.
+	/// </summary>
 	public class ShuffleGroup : MonoBehaviour
 	{
-		public CurrentShuffleVisualization Visualization;
+		public ShuffleNodeCollection Nodes;
+		public IShuffleVisualization Visualization;
+
+		public void BeginShuffle()
+		{
+			Visualization.BeginMovement(this);
+		}
+
+		public void EndShuffle()
+		{
+			Visualization.EndMovement(this);
+			foreach (ShuffleNode node in Nodes.Nodes) {
+				if (node.AttachedCell != null) {
+					ViewBoard.Instance.FromHandle(node.AttachedCell).UpdateName();
+				}
+			}
+		}
 	}
 }
