@@ -97,6 +97,28 @@ namespace Bejeweled.Tests
 		}
 
 		[Fact]
+		public void BackOnTheMapWithNewStarsTheConstellationsTabOpensAndItsButtonClosesIt()
+		{
+			StartWithAutomation();
+			App.SceneNavigator.GoToLevel(App.LocalPlayer.Metagame.DescriptionFromIndex(0));
+			Engine.Run(30);
+			App.GameState.NotifyGameScoringFinalized(true, 1000, 2);
+			App.SceneNavigator.GoToMap();
+			Engine.Run(120);
+			ConstellationsHUD constellations = Hud.Instance.GetConstellations();
+			Assert.True(constellations.IsSlidingOrOpen());
+			Assert.False(Hud.Instance.InputBlocker.activeSelf);
+			Assert.True(App.LocalPlayer.Metagame.ArePostLevelSequencesActive());
+
+			Assert.Equal("Pass", Tap("ConstellationsButton"));
+			Engine.Run(2);
+
+			Assert.False(constellations.IsSlidingOrOpen());
+			Assert.False(App.LocalPlayer.Metagame.ArePostLevelSequencesActive());
+			Assert.Equal("2", constellations.StarCount.text);
+		}
+
+		[Fact]
 		public void ABoostPickedOnTheConstellationsTabOfThePickABoostSceneIsUnlockedAndItsTutorialComesNext()
 		{
 			StartWithAutomation();
@@ -119,7 +141,30 @@ namespace Bejeweled.Tests
 			Assert.Equal("Tutorial_RainDeer", metagame.DescriptionFromIndex(2).name);
 			Assert.Equal(2, metagame.IndexFromDescription(deer._TutorialLevel));
 			Assert.True(App.SceneNavigator.IsOnMap);
-			Assert.False(Hud.Instance.GetConstellations().gameObject.activeSelf);
+		}
+
+		[Fact]
+		public void TheSurpriseChickenOfAFullConstellationFedATreatGivesItsPrizeAndHatchesItsEgg()
+		{
+			StartWithAutomation();
+			Engine.Run(30);
+			IPlayerProfile profile = App.LocalPlayer.Profile;
+			Win(App.LocalPlayer.Metagame.DescriptionFromIndex(0), 3);
+			profile.GetInventory().AddInventory(Recipes.BronzeTreat.Output, 1);
+			Assert.Equal("Pass", Tap("ConstellationsButton"));
+			Assert.Equal("Pass", Tap("SurpriseChickenButton"));
+
+			Assert.Equal("Pass", Tap("FeedButton"));
+			Assert.True(SurpriseChickenDialog.Instance.IsDialogBusy());
+			Assert.Equal("Pass", Tap("Egg"));
+			Engine.Step();
+			Assert.Equal("Pass", Tap("PrizeCloseButton"));
+			Engine.Step();
+
+			Assert.False(SurpriseChickenDialog.Instance.IsDialogBusy());
+			Assert.Null(SurpriseChickenDialog.Instance.GetComponentInChildren<SurpriseChickenPrizeDialog>());
+			Assert.Equal(0, profile.GetInventory().QuantityInInventory(Recipes.BronzeTreat.Output));
+			Assert.InRange(profile.GetTemporals().TimeRemaining(TemporalItems.InfiniteLives).TotalMinutes, 119, 120);
 		}
 	}
 }
