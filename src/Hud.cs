@@ -65,6 +65,12 @@ public class Hud : MonoBehaviour
 		SceneFader.FadeOut(() => BlockUI(false));
 	}
 
+	// A cinematic parts the cover of the scene change that brought it as soon as it shows.
+	public void DoCinematicLoadingOutro()
+	{
+		SceneFader.FadeOut(() => BlockUI(false));
+	}
+
 	// The crafting tab.
 	public Bejeweled.Ui.SelectARecipe GetCrafting()
 	{

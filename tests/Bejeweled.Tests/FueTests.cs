@@ -45,7 +45,12 @@ namespace Bejeweled.Tests
 		// A tap on the object of that name; the reply's text.
 		private string Tap(string name)
 		{
-			byte[] body = Encoding.UTF8.GetBytes("{\"TapMoving\":{\"Type\":\"TapMoving\",\"Name\":\"" + name + "\"}}");
+			return Request("{\"TapMoving\":{\"Type\":\"TapMoving\",\"Name\":\"" + name + "\"}}");
+		}
+
+		private string Request(string json)
+		{
+			byte[] body = Encoding.UTF8.GetBytes(json);
 			client.GetStream().Write(BitConverter.GetBytes(body.Length).Concat(body).ToArray(), 0, body.Length + 4);
 			return (string)JObject.Parse(Encoding.UTF8.GetString(Read(BitConverter.ToInt32(Read(4), 0))))["ResponseMessage"]["TextResponseMessage"];
 		}
@@ -107,6 +112,18 @@ namespace Bejeweled.Tests
 			Engine.Run(5);
 			Assert.False(Hud.Instance.fueHelper.InFUEMode());
 			Assert.True(App.LocalPlayer.Profile.GetInventory().IsUnlocked(DialogSequences.Level_FlameGems));
+		}
+
+		[Fact]
+		public void AnIntroPageGoesOnToTheNextOnATap()
+		{
+			App.SceneNavigator.GoToCinematic(Cinematic.IntroPage1);
+			Engine.Run(60);
+
+			Assert.Equal("Pass", Request("{\"Tap\":{\"Type\":\"Tap\",\"Name\":\"IntroPage1\",\"X\":540,\"Y\":960,\"RenderInfo\":\"Overlay\"}}"));
+			Engine.Run(60);
+			Assert.Null(GameObject.Find("IntroPage1"));
+			Assert.NotNull(GameObject.Find("IntroPage2"));
 		}
 	}
 }

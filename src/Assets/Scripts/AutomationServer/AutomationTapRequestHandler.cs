@@ -64,11 +64,7 @@ namespace Assets.Scripts.AutomationServer
 										{
 											if(gameObj.activeInHierarchy){
 												
-#if CINEMATICS
 											  if (gameObj.GetComponent<Button>() != null || gameObj.GetComponent<UIButton>() != null || gameObj.GetComponent<Toggle>() != null || gameObj.GetComponent<UIToggle>() != null || gameObj.GetComponent<IntroPage1Controller>() != null || gameObj.GetComponent<IntroPage2Controller>() != null)
-#else
-											  if (gameObj.GetComponent<Button>() != null || gameObj.GetComponent<UIButton>() != null || gameObj.GetComponent<Toggle>() != null || gameObj.GetComponent<UIToggle>() != null)
-#endif
 											  {
 											  	//Calculate position screen point again using calculation to account for difference in screen dimensions.
         								  		Vector2? point2 = AutomationGameObjectUtils.GetPoint(request.RenderInfo, request.X, request.Y, request.Z);
@@ -130,12 +126,10 @@ namespace Assets.Scripts.AutomationServer
 				UnityEngine.Debug.Log("Tap on parent GameObject: " + parentGameObject.name + " Child Object: " + gameObj.name);
 				
 			}
-#if CINEMATICS
 			else if (gameObj.GetComponent<IntroPage1Controller>() != null || gameObj.GetComponent<IntroPage2Controller>() != null)
             {
             	Bejeweled.App.Instance.EventManager.SendEvent<Bejeweled.Events.FakeCinematicTouchEvent>(new Bejeweled.Events.FakeCinematicTouchEvent());
             }
-#endif
 			else{
 				ExecuteEvents.Execute(gameObj, pointerEvent, ExecuteEvents.pointerClickHandler);
 				UnityEngine.Debug.Log("Tap on GameObject: " + gameObj.name );

@@ -1,0 +1,6 @@
+namespace Bejeweled.Events
+{
+	public class CinematicLoaded
+	{
+	}
+}
