@@ -125,5 +125,21 @@ namespace Bejeweled.Tests
 			Assert.Null(GameObject.Find("IntroPage1"));
 			Assert.NotNull(GameObject.Find("IntroPage2"));
 		}
+
+		[Fact]
+		public void AMoveScrollsTheLevelsBackgroundOn()
+		{
+			EnterLevel(0);
+			ViewBoard board = ViewBoard.Instance;
+			for (int frames = 0; frames < 3000 && !board.IsStill; frames++) Engine.Step();
+			Transform near = LevelBackgroundController.Instance.transform.Find("Near");
+			float start = near.localPosition.x;
+			Bejeweled.Model.IPossibleMove move = board.Model.MoveFinder.GetAllPossibleMoves(board.Model)[0];
+			Transform b = board.FromHandle(move.B()).Piece.transform;
+			Assert.Equal("Pass", Request("{\"Slide\":{\"Type\":\"Slide\",\"Name\":\"" + board.FromHandle(move.A()).Piece.name + "\",\"EndX\":" + b.position.x + ",\"EndY\":" + b.position.y + "}}"));
+			Engine.Run(60);
+
+			Assert.Equal(start - 600f / 20, near.localPosition.x, 3);
+		}
 	}
 }

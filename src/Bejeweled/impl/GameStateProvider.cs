@@ -109,6 +109,10 @@ namespace Bejeweled.impl
 		{
 			limits[newState.Index] = newState;
 			OnGameplayLimitUpdated?.Invoke(newState);
+			if (newState.IsMovesLimit)
+			{
+				App.Instance.EventManager.SendEvent(new Events.MovesRemainingChanged { MaxMoves = newState.Target, MovesRemaining = newState.Remaining });
+			}
 		}
 
 		public void NotifyBoardBeginGame() { OnBoardBeginGame?.Invoke(); }

@@ -1,0 +1,8 @@
+namespace Bejeweled.Events
+{
+	public class MovesRemainingChanged
+	{
+		public int MaxMoves;
+		public int MovesRemaining;
+	}
+}
