@@ -33,11 +33,9 @@ public class MapHUD : MonoBehaviour
 	[SerializeField]
 	private GameObject FooterArt;
 
-#if MAP_HUD_WIDGETS
 	// Facebook friends bouquet widget
 	[SerializeField]
 	private FriendsBouquetWidget friendsBouquetWidget;
-#endif
 
 	// Message button widget 
 	[SerializeField]
@@ -94,7 +92,6 @@ public class MapHUD : MonoBehaviour
 		}
 	}
 
-#if MAP_HUD_WIDGETS
 	public FriendsBouquetWidget FriendsBouquet
 	{
 		get
@@ -103,6 +100,7 @@ public class MapHUD : MonoBehaviour
 		}
 	}
 
+#if MAP_HUD_WIDGETS
 	public CharmsHubWidget CharmsHubWidget
 	{
 		get
@@ -138,9 +136,7 @@ public class MapHUD : MonoBehaviour
 		StoreButtonStartingPos = (StoreButton) ? StoreButton.transform.localPosition : Vector3.zero;
 		TimedOfferButtonStartingPos = (TimedOfferButton) ? TimedOfferButton.transform.localPosition : Vector3.zero;
 
-#if MAP_HUD_WIDGETS
 		FacebookWidgetStartingPos = (friendsBouquetWidget) ? friendsBouquetWidget.transform.localPosition : Vector3.zero;
-#endif
 		CrossPromoButtonStartingPos = (CrossPromoButtonAnchor) ? CrossPromoButtonAnchor.transform.localPosition : Vector3.zero;
 		MessagesWidgetStartingPos = (messagesWidget) ? messagesWidget.transform.localPosition : Vector3.zero;
 		TreasureChestAnchorStartingPos = (charmsAnchor) ? charmsAnchor.transform.localPosition : Vector3.zero;
@@ -267,9 +263,7 @@ public class MapHUD : MonoBehaviour
 		Vector3 leftTargetOffset = new Vector3(hideLeftOffset, 0);
 		Vector3 rightTargetOffset = new Vector3(hideRightOffset, 0);
 		
-#if MAP_HUD_WIDGETS
 		MoveHelper(friendsBouquetWidget.gameObject, (show) ? FacebookWidgetStartingPos : (FacebookWidgetStartingPos + rightTargetOffset));
-#endif
 		MoveHelper(CrossPromoButtonAnchor, (show) ? CrossPromoButtonStartingPos : (CrossPromoButtonStartingPos + rightTargetOffset));
 		MoveHelper(messagesWidget.gameObject, (show) ? MessagesWidgetStartingPos : (MessagesWidgetStartingPos + rightTargetOffset));
 		MoveHelper(charmsAnchor.gameObject, (show) ? TreasureChestAnchorStartingPos : (TreasureChestAnchorStartingPos + leftTargetOffset));

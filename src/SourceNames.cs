@@ -5,4 +5,5 @@ public static class SourceNames
 {
 	public const string Map = "Map";
 	public const string Constellations = "Constellations";
+	public const string FriendsBouquet = "FriendsBouquet";
 }

@@ -74,6 +74,18 @@ namespace Bejeweled.Tests
 			Engine.Run(60);
 		}
 
+		// The campaign's first levels won, as the game reports a level's result.
+		private static void WinLevels(int count)
+		{
+			for (int won = 0; won < count; won++)
+			{
+				App.GameState.TriggerOnGameplayEnter(App.LocalPlayer.Metagame.DescriptionFromIndex(won));
+				App.GameState.NotifyGameWon();
+				App.GameState.NotifyGameScoringFinalized(true, 1000, 1);
+				App.GameState.TriggerOnGameplayExit();
+			}
+		}
+
 		[Fact]
 		public void ABoostPickedOnTheWheelGoesIntoTheLevelsBoard()
 		{
@@ -90,13 +102,7 @@ namespace Bejeweled.Tests
 		[Fact]
 		public void TheChunksTutorialDueAfterItsLevelIsWonBlocksAndHighlightsItsCellsAndEndsAtItsLastOK()
 		{
-			for (int won = 0; won < 4; won++)
-			{
-				App.GameState.TriggerOnGameplayEnter(App.LocalPlayer.Metagame.DescriptionFromIndex(won));
-				App.GameState.NotifyGameWon();
-				App.GameState.NotifyGameScoringFinalized(true, 1000, 1);
-				App.GameState.TriggerOnGameplayExit();
-			}
+			WinLevels(4);
 			EnterLevel(4);
 
 			Assert.True(Hud.Instance.fueHelper.InFUEMode());
@@ -140,6 +146,22 @@ namespace Bejeweled.Tests
 			Engine.Run(60);
 
 			Assert.Equal(start - 600f / 20, near.localPosition.x, 3);
+		}
+
+		[Fact]
+		public void WithNobodyLoggedInTheMapShowsTheBouquetsLoginAndThePlayersOwnPicture()
+		{
+			WinLevels(2);
+			SocialFactory.socialFeaturesEnabled = true;
+			App.SceneNavigator.GoToMap();
+			Engine.Run(60);
+
+			Assert.NotNull(GameObject.Find("SagaMapNode_002").transform.Find("Friend_DEFAULT"));
+			Assert.Null(GameObject.Find("FriendTop"));
+			Assert.Equal("Pass", Tap("LoginButton"));
+			Engine.Run(5);
+			Assert.True(GameObject.Find("LoginButton").activeSelf);
+			Assert.Null(GameObject.Find("FriendTop"));
 		}
 	}
 }

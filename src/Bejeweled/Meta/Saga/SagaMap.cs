@@ -158,7 +158,6 @@ namespace Bejeweled.Meta.Saga
 
       MapScrollRect = GetComponent<ScrollRect>();
 
-#if FRIENDS_ON_MAP
       // Update the friend node images once Facebook data is valid
       ISocial facebook = SocialFactory.GetSocialNetworkManager(SocialNetwork.Facebook);
       facebook.OnSocialNetworkLoginChanged += HandleOnSocialNetworkLoginChanged;
@@ -167,7 +166,6 @@ namespace Bejeweled.Meta.Saga
       instance.loaded += HandleFriendProgressLoaded;
 
       StartCoroutine(RefreshPicturesCoroutine());
-#endif
 
       Instance = this;
 
@@ -213,11 +211,9 @@ namespace Bejeweled.Meta.Saga
 
     private void OnDestroy()
     {
-#if FRIENDS_ON_MAP
       ISocial facebook = SocialFactory.GetSocialNetworkManager(SocialNetwork.Facebook);
       facebook.OnSocialNetworkLoginChanged -= HandleOnSocialNetworkLoginChanged;
       FriendProgressManager.instance.loaded -= HandleFriendProgressLoaded;
-#endif
 
       if (OnMapDestroyed != null)
       {
@@ -561,7 +557,6 @@ namespace Bejeweled.Meta.Saga
       }
     }
 
-#if FRIENDS_ON_MAP
     private IEnumerator RefreshPicturesCoroutine()
     {
       yield return null;
@@ -657,7 +652,6 @@ namespace Bejeweled.Meta.Saga
     {
       StartCoroutine(RefreshPicturesCoroutine());
     }
-#endif
 
     // checks if the node for the given level is within the camera view (along the X axis)
     public bool IsNodeOnScreen(int levelIndex)
@@ -802,9 +796,7 @@ namespace Bejeweled.Meta.Saga
 
     public float ActiveNodePercentFromScreenBottom = 0.33f;
 
-#if FRIENDS_ON_MAP
     private readonly List<FriendsOnNode> _pictureNodes = new List<FriendsOnNode>();
-#endif
 
     public FUETrigger[] FUETriggers;
 
