@@ -1,15 +1,19 @@
 using System.Collections.Generic;
 using Bejeweled;
+using Bejeweled.Content;
+using Bejeweled.Ui;
 using UnityEngine;
 using UnityEngine.UI;
 
 // The HUD of a level's scene: the score, the limits left (moves or seconds) and each goal's progress,
-// as the game state reports them while the level is played.
+// as the game state reports them while the level is played, and a button for each boost the player
+// holds (made from the hidden template).
 public class LevelHud : MonoBehaviour
 {
 	public Text ScoreLabel;
 	public Text LimitsLabel;
 	public Text GoalsLabel;
+	public UIButtonBoost BoostButton;
 
 	private readonly SortedDictionary<int, string> limits = new SortedDictionary<int, string>();
 	private readonly SortedDictionary<int, string> goals = new SortedDictionary<int, string>();
@@ -19,6 +23,15 @@ public class LevelHud : MonoBehaviour
 		App.GameState.OnScoreChanged += ShowScore;
 		App.GameState.OnGameplayLimitUpdated += ShowLimit;
 		App.GameState.OnGameplayGoalUpdated += ShowGoal;
+		foreach (BoostDescription boost in Boosts.All.Items()) {
+			InventoryItem held = UIButtonBoost.Held(boost);
+			if (held != null && App.LocalPlayer.Profile.GetInventory().QuantityInInventory(held) > 0) {
+				UIButtonBoost button = Instantiate(BoostButton, BoostButton.transform.parent);
+				button.name = "Boost" + boost.name;
+				button.Boost = boost;
+				button.gameObject.SetActive(true);
+			}
+		}
 	}
 
 	void OnDestroy()

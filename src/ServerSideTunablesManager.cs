@@ -22,6 +22,11 @@ public class ServerSideTunablesManager
 		return provider.GetFloatProperty(key, defaultValue);
 	}
 
+	public string GetStringProperty(string key, string defaultValue)
+	{
+		return provider.GetStringProperty(key, defaultValue);
+	}
+
 	public int GetIntProperty(string key, int defaultValue)
 	{
 		return provider.GetIntProperty(key, defaultValue);

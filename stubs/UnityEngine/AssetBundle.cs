@@ -1,8 +1,8 @@
 // Stand-in for Unity's AssetBundle (UnityEngine): a bundle is a folder of the same JSON and text assets
 // that Resources loads. It travels as a zip of that folder: what WWW.assetBundle reads, what WWW gives for
 // a file:// URL that names a folder, and what the asset CDN stand-in serves. LoadAsset makes an asset as
-// Resources.Load does, from its path in the folder without the extension; an art file there is an empty
-// placeholder, and its texture or sprite is blank.
+// Resources.Load does, from its path in the folder without the extension (a prefab from its JSON view); an
+// art file there is an empty placeholder, and its texture or sprite is blank.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -45,6 +45,12 @@ namespace UnityEngine
 		public Object LoadAsset(string name, Type type)
 		{
 			if (!m_Files.Keys.Any(file => file.Substring(0, file.Length - Path.GetExtension(file).Length) == name)) return null;
+			byte[] view;
+			if ((type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type)) && m_Files.TryGetValue(name + ".json", out view)) {
+				GameObject prefab = StandIn.AssetJson.BuildView(name, Path.GetFileName(name), Newtonsoft.Json.Linq.JObject.Parse(new TextAsset(view).text));
+				m_Loaded.Add(prefab);
+				return type == typeof(GameObject) ? prefab : (Object)prefab.GetComponent(type);
+			}
 			Object asset = Resources.FromFiles(ext => {
 				byte[] bytes;
 				return m_Files.TryGetValue(name + ext, out bytes) ? bytes : null;

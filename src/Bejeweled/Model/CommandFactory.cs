@@ -35,7 +35,7 @@ namespace Bejeweled.Model
 		public ICommand Swap(ModelCell inputCellA, ModelCell inputCellB, bool rejectIfNoMatch, OnSwapResultDelegate onSwapResult, bool invisibleSwap, bool immediate) { return new SwapCommand(Board, Transitions, Effects, inputCellA, inputCellB, rejectIfNoMatch, onSwapResult, invisibleSwap, immediate); }
 
 		public ICommand DeleteGroup(List<ModelCell> inputCells, IEnumerable<ModelCell> boardCells, bool hammerEffect) { return NotYet("DeleteGroup"); }
-		public ICommand DeleteOne(ModelCell inputCell, IEnumerable<ModelCell> boardCells, bool hammerEffect) { return NotYet("DeleteOne"); }
+		public ICommand DeleteOne(ModelCell inputCell, IEnumerable<ModelCell> boardCells, bool hammerEffect) { return new DeleteOneCommand(Board, Transitions, Effects, inputCell, hammerEffect); }
 		public ICommand DestroyPiece(ModelCell inputCell, IEnumerable<ModelCell> boardCells) { return NotYet("DestroyPiece"); }
 		public ICommand DetonateBomb(ModelCell inputCell, ModelPiece daBomb, IEnumerable<ModelCell> boardCells) { return NotYet("DetonateBomb"); }
 		public ICommand AnchorDragGroup(CloudNodeCollection groupCellCollection, CloudNodeAnchor anchor) { return NotYet("AnchorDragGroup"); }

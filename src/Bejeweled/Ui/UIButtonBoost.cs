@@ -1,11 +1,28 @@
 using UnityEngine;
 using Bejeweled.Content;
+using Bejeweled.View;
 
 namespace Bejeweled.Ui
 {
-	// A button that plays a boost.
+	// A button of the level's HUD for a boost the player holds: a tap, while the boost can act on the
+	// board, puts the board's touch in its hammer mode (the cells the boost needs are tapped next).
 	public class UIButtonBoost : MonoBehaviour
 	{
 		public BoostDescription Boost;
+
+		// What the player holds of a boost: the item its recipe makes.
+		public static InventoryItem Held(BoostDescription boost)
+		{
+			RecipeDescription recipe = Recipes.FromKey(boost._Key);
+			return recipe != null ? recipe.Output : null;
+		}
+
+		public void OnClick()
+		{
+			ViewBoard board = ViewBoard.Instance;
+			if (board != null && BoardTouchControl.InstanceOrNull != null && Boost._Effect.CanAct(board, null)) {
+				BoardTouchControl.Instance.ToggleHammerMode(Boost);
+			}
+		}
 	}
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Bejeweled.Boost;
 using Bejeweled.Content;
 using Bejeweled.Model;
 using UnityEngine;
@@ -28,6 +29,7 @@ namespace Bejeweled.View
 		private readonly List<ViewAction> Actions = new List<ViewAction>();
 		private readonly List<ViewAction> NewActions = new List<ViewAction>();
 		private ViewBlingActionFactory Bling;
+		private EffectFactory Effects;
 		private bool GameOverShown;
 
 		void Awake()
@@ -53,7 +55,8 @@ namespace Bejeweled.View
 			transform.position = new Vector3((Screen.width - (level.Width - 1) * ViewCell.CellSize) / 2f, (Screen.height + (level.Height - 1) * ViewCell.CellSize) / 2f, 0);
 			var randoms = new Randoms(Random.Range(0, int.MaxValue));
 			Bling = new ViewBlingActionFactory(this);
-			Model = new ModelBoard(level, randoms, new ViewActionFactory(this, level.Palette, randoms), Bling, null);
+			Effects = new EffectFactory(BoardProperties.Instance);
+			Model = new ModelBoard(level, randoms, new ViewActionFactory(this, level.Palette, randoms), Bling, Effects);
 			Game = new ModelGame(level, Model);
 			foreach (ModelCell cell in Model.ActiveCells()) {
 				CreateCell(cell);
@@ -142,6 +145,15 @@ namespace Bejeweled.View
 				App.GameState.NotifySwapFailed(a, b);
 			}
 		}
+
+		// The boosts' commands on this board, as the effects of the boosts played call them, and what they read.
+		public List<Descriptor> NoScrambleList { get { return BoardProperties.Instance.DefaultNoScrambleList; } }
+		public bool UberGemUsed { get; set; }
+
+		public void BoardScrambleCommand() { Model.CommandFactory.Scramble(Model.ActiveCells(), NoScrambleList, true, Effects.GetScramblerViewEffectPrefab(), null).Submit(); }
+		public void TimeMachineCommand() { Model.CommandFactory.TimeMachine(Model.ActiveCells()).Submit(); }
+		public void BoardDeleteOneCommand(ViewCell cell, bool hammerEffect = false) { Model.CommandFactory.DeleteOne(cell.Cell, Model.ActiveCells(), hammerEffect).Submit(); }
+		public void BoardMysteryGemCommand(List<PowerUpRatio> powerUps) { Model.CommandFactory.MysteryGem(Game, Model.ActiveCells(), NoScrambleList, powerUps).Submit(); }
 
 		public IEnumerable<ViewCell> ActiveCells
 		{

@@ -1,0 +1,121 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Bejeweled.Content;
+using Bejeweled.Model;
+using Bejeweled.View;
+using Newtonsoft.Json.Linq;
+using UnityEngine;
+using UnityEngine.StandIn;
+using Xunit;
+
+namespace Bejeweled.Tests
+{
+	// The boosts the player holds, offered by the level's HUD and played from their buttons through the
+	// automation server: a tap on the button, then on the gem it is aimed at.
+	public class BoostTests : IDisposable
+	{
+		private readonly TcpClient client;
+
+		public BoostTests()
+		{
+			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+			free.Start();
+			int port = ((IPEndPoint)free.LocalEndpoint).Port;
+			free.Stop();
+			GameRun.Start(3, port);
+			Stopwatch clock = Stopwatch.StartNew();
+			while (client == null)
+			{
+				try { client = new TcpClient("127.0.0.1", port); }
+				catch (SocketException) { Assert.True(clock.Elapsed.TotalSeconds < 10); Thread.Sleep(10); }
+			}
+		}
+
+		public void Dispose()
+		{
+			client.Dispose();
+		}
+
+		// The first level entered with these boosts held, one of each, its board still.
+		private static ViewBoard EnterFirstLevelHolding(params RecipeDescription[] boosts)
+		{
+			foreach (RecipeDescription boost in boosts) {
+				App.LocalPlayer.Profile.GetInventory().AddInventory(boost.Output, 1);
+			}
+			App.SceneNavigator.GoToLevel(App.LocalPlayer.Metagame.DescriptionFromIndex(0));
+			Engine.Run(60);
+			return UntilStill();
+		}
+
+		private static ViewBoard UntilStill()
+		{
+			for (int frames = 0; frames < 3000 && !ViewBoard.Instance.IsStill; frames++) {
+				Engine.Step();
+			}
+			return ViewBoard.Instance;
+		}
+
+		private static int Held(RecipeDescription boost)
+		{
+			return App.LocalPlayer.Profile.GetInventory().QuantityInInventory(boost.Output);
+		}
+
+		private JToken Request(string type, string fields = "")
+		{
+			byte[] body = Encoding.UTF8.GetBytes("{\"" + type + "\":{\"Type\":\"" + type + "\"" + fields + "}}");
+			client.GetStream().Write(BitConverter.GetBytes(body.Length), 0, 4);
+			client.GetStream().Write(body, 0, body.Length);
+			byte[] length = Read(4);
+			return JObject.Parse(Encoding.UTF8.GetString(Read(BitConverter.ToInt32(length, 0))))["ResponseMessage"];
+		}
+
+		private byte[] Read(int count)
+		{
+			byte[] data = new byte[count];
+			Stopwatch clock = Stopwatch.StartNew();
+			for (int got = 0; got < count; )
+			{
+				Assert.True(clock.Elapsed.TotalSeconds < 10, "no reply from the automation server");
+				if (client.Client.Poll(1000, SelectMode.SelectRead)) got += client.GetStream().Read(data, got, count - got);
+				else Engine.Step();
+			}
+			return data;
+		}
+
+		// A tap on the boost's button, then on the gem of that cell (a press and release in place); the
+		// board's pieces once it is still again.
+		private ModelPiece[] Play(ViewBoard board, string boost, int x, int y)
+		{
+			Assert.Equal("Pass", (string)Request("TapMoving", ",\"Name\":\"Boost" + boost + "\"")["TextResponseMessage"]);
+			Assert.Equal("Pass", (string)Request("Slide", ",\"Name\":\"" + board.FindCell(x, y).Piece.name + "\"")["TextResponseMessage"]);
+			UntilStill();
+			return board.Model.ActiveCells().ConvertAll(c => c.Piece).ToArray();
+		}
+
+		[Fact]
+		public void TheBoostsHeldAreOfferedAndEachTappedOnAGemChangesTheBoardAsItSaysAndIsSpent()
+		{
+			ViewBoard board = EnterFirstLevelHolding(Recipes.Hammer, Recipes.Scrambler);
+			JToken boosts = ((JArray)Request("GetMessageHierarchy")["JsonGameObjectList"]).Single(r => (string)r["Name"] == "Level")
+				["Children"].Single(c => (string)c["Name"] == "LevelHud")["Children"].Single(c => (string)c["Name"] == "Boosts")["Children"];
+			Assert.Equal(new[] { "BoostHammer_Hammer", "BoostScrambler_Scrambler" }, boosts.Select(b => (string)b["Name"]).ToArray());
+
+			ModelPiece[] before = board.Model.ActiveCells().ConvertAll(c => c.Piece).ToArray();
+			ModelPiece hit = board.Model.QueryXY(3, 3).Piece;
+			ModelPiece[] after = Play(board, "Hammer", 3, 3);
+			Assert.DoesNotContain(hit, after);
+			Assert.Equal(0, Held(Recipes.Hammer));
+			Assert.True(after.All(p => p != null));
+
+			ModelPiece[] scrambled = Play(board, "Scrambler", 0, 0);
+			Assert.Equal(0, Held(Recipes.Scrambler));
+			Assert.Equal(after.OrderBy(p => p.GetHashCode()), scrambled.OrderBy(p => p.GetHashCode()));
+			Assert.NotEqual(after, scrambled);
+		}
+	}
+}
