@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Net;
@@ -116,6 +117,28 @@ namespace Bejeweled.Tests
 			Assert.Equal(0, Held(Recipes.Scrambler));
 			Assert.Equal(after.OrderBy(p => p.GetHashCode()), scrambled.OrderBy(p => p.GetHashCode()));
 			Assert.NotEqual(after, scrambled);
+		}
+
+		[Fact]
+		public void TheMysteryGemLoadsItsEffectAndTurnsGemsIntoPowerUpsSetOffAtOnceTheDetonatorSetsOffThoseThereButNotWhereItsChecksFail()
+		{
+			ViewBoard board = EnterFirstLevelHolding(Recipes.MysteryGem, Recipes.Detonator);
+			board.NoScrambleList.Add(Descriptors.dBaseGem);
+			ModelPiece[] before = Play(board, "MysteryGem", 0, 0);
+			Assert.Equal(1, Held(Recipes.MysteryGem));
+			Assert.DoesNotContain(before, p => p.IsDamageInitiator());
+
+			board.NoScrambleList.Clear();
+			ModelPiece[] after = Play(board, "MysteryGem", 0, 0);
+			Assert.Equal(0, Held(Recipes.MysteryGem));
+			Assert.All(before, p => Assert.True(p.IsDamageInitiator()));
+			Assert.Empty(after.Intersect(before));
+
+			ModelPiece flame = board.Model.QueryXY(3, 3).Piece;
+			flame.BehaviorDescriptors.Add(Descriptors.dFlameGem);
+			List<ModelPiece> blasted = board.Model.QueryRect(true, 2, 2, true, 4, 4).ConvertAll(c => c.Piece);
+			Assert.Empty(Play(board, "Detonator", 0, 7).Intersect(blasted));
+			Assert.Equal(0, Held(Recipes.Detonator));
 		}
 	}
 }
