@@ -28,6 +28,7 @@ namespace Bejeweled.View
 		private readonly Dictionary<object, IViewActionTarget> Targets = new Dictionary<object, IViewActionTarget>();
 		private readonly List<ViewAction> Actions = new List<ViewAction>();
 		private readonly List<ViewAction> NewActions = new List<ViewAction>();
+		private readonly Dictionary<ShuffleNodeCollection, ShuffleGroup> ShuffleGroups = new Dictionary<ShuffleNodeCollection, ShuffleGroup>();
 		private ViewBlingActionFactory Bling;
 		private EffectFactory Effects;
 		private bool GameOverShown;
@@ -64,6 +65,15 @@ namespace Bejeweled.View
 					CreateCell(cell.Up);
 				}
 			}
+			foreach (int layer in Model.GetAllShuffleMovementLayers()) {
+				foreach (ShuffleNodeCollection conveyor in Model.GetShuffleGroups(layer)) {
+					ShuffleGroup group = new GameObject("Conveyor_" + layer).AddComponent<ShuffleGroup>();
+					group.transform.SetParent(transform, false);
+					group.Nodes = conveyor;
+					group.Visualization = BoardProperties.Instance.CurrentVisualization;
+					ShuffleGroups[conveyor] = group;
+				}
+			}
 			App.GameState.TriggerOnGameplayConnect(this, null);
 			App.GameState.TriggerOnScoreUpdated(0);
 			Game.Goals.ForEach(App.GameState.TriggerOnGameplayGoalUpdated);
@@ -74,7 +84,7 @@ namespace Bejeweled.View
 
 		private void CreateCell(ModelCell cell)
 		{
-			var view = new GameObject("Cell_" + cell.X + "_" + cell.Y).AddComponent<ViewCell>();
+			var view = new GameObject().AddComponent<ViewCell>();
 			view.transform.SetParent(transform, false);
 			view.Bind(cell);
 			Targets[cell] = view;
@@ -165,14 +175,14 @@ namespace Bejeweled.View
 			return FromHandle(Model.QueryXY(x, y));
 		}
 
-		public void Bind(ModelPiece piece, ViewPiece view)
+		public void Bind(object handle, IViewActionTarget view)
 		{
-			Targets[piece] = view;
+			Targets[handle] = view;
 		}
 
-		public void Unbind(ModelPiece piece)
+		public void Unbind(object handle)
 		{
-			Targets.Remove(piece);
+			Targets.Remove(handle);
 		}
 
 		public bool IsBound(ModelPiece piece)
@@ -207,6 +217,11 @@ namespace Bejeweled.View
 		public IEnumerable<ViewPiece> FromHandles(List<ModelPiece> pieces)
 		{
 			return pieces.ConvertAll(FromHandle);
+		}
+
+		public ShuffleGroup ShuffleGroupFromHandle(ShuffleNodeCollection conveyor)
+		{
+			return ShuffleGroups[conveyor];
 		}
 
 		public IEnumerable<ModelCell> GetHandles(IEnumerable<ViewCell> cells)
