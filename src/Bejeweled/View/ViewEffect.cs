@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -6,7 +7,8 @@ namespace Bejeweled.View
 	/// <summary>
 	/// The base of an effect shown on the board (a prefab the effect factory hands out): the pieces it
 	/// acts on (and those it cannot destroy), the piece it starts from, its colour; its visual event
-	/// (the moment its damage shows) is triggered by the effect; finished when its own effect says so.
+	/// (the moment its damage shows) is triggered by the effect; it is finished, and goes, once its
+	/// duration has passed on the frame loop (there is no art to play out).
 	/// </summary>
 	public class ViewEffect : MonoBehaviour, IEffectPrefab
 	{
@@ -16,6 +18,9 @@ namespace Bejeweled.View
 		public List<ViewPiece> IndestructibleTargets = new List<ViewPiece>();
 		public ViewPiece Initiator;
 		public readonly TriggerEvent VisualEventTrigger = new TriggerEvent();
+		public float EffectDuration = 1f;
+		public float LockBoardDuration;
+		private bool Finished;
 
 		public IBoardEvent VisualEvent { get { return VisualEventTrigger; } }
 
@@ -25,6 +30,22 @@ namespace Bejeweled.View
 		public void SetInstanceIndestructibleTargets(IEnumerable<ViewPiece> targets) { IndestructibleTargets = new List<ViewPiece>(targets); }
 		public void SetEffectTargets(IEnumerable<ViewPiece> targets) { EffectTargets = new List<ViewPiece>(targets); }
 		public void SetInstanceColor(Color effectColor) { EffectColor = effectColor; }
-		public virtual bool IsFinished() { return true; }
+		public virtual bool IsFinished() { return Finished; }
+
+		public virtual void Start()
+		{
+			StartCoroutine(PlayOut());
+		}
+
+		public virtual void OnDestroy()
+		{
+		}
+
+		private IEnumerator PlayOut()
+		{
+			yield return new WaitForSeconds(EffectDuration);
+			Finished = true;
+			Destroy(gameObject);
+		}
 	}
 }

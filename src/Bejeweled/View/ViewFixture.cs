@@ -17,6 +17,8 @@ namespace Bejeweled.View
 		public string[] Behavior = new string[0];
 		public int HitPoints = 1;
 		public int Orientation;
+		// The fixture's art (none without a prefab that has it): effects fly it loose.
+		public GameObject Art;
 
 		public Descriptor[] BehaviorDescriptors() { return Array.ConvertAll(Behavior, Descriptors.FromKey); }
 		public int StartingHitPoints() { return HitPoints; }
@@ -29,6 +31,16 @@ namespace Bejeweled.View
 		public virtual void OnModelCreated(ModelFixture fixture)
 		{
 			Model = fixture;
+		}
+
+		public GameObject DetachArt()
+		{
+			GameObject art = Art;
+			if (art != null) {
+				art.transform.SetParent(transform.parent, true);
+				Art = null;
+			}
+			return art;
 		}
 
 		public IViewActionSource ActionSource { get { return Model; } }

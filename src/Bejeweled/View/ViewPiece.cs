@@ -1,3 +1,4 @@
+using Bejeweled.Events;
 using Bejeweled.Model;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -14,6 +15,11 @@ namespace Bejeweled.View
 		public ModelPiece Model { get; private set; }
 		public ViewCell Owner { get; set; }
 		public bool Moving { get; private set; }
+		public bool HintHilighted { get; private set; }
+		// The piece's art (none without a prefab that has it): effects fly it loose from the piece.
+		public GameObject BaseGem;
+
+		public Descriptor[] MatchDescriptors { get { return Model.MatchDescriptors.ToArray(); } }
 
 		// The view of a piece made from its prefab (a blank object without art), bound to its handle.
 		public static ViewPiece CreateAction(GameObject prefab, ModelPiece piece)
@@ -33,8 +39,14 @@ namespace Bejeweled.View
 				piece.Owner.DetachPiece();
 			}
 			ViewBoard.Instance.Unbind(piece.Model);
+			piece.OnDestroyedByGame();
 			Destroy(piece.gameObject);
 		}
+
+		public virtual void Start() { }
+		public virtual IModelSequencer CreateSequencer() { return null; }
+		public virtual void SetSequencer(IModelSequencer sequencer) { }
+		protected virtual void OnDestroyedByGame() { }
 
 		public void UpdateName()
 		{
@@ -42,8 +54,35 @@ namespace Bejeweled.View
 			name = Owner != null ? "Gem_" + Owner.X + "_" + Owner.Y + "_" + colour : "Gem_" + colour;
 		}
 
-		public void BeginMovement() { Moving = true; }
+		public void BeginMovement()
+		{
+			Moving = true;
+			App.Instance.EventManager.SendEvent(new BeginPieceMovement { piece = this });
+		}
 		public void EndMovement() { Moving = false; }
+
+		public void SetHintHilighted(bool hilighted) { HintHilighted = hilighted; }
+
+		public GameObject DetachArt()
+		{
+			GameObject art = BaseGem;
+			if (art != null) {
+				art.transform.SetParent(ViewBoard.Instance.transform, true);
+				BaseGem = null;
+			}
+			return art;
+		}
+
+		public GameObject DetachArtAndKillEffects()
+		{
+			GameObject art = DetachArt();
+			if (art != null) {
+				foreach (ParticleSystem effect in art.GetComponentsInChildren<ParticleSystem>()) {
+					Destroy(effect.gameObject);
+				}
+			}
+			return art;
+		}
 
 		public IViewActionSource ActionSource { get { return Model; } }
 		public bool IsReadyForAction(IViewAction action) { return ViewAction.IsFree(Model, action); }
