@@ -49,7 +49,7 @@ namespace Bejeweled.View
 		public ViewBlingAction CreateScoreFlyUpBlingAction(IBoardEvent fence, ModelCell[] contributingCells, int points, TriggerEvent onFinished) { return Bling(fence); }
 		public ViewBlingAction CreateCollectBlingAction(IBoardEvent fence, ModelCell collectedFrom, GameObject destination, Sprite sprite, GameObject effectPrefab) { return Bling(fence); }
 		public ViewBlingAction CreateSkyGemCollectBlingAction(IBoardEvent fence, ModelCell collectedFrom, ISpawnablePiece piece) { return Bling(fence); }
-		public ViewBlingAction CreateHintBlingAction(IBoardEvent fence, IPossibleMove move, IEnumerable<ModelPiece> potentialMatch) { return Bling(fence); }
+		public ViewBlingAction CreateHintBlingAction(IBoardEvent fence, IPossibleMove move, IEnumerable<ModelPiece> potentialMatch) { return Notify(fence, () => Board.ShowHint(move, potentialMatch)); }
 		public ViewBlingAction CreatePortalHintBlingAction(IBoardEvent fence, PortalHintBlingParameters parameters) { return Bling(fence); }
 		public ViewBlingAction CreateCascadeBlingAction(IBoardEvent fence) { return Bling(fence); }
 		public ViewBlingAction CreateDropFinishedBlingAction(IBoardEvent fence, ModelPiece piece) { return Bling(fence); }

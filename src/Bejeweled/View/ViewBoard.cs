@@ -30,6 +30,7 @@ namespace Bejeweled.View
 		private readonly Dictionary<ShuffleNodeCollection, ShuffleGroup> ShuffleGroups = new Dictionary<ShuffleNodeCollection, ShuffleGroup>();
 		private ViewBlingActionFactory Bling;
 		private bool GameOverShown;
+		private HintEffect Hint;
 
 		void Awake()
 		{
@@ -56,6 +57,7 @@ namespace Bejeweled.View
 			Bling = new ViewBlingActionFactory(this);
 			Model = new ModelBoard(level, randoms, new ViewActionFactory(this, level.Palette, randoms), Bling, null);
 			Game = new ModelGame(level, Model);
+			Model.OnIdle += OnIdle;
 			foreach (ModelCell cell in Model.ActiveCells()) {
 				CreateCell(cell);
 				if (cell.Up != null && cell.Up.IsSpawner) {
@@ -134,11 +136,33 @@ namespace Bejeweled.View
 				() => App.LocalPlayer.Metagame.MapFromEndOfLevel(won));
 		}
 
+		// On an idle board, a move left is hinted (after the hint's delay) until the player's next swap.
+		private void OnIdle(bool idled, int cascades)
+		{
+			IEnumerable<ModelPiece> match;
+			IPossibleMove move = Model.MoveFinder.ChooseAvailableMove(out match, new MoveChooser());
+			if (move != null && !Game.GameOver) {
+				Bling.CreateHintBlingAction(null, move, match);
+			}
+		}
+
+		public void ShowHint(IPossibleMove move, IEnumerable<ModelPiece> match)
+		{
+			if (Hint == null) {
+				Hint = Instantiate(BoardProperties.Instance.HintPrefab, transform).GetComponent<HintEffect>();
+				Hint.name = "Hint";
+			}
+			Hint.Reset(FromHandle(move.A()), FromHandle(move.B()), FromHandles(new List<ModelPiece>(match)));
+		}
+
 		// A swap asked for by the player's touch, while the game is on.
 		public bool SwapCommand(ViewCell a, ViewCell b)
 		{
 			if (Game.GameOver || a == null || b == null) {
 				return false;
+			}
+			if (Hint != null) {
+				Hint.Hide();
 			}
 			return Model.CommandFactory.Swap(a.Cell, b.Cell, true, OnSwapResult, false, false).Submit();
 		}
