@@ -22,7 +22,7 @@ namespace Bejeweled.Model
 		private readonly IEffectFactory Effects;
 		private readonly IMatchMaker MatchMaker = new MatchMaker();
 		private readonly IMatchScorer MatchScorer = new MatchScorer();
-		private readonly ISwapEvaluator SwapEvaluator = new SwapEvaluator();
+		private readonly ISwapEvaluator SwapEvaluator;
 		private readonly Queue<ICommand> Commands = new Queue<ICommand>();
 		private readonly Queue<ICommand> IdleCommands = new Queue<ICommand>();
 		private readonly Queue<ICommand> ImmediateCommands = new Queue<ICommand>();
@@ -39,6 +39,7 @@ namespace Bejeweled.Model
 			ActionFactory = actionFactory;
 			BlingActionFactory = blingActionFactory;
 			Effects = effects;
+			SwapEvaluator = new SwapEvaluator(effects);
 			Features = new GameplayFeatures();
 			TransitionFactory = new TransitionFactory(this);
 			CommandFactory = new CommandFactory(this, TransitionFactory, effects);

@@ -11,7 +11,7 @@ namespace Bejeweled.Model
 	{
 		private readonly ICellCollection Board;
 		private readonly IMatchMaker MatchMaker;
-		private readonly ISwapEvaluator SpecialSwaps = new SwapEvaluator();
+		private readonly ISwapEvaluator SpecialSwaps = new SwapEvaluator(null);
 		private List<IPossibleMove> Found;
 
 		public MoveFinder(ICellCollection board, IMatchMaker matchMaker)

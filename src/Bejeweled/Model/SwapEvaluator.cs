@@ -6,13 +6,20 @@ namespace Bejeweled.Model
 	/// </summary>
 	public class SwapEvaluator : ISwapEvaluator
 	{
+		private readonly IEffectFactory Effects;
+
+		public SwapEvaluator(IEffectFactory effects)
+		{
+			Effects = effects;
+		}
+
 		public IAutoSwapMatch Evaluate(ModelCell swappedCell, ModelCell swapPartner)
 		{
 			ModelPiece a = swappedCell.Piece, b = swapPartner.Piece;
 			if (a == null || b == null || !(a.IsHyperCube || b.IsHyperCube || a.IsDamageInitiator() && b.IsDamageInitiator())) {
 				return null;
 			}
-			return new AutoSwapMatch(swappedCell, swapPartner);
+			return new AutoSwapMatch(swappedCell, swapPartner, Effects);
 		}
 	}
 }
