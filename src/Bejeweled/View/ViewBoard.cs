@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Bejeweled.Boost;
 using Bejeweled.Content;
 using Bejeweled.Model;
 using UnityEngine;
@@ -29,7 +30,9 @@ namespace Bejeweled.View
 		private readonly List<ViewAction> NewActions = new List<ViewAction>();
 		private readonly Dictionary<ShuffleNodeCollection, ShuffleGroup> ShuffleGroups = new Dictionary<ShuffleNodeCollection, ShuffleGroup>();
 		private ViewBlingActionFactory Bling;
+		private EffectFactory Effects;
 		private bool GameOverShown;
+		private HintEffect Hint;
 
 		void Awake()
 		{
@@ -54,8 +57,10 @@ namespace Bejeweled.View
 			transform.position = new Vector3((Screen.width - (level.Width - 1) * ViewCell.CellSize) / 2f, (Screen.height + (level.Height - 1) * ViewCell.CellSize) / 2f, 0);
 			var randoms = new Randoms(Random.Range(0, int.MaxValue));
 			Bling = new ViewBlingActionFactory(this);
-			Model = new ModelBoard(level, randoms, new ViewActionFactory(this, level.Palette, randoms), Bling, null);
+			Effects = new EffectFactory(BoardProperties.Instance);
+			Model = new ModelBoard(level, randoms, new ViewActionFactory(this, level.Palette, randoms), Bling, Effects);
 			Game = new ModelGame(level, Model);
+			Model.OnIdle += OnIdle;
 			foreach (ModelCell cell in Model.ActiveCells()) {
 				CreateCell(cell);
 				if (cell.Up != null && cell.Up.IsSpawner) {
@@ -134,11 +139,33 @@ namespace Bejeweled.View
 				() => App.LocalPlayer.Metagame.MapFromEndOfLevel(won));
 		}
 
+		// On an idle board, a move left is hinted (after the hint's delay) until the player's next swap.
+		private void OnIdle(bool idled, int cascades)
+		{
+			IEnumerable<ModelPiece> match;
+			IPossibleMove move = Model.MoveFinder.ChooseAvailableMove(out match, new MoveChooser());
+			if (move != null && !Game.GameOver) {
+				Bling.CreateHintBlingAction(null, move, match);
+			}
+		}
+
+		public void ShowHint(IPossibleMove move, IEnumerable<ModelPiece> match)
+		{
+			if (Hint == null) {
+				Hint = Instantiate(BoardProperties.Instance.HintPrefab, transform).GetComponent<HintEffect>();
+				Hint.name = "Hint";
+			}
+			Hint.Reset(FromHandle(move.A()), FromHandle(move.B()), FromHandles(new List<ModelPiece>(match)));
+		}
+
 		// A swap asked for by the player's touch, while the game is on.
 		public bool SwapCommand(ViewCell a, ViewCell b)
 		{
 			if (Game.GameOver || a == null || b == null) {
 				return false;
+			}
+			if (Hint != null) {
+				Hint.Hide();
 			}
 			return Model.CommandFactory.Swap(a.Cell, b.Cell, true, OnSwapResult, false, false).Submit();
 		}
@@ -152,6 +179,15 @@ namespace Bejeweled.View
 				App.GameState.NotifySwapFailed(a, b);
 			}
 		}
+
+		// The boosts' commands on this board, as the effects of the boosts played call them, and what they read.
+		public List<Descriptor> NoScrambleList { get { return BoardProperties.Instance.DefaultNoScrambleList; } }
+		public bool UberGemUsed { get; set; }
+
+		public void BoardScrambleCommand() { Model.CommandFactory.Scramble(Model.ActiveCells(), NoScrambleList, true, Effects.GetScramblerViewEffectPrefab(), null).Submit(); }
+		public void TimeMachineCommand() { Model.CommandFactory.TimeMachine(Model.ActiveCells()).Submit(); }
+		public void BoardDeleteOneCommand(ViewCell cell, bool hammerEffect = false) { Model.CommandFactory.DeleteOne(cell.Cell, Model.ActiveCells(), hammerEffect).Submit(); }
+		public void BoardMysteryGemCommand(List<PowerUpRatio> powerUps) { Model.CommandFactory.MysteryGem(Game, Model.ActiveCells(), NoScrambleList, powerUps).Submit(); }
 
 		public IEnumerable<ViewCell> ActiveCells
 		{
