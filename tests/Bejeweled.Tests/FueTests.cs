@@ -87,16 +87,24 @@ namespace Bejeweled.Tests
 		}
 
 		[Fact]
-		public void ABoostPickedOnTheWheelGoesIntoTheLevelsBoard()
+		public void AHammerPickedOnTheWheelIsPlayedOnTheGemTappedAndSpent()
 		{
-			BoostDescription boost = Boosts.All.Items()[1];
-			((ConstellationsMetagame)App.LocalPlayer.Metagame).UnlockPlayerSelectedBoost(boost);
+			BoostDescription hammer = Boosts.All.Items().Find(b => b._Key == "Hammer");
+			((ConstellationsMetagame)App.LocalPlayer.Metagame).UnlockPlayerSelectedBoost(hammer);
+			App.LocalPlayer.Profile.GetInventory().AddInventory(Recipes.Hammer.Output, 1);
 			EnterLevel(0);
+			ViewBoard board = ViewBoard.Instance;
+			for (int frames = 0; frames < 3000 && !board.IsStill; frames++) Engine.Step();
+			Bejeweled.Model.ModelPiece hit = board.Model.QueryXY(3, 3).Piece;
 
 			Assert.Equal("Pass", Tap("CraftingTabButton"));
 			Assert.Equal("Pass", Tap("BoostIcon(Clone)"));
-			Assert.Same(boost, BoardTouchControl.Instance.HammerBoost);
+			Assert.Same(hammer, BoardTouchControl.Instance.HammerBoost);
 			Assert.True(GameObject.Find("BoostIcon(Clone)").transform.Find("Selected").gameObject.activeSelf);
+			Assert.Equal("Pass", Request("{\"Slide\":{\"Type\":\"Slide\",\"Name\":\"" + board.FindCell(3, 3).Piece.name + "\"}}"));
+			Engine.Run(120);
+			Assert.DoesNotContain(hit, board.Model.ActiveCells().ConvertAll(c => c.Piece));
+			Assert.Equal(0, App.LocalPlayer.Profile.GetInventory().QuantityInInventory(Recipes.Hammer.Output));
 		}
 
 		[Fact]

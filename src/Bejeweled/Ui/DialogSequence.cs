@@ -38,7 +38,7 @@ namespace Bejeweled.Ui
 			public List<CellPosition> Cells = new List<CellPosition>();
 		}
 
-		[SerializeField] bool initiallyLocked;
+		[SerializeField] bool initiallyLocked = true;
 		public List<DialogElement> Elements = new List<DialogElement>();
 		int current = -1;
 
@@ -64,9 +64,10 @@ namespace Bejeweled.Ui
 			Next();
 		}
 
+		// Begun once and not running now.
 		public bool IsComplete()
 		{
-			return current < 0;
+			return App.LocalPlayer.Profile.GetInventory().IsUnlocked(this) && current < 0;
 		}
 
 		public DialogElement GetCurrentElement()
