@@ -42,13 +42,18 @@ namespace Bejeweled.Tests
 			client.Dispose();
 		}
 
-		// The first level entered with these boosts held, one of each, its board still.
+		// The first level (or that one) entered with these boosts held, one of each, its board still.
 		private static ViewBoard EnterFirstLevelHolding(params RecipeDescription[] boosts)
+		{
+			return EnterHolding(App.LocalPlayer.Metagame.DescriptionFromIndex(0), boosts);
+		}
+
+		private static ViewBoard EnterHolding(LevelDescription level, params RecipeDescription[] boosts)
 		{
 			foreach (RecipeDescription boost in boosts) {
 				App.LocalPlayer.Profile.GetInventory().AddInventory(boost.Output, 1);
 			}
-			App.SceneNavigator.GoToLevel(App.LocalPlayer.Metagame.DescriptionFromIndex(0));
+			App.SceneNavigator.GoToLevel(level);
 			Engine.Run(60);
 			return UntilStill();
 		}
@@ -120,25 +125,39 @@ namespace Bejeweled.Tests
 		}
 
 		[Fact]
-		public void TheMysteryGemLoadsItsEffectAndTurnsGemsIntoPowerUpsSetOffAtOnceTheDetonatorSetsOffThoseThereButNotWhereItsChecksFail()
+		public void TheDetonatorSetsOffThePowerUpsTheMysteryGemLoadsItsEffectAndTurnsGemsIntoPowerUpsSetOffAtOnceButNotWhereItsChecksFail()
 		{
 			ViewBoard board = EnterFirstLevelHolding(Recipes.MysteryGem, Recipes.Detonator);
+			board.Model.QueryXY(3, 3).Piece.BehaviorDescriptors.Add(Descriptors.dFlameGem);
+			List<ModelPiece> blasted = board.Model.QueryRect(true, 2, 4, true, 2, 4).ConvertAll(c => c.Piece);
+			Assert.Empty(Play(board, "Detonator", 0, 7).Intersect(blasted));
+			Assert.Equal(0, Held(Recipes.Detonator));
+
 			board.NoScrambleList.Add(Descriptors.dBaseGem);
+			ModelPiece[] still = board.Model.ActiveCells().ConvertAll(c => c.Piece).ToArray();
 			ModelPiece[] before = Play(board, "MysteryGem", 0, 0);
 			Assert.Equal(1, Held(Recipes.MysteryGem));
-			Assert.DoesNotContain(before, p => p.IsDamageInitiator());
+			Assert.Equal(still, before);
 
 			board.NoScrambleList.Clear();
 			ModelPiece[] after = Play(board, "MysteryGem", 0, 0);
 			Assert.Equal(0, Held(Recipes.MysteryGem));
 			Assert.All(before, p => Assert.True(p.IsDamageInitiator()));
 			Assert.Empty(after.Intersect(before));
+		}
 
-			ModelPiece flame = board.Model.QueryXY(3, 3).Piece;
-			flame.BehaviorDescriptors.Add(Descriptors.dFlameGem);
-			List<ModelPiece> blasted = board.Model.QueryRect(true, 2, 2, true, 4, 4).ConvertAll(c => c.Piece);
-			Assert.Empty(Play(board, "Detonator", 0, 7).Intersect(blasted));
-			Assert.Equal(0, Held(Recipes.Detonator));
+		[Fact]
+		public void OnAConveyorTheTimeMachineTurnsItsLastStepBackAndTheTideTurnerReversesIt()
+		{
+			ViewBoard board = EnterHolding(Resources.Load<LevelDescription>("Levels/LEVEL_2_2"), Recipes.TimeMachine, Recipes.TideTurner);
+			Func<ModelCell[]> loop = () => new[] { board.Model.QueryXY(3, 3), board.Model.QueryXY(4, 3), board.Model.QueryXY(4, 4), board.Model.QueryXY(3, 4) };
+			ModelCell[] before = loop();
+
+			Play(board, "TimeMachine", 0, 0);
+			Assert.Equal(new[] { before[1], before[2], before[3], before[0] }, loop());
+			Play(board, "TideTurner", 0, 0);
+			Assert.Equal(EShufflingDirection.Reverse, board.Model.GetShuffleGroups(0).Single().ShuffleDirection);
+			Assert.Equal(0, Held(Recipes.TimeMachine) + Held(Recipes.TideTurner));
 		}
 	}
 }
