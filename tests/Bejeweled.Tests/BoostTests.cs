@@ -104,12 +104,12 @@ namespace Bejeweled.Tests
 		}
 
 		[Fact]
-		public void TheBoostsHeldAreOfferedAndEachTappedOnAGemChangesTheBoardAsItSaysAndIsSpent()
+		public void TheBoostsHeldAreOfferedAndEachTappedOnItsGemsChangesTheBoardAsItSaysAndIsSpent()
 		{
-			ViewBoard board = EnterFirstLevelHolding(Recipes.Hammer, Recipes.Scrambler);
+			ViewBoard board = EnterFirstLevelHolding(Recipes.Hammer, Recipes.Scrambler, Recipes.CellSwapper);
 			JToken boosts = ((JArray)Request("GetMessageHierarchy")["JsonGameObjectList"]).Single(r => (string)r["Name"] == "Level")
 				["Children"].Single(c => (string)c["Name"] == "LevelHud")["Children"].Single(c => (string)c["Name"] == "Boosts")["Children"];
-			Assert.Equal(new[] { "BoostHammer_Hammer", "BoostScrambler_Scrambler" }, boosts.Select(b => (string)b["Name"]).ToArray());
+			Assert.Equal(new[] { "BoostHammer_Hammer", "BoostScrambler_Scrambler", "BoostCellSwapper_CellSwapper" }, boosts.Select(b => (string)b["Name"]).ToArray());
 
 			ModelPiece[] before = board.Model.ActiveCells().ConvertAll(c => c.Piece).ToArray();
 			ModelPiece hit = board.Model.QueryXY(3, 3).Piece;
@@ -122,6 +122,13 @@ namespace Bejeweled.Tests
 			Assert.Equal(0, Held(Recipes.Scrambler));
 			Assert.Equal(after.OrderBy(p => p.GetHashCode()), scrambled.OrderBy(p => p.GetHashCode()));
 			Assert.NotEqual(after, scrambled);
+
+			ModelCell[] corners = { board.Model.QueryXY(0, 0), board.Model.QueryXY(7, 7) };
+			Play(board, "CellSwapper", 0, 0);
+			Assert.Equal("Pass", (string)Request("Slide", ",\"Name\":\"" + board.FindCell(7, 7).Piece.name + "\"")["TextResponseMessage"]);
+			UntilStill();
+			Assert.Equal(corners.Reverse(), new[] { board.Model.QueryXY(0, 0), board.Model.QueryXY(7, 7) });
+			Assert.Equal(0, Held(Recipes.CellSwapper));
 		}
 
 		[Fact]

@@ -163,6 +163,7 @@ namespace Bejeweled.View
 		public void BoardScrambleCommand() { Model.CommandFactory.Scramble(Model.ActiveCells(), NoScrambleList, true, Effects.GetScramblerViewEffectPrefab(), null).Submit(); }
 		public void TimeMachineCommand() { Model.CommandFactory.TimeMachine(Model.ActiveCells()).Submit(); }
 		public void ReverseShuffleDirectionCommand() { Model.CommandFactory.ReverseShuffleDirection().Submit(); }
+		public void SwapCellsCommand(ViewCell[] cells) { Model.CommandFactory.SwapCellsCommand(new List<ModelCell>(GetHandles(cells))).Submit(); }
 		public void BoardDeleteOneCommand(ViewCell cell, bool hammerEffect = false) { Model.CommandFactory.DeleteOne(cell.Cell, Model.ActiveCells(), hammerEffect).Submit(); }
 		public void BoardMysteryGemCommand(List<PowerUpRatio> powerUps) { Model.CommandFactory.MysteryGem(Game, Model.ActiveCells(), NoScrambleList, powerUps).Submit(); }
 
