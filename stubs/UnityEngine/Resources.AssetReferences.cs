@@ -1,7 +1,7 @@
 // Stand-in for Unity's asset deserialization (UnityEngine), the part beyond JsonUtility's rules: an
 // asset's fields that hold engine objects. In a JSON asset such a field (or list item) is either a
 // resource path (a reference to another asset, loaded through Resources.Load, so every reference to
-// one path is the same object) or an inline object (an object stored inside the asset: a new
+// one path is the same object; "ListPath/ItemName" names an item of a list asset, as a sub-asset) or an inline object (an object stored inside the asset: a new
 // ScriptableObject or other asset of the field's type, named by its "m_Name" key as in a Unity asset file).
 // A view (a prefab: Resources.Load<GameObject>) is a GameObject tree: each object has "m_Name", an
 // optional "m_IsActive", "m_Components" (each naming its type in "m_Script", with the values of its
@@ -90,6 +90,17 @@ namespace UnityEngine.StandIn
 			return found;
 		}
 
+		private static Object Item(string path, Type type)
+		{
+			int slash = path.LastIndexOf('/');
+			Object list = slash > 0 ? Resources.Load(path.Substring(0, slash), typeof(Object)) : null;
+			if (!list) return null;
+			foreach (FieldInfo field in list.GetType().GetFields())
+				foreach (object item in field.GetValue(list) as System.Collections.IEnumerable ?? new object[0])
+					if (type.IsInstanceOfType(item) && ((Object)item).name == path.Substring(slash + 1)) return (Object)item;
+			return null;
+		}
+
 		private sealed class AssetContractResolver : UnityContractResolver
 		{
 			private readonly ObjectReferenceConverter m_References = new ObjectReferenceConverter();
@@ -117,6 +128,7 @@ namespace UnityEngine.StandIn
 				if (reader.TokenType == JsonToken.String) {
 					string path = (string)reader.Value;
 					Object found = Resources.Load(path, objectType);
+					if (!found) found = Item(path, objectType);
 					if (!found) Debug.LogError("Asset reference '" + path + "' (" + objectType.Name + ") not found in Resources");
 					return found;
 				}

@@ -99,6 +99,8 @@ namespace UnityEngine
 			string key = systemTypeInstance.FullName + "|" + path;
 			Object found;
 			if (s_Loaded.TryGetValue(key, out found) && found) return found;
+			foreach (KeyValuePair<string, Object> loaded in s_Loaded)   // one object a path, whatever type it was asked as
+				if (loaded.Key.EndsWith("|" + path) && loaded.Value && systemTypeInstance.IsInstanceOfType(loaded.Value)) return loaded.Value;
 			found = LoadNew(path, systemTypeInstance);
 			if (found) s_Loaded[key] = found;
 			return found;

@@ -111,7 +111,6 @@ namespace Bejeweled.Tests
 				["Children"].Single(c => (string)c["Name"] == "LevelHud")["Children"].Single(c => (string)c["Name"] == "Boosts")["Children"];
 			Assert.Equal(new[] { "BoostHammer_Hammer", "BoostScrambler_Scrambler", "BoostCellSwapper_CellSwapper" }, boosts.Select(b => (string)b["Name"]).ToArray());
 
-			ModelPiece[] before = board.Model.ActiveCells().ConvertAll(c => c.Piece).ToArray();
 			ModelPiece hit = board.Model.QueryXY(3, 3).Piece;
 			ModelPiece[] after = Play(board, "Hammer", 3, 3);
 			Assert.DoesNotContain(hit, after);
@@ -132,25 +131,31 @@ namespace Bejeweled.Tests
 		}
 
 		[Fact]
-		public void TheDetonatorSetsOffThePowerUpsTheMysteryGemLoadsItsEffectAndTurnsGemsIntoPowerUpsSetOffAtOnceButNotWhereItsChecksFail()
+		public void TheDetonatorSetsOffThePowerUpsTheSuperBoostsLoadTheirEffectsAndMakePowerUpsSetOffAtOnceButNotWhereTheirChecksFail()
 		{
-			ViewBoard board = EnterFirstLevelHolding(Recipes.MysteryGem, Recipes.Detonator);
+			LevelDescription level = App.LocalPlayer.Metagame.DescriptionFromIndex(0);
+			level.Goals[0].Target = 1000000;
+			ViewBoard board = EnterHolding(level, Recipes.MysteryGem, Recipes.Detonator, Recipes.Starwhal);
 			board.Model.QueryXY(3, 3).Piece.BehaviorDescriptors.Add(Descriptors.dFlameGem);
 			List<ModelPiece> blasted = board.Model.QueryRect(true, 2, 4, true, 2, 4).ConvertAll(c => c.Piece);
 			Assert.Empty(Play(board, "Detonator", 0, 7).Intersect(blasted));
 			Assert.Equal(0, Held(Recipes.Detonator));
 
 			board.NoScrambleList.Add(Descriptors.dBaseGem);
-			ModelPiece[] still = board.Model.ActiveCells().ConvertAll(c => c.Piece).ToArray();
-			ModelPiece[] before = Play(board, "MysteryGem", 0, 0);
+			ModelPiece[] before = board.Model.ActiveCells().ConvertAll(c => c.Piece).ToArray();
+			Assert.Equal(before, Play(board, "MysteryGem", 0, 0));
 			Assert.Equal(1, Held(Recipes.MysteryGem));
-			Assert.Equal(still, before);
-
 			board.NoScrambleList.Clear();
-			ModelPiece[] after = Play(board, "MysteryGem", 0, 0);
-			Assert.Equal(0, Held(Recipes.MysteryGem));
-			Assert.All(before, p => Assert.True(p.IsDamageInitiator()));
-			Assert.Empty(after.Intersect(before));
+
+			List<ModelPiece> plain = before.Where(p => !p.IsDamageInitiator()).ToList();
+			ModelPiece[] after = Play(board, "Starwhal", 0, 0);
+			Assert.Equal(7, plain.Count(p => p.HasDescriptor(Descriptors.dStarGem)));
+			Assert.Empty(after.Intersect(plain.Where(p => p.HasDescriptor(Descriptors.dStarGem))));
+
+			ModelPiece[] powerUps = Play(board, "MysteryGem", 0, 0);
+			Assert.All(after, p => Assert.True(p.IsDamageInitiator()));
+			Assert.Empty(powerUps.Intersect(after));
+			Assert.Equal(0, Held(Recipes.MysteryGem) + Held(Recipes.Starwhal));
 		}
 
 		[Fact]

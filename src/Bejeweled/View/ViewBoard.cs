@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Bejeweled.Boost;
 using Bejeweled.Content;
 using Bejeweled.Model;
+using Bejeweled.Model.GameElementParameters;
 using UnityEngine;
 
 namespace Bejeweled.View
@@ -165,6 +166,7 @@ namespace Bejeweled.View
 		public void ReverseShuffleDirectionCommand() { Model.CommandFactory.ReverseShuffleDirection().Submit(); }
 		public void SwapCellsCommand(ViewCell[] cells) { Model.CommandFactory.SwapCellsCommand(new List<ModelCell>(GetHandles(cells))).Submit(); }
 		public void BoardDeleteOneCommand(ViewCell cell, bool hammerEffect = false) { Model.CommandFactory.DeleteOne(cell.Cell, Model.ActiveCells(), hammerEffect).Submit(); }
+		public void BoardStarwhalCommand(int cellsToConvert, Descriptor newDescriptor, float timeDelay) { Model.CommandFactory.Starwhal(Game, Model.ActiveCells(), new StarwhalParameters { CellsToConvert = cellsToConvert, NewDescriptor = newDescriptor, TimeDelay = timeDelay }).Submit(); }
 		public void BoardMysteryGemCommand(List<PowerUpRatio> powerUps) { Model.CommandFactory.MysteryGem(Game, Model.ActiveCells(), NoScrambleList, powerUps).Submit(); }
 
 		public IEnumerable<ViewCell> ActiveCells
