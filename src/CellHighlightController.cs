@@ -7,6 +7,7 @@ using Bejeweled.Ui;
 using Bejeweled.View;
 
 using Diagnostics = System.Diagnostics;
+using LevelHUD = LevelHud;
 
 /// <summary>
 /// Handle creating cell highlights
@@ -62,7 +63,7 @@ public class CellHighlightController : MonoBehaviour
                 for (int j = 0; j < shuffleCount; j++)
                 {
                     var shuffle = shuffleGroups[j] as ShuffleGroup;
-                    if (shuffle.Visualization)
+                    if (shuffle.Visualization != null)
                     {
                         var vis = shuffle.Visualization.GetVisualizationAt(cellPos.x, cellPos.y);
                         if (vis)

@@ -17,6 +17,8 @@ public class Hud : MonoBehaviour
 	public FadeCanvasGroup SceneFader;
 	public GameObject CoinStorePrefab;
 	public GameObject ConstellationsPrefab;
+	public FUEHelper fueHelper;
+	public CellHighlightController cellHighlightController;
 
 	void Awake()
 	{
@@ -63,10 +65,22 @@ public class Hud : MonoBehaviour
 		SceneFader.FadeOut(() => BlockUI(false));
 	}
 
+	// A cinematic parts the cover of the scene change that brought it as soon as it shows.
+	public void DoCinematicLoadingOutro()
+	{
+		SceneFader.FadeOut(() => BlockUI(false));
+	}
+
 	// The crafting tab.
 	public Bejeweled.Ui.SelectARecipe GetCrafting()
 	{
 		return GetComponentInChildren<Bejeweled.Ui.SelectARecipe>(true);
+	}
+
+	// The level scene's HUD, in a level.
+	public LevelHud GetLevelHUD()
+	{
+		return FindObjectOfType<LevelHud>();
 	}
 
 	// The constellations tab, once made.

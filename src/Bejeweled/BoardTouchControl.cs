@@ -19,6 +19,7 @@ namespace Bejeweled
 		public static BoardTouchControl InstanceOrNull { get { return Instance; } }
 
 		private Vector2 PressedAt;
+		private bool ControlDisabled;
 
 		// The boost picked on the boost wheel or a boost button for the board's touch (hammer mode), or null.
 		public BoostDescription HammerBoost { get; private set; }
@@ -43,6 +44,17 @@ namespace Bejeweled
 			Aimed.Clear();
 		}
 
+		// A tutorial step holds the board's touch.
+		public void DisableControl()
+		{
+			ControlDisabled = true;
+		}
+
+		public void EnableControl()
+		{
+			ControlDisabled = false;
+		}
+
 		public void Press(Vector2 position)
 		{
 			PressedAt = position;
@@ -51,6 +63,9 @@ namespace Bejeweled
 		public void Release(Vector2 position)
 		{
 			Vector2 swipe = position - PressedAt;
+			if (ControlDisabled) {
+				return;
+			}
 			int x, y;
 			ViewCell.TransitionToXY(new Vector3(PressedAt.x, PressedAt.y, 0), out x, out y);
 			if (swipe.magnitude < BoardProperties.Instance.MoveThreshold) {

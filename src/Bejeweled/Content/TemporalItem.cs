@@ -11,6 +11,8 @@ namespace Bejeweled.Content
 		[SerializeField] int defaultInitialDurationMinutes;
 		[SerializeField] int normalizedValuePerHour;
 		[SerializeField] Sprite icon;
+		// The tutorial begun once the player is first given the item.
+		public Bejeweled.Ui.DialogSequence TutorialSequence;
 
 		public string Key()
 		{
