@@ -5,13 +5,15 @@ namespace Bejeweled.View
 	/// <summary>
 	/// The board's camera. Effects darken the board while they play: it is dark while any effect that
 	/// began the dark has not ended it (nothing is drawn here; the count is kept), and they kick and
-	/// shake it (the last kick and shake are kept).
+	/// shake it (the last kick and shake are kept); what the overlay camera draws in front is kept too.
 	/// </summary>
 	public class CameraController : MonoBehaviour
 	{
 		public static int DarkCount { get; private set; }
 		public static CameraController Instance { get; private set; }
+		public static CameraController InstanceOrNull { get { return Instance; } }
 		public float LastKick, ShakeAmount, ShakeUntil;
+		public readonly System.Collections.Generic.List<GameObject> Overlay = new System.Collections.Generic.List<GameObject>();
 
 		void Awake()
 		{
@@ -23,6 +25,16 @@ namespace Bejeweled.View
 			if (Instance == this) {
 				Instance = null;
 			}
+		}
+
+		public void AddToOverlayCamera(GameObject effect)
+		{
+			Overlay.Add(effect);
+		}
+
+		public void RemoveFromOverlayCamera(GameObject effect)
+		{
+			Overlay.Remove(effect);
 		}
 
 		public void Kick(float amount)

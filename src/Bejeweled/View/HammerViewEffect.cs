@@ -64,7 +64,7 @@ namespace Bejeweled.View
 		public override void OnDestroy()
 		{
 			base.OnDestroy();
-			if(Art != null && CameraController.InstanceOrNull != null) //remove ourselves from the foreground
+			if(CameraController.InstanceOrNull != null) //remove ourselves from the foreground (the art is gone after the impact)
 				CameraController.InstanceOrNull.RemoveFromOverlayCamera(gameObject);
 		}
 	}

@@ -189,6 +189,7 @@ namespace Bejeweled.View
 		public void TimeMachineCommand() { Model.CommandFactory.TimeMachine(Model.ActiveCells()).Submit(); }
 		public void ReverseShuffleDirectionCommand() { Model.CommandFactory.ReverseShuffleDirection().Submit(); }
 		public void SwapCellsCommand(ViewCell[] cells) { Model.CommandFactory.SwapCellsCommand(new List<ModelCell>(GetHandles(cells))).Submit(); }
+		public void PlaceFixturesCommand(ViewCell[] cells, ISpawnableFixture fixture) { Model.CommandFactory.PlaceFixture(new List<ModelCell>(GetHandles(cells)), fixture).Submit(); }
 		public void BoardDeleteOneCommand(ViewCell cell, bool hammerEffect = false) { Model.CommandFactory.DeleteOne(cell.Cell, Model.ActiveCells(), hammerEffect).Submit(); }
 		public void BoardStarwhalCommand(int cellsToConvert, Descriptor newDescriptor, float timeDelay) { Model.CommandFactory.Starwhal(Game, Model.ActiveCells(), new StarwhalParameters { CellsToConvert = cellsToConvert, NewDescriptor = newDescriptor, TimeDelay = timeDelay }).Submit(); }
 		public void BoardMysteryGemCommand(List<PowerUpRatio> powerUps) { Model.CommandFactory.MysteryGem(Game, Model.ActiveCells(), NoScrambleList, powerUps).Submit(); }
