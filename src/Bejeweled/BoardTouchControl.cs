@@ -97,7 +97,10 @@ namespace Bejeweled
 			InventoryItem held = UIButtonBoost.Held(HammerBoost);
 			ToggleHammerMode(HammerBoost);
 			if (held != null && effect.CanAct(board, cells)) {
-				App.LocalPlayer.Profile.GetInventory().SpendInventory(held, () => effect.InvokeActive(board, cells), null);
+				App.LocalPlayer.Profile.GetInventory().SpendInventory(held, () => {
+					board.BeginBoost();
+					effect.InvokeActive(board, cells);
+				}, null);
 			}
 		}
 	}

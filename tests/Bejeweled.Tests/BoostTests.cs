@@ -111,8 +111,12 @@ namespace Bejeweled.Tests
 				["Children"].Single(c => (string)c["Name"] == "LevelHud")["Children"].Single(c => (string)c["Name"] == "Boosts")["Children"];
 			Assert.Equal(new[] { "BoostHammer_Hammer", "BoostScrambler_Scrambler", "BoostCellSwapper_CellSwapper" }, boosts.Select(b => (string)b["Name"]).ToArray());
 
+			var active = new List<bool>();
+			ViewBoard.BoostActiveEvent += active.Add;
 			ModelPiece hit = board.Model.QueryXY(3, 3).Piece;
 			ModelPiece[] after = Play(board, "Hammer", 3, 3);
+			ViewBoard.BoostActiveEvent -= active.Add;
+			Assert.Equal(new[] { true, false }, active);
 			Assert.DoesNotContain(hit, after);
 			Assert.Equal(0, Held(Recipes.Hammer));
 			Assert.True(after.All(p => p != null));

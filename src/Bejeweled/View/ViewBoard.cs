@@ -98,6 +98,12 @@ namespace Bejeweled.View
 			Model.AdvanceTime();
 			Pump(Time.deltaTime);
 			Bling.OutstandingViewActions.IsFinished();
+			if (BoostActive && IsStill) {
+				BoostActive = false;
+				if (BoostActiveEvent != null) {
+					BoostActiveEvent(false);
+				}
+			}
 			if (Game.GameOver && !GameOverShown && IsStill) {
 				GameOverShown = true;
 				ShowGameOver();
@@ -184,6 +190,16 @@ namespace Bejeweled.View
 		// The boosts' commands on this board, as the effects of the boosts played call them, and what they read.
 		public List<Descriptor> NoScrambleList { get { return BoardProperties.Instance.DefaultNoScrambleList; } }
 		public bool UberGemUsed { get; set; }
+		private bool BoostActive;
+
+		// A boost plays: it is at work until the board is still again.
+		public void BeginBoost()
+		{
+			BoostActive = true;
+			if (BoostActiveEvent != null) {
+				BoostActiveEvent(true);
+			}
+		}
 
 		public void BoardScrambleCommand() { Model.CommandFactory.Scramble(Model.ActiveCells(), NoScrambleList, true, Effects.GetScramblerViewEffectPrefab(), null).Submit(); }
 		public void TimeMachineCommand() { Model.CommandFactory.TimeMachine(Model.ActiveCells()).Submit(); }
