@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Bejeweled.Boost;
 using Bejeweled.Content;
 using Bejeweled.Model;
+using Bejeweled.Model.GameElementParameters;
 using UnityEngine;
 
 namespace Bejeweled.View
@@ -97,6 +98,12 @@ namespace Bejeweled.View
 			Model.AdvanceTime();
 			Pump(Time.deltaTime);
 			Bling.OutstandingViewActions.IsFinished();
+			if (BoostActive && IsStill) {
+				BoostActive = false;
+				if (BoostActiveEvent != null) {
+					BoostActiveEvent(false);
+				}
+			}
 			if (Game.GameOver && !GameOverShown && IsStill) {
 				GameOverShown = true;
 				ShowGameOver();
@@ -183,12 +190,24 @@ namespace Bejeweled.View
 		// The boosts' commands on this board, as the effects of the boosts played call them, and what they read.
 		public List<Descriptor> NoScrambleList { get { return BoardProperties.Instance.DefaultNoScrambleList; } }
 		public bool UberGemUsed { get; set; }
+		private bool BoostActive;
+
+		// A boost plays: it is at work until the board is still again.
+		public void BeginBoost()
+		{
+			BoostActive = true;
+			if (BoostActiveEvent != null) {
+				BoostActiveEvent(true);
+			}
+		}
 
 		public void BoardScrambleCommand() { Model.CommandFactory.Scramble(Model.ActiveCells(), NoScrambleList, true, Effects.GetScramblerViewEffectPrefab(), null).Submit(); }
 		public void TimeMachineCommand() { Model.CommandFactory.TimeMachine(Model.ActiveCells()).Submit(); }
 		public void ReverseShuffleDirectionCommand() { Model.CommandFactory.ReverseShuffleDirection().Submit(); }
 		public void SwapCellsCommand(ViewCell[] cells) { Model.CommandFactory.SwapCellsCommand(new List<ModelCell>(GetHandles(cells))).Submit(); }
+		public void PlaceFixturesCommand(ViewCell[] cells, ISpawnableFixture fixture) { Model.CommandFactory.PlaceFixture(new List<ModelCell>(GetHandles(cells)), fixture).Submit(); }
 		public void BoardDeleteOneCommand(ViewCell cell, bool hammerEffect = false) { Model.CommandFactory.DeleteOne(cell.Cell, Model.ActiveCells(), hammerEffect).Submit(); }
+		public void BoardStarwhalCommand(int cellsToConvert, Descriptor newDescriptor, float timeDelay) { Model.CommandFactory.Starwhal(Game, Model.ActiveCells(), new StarwhalParameters { CellsToConvert = cellsToConvert, NewDescriptor = newDescriptor, TimeDelay = timeDelay }).Submit(); }
 		public void BoardMysteryGemCommand(List<PowerUpRatio> powerUps) { Model.CommandFactory.MysteryGem(Game, Model.ActiveCells(), NoScrambleList, powerUps).Submit(); }
 
 		public IEnumerable<ViewCell> ActiveCells
