@@ -1,4 +1,5 @@
 using System.Linq;
+using Bejeweled.Content;
 using Bejeweled.Model;
 using Bejeweled.View;
 using UnityEngine;
@@ -48,6 +49,38 @@ namespace Bejeweled.Tests
 			Assert.True(board.SwapCommand(leaning[0], leaning[1]));
 			Assert.False(hint.enabled);
 			Assert.All(hinted, p => Assert.False(p != null && p.HintHilighted));
+		}
+	
+
+		[Fact]
+		public void ASpecialSwapShowsEachGemsEffectAndItsPiecesLeaveTheViewWhenTheEffectsEnd()
+		{
+			ViewBoard board = Enter(0);
+			ModelCell a = board.Model.QueryXY(3, 3), b = board.Model.QueryXY(4, 3);
+			a.Piece.Promote(board.Model, Descriptors.dHyperCube);
+			b.Piece.Promote(board.Model, Descriptors.dFlameGem);
+			ViewPiece[] shown = board.ActiveCells.Select(c => c.Piece).Where(p => p != null).ToArray();
+			Assert.True(board.SwapCommand(board.FromHandle(a), board.FromHandle(b)));
+
+			// The hypercube's lightning strikes (once its glow has grown) and the flame gem blasts, while
+			// every piece is still shown.
+			HypercubeSwapEffect lightning = null;
+			for (int frames = 0; frames < 60 && (lightning == null || lightning.transform.childCount < 2); frames++) {
+				Engine.Step();
+				lightning = Object.FindObjectOfType<HypercubeSwapEffect>();
+			}
+			Vector3[] rays = lightning.GetComponentsInChildren<LightningEffectRay>().Select(r => r.Target).ToArray();
+			Assert.NotNull(Object.FindObjectOfType<SwapExplosionEffect>());
+			Assert.All(shown, p => Assert.True(p != null));
+			ViewPiece[] struck = lightning.Targets.Distinct().ToArray();
+			Assert.True(struck.Length > 9);
+			Assert.All(struck, p => Assert.Contains(p.transform.position, rays));
+
+			// Once the effects end, the pieces the rays struck leave the view, and the view shows the model.
+			UntilStill();
+			Assert.Null(Object.FindObjectOfType<SwapDetonationEffect>());
+			Assert.All(struck, p => Assert.True(p == null));
+			Assert.True(board.Model.ActiveCells().TrueForAll(c => c.Piece != null && board.FromHandle(c).Piece.Model == c.Piece));
 		}
 	}
 }
