@@ -1,14 +1,18 @@
 using System;
 using System.Collections.Generic;
 using Bejeweled.Bundles;
+using Bejeweled.Content;
 using UnityEngine;
 
-// A charm's widget: the charm it shows, by its name. It also holds the download of every charm's large
+// A charm's widget: the charm it shows, by its name, locked until the player has it; a tap shows its
+// tooltip. It also holds the download of every charm's large
 // art, which the boot's AllAssetDownloadController starts and follows: it completes once each charm's
 // large concept has come from its bundle, or fails once they have all reported and one did not come.
 public class CharmWidget : MonoBehaviour
 {
 	public UnityEngine.UI.Text NameLabel;
+	public GameObject LockedIcon;
+	public GameObject TooltipPrefab;
 	private CharmDescription charm;
 
 	public static CharmWidget CreateCharmWidget(GameObject prefab, CharmDescription charm, Transform parent)
@@ -22,6 +26,20 @@ public class CharmWidget : MonoBehaviour
 	{
 		charm = charmDescription;
 		Bejeweled.App.Localizer.UpdateTextWithString(NameLabel, charm.Name());
+		LockedIcon.SetActive(!Bejeweled.App.LocalPlayer.Profile.GetInventory().IsUnlocked(charm));
+	}
+
+	public void ShowTooltip()
+	{
+		// The rarity of the chests it comes in: the loot table of its set's colour that holds it
+		SurpriseLootTableDescription[] lootTables = charm.setDescription.setColor.lootTables;
+		int rarity = lootTables.Length - 1;
+		while (rarity >= 0 && lootTables[rarity].GetLootFromKey(charm.Key(), true) == null)
+		{
+			rarity--;
+		}
+		TooltipDialog tooltip = DialogManager.Instance.ShowDialog(TooltipPrefab).GetComponent<TooltipDialog>();
+		tooltip.AddStringWithTitle(charm.GetTooltipText(rarity), charm.Name());
 	}
 
 	public void SetCharm(string charmName)
