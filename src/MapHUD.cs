@@ -49,11 +49,9 @@ public class MapHUD : MonoBehaviour
 	[SerializeField]
 	private Transform treasureChestActualParent;
 
-#if MAP_HUD_WIDGETS
 	// Treasure chest widget
 	[SerializeField]
 	private CharmsHubWidget charmsHubWidget;
-#endif
 	
 	[SerializeField]
 	private LiveHubNavigator liveHubNavigator;
@@ -100,7 +98,6 @@ public class MapHUD : MonoBehaviour
 		}
 	}
 
-#if MAP_HUD_WIDGETS
 	public CharmsHubWidget CharmsHubWidget
 	{
 		get
@@ -108,7 +105,6 @@ public class MapHUD : MonoBehaviour
 			return charmsHubWidget;
 		}
 	}
-#endif
 
 	// Use this for initialization
 	void Start () 

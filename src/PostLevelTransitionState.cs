@@ -9,6 +9,7 @@ public abstract class PostLevelTransitionState
 	// The level just played: whether it was won (for the first time), its node and the next one.
 	public class StateData
 	{
+		public Bejeweled.Content.LevelDescription level;
 		public bool won;
 		public bool firstTime;
 		public int lastNodeIndex;

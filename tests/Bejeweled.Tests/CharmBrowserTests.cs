@@ -81,5 +81,54 @@ namespace Bejeweled.Tests
 			Assert.Equal("Pass", Tap("CharmWidget(Clone)"));
 			Assert.Equal("Found in Common Red Chests.", UnityEngine.Object.FindObjectOfType<TooltipText>().tooltip.text);
 		}
+
+		[Fact]
+		public void AWonLevelSpawnsAChestOnTheMapThatOpensForItsKeysAndAwardsACharmOfItsRarity()
+		{
+			IPlayerInventory inventory = App.LocalPlayer.Profile.GetInventory();
+			CharmAwarded awarded = null;
+			App.Instance.EventManager.RegisterListenerForEvent<CharmAwarded>(e => awarded = e);
+			App.SceneNavigator.GoToLevel(App.LocalPlayer.Metagame.DescriptionFromIndex(0));
+			Engine.Run(30);
+			App.GameState.NotifyGameScoringFinalized(true, 1000, 3);
+			App.SceneNavigator.GoToMap();
+			Engine.Run(30);
+
+			TreasureChestSpawner.TreasureChestInstance chest = TreasureChestSpawner.PendingChest;
+			GameObject button = UnityEngine.Object.FindObjectOfType<CharmsHubWidget>().chestButton;
+			Assert.True(button.activeSelf);
+			Assert.Equal("Pass", Tap("ChestButton"));
+			Assert.Same(chest, TreasureChestSpawner.PendingChest);
+			inventory.AddInventory(Recipes.TreasureChestKey.Output, 10);
+			int cost = new CharmRewardChestControlData.ChestOpenOffer(chest.openTime, Recipes.TreasureChestKey.Output).Cost();
+			Assert.Equal("Pass", Tap("ChestButton"));
+
+			Assert.Null(TreasureChestSpawner.PendingChest);
+			Assert.False(button.activeSelf);
+			Assert.Equal(10 - cost, inventory.QuantityInInventory(Recipes.TreasureChestKey.Output));
+			Assert.Equal(CharmAwarded.Type.PurchasedChest, awarded.awardType);
+			Assert.NotNull(chest.chest.chestColor.lootTables[chest.rarity].GetLootFromKey(awarded.charm.Key(), false));
+			Assert.True(inventory.IsUnlocked(awarded.charm));
+		}
+
+		[Fact]
+		public void TheChestRollDropsByStarsAndTakesTheFirstRarityThresholdAboveItsRoll()
+		{
+			var data = Resources.Load<CharmRewardChestControlData>("CharmRewardChestControlData");
+			Assert.Null(data.RollForChest(0));
+			Assert.Equal(-1, data.latestRarityIndex);
+			data.dropPercentagesPerStar[1] = -1f;
+			Assert.Null(data.RollForChest(2));
+
+			data.rarityPercentages = new[] { -1f, -1f, -1f };
+			Assert.Same(data.potentialChests[0], data.RollForChest(3));
+			Assert.Equal(2, data.latestRarityIndex);
+			data.rarityPercentages = new[] { -1f, 2f, 2f };
+			data.RollForChest(3);
+			Assert.Equal(1, data.latestRarityIndex);
+			data.rarityPercentages = new[] { 2f, 2f, 2f };
+			data.RollForChest(3);
+			Assert.Equal(0, data.latestRarityIndex);
+		}
 	}
 }

@@ -77,7 +77,7 @@ namespace Bejeweled.Meta
 			LevelDescription level = GameState.Level;
 			int index = IndexFromDescription(level, false);
 			var basicProfile = Profile as BasicPlayerProfile;
-			PendingPostLevel = new PostLevelTransitionState.StateData { won = win, firstTime = win && !Profile.GetLevelProgress().HasWonLevel(level.SceneFilename), lastNodeIndex = index, nextNodeIndex = index + 1 };
+			PendingPostLevel = new PostLevelTransitionState.StateData { level = level, won = win, firstTime = win && !Profile.GetLevelProgress().HasWonLevel(level.SceneFilename), lastNodeIndex = index, nextNodeIndex = index + 1 };
 			if (!win)
 			{
 				Profile.LoseLevel(ActiveCampaign, level, index);
@@ -231,12 +231,17 @@ namespace Bejeweled.Meta
 			}
 		}
 
-		// Back on the map after a level, the map scrolls on to the next level, then shows the
-		// constellations if there are new stars in them.
+		// Back on the map after a level, a won level rolls for a treasure chest, the map scrolls on to
+		// the next level, then shows the constellations if there are new stars in them.
 		void HandleMapLoadedComplete(Events.MapLoadedComplete e)
 		{
 			if (PendingPostLevel != null)
 			{
+				if (PendingPostLevel.won)
+				{
+					LevelDescription level = PendingPostLevel.level;
+					Saga.SagaMap.Instance.RollForTreasureChest(Profile.GetLevelProgress().GetStarsEarnedForLevel(level.SceneFilename), level, PendingPostLevel.firstTime, null);
+				}
 				Saga.SagaMap.Instance.StartCoroutine(RunPostLevelTransitions(PendingPostLevel, new PostLevelScrollToNextLevel(), new PostLevelShowConstellation()));
 				PendingPostLevel = null;
 			}

@@ -183,10 +183,8 @@ namespace Bejeweled.Meta.Saga
         StartCoroutine(WaitThenTriggerFUECoroutine());
       }
 
-#if TREASURE_CHESTS
       // initialize chest system
       treasureChestSpawner.Initialize();
-#endif
 
       App.Instance.EventManager.RegisterListenerForEvent<NetworkDataLoaded>(HandleNetworkDataLoadEvent);
       App.Instance.EventManager.RegisterListenerForEvent<CraftingTabSlidingBegin>(HandleCraftingTabSlidingBegin);
@@ -754,13 +752,11 @@ namespace Bejeweled.Meta.Saga
       }
     }
 
-#if TREASURE_CHESTS
     public bool RollForTreasureChest(int starsEarned, LevelDescription level, bool firstTime, System.Action spawnCallback)
     {
       treasureChestSpawner.Initialize();
       return treasureChestSpawner.SpawnChestIfPending(level, spawnCallback);
     }
-#endif
 
     public void DisableVisuals(bool disable)
     {
