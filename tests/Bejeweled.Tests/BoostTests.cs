@@ -119,6 +119,7 @@ namespace Bejeweled.Tests
 			Assert.Equal(new[] { true, false }, active);
 			Assert.DoesNotContain(hit, after);
 			Assert.Equal(0, Held(Recipes.Hammer));
+			Assert.Null(GameObject.Find("BoostHammer"));
 			Assert.True(after.All(p => p != null));
 
 			ModelPiece[] scrambled = Play(board, "Scrambler", 0, 0);

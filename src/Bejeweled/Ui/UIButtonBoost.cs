@@ -5,7 +5,8 @@ using Bejeweled.View;
 namespace Bejeweled.Ui
 {
 	// A button of the level's HUD for a boost the player holds: a tap, while the boost can act on the
-	// board, puts the board's touch in its hammer mode (the cells the boost needs are tapped next).
+	// board, puts the board's touch in its hammer mode (the cells the boost needs are tapped next). Once
+	// the last one is spent, the button goes.
 	public class UIButtonBoost : MonoBehaviour
 	{
 		public BoostDescription Boost;
@@ -15,6 +16,23 @@ namespace Bejeweled.Ui
 		{
 			RecipeDescription recipe = Recipes.FromKey(boost._Key);
 			return recipe != null ? recipe.Output : null;
+		}
+
+		void Start()
+		{
+			App.LocalPlayer.Profile.GetInventory().OnInventoryChanged += OnInventoryChanged;
+		}
+
+		void OnDestroy()
+		{
+			App.LocalPlayer.Profile.GetInventory().OnInventoryChanged -= OnInventoryChanged;
+		}
+
+		private void OnInventoryChanged(IInventoryItem item, int quantity)
+		{
+			if (quantity == 0 && item.Key() == Boost._Key) {
+				gameObject.SetActive(false);
+			}
 		}
 
 		public void OnClick()
