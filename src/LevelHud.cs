@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 // The HUD of a level's scene: the score, the limits left (moves or seconds) and each goal's progress,
 // as the game state reports them while the level is played, and a button for each boost the player
-// holds (made from the hidden template).
+// holds that has its effect (made from the hidden template).
 public class LevelHud : MonoBehaviour
 {
 	public Text ScoreLabel;
@@ -31,7 +31,7 @@ public class LevelHud : MonoBehaviour
 		App.GameState.OnGameplayGoalUpdated += ShowGoal;
 		foreach (BoostDescription boost in Boosts.All.Items()) {
 			InventoryItem held = UIButtonBoost.Held(boost);
-			if (held != null && App.LocalPlayer.Profile.GetInventory().QuantityInInventory(held) > 0) {
+			if (boost._Effect != null && held != null && App.LocalPlayer.Profile.GetInventory().QuantityInInventory(held) > 0) {
 				UIButtonBoost button = Instantiate(BoostButton, BoostButton.transform.parent);
 				button.name = "Boost" + boost.name;
 				button.Boost = boost;
