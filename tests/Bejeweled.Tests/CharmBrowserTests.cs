@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using Bejeweled.Events;
+using Bejeweled.Meta.Saga;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
 using UnityEngine.StandIn;
@@ -109,6 +110,14 @@ namespace Bejeweled.Tests
 			Assert.Equal(CharmAwarded.Type.PurchasedChest, awarded.awardType);
 			Assert.NotNull(chest.chest.chestColor.lootTables[chest.rarity].GetLootFromKey(awarded.charm.Key(), false));
 			Assert.True(inventory.IsUnlocked(awarded.charm));
+
+			// One whose time is up opens free.
+			SagaMap.Instance.RollForTreasureChest(3, App.LocalPlayer.Metagame.DescriptionFromIndex(0), false, null);
+			TreasureChestSpawner.PendingChest.openTime = DateTime.UtcNow.AddHours(-3);
+			Engine.Run(1);
+			Assert.Equal("Pass", Tap("ChestButton"));
+			Assert.Null(TreasureChestSpawner.PendingChest);
+			Assert.Equal(10 - cost, inventory.QuantityInInventory(Recipes.TreasureChestKey.Output));
 		}
 
 		[Fact]

@@ -215,7 +215,7 @@ namespace Bejeweled.Meta
 
 		public int GetKeyCostForTime(TimeSpan timeSpan)
 		{
-			return (int)Math.Ceiling(timeSpan.TotalHours * TheDescription.KeysPerHour);
+			return Math.Max(0, (int)Math.Ceiling(timeSpan.TotalHours * TheDescription.KeysPerHour));
 		}
 
 		public bool IsInfiniteLivesActiveThisGame() { return InfiniteLivesThisGame; }
