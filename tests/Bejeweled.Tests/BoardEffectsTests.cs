@@ -1,3 +1,4 @@
+using Func = System.Func<Bejeweled.Model.ModelCell[]>;
 using System.Linq;
 using Bejeweled.Content;
 using Bejeweled.Model;
@@ -11,10 +12,10 @@ namespace Bejeweled.Tests
 	// The board's effects in a level's scene, entered as the game enters it.
 	public class BoardEffectsTests
 	{
-		private static ViewBoard Enter(int level)
+		private static ViewBoard Enter(string level)
 		{
 			GameRun.Start();
-			App.SceneNavigator.GoToLevel(App.LocalPlayer.Metagame.DescriptionFromIndex(level));
+			App.SceneNavigator.GoToLevel(Resources.Load<LevelDescription>("Levels/" + level));
 			Engine.Run(60);
 			return UntilStill();
 		}
@@ -30,7 +31,7 @@ namespace Bejeweled.Tests
 		[Fact]
 		public void AnIdleBoardHintsAPossibleMoveAfterTheHintDelayAndASwapHidesIt()
 		{
-			ViewBoard board = Enter(0);
+			ViewBoard board = Enter("LEVEL_1_1");
 			HintEffect hint = board.GetComponentInChildren<HintEffect>();
 			Engine.Run(30);
 			Assert.DoesNotContain(board.ActiveCells, c => c.Piece != null && c.Piece.HintHilighted);
@@ -55,7 +56,7 @@ namespace Bejeweled.Tests
 		[Fact]
 		public void ASpecialSwapShowsEachGemsEffectAndItsPiecesLeaveTheViewWhenTheEffectsEnd()
 		{
-			ViewBoard board = Enter(0);
+			ViewBoard board = Enter("LEVEL_1_1");
 			ModelCell a = board.Model.QueryXY(3, 3), b = board.Model.QueryXY(4, 3);
 			a.Piece.Promote(board.Model, Descriptors.dHyperCube);
 			b.Piece.Promote(board.Model, Descriptors.dFlameGem);
@@ -81,6 +82,28 @@ namespace Bejeweled.Tests
 			Assert.Null(Object.FindObjectOfType<SwapDetonationEffect>());
 			Assert.All(struck, p => Assert.True(p == null));
 			Assert.True(board.Model.ActiveCells().TrueForAll(c => c.Piece != null && board.FromHandle(c).Piece.Model == c.Piece));
+		}
+	
+
+		[Fact]
+		public void AConveyorsShuffleAfterAMoveMovesItsCellsViewsAndTheirPiecesWithTheModel()
+		{
+			ViewBoard board = Enter("LEVEL_2_2");
+			Func loop = () => new[] { board.Model.QueryXY(3, 3), board.Model.QueryXY(4, 3), board.Model.QueryXY(4, 4), board.Model.QueryXY(3, 4) };
+			ModelCell[] before = loop();
+			ViewCell[] views = before.Select(board.FromHandle).ToArray();
+			IPossibleMove move = board.Model.MoveFinder.GetAllPossibleMoves(board.Model)[0];
+			Assert.True(board.SwapCommand(board.FromHandle(move.A()), board.FromHandle(move.B())));
+			UntilStill();
+
+			Assert.NotEqual(before, loop());
+			Assert.All(views, v => {
+				float x, y;
+				ViewCell.XYToTransition(v.X, v.Y, out x, out y);
+				Assert.Equal(new Vector3(x, y, 0), v.transform.position);
+				Assert.Equal("Cell_" + v.X + "_" + v.Y, v.name);
+				Assert.Equal(v.Cell.Piece, v.Piece.Model);
+			});
 		}
 	}
 }
