@@ -90,7 +90,7 @@ namespace Bejeweled.View
         public override void OnUpdate(float deltaTime)
         {
             // Wait a bit before actually starting lerp, otherwise looks funny
-           if (IntroDelay > deltaTime)
+           if (IntroDelay > 0)
             {
                 IntroDelay -= deltaTime;
                 if (IntroDelay <= 0)

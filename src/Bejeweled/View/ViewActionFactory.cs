@@ -57,7 +57,7 @@ namespace Bejeweled.View
 		public IViewAction SetAccordionState(IBoardEvent fence, ModelFixture accordion, bool stateExpanded) { return Generic(fence); }
 		public IViewAction FillFixtureAction(IBoardEvent fence, ISpawnableFixture spawn, ModelFixture fixture, ModelCell at) { return Board != null ? new FillFixtureAction(Board, fence, spawn, fixture, at) : (IViewAction)Generic(fence); }
 		public IViewAction GetBoardAction(IBoardEvent fence, IEnumerable<IViewActionTarget> targets, GetBoardStartDelegate onStartAction) { return Generic(fence); }
-		public IViewAction SwapCellsAction(IBoardEvent fence, Dictionary<ModelCell, ModelCell> targets) { return Generic(fence); }
+		public IViewAction SwapCellsAction(IBoardEvent fence, Dictionary<ModelCell, ModelCell> targets) { return Board != null ? new SwapCellsAction(Board, fence, targets) : (IViewAction)Generic(fence); }
 		public IViewAction CreateSnakeAnchorAction(IBoardEvent fence, SnakeNodeCollection snake) { return Generic(fence); }
 		public IViewAction CreateButtercupCapturePieceAction(IBoardEvent fence, ModelCell buttercupLocation, ButtercupFixture.CaptureDirection captureDirection) { return Generic(fence); }
 		public IViewAction CreateCloseButtercupAction(IBoardEvent fence, ModelCell ButtercupLocation) { return Generic(fence); }

@@ -159,6 +159,9 @@ namespace Bejeweled.View
 			Hint.Reset(FromHandle(move.A()), FromHandle(move.B()), FromHandles(new List<ModelPiece>(match)));
 		}
 
+		public void DisableControl() { BoardTouchControl.Instance.DisableControl(); }
+		public void EnableControl() { BoardTouchControl.Instance.EnableControl(); }
+
 		// A swap asked for by the player's touch, while the game is on.
 		public bool SwapCommand(ViewCell a, ViewCell b)
 		{

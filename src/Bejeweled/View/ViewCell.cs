@@ -59,6 +59,11 @@ namespace Bejeweled.View
 			TransitionToXY(transform.position, out x, out y);
 		}
 
+		public void LocationIsDirty()
+		{
+			UpdateName();
+		}
+
 		public void AttachPiece(ViewPiece piece)
 		{
 			if (piece.Owner != null && piece.Owner != this && piece.Owner.Piece == piece) {
