@@ -108,10 +108,12 @@ namespace Bejeweled
 			if (splash != null) splash.OnComplete += LoadFirstScene; else LoadFirstScene();
 		}
 
+		// A player who has won no level begins with the intro, which leads to the campaign's first level.
 		private void LoadFirstScene()
 		{
-			Debug.Log("App: initialized, loading " + FirstScene);
-			SceneManager.LoadScene(FirstScene);
+			bool newPlayer = LocalPlayer.Profile.GetLevelProgress().GetHighestLevelCompleted() < 0;
+			Debug.Log("App: initialized, loading " + (newPlayer ? "the intro" : FirstScene));
+			if (newPlayer) SceneNavigator.GoToCinematic(Cinematic.IntroPage1); else SceneManager.LoadScene(FirstScene);
 		}
 
 		// The automation connections that drive the game from outside, when they are set; the

@@ -29,7 +29,7 @@ namespace Bejeweled.Tests
 
 		public AutomationTests()
 		{
-			GameRun.Start(3, port);
+			GameRun.Start(30, port);
 			// The server starts listening on its own thread.
 			Stopwatch clock = Stopwatch.StartNew();
 			while (client == null)

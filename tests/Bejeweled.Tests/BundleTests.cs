@@ -13,12 +13,12 @@ namespace Bejeweled.Tests
 {
 	public class BundleTests
 	{
-		// The boot's splash has the charms' art from the local bundles before the game goes to the map.
+		// The boot's splash has the charms' art from the local bundles before the game goes on to the intro.
 		[Fact]
 		public void AConceptLoadsFromItsBundleInTheLocalFolder()
 		{
-			GameRun.Start();
-			Assert.Equal("SagaPassiveMapSmart1", SceneManager.GetActiveScene().name);
+			GameRun.Start(30);
+			Assert.Equal("Intro_page_1", SceneManager.GetActiveScene().name);
 			Assert.Equal(1f, CharmWidget.GetCurrentAllCharmsDownloadProgress());
 
 			Assert.Equal("work_3_chart_large", Load("work_3_chart_large").name);
@@ -33,7 +33,7 @@ namespace Bejeweled.Tests
 			using (AssetCdnServer cdn = new AssetCdnServer(FreePort(), ConceptFile.StreamingAssetsFullPath)) {
 				GameRun.Start(cdnUrl: cdn.Url);
 				Assert.Equal(0f, CharmWidget.GetCurrentAllCharmsDownloadProgress());
-				RunUntil(() => SceneManager.GetActiveScene().name == "SagaPassiveMapSmart1");
+				RunUntil(() => SceneManager.GetActiveScene().name == "Intro_page_1");
 				Assert.Equal(1f, CharmWidget.GetCurrentAllCharmsDownloadProgress());
 
 				Assert.Equal("work_3_chart_large", Load("work_3_chart_large").name);
@@ -47,16 +47,16 @@ namespace Bejeweled.Tests
 			Assert.Null(Load("charm_large_frame"));
 		}
 
-		// A download that fails shows the asset error dialog; once it is closed the game goes on to the map.
+		// A download that fails shows the asset error dialog; once it is closed the game goes on to the intro.
 		[Fact]
-		public void AFailedDownloadShowsTheErrorDialogAndItsCloseGoesOnToTheMap()
+		public void AFailedDownloadShowsTheErrorDialogAndItsCloseGoesOnToTheIntro()
 		{
 			GameRun.Start(cdnUrl: "http://127.0.0.1:" + FreePort());
 			RunUntil(() => GameObject.Find("CloseButton") != null);
-			Assert.NotEqual("SagaPassiveMapSmart1", SceneManager.GetActiveScene().name);
+			Assert.NotEqual("Intro_page_1", SceneManager.GetActiveScene().name);
 
 			GameObject.Find("CloseButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
-			RunUntil(() => SceneManager.GetActiveScene().name == "SagaPassiveMapSmart1");
+			RunUntil(() => SceneManager.GetActiveScene().name == "Intro_page_1");
 			Assert.Null(GameObject.Find("CloseButton"));
 		}
 

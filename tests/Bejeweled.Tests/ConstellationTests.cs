@@ -147,6 +147,7 @@ namespace Bejeweled.Tests
 		public void TheSurpriseChickenOfAFullConstellationFedATreatGivesItsPrizeAndHatchesItsEgg()
 		{
 			StartWithAutomation();
+			App.SceneNavigator.GoToMap();
 			Engine.Run(30);
 			IPlayerProfile profile = App.LocalPlayer.Profile;
 			Win(App.LocalPlayer.Metagame.DescriptionFromIndex(0), 3);

@@ -141,6 +141,17 @@ namespace Bejeweled.Tests
 		}
 
 		[Fact]
+		public void ANewPlayersTapsThroughTheIntroLoadTheCampaignsFirstLevel()
+		{
+			Engine.Run(60);
+			Assert.Equal("Pass", Request("{\"Tap\":{\"Type\":\"Tap\",\"Name\":\"IntroPage1\",\"X\":540,\"Y\":960,\"RenderInfo\":\"Overlay\"}}"));
+			Engine.Run(60);
+			Assert.Equal("Pass", Request("{\"Tap\":{\"Type\":\"Tap\",\"Name\":\"IntroPage2\",\"X\":540,\"Y\":960,\"RenderInfo\":\"Overlay\"}}"));
+			Engine.Run(60);
+			Assert.Equal("LEVEL_1_1", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+		}
+
+		[Fact]
 		public void AMoveScrollsTheLevelsBackgroundOn()
 		{
 			EnterLevel(0);

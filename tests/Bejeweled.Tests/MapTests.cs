@@ -81,6 +81,8 @@ namespace Bejeweled.Tests
 		[Fact]
 		public void MapOpensWithItsLevelNodesAndHud()
 		{
+			App.SceneNavigator.GoToMap();
+			Engine.Run(30);
 			JToken map = ((JArray)Request("GetMessageHierarchy")["JsonGameObjectList"]).Single(r => (string)r["Name"] == "SagaPassiveMapSmart1");
 
 			JToken nodes = map["Children"].Single(c => (string)c["Name"] == "SagaMap")["Children"].Single(c => (string)c["Name"] == "Nodes");
@@ -93,6 +95,8 @@ namespace Bejeweled.Tests
 		[Fact]
 		public void DraggingTheMapScrollsItOnWithInertia()
 		{
+			App.SceneNavigator.GoToMap();
+			Engine.Run(30);
 			MapTouchHandler mapControl = Bejeweled.Meta.Saga.SagaMap.Instance.mapControl;
 
 			Assert.Equal("Pass", (string)Request("Slide", "SagaMap", ",\"EndX\":640,\"EndY\":960")["TextResponseMessage"]);
@@ -184,6 +188,8 @@ namespace Bejeweled.Tests
 		[Fact]
 		public void SettingsDialogOpensFromTheMapHud()
 		{
+			App.SceneNavigator.GoToMap();
+			Engine.Run(30);
 			Assert.Equal("Pass", Tap("SettingsButton"));
 
 			Assert.True(DialogManager.Instance.AreDialogsOpen());

@@ -154,6 +154,8 @@ namespace Bejeweled.Tests
 		[Fact]
 		public void ALiveHubBadgeShowsWhatThePlayerHasAndOpensTheHubAtItsPage()
 		{
+			App.SceneNavigator.GoToMap();
+			Engine.Run(30);
 			Transform badge = UnityEngine.GameObject.Find("SagaPassiveMapSmart1/MapHUD/LiveHubBadges/CharmsBadge").transform;
 			Assert.True(badge.Find("CharmsLocked").gameObject.activeSelf);
 

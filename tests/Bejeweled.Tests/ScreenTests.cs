@@ -123,6 +123,8 @@ namespace Bejeweled.Tests
 		[Fact]
 		public void GoToLevelSpendsALifeAndLoadsItsSceneOrFailsWithNoLivesLeft()
 		{
+			App.SceneNavigator.GoToMap();
+			Engine.Run(30);
 			var level = Resources.Load<Bejeweled.Content.LevelDescription>("Levels/LEVEL_1_1");
 			IPlayerInventory inventory = App.LocalPlayer.Profile.GetInventory();
 			int lives = inventory.QuantityInInventory(InventoryItems.Life);

@@ -18,12 +18,12 @@ namespace Bejeweled.Tests
 		}
 
 		[Fact]
-		public void StartGoesToTheMapAndItsEventBusReachesTheScene()
+		public void StartTakesANewPlayerToTheIntroAndItsEventBusReachesTheScene()
 		{
-			GameRun.Start();
+			GameRun.Start(30);
 
 			Assert.True(App.Instance.IsInitialized);
-			Assert.Equal("SagaPassiveMapSmart1", SceneManager.GetActiveScene().name);
+			Assert.Equal("Intro_page_1", SceneManager.GetActiveScene().name);
 			Assert.NotNull(GameObject.Find("App"));
 
 			PingListener listener = new GameObject("Listener").AddComponent<PingListener>();
