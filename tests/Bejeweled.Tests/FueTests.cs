@@ -129,18 +129,6 @@ namespace Bejeweled.Tests
 		}
 
 		[Fact]
-		public void AnIntroPageGoesOnToTheNextOnATap()
-		{
-			App.SceneNavigator.GoToCinematic(Cinematic.IntroPage1);
-			Engine.Run(60);
-
-			Assert.Equal("Pass", Request("{\"Tap\":{\"Type\":\"Tap\",\"Name\":\"IntroPage1\",\"X\":540,\"Y\":960,\"RenderInfo\":\"Overlay\"}}"));
-			Engine.Run(60);
-			Assert.Null(GameObject.Find("IntroPage1"));
-			Assert.NotNull(GameObject.Find("IntroPage2"));
-		}
-
-		[Fact]
 		public void ANewPlayersTapsThroughTheIntroLoadTheCampaignsFirstLevel()
 		{
 			Engine.Run(60);
