@@ -129,15 +129,14 @@ namespace Bejeweled.Tests
 		}
 
 		[Fact]
-		public void AnIntroPageGoesOnToTheNextOnATap()
+		public void ANewPlayersTapsThroughTheIntroLoadTheCampaignsFirstLevel()
 		{
-			App.SceneNavigator.GoToCinematic(Cinematic.IntroPage1);
 			Engine.Run(60);
-
 			Assert.Equal("Pass", Request("{\"Tap\":{\"Type\":\"Tap\",\"Name\":\"IntroPage1\",\"X\":540,\"Y\":960,\"RenderInfo\":\"Overlay\"}}"));
 			Engine.Run(60);
-			Assert.Null(GameObject.Find("IntroPage1"));
-			Assert.NotNull(GameObject.Find("IntroPage2"));
+			Assert.Equal("Pass", Request("{\"Tap\":{\"Type\":\"Tap\",\"Name\":\"IntroPage2\",\"X\":540,\"Y\":960,\"RenderInfo\":\"Overlay\"}}"));
+			Engine.Run(60);
+			Assert.Equal("LEVEL_1_1", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
 		}
 
 		[Fact]
