@@ -63,8 +63,8 @@ namespace Bejeweled.Tests
 			ViewPiece[] shown = board.ActiveCells.Select(c => c.Piece).Where(p => p != null).ToArray();
 			Assert.True(board.SwapCommand(board.FromHandle(a), board.FromHandle(b)));
 
-			// The hypercube's lightning strikes (once its glow has grown) and the flame gem blasts, while
-			// every piece is still shown.
+			// The hypercube's lightning strikes (once its glow has grown) and the flame gem blasts, flinging
+			// the art of the pieces it reaches, while every piece is still shown.
 			HypercubeSwapEffect lightning = null;
 			for (int frames = 0; frames < 60 && (lightning == null || lightning.transform.childCount < 2); frames++) {
 				Engine.Step();
@@ -72,14 +72,18 @@ namespace Bejeweled.Tests
 			}
 			Vector3[] rays = lightning.GetComponentsInChildren<LightningEffectRay>().Select(r => r.Target).ToArray();
 			Assert.NotNull(Object.FindObjectOfType<SwapExplosionEffect>());
+			Assert.Contains(Object.FindObjectsOfType<FreeFallEffect>(), f => f.enabled && f.name == "Art");
 			Assert.All(shown, p => Assert.True(p != null));
 			ViewPiece[] struck = lightning.Targets.Distinct().ToArray();
 			Assert.True(struck.Length > 9);
 			Assert.All(struck, p => Assert.Contains(p.transform.position, rays));
 
-			// Once the effects end, the pieces the rays struck leave the view, and the view shows the model.
+			// Once the effects end, the pieces the rays struck leave the view, and the view shows the model;
+			// the flung art goes once it has fallen.
 			UntilStill();
 			Assert.Null(Object.FindObjectOfType<SwapDetonationEffect>());
+			Engine.Run(60);
+			Assert.Empty(Object.FindObjectsOfType<FreeFallEffect>());
 			Assert.All(struck, p => Assert.True(p == null));
 			Assert.True(board.Model.ActiveCells().TrueForAll(c => c.Piece != null && board.FromHandle(c).Piece.Model == c.Piece));
 		}
