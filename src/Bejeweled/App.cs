@@ -95,6 +95,7 @@ namespace Bejeweled
 			LocalPlayer = new LocalPlayer(metagame, profile);
 			TheLuckModifier = new Meta.impl.LuckModifier(profile.ProfileData, GameState, 0f, 1000f, 0.25f);
 			metagame.PostInit();
+			ServerSideTunablesManager.Instance.RegisterVariableInjector(new LevelDescriptionVariableInjector("sslevel", metagame.MainCampaign));
 			new Crafting.CraftingNotifications(metagame.CraftingLabs());
 			Debug.Log("App: player " + GamePersistableManager.PlayerID.StringValue + " loaded, " + profile.GetLevelProgress().data.ScoreData.Count + " levels played");
 		}
@@ -108,10 +109,12 @@ namespace Bejeweled
 			if (splash != null) splash.OnComplete += LoadFirstScene; else LoadFirstScene();
 		}
 
+		// A player who has won no level begins with the intro, which leads to the campaign's first level.
 		private void LoadFirstScene()
 		{
-			Debug.Log("App: initialized, loading " + FirstScene);
-			SceneManager.LoadScene(FirstScene);
+			bool newPlayer = LocalPlayer.Profile.GetLevelProgress().GetHighestLevelCompleted() < 0;
+			Debug.Log("App: initialized, loading " + (newPlayer ? "the intro" : FirstScene));
+			if (newPlayer) SceneNavigator.GoToCinematic(Cinematic.IntroPage1); else SceneManager.LoadScene(FirstScene);
 		}
 
 		// The automation connections that drive the game from outside, when they are set; the
