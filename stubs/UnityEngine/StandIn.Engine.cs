@@ -121,7 +121,8 @@ namespace UnityEngine.StandIn
 
 		// A fresh world: every object destroyed (with OnDisable/OnDestroy), time, scene, loaded
 		// resources, prefabs, the PlayerPrefs cache (unsaved values dropped), the quit flag and the
-		// SceneLoading handlers reset. The settings above stay.
+		// SceneLoading handlers reset, and the random numbers start over, so a run repeats. The settings
+		// above stay.
 		public static void Reset()
 		{
 			foreach (GameObject go in GameObjects())
@@ -139,6 +140,7 @@ namespace UnityEngine.StandIn
 			PlayerPrefs.Forget();
 			SceneManager.Reset();
 			Time.Reset();
+			Random.seed = 0;
 			SceneLoading = null;
 			IsQuitting = false;
 		}
