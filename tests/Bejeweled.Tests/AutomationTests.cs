@@ -17,38 +17,17 @@ using Xunit;
 namespace Bejeweled.Tests
 {
 	// The automation server, driven as its user drives it: a client on loopback TCP talking to a game
-	// started as the player starts it. The game runs on the test's thread, so the client pumps frames
-	// while it waits for a reply.
+	// started as the player starts it.
 	public class AutomationTests : IDisposable
 	{
 		private static readonly TimeSpan ReplyTimeout = TimeSpan.FromSeconds(10);
 
-		private readonly int port = FreePort();
-		private TcpClient client;
+		private readonly AutomatedGame game = new AutomatedGame(30);
 		private int clicks;
-
-		public AutomationTests()
-		{
-			GameRun.Start(30, port);
-			// The server starts listening on its own thread.
-			Stopwatch clock = Stopwatch.StartNew();
-			while (client == null)
-			{
-				try
-				{
-					client = Connect();
-				}
-				catch (SocketException)
-				{
-					Assert.True(clock.Elapsed < ReplyTimeout, "the automation server does not listen");
-					Thread.Sleep(10);
-				}
-			}
-		}
 
 		public void Dispose()
 		{
-			client.Dispose();
+			game.Dispose();
 		}
 
 		// A button in the middle of a screen-space overlay canvas, over the 1080x1920 screen.
@@ -74,12 +53,12 @@ namespace Bejeweled.Tests
 		{
 			AddButton();
 
-			Send("{\"Tap\":{\"Type\":\"Tap\",\"Name\":\"PlayButton\",\"X\":540,\"Y\":960,\"RenderInfo\":\"Overlay\"}}");
-			JToken tap = Reply()["ResponseMessage"];
-			Send("{\"tapmoving\":{\"Type\":\"TapMoving\",\"Name\":\"PlayButton\"}}");
-			JToken tapMoving = Reply()["ResponseMessage"];
-			Send("{\"Tap\":{\"Type\":\"Tap\",\"Name\":\"Nothing\",\"X\":10,\"Y\":10}}");
-			JToken missed = Reply()["ResponseMessage"];
+			game.Send("{\"Tap\":{\"Type\":\"Tap\",\"Name\":\"PlayButton\",\"X\":540,\"Y\":960,\"RenderInfo\":\"Overlay\"}}");
+			JToken tap = game.Reply()["ResponseMessage"];
+			game.Send("{\"tapmoving\":{\"Type\":\"TapMoving\",\"Name\":\"PlayButton\"}}");
+			JToken tapMoving = game.Reply()["ResponseMessage"];
+			game.Send("{\"Tap\":{\"Type\":\"Tap\",\"Name\":\"Nothing\",\"X\":10,\"Y\":10}}");
+			JToken missed = game.Reply()["ResponseMessage"];
 
 			Assert.Equal("Tap", (string)tap["ResquestType"]);
 			Assert.Equal("Pass", (string)tap["TextResponseMessage"]);
@@ -94,35 +73,35 @@ namespace Bejeweled.Tests
 		{
 			PressRecorder target = AddButton().AddComponent<PressRecorder>();
 
-			Send("{\"Scroll\":{\"Type\":\"Scroll\",\"Name\":\"PlayButton\",\"RenderInfo\":\"Overlay\",\"ItemX\":540,\"ItemY\":960,"
+			game.Send("{\"Scroll\":{\"Type\":\"Scroll\",\"Name\":\"PlayButton\",\"RenderInfo\":\"Overlay\",\"ItemX\":540,\"ItemY\":960,"
 				+ "\"StartX\":540,\"StartY\":960,\"EndX\":540,\"EndY\":700}}");
 			float sent = Time.time;
-			JToken scroll = Reply()["ResponseMessage"];
+			JToken scroll = game.Reply()["ResponseMessage"];
 			Assert.Equal("Scroll", (string)scroll["ResquestType"]);
 			Assert.Equal("Pass", (string)scroll["TextResponseMessage"]);
 			Assert.True(Time.time - sent >= 1f);
 			Assert.Equal("down@960 up@700", target.Presses);
 
-			Send("{\"Slide\":{\"Type\":\"Slide\",\"Name\":\"PlayButton\"}}");
-			Assert.Equal("Pass", (string)Reply()["ResponseMessage"]["TextResponseMessage"]);
+			game.Send("{\"Slide\":{\"Type\":\"Slide\",\"Name\":\"PlayButton\"}}");
+			Assert.Equal("Pass", (string)game.Reply()["ResponseMessage"]["TextResponseMessage"]);
 			// A drag area gets a drag in place of the press.
 			int drags = 0;
 			GameObject area = new GameObject("WheelArea", typeof(RectTransform), typeof(DragHandlerHelper));
 			area.GetComponent<DragHandlerHelper>().OnDragEnded += data => drags++;
-			Send("{\"Slide\":{\"Type\":\"Slide\",\"Name\":\"WheelArea\"}}");
-			Assert.Equal("Pass", (string)Reply()["ResponseMessage"]["TextResponseMessage"]);
+			game.Send("{\"Slide\":{\"Type\":\"Slide\",\"Name\":\"WheelArea\"}}");
+			Assert.Equal("Pass", (string)game.Reply()["ResponseMessage"]["TextResponseMessage"]);
 			Assert.Equal(1, drags);
 
-			Send("{\"Slide\":{\"Type\":\"Slide\",\"Name\":\"Nothing\"}}");
+			game.Send("{\"Slide\":{\"Type\":\"Slide\",\"Name\":\"Nothing\"}}");
 			Assert.Equal("Fail: Unable to process slide No game object found with name: Nothing",
-				(string)Reply()["ResponseMessage"]["TextResponseMessage"]);
+				(string)game.Reply()["ResponseMessage"]["TextResponseMessage"]);
 		}
 
 		[Fact]
 		public void ScreenshotIsABlankPngOfTheScreenSize()
 		{
-			Send("{\"Screenshot\":{\"Type\":\"Screenshot\"}}");
-			byte[] png = Convert.FromBase64String((string)Reply()["ResponseMessage"]["TextResponseMessage"]);
+			game.Send("{\"Screenshot\":{\"Type\":\"Screenshot\"}}");
+			byte[] png = Convert.FromBase64String((string)game.Reply()["ResponseMessage"]["TextResponseMessage"]);
 
 			Assert.Equal(new byte[] { 137, 80, 78, 71 }, png.Take(4));
 			Assert.Equal(Screen.width, (png[16] << 24) | (png[17] << 16) | (png[18] << 8) | png[19]);
@@ -142,8 +121,8 @@ namespace Bejeweled.Tests
 			icon.Boost = ScriptableObject.CreateInstance<Bejeweled.Content.BoostDescription>();
 			icon.Boost._Key = "Hammer";
 
-			Send("{\"GetMessageHierarchy\":{\"Type\":\"GetMessageHierarchy\"}}");
-			JArray roots = (JArray)Reply()["ResponseMessage"]["JsonGameObjectList"];
+			game.Send("{\"GetMessageHierarchy\":{\"Type\":\"GetMessageHierarchy\"}}");
+			JArray roots = (JArray)game.Reply()["ResponseMessage"]["JsonGameObjectList"];
 
 			Assert.Contains(roots, r => (string)r["Name"] == "App");
 			Assert.Contains(roots, r => (string)r["Name"] == "BoostIcon_Hammer");
@@ -161,37 +140,37 @@ namespace Bejeweled.Tests
 		[Fact]
 		public void CheatTogglesThePerformanceMetricsWithFiguresOfThisMachine()
 		{
-			Send("{\"Cheat\":{\"Type\":\"Cheat\",\"CheatKey\":\"TogglePerformanceMetricsCheat\"}}");
-			Assert.Equal("Pass", (string)Reply()["ResponseMessage"]["TextResponseMessage"]);
+			game.Send("{\"Cheat\":{\"Type\":\"Cheat\",\"CheatKey\":\"TogglePerformanceMetricsCheat\"}}");
+			Assert.Equal("Pass", (string)game.Reply()["ResponseMessage"]["TextResponseMessage"]);
 			Engine.Run(40);
 			string metrics = GameObject.Find("PerformanceMetrics").GetComponent<Text>().text;
 			Assert.Matches(@"^FPS 30 \(now \d+, min \d+, under 15: 0\) CPU \d+% Memory \d+\.\d MB$", metrics);
 			Assert.NotEqual("Memory 0.0 MB", metrics.Substring(metrics.IndexOf("Memory")));
 
-			Send("{\"Cheat\":{\"Type\":\"Cheat\",\"CheatKey\":\"TogglePerformanceMetricsCheat\"}}");
-			Reply();
+			game.Send("{\"Cheat\":{\"Type\":\"Cheat\",\"CheatKey\":\"TogglePerformanceMetricsCheat\"}}");
+			game.Reply();
 			Assert.Null(GameObject.Find("PerformanceMetrics"));
-			Send("{\"Cheat\":{\"Type\":\"Cheat\",\"CheatKey\":\"WinGame\"}}");
-			Assert.Equal("Fail - unknown cheat: WinGame", (string)Reply()["ResponseMessage"]["TextResponseMessage"]);
+			game.Send("{\"Cheat\":{\"Type\":\"Cheat\",\"CheatKey\":\"WinGame\"}}");
+			Assert.Equal("Fail - unknown cheat: WinGame", (string)game.Reply()["ResponseMessage"]["TextResponseMessage"]);
 		}
 
 		[Fact]
 		public void KeepAliveHasNoReplyAndQuitStopsTheGameAndTheServer()
 		{
-			Send("{\"KeepAlive\":{\"Type\":\"KeepAlive\"}}");
-			Send("{\"Cheat\":{\"Type\":\"Cheat\",\"CheatKey\":\"none\"}}");
-			Assert.Equal("Cheat", (string)Reply()["ResponseMessage"]["ResquestType"]);
+			game.Send("{\"KeepAlive\":{\"Type\":\"KeepAlive\"}}");
+			game.Send("{\"Cheat\":{\"Type\":\"Cheat\",\"CheatKey\":\"none\"}}");
+			Assert.Equal("Cheat", (string)game.Reply()["ResponseMessage"]["ResquestType"]);
 
-			Send("{\"Quit\":{\"Type\":\"Quit\"}}");
-			Assert.Null(Reply());
+			game.Send("{\"Quit\":{\"Type\":\"Quit\"}}");
+			Assert.Null(game.Reply());
 			Assert.True(Engine.IsQuitting);
-			Assert.Throws<SocketException>(() => Connect());
+			Assert.Throws<SocketException>(() => game.Connect());
 		}
 
 		[Fact]
 		public void QuitWhileNoClientIsConnectedStopsTheServer()
 		{
-			int idlePort = FreePort();
+			int idlePort = AutomatedGame.FreePort();
 			GameRun.Start(3, idlePort);
 			Thread.Sleep(100);
 			Application.Quit();
@@ -202,16 +181,16 @@ namespace Bejeweled.Tests
 		[Fact]
 		public void UnknownOrBadRequestsGetTheErrorReply()
 		{
-			Send("{\"Fly\":{\"Type\":\"Tap\"}}");
-			JToken unknown = Reply()["ResponseMessage"];
-			Send("{\"Tap\": nope");
-			JToken badJson = Reply()["ResponseMessage"];
-			Send("{\"Tap\":{\"Name\":\"PlayButton\"}}");
-			JToken noType = Reply()["ResponseMessage"];
-			Send("{\"Tap\":{\"Type\":\"Tap\",\"X\":\"left\"}}");
-			JToken badField = Reply()["ResponseMessage"];
-			Send("{}");
-			JToken empty = Reply()["ResponseMessage"];
+			game.Send("{\"Fly\":{\"Type\":\"Tap\"}}");
+			JToken unknown = game.Reply()["ResponseMessage"];
+			game.Send("{\"Tap\": nope");
+			JToken badJson = game.Reply()["ResponseMessage"];
+			game.Send("{\"Tap\":{\"Name\":\"PlayButton\"}}");
+			JToken noType = game.Reply()["ResponseMessage"];
+			game.Send("{\"Tap\":{\"Type\":\"Tap\",\"X\":\"left\"}}");
+			JToken badField = game.Reply()["ResponseMessage"];
+			game.Send("{}");
+			JToken empty = game.Reply()["ResponseMessage"];
 
 			Assert.Equal("Assets.Scripts.AutomationServer.AutomationRequestError", (string)unknown["ResquestType"]);
 			Assert.Equal("Unknown Request Type fly", (string)unknown["TextResponseMessage"]);
@@ -225,28 +204,28 @@ namespace Bejeweled.Tests
 		[Fact]
 		public void FramesAreLengthPrefixedAndAFrameOverTheCapDropsOnlyThatClient()
 		{
-			byte[] one = Frame("{\"Cheat\":{\"Type\":\"Cheat\",\"CheatKey\":\"é\"}}");
-			byte[] two = Frame("{\"Cheat\":{\"Type\":\"Cheat\",\"CheatKey\":\"b\"}}");
+			byte[] one = AutomatedGame.Frame("{\"Cheat\":{\"Type\":\"Cheat\",\"CheatKey\":\"é\"}}");
+			byte[] two = AutomatedGame.Frame("{\"Cheat\":{\"Type\":\"Cheat\",\"CheatKey\":\"b\"}}");
 			byte[] both = one.Concat(two).ToArray();
-			client.GetStream().Write(both, 0, 3);
+			game.Client.GetStream().Write(both, 0, 3);
 			Thread.Sleep(50);
-			client.GetStream().Write(both, 3, both.Length - 3);
-			Assert.Equal("Fail - unknown cheat: é", (string)Reply()["ResponseMessage"]["TextResponseMessage"]);
-			Assert.Equal("Fail - unknown cheat: b", (string)Reply()["ResponseMessage"]["TextResponseMessage"]);
+			game.Client.GetStream().Write(both, 3, both.Length - 3);
+			Assert.Equal("Fail - unknown cheat: é", (string)game.Reply()["ResponseMessage"]["TextResponseMessage"]);
+			Assert.Equal("Fail - unknown cheat: b", (string)game.Reply()["ResponseMessage"]["TextResponseMessage"]);
 
-			client.GetStream().Write(BitConverter.GetBytes(1048576 + 1), 0, 4);
-			Assert.Null(Reply());
+			game.Client.GetStream().Write(BitConverter.GetBytes(1048576 + 1), 0, 4);
+			Assert.Null(game.Reply());
 
-			client.Dispose();
-			client = Connect();
-			Send("{\"Cheat\":{\"Type\":\"Cheat\",\"CheatKey\":\"c\"}}");
-			Assert.Equal("Fail - unknown cheat: c", (string)Reply()["ResponseMessage"]["TextResponseMessage"]);
+			game.Client.Dispose();
+			game.Client = game.Connect();
+			game.Send("{\"Cheat\":{\"Type\":\"Cheat\",\"CheatKey\":\"c\"}}");
+			Assert.Equal("Fail - unknown cheat: c", (string)game.Reply()["ResponseMessage"]["TextResponseMessage"]);
 		}
 
 		[Fact]
 		public void WebSocketClientConnectsOutAndServesTheSameRequests()
 		{
-			int clientPort = FreePort();
+			int clientPort = AutomatedGame.FreePort();
 			using (HttpListener listener = new HttpListener())
 			{
 				listener.Prefixes.Add("http://127.0.0.1:" + clientPort + "/");
@@ -281,66 +260,6 @@ namespace Bejeweled.Tests
 				Engine.Step();
 				Thread.Sleep(1);
 			}
-		}
-
-		private static int FreePort()
-		{
-			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			int free = ((IPEndPoint)listener.LocalEndpoint).Port;
-			listener.Stop();
-			return free;
-		}
-
-		private TcpClient Connect()
-		{
-			return new TcpClient("127.0.0.1", port);
-		}
-
-		private static byte[] Frame(string json)
-		{
-			byte[] body = Encoding.UTF8.GetBytes(json);
-			return BitConverter.GetBytes(body.Length).Concat(body).ToArray();
-		}
-
-		private void Send(string json)
-		{
-			byte[] frame = Frame(json);
-			client.GetStream().Write(frame, 0, frame.Length);
-		}
-
-		// The next reply, pumping frames while it comes; null when the server closes the connection.
-		private JObject Reply()
-		{
-			byte[] length = Read(4);
-			byte[] body = length != null ? Read(BitConverter.ToInt32(length, 0)) : null;
-			return body != null ? JObject.Parse(Encoding.UTF8.GetString(body)) : null;
-		}
-
-		private byte[] Read(int count)
-		{
-			byte[] data = new byte[count];
-			int got = 0;
-			Stopwatch clock = Stopwatch.StartNew();
-			while (got < count)
-			{
-				Assert.True(clock.Elapsed < ReplyTimeout, "no reply from the automation server");
-				if (!client.Client.Poll(1000, SelectMode.SelectRead))
-				{
-					if (!Engine.IsQuitting)
-					{
-						Engine.Step();
-					}
-					continue;
-				}
-				int read = client.GetStream().Read(data, got, count - got);
-				if (read == 0)
-				{
-					return null;
-				}
-				got += read;
-			}
-			return data;
 		}
 	}
 }

@@ -1,10 +1,5 @@
 using System;
-using System.Diagnostics;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
 using Bejeweled.Content;
 using Bejeweled.Model;
 using Bejeweled.Persistence;
@@ -21,26 +16,11 @@ namespace Bejeweled.Tests
 	// automation server as its client plays it.
 	public class BoardViewTests : IDisposable
 	{
-		private readonly TcpClient client;
-
-		public BoardViewTests()
-		{
-			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-			free.Start();
-			int port = ((IPEndPoint)free.LocalEndpoint).Port;
-			free.Stop();
-			GameRun.Start(3, port);
-			Stopwatch clock = Stopwatch.StartNew();
-			while (client == null)
-			{
-				try { client = new TcpClient("127.0.0.1", port); }
-				catch (SocketException) { Assert.True(clock.Elapsed.TotalSeconds < 10); Thread.Sleep(10); }
-			}
-		}
+		private readonly AutomatedGame game = new AutomatedGame();
 
 		public void Dispose()
 		{
-			client.Dispose();
+			game.Dispose();
 		}
 
 		// The first level entered as the map enters a level (through the scene navigator), its board
@@ -60,34 +40,12 @@ namespace Bejeweled.Tests
 			return ViewBoard.Instance;
 		}
 
-		private JToken Request(string type, string fields = "")
-		{
-			byte[] body = Encoding.UTF8.GetBytes("{\"" + type + "\":{\"Type\":\"" + type + "\"" + fields + "}}");
-			client.GetStream().Write(BitConverter.GetBytes(body.Length), 0, 4);
-			client.GetStream().Write(body, 0, body.Length);
-			byte[] length = Read(4);
-			return JObject.Parse(Encoding.UTF8.GetString(Read(BitConverter.ToInt32(length, 0))))["ResponseMessage"];
-		}
-
-		private byte[] Read(int count)
-		{
-			byte[] data = new byte[count];
-			Stopwatch clock = Stopwatch.StartNew();
-			for (int got = 0; got < count; )
-			{
-				Assert.True(clock.Elapsed.TotalSeconds < 10, "no reply from the automation server");
-				if (client.Client.Poll(1000, SelectMode.SelectRead)) got += client.GetStream().Read(data, got, count - got);
-				else Engine.Step();
-			}
-			return data;
-		}
-
 		// A slide from a gem of a move that matches to its neighbour; the reply's text.
 		private string SlideAMatch(ViewBoard board)
 		{
 			IPossibleMove move = board.Model.MoveFinder.GetAllPossibleMoves(board.Model)[0];
 			ViewPiece a = board.FromHandle(move.A()).Piece, b = board.FromHandle(move.B()).Piece;
-			JToken slide = Request("Slide", ",\"Name\":\"" + a.name + "\",\"EndX\":" + b.transform.position.x + ",\"EndY\":" + b.transform.position.y);
+			JToken slide = game.Request("Slide", ",\"Name\":\"" + a.name + "\",\"EndX\":" + b.transform.position.x + ",\"EndY\":" + b.transform.position.y);
 			UntilStill();
 			return (string)slide["TextResponseMessage"];
 		}
@@ -102,7 +60,7 @@ namespace Bejeweled.Tests
 		{
 			ViewBoard board = EnterFirstLevel();
 
-			JToken level = ((JArray)Request("GetMessageHierarchy")["JsonGameObjectList"]).Single(r => (string)r["Name"] == "Level");
+			JToken level = ((JArray)game.Request("GetMessageHierarchy")["JsonGameObjectList"]).Single(r => (string)r["Name"] == "Level");
 			JToken cells = level["Children"].Single(c => (string)c["Name"] == "Board")["Children"];
 			Assert.Equal(64, cells.Count(c => ((string)c["Name"]).StartsWith("Cell_") && !((string)c["Name"]).EndsWith("_-1")));
 			JToken corner = cells.Single(c => (string)c["Name"] == "Cell_7_7")["Children"].Single();
@@ -138,7 +96,7 @@ namespace Bejeweled.Tests
 			Assert.True(progress.GetStarsEarnedForLevel("LEVEL_1_1") >= 1);
 			Assert.True(App.Instance.LuckModifier.GetLuckValue().PlayerLuck <= luck);
 
-			Assert.Equal("Pass", Request("TapMoving", ",\"Name\":\"OkButton\"")["TextResponseMessage"].ToString());
+			Assert.Equal("Pass", game.Tap("OkButton"));
 			Engine.Run(60);
 			Assert.True(App.SceneNavigator.IsOnMap);
 			level.Goals[0].Target = 1000000;

@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
 using Bejeweled.Content;
 using Bejeweled.Model;
 using Bejeweled.View;
@@ -20,26 +15,11 @@ namespace Bejeweled.Tests
 	// automation server: a tap on the button, then on the gem it is aimed at.
 	public class BoostTests : IDisposable
 	{
-		private readonly TcpClient client;
-
-		public BoostTests()
-		{
-			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-			free.Start();
-			int port = ((IPEndPoint)free.LocalEndpoint).Port;
-			free.Stop();
-			GameRun.Start(3, port);
-			Stopwatch clock = Stopwatch.StartNew();
-			while (client == null)
-			{
-				try { client = new TcpClient("127.0.0.1", port); }
-				catch (SocketException) { Assert.True(clock.Elapsed.TotalSeconds < 10); Thread.Sleep(10); }
-			}
-		}
+		private readonly AutomatedGame game = new AutomatedGame();
 
 		public void Dispose()
 		{
-			client.Dispose();
+			game.Dispose();
 		}
 
 		// The first level (or that one) entered with these boosts held, one of each, its board still.
@@ -71,34 +51,12 @@ namespace Bejeweled.Tests
 			return App.LocalPlayer.Profile.GetInventory().QuantityInInventory(boost.Output);
 		}
 
-		private JToken Request(string type, string fields = "")
-		{
-			byte[] body = Encoding.UTF8.GetBytes("{\"" + type + "\":{\"Type\":\"" + type + "\"" + fields + "}}");
-			client.GetStream().Write(BitConverter.GetBytes(body.Length), 0, 4);
-			client.GetStream().Write(body, 0, body.Length);
-			byte[] length = Read(4);
-			return JObject.Parse(Encoding.UTF8.GetString(Read(BitConverter.ToInt32(length, 0))))["ResponseMessage"];
-		}
-
-		private byte[] Read(int count)
-		{
-			byte[] data = new byte[count];
-			Stopwatch clock = Stopwatch.StartNew();
-			for (int got = 0; got < count; )
-			{
-				Assert.True(clock.Elapsed.TotalSeconds < 10, "no reply from the automation server");
-				if (client.Client.Poll(1000, SelectMode.SelectRead)) got += client.GetStream().Read(data, got, count - got);
-				else Engine.Step();
-			}
-			return data;
-		}
-
 		// A tap on the boost's button, then on the gem of that cell (a press and release in place); the
 		// board's pieces once it is still again.
 		private ModelPiece[] Play(ViewBoard board, string boost, int x, int y)
 		{
-			Assert.Equal("Pass", (string)Request("TapMoving", ",\"Name\":\"Boost" + boost + "\"")["TextResponseMessage"]);
-			Assert.Equal("Pass", (string)Request("Slide", ",\"Name\":\"" + board.FindCell(x, y).Piece.name + "\"")["TextResponseMessage"]);
+			Assert.Equal("Pass", game.Tap("Boost" + boost));
+			Assert.Equal("Pass", (string)game.Request("Slide", ",\"Name\":\"" + board.FindCell(x, y).Piece.name + "\"")["TextResponseMessage"]);
 			UntilStill();
 			return board.Model.ActiveCells().ConvertAll(c => c.Piece).ToArray();
 		}
@@ -107,7 +65,7 @@ namespace Bejeweled.Tests
 		public void TheBoostsHeldAreOfferedAndEachTappedOnItsGemsChangesTheBoardAsItSaysAndIsSpent()
 		{
 			ViewBoard board = EnterFirstLevelHolding(Recipes.Hammer, Recipes.Scrambler, Recipes.CellSwapper);
-			JToken boosts = ((JArray)Request("GetMessageHierarchy")["JsonGameObjectList"]).Single(r => (string)r["Name"] == "Level")
+			JToken boosts = ((JArray)game.Request("GetMessageHierarchy")["JsonGameObjectList"]).Single(r => (string)r["Name"] == "Level")
 				["Children"].Single(c => (string)c["Name"] == "LevelHud")["Children"].Single(c => (string)c["Name"] == "Boosts")["Children"];
 			Assert.Equal(new[] { "BoostHammer_Hammer", "BoostScrambler_Scrambler", "BoostCellSwapper_CellSwapper" }, boosts.Select(b => (string)b["Name"]).ToArray());
 
@@ -129,7 +87,7 @@ namespace Bejeweled.Tests
 
 			ModelCell[] corners = { board.Model.QueryXY(0, 0), board.Model.QueryXY(7, 7) };
 			Play(board, "CellSwapper", 0, 0);
-			Assert.Equal("Pass", (string)Request("Slide", ",\"Name\":\"" + board.FindCell(7, 7).Piece.name + "\"")["TextResponseMessage"]);
+			Assert.Equal("Pass", (string)game.Request("Slide", ",\"Name\":\"" + board.FindCell(7, 7).Piece.name + "\"")["TextResponseMessage"]);
 			UntilStill();
 			Assert.Equal(corners.Reverse(), new[] { board.Model.QueryXY(0, 0), board.Model.QueryXY(7, 7) });
 			Assert.Equal(0, Held(Recipes.CellSwapper));

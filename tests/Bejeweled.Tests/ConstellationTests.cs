@@ -1,14 +1,7 @@
 using System;
-using System.Diagnostics;
-using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
 using Bejeweled.Content;
 using Bejeweled.Content.Proto.Constellations;
 using Bejeweled.Meta.Proto.Constellations;
-using Newtonsoft.Json.Linq;
 using UnityEngine.SceneManagement;
 using UnityEngine.StandIn;
 using Xunit;
@@ -19,49 +12,11 @@ namespace Bejeweled.Tests
 	// the automation server.
 	public class ConstellationTests : IDisposable
 	{
-		private TcpClient client;
+		private AutomatedGame game;
 
 		public void Dispose()
 		{
-			if (client != null) client.Dispose();
-		}
-
-		// The game started with its automation server, and a client connected to it.
-		private void StartWithAutomation()
-		{
-			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-			free.Start();
-			int port = ((IPEndPoint)free.LocalEndpoint).Port;
-			free.Stop();
-			GameRun.Start(3, port);
-			Stopwatch clock = Stopwatch.StartNew();
-			while (client == null)
-			{
-				try { client = new TcpClient("127.0.0.1", port); }
-				catch (SocketException) { Assert.True(clock.Elapsed.TotalSeconds < 10); Thread.Sleep(10); }
-			}
-		}
-
-		// A tap on the object of that name; the reply's text.
-		private string Tap(string name)
-		{
-			byte[] body = Encoding.UTF8.GetBytes("{\"TapMoving\":{\"Type\":\"TapMoving\",\"Name\":\"" + name + "\"}}");
-			client.GetStream().Write(BitConverter.GetBytes(body.Length).Concat(body).ToArray(), 0, body.Length + 4);
-			byte[] length = Read(4);
-			return (string)JObject.Parse(Encoding.UTF8.GetString(Read(BitConverter.ToInt32(length, 0))))["ResponseMessage"]["TextResponseMessage"];
-		}
-
-		private byte[] Read(int count)
-		{
-			byte[] data = new byte[count];
-			Stopwatch clock = Stopwatch.StartNew();
-			for (int got = 0; got < count; )
-			{
-				Assert.True(clock.Elapsed.TotalSeconds < 10, "no reply from the automation server");
-				if (client.Client.Poll(1000, SelectMode.SelectRead)) got += client.GetStream().Read(data, got, count - got);
-				else Engine.Step();
-			}
-			return data;
+			if (game != null) game.Dispose();
 		}
 
 		// A level played as the game reports it: entered, won and scored.
@@ -99,7 +54,7 @@ namespace Bejeweled.Tests
 		[Fact]
 		public void BackOnTheMapWithNewStarsTheConstellationsTabOpensAndItsButtonClosesIt()
 		{
-			StartWithAutomation();
+			game = new AutomatedGame();
 			App.SceneNavigator.GoToLevel(App.LocalPlayer.Metagame.DescriptionFromIndex(0));
 			Engine.Run(30);
 			App.GameState.NotifyGameScoringFinalized(true, 1000, 2);
@@ -110,7 +65,7 @@ namespace Bejeweled.Tests
 			Assert.False(Hud.Instance.InputBlocker.activeSelf);
 			Assert.True(App.LocalPlayer.Metagame.ArePostLevelSequencesActive());
 
-			Assert.Equal("Pass", Tap("ConstellationsButton"));
+			Assert.Equal("Pass", game.Tap("ConstellationsButton"));
 			Engine.Run(2);
 
 			Assert.False(constellations.IsSlidingOrOpen());
@@ -121,7 +76,7 @@ namespace Bejeweled.Tests
 		[Fact]
 		public void ABoostPickedOnTheConstellationsTabOfThePickABoostSceneIsUnlockedAndItsTutorialComesNext()
 		{
-			StartWithAutomation();
+			game = new AutomatedGame();
 			IMetagame metagame = App.LocalPlayer.Metagame;
 			BoostDescription deer = Boosts.FromKey("RainDeer");
 			Win(metagame.DescriptionFromIndex(0), 3);
@@ -132,9 +87,9 @@ namespace Bejeweled.Tests
 			Engine.Run(2);
 			Assert.False(Hud.Instance.GetConstellations().IsSlidingOrOpen());
 
-			Assert.Equal("Pass", Tap("ConstellationsButton"));
+			Assert.Equal("Pass", game.Tap("ConstellationsButton"));
 			Assert.True(Hud.Instance.GetConstellations().IsSlidingOrOpen());
-			Assert.Equal("Pass", Tap("RainDeer"));
+			Assert.Equal("Pass", game.Tap("RainDeer"));
 			Engine.Run(30);
 
 			Assert.True(App.LocalPlayer.Profile.GetInventory().IsUnlocked(deer));
@@ -146,20 +101,20 @@ namespace Bejeweled.Tests
 		[Fact]
 		public void TheSurpriseChickenOfAFullConstellationFedATreatGivesItsPrizeAndHatchesItsEgg()
 		{
-			StartWithAutomation();
+			game = new AutomatedGame();
 			App.SceneNavigator.GoToMap();
 			Engine.Run(30);
 			IPlayerProfile profile = App.LocalPlayer.Profile;
 			Win(App.LocalPlayer.Metagame.DescriptionFromIndex(0), 3);
 			profile.GetInventory().AddInventory(Recipes.BronzeTreat.Output, 1);
-			Assert.Equal("Pass", Tap("ConstellationsButton"));
-			Assert.Equal("Pass", Tap("SurpriseChickenButton"));
+			Assert.Equal("Pass", game.Tap("ConstellationsButton"));
+			Assert.Equal("Pass", game.Tap("SurpriseChickenButton"));
 
-			Assert.Equal("Pass", Tap("FeedButton"));
+			Assert.Equal("Pass", game.Tap("FeedButton"));
 			Assert.True(SurpriseChickenDialog.Instance.IsDialogBusy());
-			Assert.Equal("Pass", Tap("Egg"));
+			Assert.Equal("Pass", game.Tap("Egg"));
 			Engine.Step();
-			Assert.Equal("Pass", Tap("PrizeCloseButton"));
+			Assert.Equal("Pass", game.Tap("PrizeCloseButton"));
 			Engine.Step();
 
 			Assert.False(SurpriseChickenDialog.Instance.IsDialogBusy());

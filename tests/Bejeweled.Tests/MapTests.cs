@@ -1,10 +1,5 @@
 using System;
-using System.Diagnostics;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -18,55 +13,18 @@ namespace Bejeweled.Tests
 	// server. The map's first node is the campaign's second level: the first is the one before it.
 	public class MapTests : IDisposable
 	{
-		private readonly TcpClient client;
-
-		public MapTests()
-		{
-			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-			free.Start();
-			int port = ((IPEndPoint)free.LocalEndpoint).Port;
-			free.Stop();
-			GameRun.Start(3, port);
-			Stopwatch clock = Stopwatch.StartNew();
-			while (client == null)
-			{
-				try { client = new TcpClient("127.0.0.1", port); }
-				catch (SocketException) { Assert.True(clock.Elapsed.TotalSeconds < 10); Thread.Sleep(10); }
-			}
-		}
+		private readonly AutomatedGame game = new AutomatedGame();
 
 		public void Dispose()
 		{
-			client.Dispose();
-		}
-
-		private JToken Request(string type, string name = null, string more = "")
-		{
-			byte[] body = Encoding.UTF8.GetBytes("{\"" + type + "\":{\"Type\":\"" + type + "\"" + (name != null ? ",\"Name\":\"" + name + "\"" : "") + more + "}}");
-			client.GetStream().Write(BitConverter.GetBytes(body.Length), 0, 4);
-			client.GetStream().Write(body, 0, body.Length);
-			byte[] length = Read(4);
-			return JObject.Parse(Encoding.UTF8.GetString(Read(BitConverter.ToInt32(length, 0))))["ResponseMessage"];
+			game.Dispose();
 		}
 
 		private string Tap(string name)
 		{
-			string reply = (string)Request("TapMoving", name)["TextResponseMessage"];
+			string reply = game.Tap(name);
 			Engine.Run(2);
 			return reply;
-		}
-
-		private byte[] Read(int count)
-		{
-			byte[] data = new byte[count];
-			Stopwatch clock = Stopwatch.StartNew();
-			for (int got = 0; got < count; )
-			{
-				Assert.True(clock.Elapsed.TotalSeconds < 10, "no reply from the automation server");
-				if (client.Client.Poll(1000, SelectMode.SelectRead)) got += client.GetStream().Read(data, got, count - got);
-				else Engine.Step();
-			}
-			return data;
 		}
 
 		// The first level won, back on the map.
@@ -83,7 +41,7 @@ namespace Bejeweled.Tests
 		{
 			App.SceneNavigator.GoToMap();
 			Engine.Run(30);
-			JToken map = ((JArray)Request("GetMessageHierarchy")["JsonGameObjectList"]).Single(r => (string)r["Name"] == "SagaPassiveMapSmart1");
+			JToken map = ((JArray)game.Request("GetMessageHierarchy")["JsonGameObjectList"]).Single(r => (string)r["Name"] == "SagaPassiveMapSmart1");
 
 			JToken nodes = map["Children"].Single(c => (string)c["Name"] == "SagaMap")["Children"].Single(c => (string)c["Name"] == "Nodes");
 			Assert.Equal(new[] { "SagaMapNode_001", "SagaMapNode_002", "SagaMapNode_003", "SagaMapNode_004", "SagaMapNode_005" },
@@ -99,7 +57,7 @@ namespace Bejeweled.Tests
 			Engine.Run(30);
 			MapTouchHandler mapControl = Bejeweled.Meta.Saga.SagaMap.Instance.mapControl;
 
-			Assert.Equal("Pass", (string)Request("Slide", "SagaMap", ",\"EndX\":640,\"EndY\":960")["TextResponseMessage"]);
+			Assert.Equal("Pass", (string)game.Request("Slide", ",\"Name\":\"SagaMap\",\"EndX\":640,\"EndY\":960")["TextResponseMessage"]);
 			float released = mapControl.currentPosition;
 			Engine.Run(10);
 

@@ -1,13 +1,7 @@
 using System;
-using System.Diagnostics;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
 using Bejeweled.Crafting;
 using Bejeweled.Platform;
-using Newtonsoft.Json.Linq;
 using UnityEngine;
 using UnityEngine.StandIn;
 using Xunit;
@@ -17,48 +11,11 @@ namespace Bejeweled.Tests
 	// The meta game's screens from the game's start, tapped through the automation server.
 	public class MetaTests : IDisposable
 	{
-		private readonly TcpClient client;
-
-		public MetaTests()
-		{
-			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-			free.Start();
-			int port = ((IPEndPoint)free.LocalEndpoint).Port;
-			free.Stop();
-			GameRun.Start(3, port);
-			Stopwatch clock = Stopwatch.StartNew();
-			while (client == null)
-			{
-				try { client = new TcpClient("127.0.0.1", port); }
-				catch (SocketException) { Assert.True(clock.Elapsed.TotalSeconds < 10); Thread.Sleep(10); }
-			}
-		}
+		private readonly AutomatedGame game = new AutomatedGame();
 
 		public void Dispose()
 		{
-			client.Dispose();
-		}
-
-		// A tap on the object of that name; the reply's text.
-		private string Tap(string name)
-		{
-			byte[] body = Encoding.UTF8.GetBytes("{\"TapMoving\":{\"Type\":\"TapMoving\",\"Name\":\"" + name + "\"}}");
-			client.GetStream().Write(BitConverter.GetBytes(body.Length).Concat(body).ToArray(), 0, body.Length + 4);
-			byte[] length = Read(4);
-			return (string)JObject.Parse(Encoding.UTF8.GetString(Read(BitConverter.ToInt32(length, 0))))["ResponseMessage"]["TextResponseMessage"];
-		}
-
-		private byte[] Read(int count)
-		{
-			byte[] data = new byte[count];
-			Stopwatch clock = Stopwatch.StartNew();
-			for (int got = 0; got < count; )
-			{
-				Assert.True(clock.Elapsed.TotalSeconds < 10, "no reply from the automation server");
-				if (client.Client.Poll(1000, SelectMode.SelectRead)) got += client.GetStream().Read(data, got, count - got);
-				else Engine.Step();
-			}
-			return data;
+			game.Dispose();
 		}
 
 		[Fact]
@@ -68,9 +25,9 @@ namespace Bejeweled.Tests
 			ILocalNotifications notifications = App.Instance.Platform.LocalNotifications;
 			IPlayerInventory inventory = App.LocalPlayer.Profile.GetInventory();
 
-			Assert.Equal("Pass", Tap("CraftingTabButton"));
+			Assert.Equal("Pass", game.Tap("CraftingTabButton"));
 			Assert.True(Hud.Instance.GetCrafting().IsOpen());
-			Assert.Equal("Pass", Tap("Hammer"));
+			Assert.Equal("Pass", game.Tap("Hammer"));
 			Assert.Equal("Hammer", lab.CurrentRecipe().name);
 			// Ready when the craft is, and a reminder three days on.
 			Assert.Equal(new[] { NotificationCategories.Crafting.ID_Number, NotificationCategories.CraftingReEngage.ID_Number },
@@ -81,7 +38,7 @@ namespace Bejeweled.Tests
 			Engine.Run(40);
 			Assert.True(lab.IsComplete());
 			Assert.Empty(notifications.GetAllScheduledLocalNotifications());
-			Assert.Equal("Pass", Tap("Hammer"));
+			Assert.Equal("Pass", game.Tap("Hammer"));
 
 			Assert.False(lab.IsBusy());
 			Assert.Equal(1, inventory.QuantityInInventory(Recipes.Hammer.Output));
@@ -145,7 +102,7 @@ namespace Bejeweled.Tests
 			Engine.Run(3);
 			Assert.NotNull(UnityEngine.Object.FindObjectOfType<StoreConfirmationDialog>());
 
-			Assert.Equal("Pass", Tap("OkButton"));
+			Assert.Equal("Pass", game.Tap("OkButton"));
 			Engine.Step();
 
 			Assert.False(DialogManager.Instance.AreDialogsOpen());
@@ -163,12 +120,12 @@ namespace Bejeweled.Tests
 			CharmList.instance.Items()[0].AwardThisCharm(1, Bejeweled.Events.CharmAwarded.Type.Achievement);
 			Assert.True(badge.Find("CharmsNotification").gameObject.activeSelf);
 			Assert.True(UnityEngine.GameObject.Find("SagaPassiveMapSmart1/MapHUD/LiveHubButton/LiveHubNotification").activeSelf);
-			Assert.Equal("Pass", Tap("CharmsButton"));
+			Assert.Equal("Pass", game.Tap("CharmsButton"));
 			Engine.Step();
 
 			LiveHub hub = UnityEngine.Object.FindObjectOfType<LiveHub>();
 			Assert.Equal(new[] { "CharmsPage" }, hub.Pages.Where(p => p.activeSelf).Select(p => p.name));
-			Assert.Equal("Pass", Tap("LiveHubCloseButton"));
+			Assert.Equal("Pass", game.Tap("LiveHubCloseButton"));
 			Engine.Step();
 			Assert.False(DialogManager.Instance.AreDialogsOpen());
 		}

@@ -1,11 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
-using Newtonsoft.Json.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.StandIn;
@@ -18,49 +12,11 @@ namespace Bejeweled.Tests
 	// server as its client taps them.
 	public class ScreenTests : IDisposable
 	{
-		private readonly TcpClient client;
-
-		public ScreenTests()
-		{
-			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-			free.Start();
-			int port = ((IPEndPoint)free.LocalEndpoint).Port;
-			free.Stop();
-			GameRun.Start(3, port);
-			Stopwatch clock = Stopwatch.StartNew();
-			while (client == null)
-			{
-				try { client = new TcpClient("127.0.0.1", port); }
-				catch (SocketException) { Assert.True(clock.Elapsed.TotalSeconds < 10); Thread.Sleep(10); }
-			}
-		}
+		private readonly AutomatedGame game = new AutomatedGame();
 
 		public void Dispose()
 		{
-			client.Dispose();
-		}
-
-		// A tap on the object of that name; the reply's text.
-		private string Tap(string name)
-		{
-			byte[] body = Encoding.UTF8.GetBytes("{\"TapMoving\":{\"Type\":\"TapMoving\",\"Name\":\"" + name + "\"}}");
-			client.GetStream().Write(BitConverter.GetBytes(body.Length), 0, 4);
-			client.GetStream().Write(body, 0, body.Length);
-			byte[] length = Read(4);
-			return (string)JObject.Parse(Encoding.UTF8.GetString(Read(BitConverter.ToInt32(length, 0))))["ResponseMessage"]["TextResponseMessage"];
-		}
-
-		private byte[] Read(int count)
-		{
-			byte[] data = new byte[count];
-			Stopwatch clock = Stopwatch.StartNew();
-			for (int got = 0; got < count; )
-			{
-				Assert.True(clock.Elapsed.TotalSeconds < 10, "no reply from the automation server");
-				if (client.Client.Poll(1000, SelectMode.SelectRead)) got += client.GetStream().Read(data, got, count - got);
-				else Engine.Step();
-			}
-			return data;
+			game.Dispose();
 		}
 
 		[Fact]
@@ -72,7 +28,7 @@ namespace Bejeweled.Tests
 			Assert.Equal("Wait for one.", dialog.transform.Find("Description").GetComponent<Text>().text);
 			Engine.Step();
 
-			Assert.Equal("Pass", Tap("OkButton"));
+			Assert.Equal("Pass", game.Tap("OkButton"));
 			Engine.Step();
 
 			Assert.Equal(1, oks);
@@ -90,9 +46,9 @@ namespace Bejeweled.Tests
 			Assert.Equal("Stay", dialog.transform.Find("NoButton/Label").GetComponent<Text>().text);
 			Assert.False(dialog.transform.Find("YesButtonCentered").gameObject.activeSelf);
 
-			Assert.Equal("Pass", Tap("NoButton"));
+			Assert.Equal("Pass", game.Tap("NoButton"));
 			Assert.True(DialogManager.Instance.AreDialogsOpen());
-			Assert.Equal("Pass", Tap("CloseButton"));
+			Assert.Equal("Pass", game.Tap("CloseButton"));
 			Engine.Step();
 
 			Assert.Equal(new[] { GenericYesNoDialog.DialogResult.NoButtonClicked, GenericYesNoDialog.DialogResult.CloseButtonClicked }, results);
