@@ -17,15 +17,7 @@ namespace Bejeweled.Tests
 			GameRun.Start();
 			App.SceneNavigator.GoToLevel(Resources.Load<LevelDescription>("Levels/" + level));
 			Engine.Run(60);
-			return UntilStill();
-		}
-
-		private static ViewBoard UntilStill()
-		{
-			for (int frames = 0; frames < 3000 && !ViewBoard.Instance.IsStill; frames++) {
-				Engine.Step();
-			}
-			return ViewBoard.Instance;
+			return GameRun.UntilStill();
 		}
 
 		[Fact]
@@ -80,7 +72,7 @@ namespace Bejeweled.Tests
 
 			// Once the effects end, the pieces the rays struck leave the view, and the view shows the model;
 			// the flung art goes once it has fallen.
-			UntilStill();
+			GameRun.UntilStill();
 			Assert.Null(Object.FindObjectOfType<SwapDetonationEffect>());
 			Engine.Run(60);
 			Assert.Empty(Object.FindObjectsOfType<FreeFallEffect>());
@@ -98,7 +90,7 @@ namespace Bejeweled.Tests
 			ViewCell[] views = before.Select(board.FromHandle).ToArray();
 			IPossibleMove move = board.Model.MoveFinder.GetAllPossibleMoves(board.Model)[0];
 			Assert.True(board.SwapCommand(board.FromHandle(move.A()), board.FromHandle(move.B())));
-			UntilStill();
+			GameRun.UntilStill();
 
 			Assert.NotEqual(before, loop());
 			Assert.All(views, v => {

@@ -29,15 +29,7 @@ namespace Bejeweled.Tests
 		{
 			App.SceneNavigator.GoToLevel(App.LocalPlayer.Metagame.DescriptionFromIndex(0));
 			Engine.Run(60);
-			return UntilStill();
-		}
-
-		private static ViewBoard UntilStill()
-		{
-			for (int frames = 0; frames < 3000 && !ViewBoard.Instance.IsStill; frames++) {
-				Engine.Step();
-			}
-			return ViewBoard.Instance;
+			return GameRun.UntilStill();
 		}
 
 		// A slide from a gem of a move that matches to its neighbour; the reply's text.
@@ -46,7 +38,7 @@ namespace Bejeweled.Tests
 			IPossibleMove move = board.Model.MoveFinder.GetAllPossibleMoves(board.Model)[0];
 			ViewPiece a = board.FromHandle(move.A()).Piece, b = board.FromHandle(move.B()).Piece;
 			JToken slide = game.Request("Slide", ",\"Name\":\"" + a.name + "\",\"EndX\":" + b.transform.position.x + ",\"EndY\":" + b.transform.position.y);
-			UntilStill();
+			GameRun.UntilStill();
 			return (string)slide["TextResponseMessage"];
 		}
 

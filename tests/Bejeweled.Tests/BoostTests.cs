@@ -35,15 +35,7 @@ namespace Bejeweled.Tests
 			}
 			App.SceneNavigator.GoToLevel(level);
 			Engine.Run(60);
-			return UntilStill();
-		}
-
-		private static ViewBoard UntilStill()
-		{
-			for (int frames = 0; frames < 3000 && !ViewBoard.Instance.IsStill; frames++) {
-				Engine.Step();
-			}
-			return ViewBoard.Instance;
+			return GameRun.UntilStill();
 		}
 
 		private static int Held(RecipeDescription boost)
@@ -57,7 +49,7 @@ namespace Bejeweled.Tests
 		{
 			Assert.Equal("Pass", game.Tap("Boost" + boost));
 			Assert.Equal("Pass", (string)game.Request("Slide", ",\"Name\":\"" + board.FindCell(x, y).Piece.name + "\"")["TextResponseMessage"]);
-			UntilStill();
+			GameRun.UntilStill();
 			return board.Model.ActiveCells().ConvertAll(c => c.Piece).ToArray();
 		}
 
@@ -88,7 +80,7 @@ namespace Bejeweled.Tests
 			ModelCell[] corners = { board.Model.QueryXY(0, 0), board.Model.QueryXY(7, 7) };
 			Play(board, "CellSwapper", 0, 0);
 			Assert.Equal("Pass", (string)game.Request("Slide", ",\"Name\":\"" + board.FindCell(7, 7).Piece.name + "\"")["TextResponseMessage"]);
-			UntilStill();
+			GameRun.UntilStill();
 			Assert.Equal(corners.Reverse(), new[] { board.Model.QueryXY(0, 0), board.Model.QueryXY(7, 7) });
 			Assert.Equal(0, Held(Recipes.CellSwapper));
 		}

@@ -1,6 +1,4 @@
 using System;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using AssetCdn.StandIn;
 using Bejeweled.Bundles;
@@ -30,7 +28,7 @@ namespace Bejeweled.Tests
 		[Fact]
 		public void AConceptLoadsFromItsBundleOnTheCdnAndItsDependencyStaysWhileUsed()
 		{
-			using (AssetCdnServer cdn = new AssetCdnServer(FreePort(), ConceptFile.StreamingAssetsFullPath)) {
+			using (AssetCdnServer cdn = new AssetCdnServer(AutomatedGame.FreePort(), ConceptFile.StreamingAssetsFullPath)) {
 				GameRun.Start(cdnUrl: cdn.Url);
 				Assert.Equal(0f, CharmWidget.GetCurrentAllCharmsDownloadProgress());
 				RunUntil(() => SceneManager.GetActiveScene().name == "Intro_page_1");
@@ -51,7 +49,7 @@ namespace Bejeweled.Tests
 		[Fact]
 		public void AFailedDownloadShowsTheErrorDialogAndItsCloseGoesOnToTheIntro()
 		{
-			GameRun.Start(cdnUrl: "http://127.0.0.1:" + FreePort());
+			GameRun.Start(cdnUrl: "http://127.0.0.1:" + AutomatedGame.FreePort());
 			RunUntil(() => GameObject.Find("CloseButton") != null);
 			Assert.NotEqual("Intro_page_1", SceneManager.GetActiveScene().name);
 
@@ -79,13 +77,5 @@ namespace Bejeweled.Tests
 			Assert.True(condition());
 		}
 
-		private static int FreePort()
-		{
-			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			int free = ((IPEndPoint)listener.LocalEndpoint).Port;
-			listener.Stop();
-			return free;
-		}
 	}
 }

@@ -21,5 +21,14 @@ namespace Bejeweled.Tests
 			Program.Boot(automationPort, automationWebSocket);
 			Engine.Run(frames);
 		}
+
+		// Runs frames until the level's board is still; the board.
+		public static Bejeweled.View.ViewBoard UntilStill()
+		{
+			for (int frames = 0; frames < 3000 && !Bejeweled.View.ViewBoard.Instance.IsStill; frames++) {
+				Engine.Step();
+			}
+			return Bejeweled.View.ViewBoard.Instance;
+		}
 	}
 }

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using Bejeweled.Persistence;
 using Endure.StandIn;
@@ -42,7 +40,7 @@ namespace Bejeweled.Tests
 		[Fact]
 		public void ASaveToTheCloudMeetingAnotherDevicesSaveIsResolvedAsTheTypeSays()
 		{
-			using (EndureServer server = new EndureServer(FreePort())) {
+			using (EndureServer server = new EndureServer(AutomatedGame.FreePort())) {
 				GameRun.Start(3, 0, null, null, server.Url);
 				DDADraperData dda = Change<DDADraperData>(d => d.LevelData.Add(Level(5)));
 				PartnerAffiliationData partners = Change<PartnerAffiliationData>(p => p.affiliations["a"] = true);
@@ -89,13 +87,5 @@ namespace Bejeweled.Tests
 			Assert.True(done());
 		}
 
-		private static int FreePort()
-		{
-			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-			listener.Stop();
-			return port;
-		}
 	}
 }
