@@ -251,7 +251,7 @@ public class AchievementToaster : MonoBehaviour
 				}
 				else
 				{
-					inventory.AddInventory(rewards[i]);
+					inventory.AddInventory(rewards[i], 1);
 				}
 			}
 

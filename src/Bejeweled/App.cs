@@ -95,6 +95,7 @@ namespace Bejeweled
 			LocalPlayer = new LocalPlayer(metagame, profile);
 			TheLuckModifier = new Meta.impl.LuckModifier(profile.ProfileData, GameState, 0f, 1000f, 0.25f);
 			metagame.PostInit();
+			new AchievementTracker(profile, TheEventManager);
 			ServerSideTunablesManager.Instance.RegisterVariableInjector(new LevelDescriptionVariableInjector("sslevel", metagame.MainCampaign));
 			new Crafting.CraftingNotifications(metagame.CraftingLabs());
 			Debug.Log("App: player " + GamePersistableManager.PlayerID.StringValue + " loaded, " + profile.GetLevelProgress().data.ScoreData.Count + " levels played");

@@ -26,3 +26,5 @@ namespace Bejeweled.Meta.Saga.Constellation { }
 namespace Bejeweled.Content.Proto.UI { }
 // Imported by CellHighlightController.
 namespace Bejeweled.DynamicData { }
+// Imported by AchievementToaster.
+namespace Bejeweled.Content.Defaults { }

@@ -134,7 +134,8 @@ namespace UnityEngine
 			foreach (string ext in s_Extensions) {
 				byte[] bytes = read(ext);
 				if (bytes == null) continue;
-				Type script = typeof(ScriptableObject).IsAssignableFrom(type) ? type : ext == ".json" && type.IsAssignableFrom(typeof(ScriptableObject)) ? ScriptNamed(bytes) : null;
+				Type named = ext == ".json" ? ScriptNamed(bytes) : null;
+				Type script = named != null && type.IsAssignableFrom(named) ? named : typeof(ScriptableObject).IsAssignableFrom(type) ? type : null;
 				Object asset;
 				if (script != null && type.IsAssignableFrom(script))
 					asset = ScriptableObject.FromJson(script, new TextAsset(bytes).text, name);

@@ -5,8 +5,8 @@ using Bejeweled.Meta;
 namespace Bejeweled.Persistence
 {
 	/// <summary>
-	/// The player profile's saved data: counters, timed items, luck, settings, recent charms, and the
-	/// constellations' stars and level overrides.
+	/// The player profile's saved data: counters, timed items, luck, settings, recent charms, the
+	/// constellations' stars and level overrides, and the achievement tiers claimed.
 	/// </summary>
 	public class ProfileData : Persistable<ProfileData>, ILuckValue
 	{
@@ -32,6 +32,7 @@ namespace Bejeweled.Persistence
 		public int ConstellationStars;
 		public int ConstellationStarsShown;
 		public PersistableStringDictionary LevelOverrides = new PersistableStringDictionary();
+		public PersistableIntDictionary AchievementTiersClaimed = new PersistableIntDictionary();
 
 		public float PlayerLuck
 		{
@@ -61,6 +62,7 @@ namespace Bejeweled.Persistence
 			TemporalMap.ReadFromLists();
 			ActiveCrafts.ReadFromLists();
 			LevelOverrides.ReadFromLists();
+			AchievementTiersClaimed.ReadFromLists();
 		}
 
 		public override void WriteDictionariesToLists()
@@ -69,6 +71,7 @@ namespace Bejeweled.Persistence
 			TemporalMap.WriteToLists();
 			ActiveCrafts.WriteToLists();
 			LevelOverrides.WriteToLists();
+			AchievementTiersClaimed.WriteToLists();
 		}
 	}
 }
