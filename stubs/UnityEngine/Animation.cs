@@ -3,7 +3,8 @@
 // controller to run, no transition fires, so a state is only entered through Play. A state's length
 // is that of the controller's clip of the same name (a controller and its clips are art, which the
 // host supplies where it has them). A controller given as a JSON asset may name, for a bool
-// parameter, the state that setting it enters (what its transitions end in).
+// parameter set to a value (true where none is given), the state that setting it enters (what its
+// transitions end in) and the animation event that state's clip raises, sent the next frame.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -25,7 +26,9 @@ namespace UnityEngine
         public class Transition
         {
             public string m_Parameter;
+            public bool m_Value = true;
             public string m_State;
+            public string m_Event;
         }
 
         [SerializeField] internal Transition[] m_Transitions = new Transition[0];
@@ -80,9 +83,14 @@ namespace UnityEngine
         public void SetBool(string name, bool value)
         {
             m_Bools[name] = value;
-            if (value && m_Controller != null)
+            if (m_Controller != null)
                 foreach (RuntimeAnimatorController.Transition t in m_Controller.m_Transitions)
-                    if (t.m_Parameter == name) m_State = t.m_State;
+                    if (t.m_Parameter == name && t.m_Value == value)
+                    {
+                        m_State = t.m_State;
+                        string method = t.m_Event;
+                        if (!string.IsNullOrEmpty(method)) StandIn.Engine.Post(() => { if (this) gameObject.SendMessage(method); });
+                    }
         }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)

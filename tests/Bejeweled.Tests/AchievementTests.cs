@@ -25,8 +25,14 @@ namespace Bejeweled.Tests
 			Assert.Equal(1, inventory.QuantityInInventory(InventoryItems.FromKey("Hammer")));
 
 			StaticCharmList._4thofJuly_2_unclesam.AwardThisCharm(1, CharmAwarded.Type.Achievement);
-			Engine.Run(200);
+			App.LocalPlayer.Profile.GetCounters().Increment(Counters.ConstellationsCompleted);
+			Assert.False(inventory.IsUnlocked(StaticCharmList.achiever_bronze));
+
+			// The next toast waits until the first has gone off screen.
+			Engine.Run(300);
 			Assert.False(Toaster.Find("Toast").gameObject.activeSelf);
+			Assert.Equal("Complete a constellation", Toaster.Find("Toast/Description").GetComponent<TextMeshProUGUI>().text);
+			Assert.True(inventory.IsUnlocked(StaticCharmList.achiever_bronze));
 			Assert.Equal(1, inventory.QuantityInInventory(InventoryItems.FromKey("Hammer")));
 			Assert.False(AchievementTracker.instance.AreAchievementAwardsPending());
 		}
