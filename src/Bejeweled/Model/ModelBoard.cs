@@ -77,6 +77,7 @@ namespace Bejeweled.Model
 		public IViewBlingActionFactory BlingActionFactory { get; private set; }
 		public IRandoms Randoms { get; private set; }
 		public IGameplayFeatures Features { get; private set; }
+		public void UseFeature(GameplayFeature feature) { Features.UseFeature(feature); }
 		public IFenceAction CascadeBlocker { get; private set; }
 		public Dictionary<Descriptor, Descriptor> DropAppendDescriptors { get; private set; }
 		public IDamagePostProcessor DamagePostProcessor { get; private set; }

@@ -212,6 +212,9 @@ namespace Bejeweled.View
 		public void BoardDeleteOneCommand(ViewCell cell, bool hammerEffect = false) { Model.CommandFactory.DeleteOne(cell.Cell, Model.ActiveCells(), hammerEffect).Submit(); }
 		public void BoardStarwhalCommand(int cellsToConvert, Descriptor newDescriptor, float timeDelay) { Model.CommandFactory.Starwhal(Game, Model.ActiveCells(), new StarwhalParameters { CellsToConvert = cellsToConvert, NewDescriptor = newDescriptor, TimeDelay = timeDelay }).Submit(); }
 		public void BoardMysteryGemCommand(List<PowerUpRatio> powerUps) { Model.CommandFactory.MysteryGem(Game, Model.ActiveCells(), NoScrambleList, powerUps).Submit(); }
+		public void BoardPhoenixCommand(int gemsToPromote) { Model.CommandFactory.PhoenixGem(Game, Model.ActiveCells(), gemsToPromote).Submit(); }
+		public void BoardRainDeerCommand() { Model.CommandFactory.RainDeer(Game, Model.ActiveCells(), true, NoScrambleList).Submit(); }
+		public void BoardWildBullCommand(ViewCell cell) { Model.CommandFactory.WildBull(Game, cell.Cell, Model.ActiveCells()).Submit(); }
 
 		public IEnumerable<ViewCell> ActiveCells
 		{
