@@ -73,6 +73,10 @@ namespace AutomationServer.Connections
                     {
                         //The listener was stopped while awaiting a connection: there is no client.
                     }
+                    catch (SocketException)
+                    {
+                        //The same, where the pending accept is aborted by the stop.
+                    }
                 }, tcpListener);
 
                 while (true)
