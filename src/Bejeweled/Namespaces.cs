@@ -3,11 +3,13 @@
 namespace Bejeweled.Util { }
 namespace Bejeweled.Util.Factory { }
 namespace Bejeweled.Controller { }
-namespace Bejeweled.Event { }
 namespace Bejeweled.Graphics { }
 namespace Bejeweled.Content.Templating { }
 namespace Bejeweled.Content.Imports { }
 namespace Bejeweled.EditorAttributes { }
+namespace Bejeweled.Main { }
+namespace Bejeweled.Client { }
+namespace Bejeweled.Monetizer { }
 // Namespaces the saga map and its dialogs import (SagaMap, UIButtonMapLevelNode, GameOverDialog) that
 // hold nothing the build has.
 namespace Bejeweled.Meta.Gifting { }

@@ -6,6 +6,7 @@ namespace Bejeweled
 	public delegate void OnArrivedDelegate(int x, int y);
 	public delegate void OnBoardBeginGameDelegate();
 	public delegate void OnControlDelegate(bool isDisabled);
+	public delegate void OnCounterChangeDelegate(int profileValue, int appSessionValue, int gameSessionValue);
 	public delegate void OnFinishDelegate();
 	public delegate void OnGameResetFromLossDelegate();
 	public delegate void OnGameTimeChangedDelegate(int newGameTime);
@@ -14,9 +15,11 @@ namespace Bejeweled
 	public delegate void OnGameplayExitDelegate();
 	public delegate void OnGameplayGoalUpdatedDelegate(IGoalState newState);
 	public delegate void OnGameplayLimitUpdatedDelegate(ILimitState newState);
+	public delegate void OnHeartbeatPerSecondDelegate();
 	public delegate void OnLastHurrahHoldRefDelegate(int newRefs);
 	public delegate void OnLevelLoadDelegate(Content.LevelDescription description);
 	public delegate void OnLevelLoadFailedDelegate();
+	public delegate void OnLivesUpdatedDelegate(int newLifeCount);
 	public delegate void OnLoseGameDelegate(LossDescription lossDescription);
 	public delegate void OnMoveCompleteDelegate(int playerMove);
 	public delegate void OnScoreFinalizedDelegate(bool win, int score, int stars);
@@ -24,6 +27,8 @@ namespace Bejeweled
 	public delegate void OnScoreUpdatedDelegate(int score);
 	public delegate void OnScrambleBeginDelegate();
 	public delegate void OnScrambleFailedDelegate();
+	public delegate void OnStatChangedDelegate(Content.IStatistic stat, int value);
 	public delegate void OnSwapDelegate(View.ViewCell a, View.ViewCell b);
 	public delegate void OnWinGameDelegate();
+	public delegate void TemporalActivationDelegate(Content.ITemporalItem item);
 }

@@ -1,4 +1,0 @@
-namespace Bejeweled
-{
-	public delegate void OnCounterChangeDelegate(int profileValue, int appSessionValue, int gameSessionValue);
-}

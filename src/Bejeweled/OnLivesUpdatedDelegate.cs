@@ -1,4 +1,0 @@
-namespace Bejeweled
-{
-	public delegate void OnLivesUpdatedDelegate(int newLifeCount);
-}

@@ -1,4 +1,0 @@
-namespace Bejeweled
-{
-	public delegate void OnStatChangedDelegate(Content.IStatistic stat, int value);
-}

@@ -1,4 +1,0 @@
-namespace Bejeweled
-{
-	public delegate void TemporalActivationDelegate(Content.ITemporalItem item);
-}
