@@ -28,9 +28,6 @@ namespace Bejeweled
 		// Goes between the map, the levels and the cinematics.
 		public static ISceneNavigator SceneNavigator { get; private set; }
 
-		// The saga map, where the game begins.
-		public string FirstScene = "SagaPassiveMapSmart1";
-
 		// The automation server's port (it listens on loopback only); 0: no server.
 		public int AutomationPort;
 
@@ -110,12 +107,13 @@ namespace Bejeweled
 			if (splash != null) splash.OnComplete += LoadFirstScene; else LoadFirstScene();
 		}
 
-		// A player who has won no level begins with the intro, which leads to the campaign's first level.
+		// A player who has won no level begins with the intro, which leads to the campaign's first level; others with the saga map.
 		private void LoadFirstScene()
 		{
 			bool newPlayer = LocalPlayer.Profile.GetLevelProgress().GetHighestLevelCompleted() < 0;
-			Debug.Log("App: initialized, loading " + (newPlayer ? "the intro" : FirstScene));
-			if (newPlayer) SceneNavigator.GoToCinematic(Cinematic.IntroPage1); else SceneManager.LoadScene(FirstScene);
+			string map = ((impl.Proto.Constellations.ConstellationsSceneNavigator)SceneNavigator).LevelSelectSceneName;
+			Debug.Log("App: initialized, loading " + (newPlayer ? "the intro" : map));
+			if (newPlayer) SceneNavigator.GoToCinematic(Cinematic.IntroPage1); else SceneManager.LoadScene(map);
 		}
 
 		// The automation connections that drive the game from outside, when they are set; the

@@ -1,9 +1,7 @@
-using System.Collections.Generic;
-
 namespace Bejeweled
 {
 	/// <summary>
-	/// The style each category's log lines are shown in.
+	/// The style each category's log lines are shown in; the console here shows them plain.
 	/// </summary>
 	public static class Logger
 	{
@@ -14,11 +12,8 @@ namespace Bejeweled
 			Green
 		}
 
-		private static readonly Dictionary<string, FormatStyle> formats = new Dictionary<string, FormatStyle>();
-
 		public static void SetFormat(string category, FormatStyle style)
 		{
-			formats[category] = style;
 		}
 	}
 }

@@ -47,7 +47,8 @@ namespace Bejeweled.Content
 			{
 				return true;
 			}
-			DateTime now = DateRange.UseLocalTime ? DateTime.Now : DateTime.UtcNow;
+			DateTime now = App.Instance.Platform.TimeOfDayClock.CurrentTime;
+			if (DateRange.UseLocalTime) now = now.ToLocalTime();
 			return now >= DateTime.Parse(DateRange.StartDate, CultureInfo.InvariantCulture) && now < GetEndDate().Value;
 		}
 

@@ -23,7 +23,7 @@ namespace Bejeweled.Content
 		{
 			foreach (SurpriseLootDescription loot in Loot)
 			{
-				if (loot.Item.Key() == key && (includeUnavailable || loot.IsAvailableNow()))
+				if ((loot.UseTemporalItem ? loot.TemporalItem.Key() : loot.Item.Key()) == key && (includeUnavailable || loot.IsAvailableNow()))
 				{
 					return loot;
 				}

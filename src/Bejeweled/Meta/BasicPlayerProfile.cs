@@ -44,7 +44,7 @@ namespace Bejeweled.Meta
 
 		public void WinLevel(CampaignList campaign, LevelDescription description, int index, int score)
 		{
-			WinLevel(campaign, description, index, score, 1);
+			WinLevel(campaign, description, index, score, description.GetStarsEarned(score));
 		}
 
 		/// <summary>

@@ -66,10 +66,12 @@ namespace Bejeweled.Meta
 			Profile.EnterLevel(level);
 		}
 
-		// The first-time experience due in the chunk of the level in play begins with its board.
+		// The first-time experience due in the chunk of the level in play begins with its board; a level
+		// outside the campaign (the daily challenge) has none.
 		void HandleBoardBeginGame()
 		{
-			TheDescription.MainCampaign.GetCampaignForLevelIndex(IndexFromDescription(GameState.Level, false)).TriggerFUE();
+			int index = IndexFromDescription(GameState.Level, false);
+			if (index >= 0) TheDescription.MainCampaign.GetCampaignForLevelIndex(index).TriggerFUE();
 		}
 
 		void HandleScoreFinalized(bool win, int score, int stars)

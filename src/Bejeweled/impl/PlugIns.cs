@@ -20,7 +20,6 @@ namespace Bejeweled.impl
 		private int BadgeNumber;
 		private string DeepLinkObject;
 		private readonly Dictionary<string, string> DeepLinkCommands = new Dictionary<string, string>();
-		private readonly Dictionary<string, bool> DeepLinkSchemes = new Dictionary<string, bool>();
 		private readonly List<string> PendingDeepLinks = new List<string>();
 		private string NetworkMonitor;
 
@@ -217,7 +216,6 @@ namespace Bejeweled.impl
 
 		public void RegisterDeepLinkScheme(string scheme, bool allowExternal)
 		{
-			DeepLinkSchemes[scheme] = allowExternal;
 			Debug.Log("PlugIns: deep link scheme " + scheme + (allowExternal ? " (external)" : ""));
 		}
 
