@@ -41,14 +41,11 @@ namespace Bejeweled.Tests
 		public void ATierReachedWithNoToastIsGrantedSilentlyAtTheNextStart()
 		{
 			GameRun.Start(30);
-			string folder = Engine.PersistentDataPath;
 			Toaster.gameObject.SetActive(false);
 			App.LocalPlayer.Profile.GetCounters().Increment(Counters.ConstellationsCompleted);
 			Assert.True(AchievementTracker.instance.AreAchievementAwardsPending());
-			Application.Quit();
-			Engine.Run(1);
+			GameRun.Restart(30);
 
-			GameRun.Start(30, 0, null, folder);
 			Assert.True(App.LocalPlayer.Profile.GetInventory().IsUnlocked(StaticCharmList.achiever_bronze));
 			Assert.False(AchievementTracker.instance.AreAchievementAwardsPending());
 			// The charm granted counts as a charm collected: that tier's toast shows, the silent one's does not.

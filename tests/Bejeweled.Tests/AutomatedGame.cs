@@ -5,6 +5,8 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using Bejeweled.Model;
+using Bejeweled.View;
 using Newtonsoft.Json.Linq;
 using UnityEngine.StandIn;
 using Xunit;
@@ -61,6 +63,16 @@ namespace Bejeweled.Tests
 		public string Tap(string name)
 		{
 			return (string)Request("TapMoving", ",\"Name\":\"" + name + "\"")["TextResponseMessage"];
+		}
+
+		// A slide from a gem of a move that matches to its neighbour, the board then still; the reply's text.
+		public string SlideAMatch(ViewBoard board)
+		{
+			IPossibleMove move = board.Model.MoveFinder.GetAllPossibleMoves(board.Model)[0];
+			ViewPiece a = board.FromHandle(move.A()).Piece, b = board.FromHandle(move.B()).Piece;
+			JToken slide = Request("Slide", ",\"Name\":\"" + a.name + "\",\"EndX\":" + b.transform.position.x + ",\"EndY\":" + b.transform.position.y);
+			GameRun.UntilStill();
+			return (string)slide["TextResponseMessage"];
 		}
 
 		public static byte[] Frame(string json)

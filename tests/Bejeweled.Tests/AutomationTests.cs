@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Linq;
 using System.Net;
 using System.Net.WebSockets;
@@ -20,8 +19,6 @@ namespace Bejeweled.Tests
 	// started as the player starts it.
 	public class AutomationTests : IDisposable
 	{
-		private static readonly TimeSpan ReplyTimeout = TimeSpan.FromSeconds(10);
-
 		private readonly AutomatedGame game = new AutomatedGame(30);
 		private int clicks;
 
@@ -235,7 +232,8 @@ namespace Bejeweled.Tests
 				var socket = Pump(Pump(request).AcceptWebSocketAsync(null)).WebSocket;
 
 				byte[] hierarchy = Encoding.UTF8.GetBytes("{\"GetMessageHierarchy\":{\"Type\":\"GetMessageHierarchy\"}}");
-				Pump(socket.SendAsync(new ArraySegment<byte>(hierarchy), WebSocketMessageType.Text, true, CancellationToken.None));
+				Task sent = socket.SendAsync(new ArraySegment<byte>(hierarchy), WebSocketMessageType.Text, true, CancellationToken.None);
+				GameRun.RunUntil(() => sent.IsCompleted);
 				byte[] buffer = new byte[65536];
 				int length = Pump(socket.ReceiveAsync(new ArraySegment<byte>(buffer), CancellationToken.None)).Count;
 				JObject reply = JObject.Parse(Encoding.UTF8.GetString(buffer, 0, length));
@@ -247,19 +245,8 @@ namespace Bejeweled.Tests
 
 		private static T Pump<T>(Task<T> task)
 		{
-			Pump((Task)task);
+			GameRun.RunUntil(() => task.IsCompleted);
 			return task.Result;
-		}
-
-		private static void Pump(Task task)
-		{
-			Stopwatch clock = Stopwatch.StartNew();
-			while (!task.IsCompleted)
-			{
-				Assert.True(clock.Elapsed < ReplyTimeout, "no answer over the WebSocket");
-				Engine.Step();
-				Thread.Sleep(1);
-			}
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using Func = System.Func<Bejeweled.Model.ModelCell[]>;
 using System.Linq;
 using Bejeweled.Content;
 using Bejeweled.Model;
@@ -15,9 +14,7 @@ namespace Bejeweled.Tests
 		private static ViewBoard Enter(string level)
 		{
 			GameRun.Start();
-			App.SceneNavigator.GoToLevel(Resources.Load<LevelDescription>("Levels/" + level));
-			Engine.Run(60);
-			return GameRun.UntilStill();
+			return GameRun.EnterLevel(Resources.Load<LevelDescription>("Levels/" + level));
 		}
 
 		[Fact]
@@ -85,14 +82,13 @@ namespace Bejeweled.Tests
 		public void AConveyorsShuffleAfterAMoveMovesItsCellsViewsAndTheirPiecesWithTheModel()
 		{
 			ViewBoard board = Enter("LEVEL_2_2");
-			Func loop = () => new[] { board.Model.QueryXY(3, 3), board.Model.QueryXY(4, 3), board.Model.QueryXY(4, 4), board.Model.QueryXY(3, 4) };
-			ModelCell[] before = loop();
+			ModelCell[] before = BoardModelTests.Conveyor(board.Model);
 			ViewCell[] views = before.Select(board.FromHandle).ToArray();
 			IPossibleMove move = board.Model.MoveFinder.GetAllPossibleMoves(board.Model)[0];
 			Assert.True(board.SwapCommand(board.FromHandle(move.A()), board.FromHandle(move.B())));
 			GameRun.UntilStill();
 
-			Assert.NotEqual(before, loop());
+			Assert.NotEqual(before, BoardModelTests.Conveyor(board.Model));
 			Assert.All(views, v => {
 				float x, y;
 				ViewCell.XYToTransition(v.X, v.Y, out x, out y);

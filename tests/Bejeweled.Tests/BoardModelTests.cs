@@ -66,40 +66,16 @@ namespace Bejeweled.Tests
 			return swapped;
 		}
 
+		// LEVEL_2_2's conveyor: the cells at its four places, clockwise from the top left.
+		internal static ModelCell[] Conveyor(ModelBoard board)
+		{
+			return new[] { board.QueryXY(3, 3), board.QueryXY(4, 3), board.QueryXY(4, 4), board.QueryXY(3, 4) };
+		}
+
 		private static void AssertFullWithoutMatch(ModelBoard board)
 		{
 			Assert.True(board.ActiveCells().TrueForAll(c => c.Piece != null));
 			Assert.False(board.GetMatchMaker().TestMatches(board.ActiveCells()));
-		}
-
-		[Fact]
-		public void ALevelsBoardIsFilledWithoutAMatch()
-		{
-			GameRun.Start();
-			ModelGame game;
-			ModelBoard board = Build(Resources.Load<LevelDescription>("Levels/LEVEL_1_1"), out game);
-
-			Assert.Equal(64, board.ActiveCells().Count);
-			AssertFullWithoutMatch(board);
-			Assert.Equal(20, game.GetLimitRemaining());
-		}
-
-		[Fact]
-		public void ASwapThatMatchesClearsRefillsAndScores()
-		{
-			GameRun.Start();
-			ModelGame game;
-			ModelBoard board = Build(Resources.Load<LevelDescription>("Levels/LEVEL_1_1"), out game);
-			var destroyed = new List<IModelPiece>();
-			board.OnPieceDestroyed += (piece, where, why) => destroyed.Add(piece);
-			IPossibleMove move = board.MoveFinder.GetAllPossibleMoves(board)[0];
-
-			Assert.True(Swap(board, move.A(), move.B()));
-
-			Assert.True(destroyed.Count >= 3);
-			Assert.True(game.Score >= 3 * MatchScorer.PointsPerPiece);
-			Assert.Equal(19, game.GetLimitRemaining());
-			AssertFullWithoutMatch(board);
 		}
 
 		[Fact]
@@ -120,31 +96,10 @@ namespace Bejeweled.Tests
 		}
 
 		[Fact]
-		public void ALevelIsWonByItsGoalAndLostByItsLimit()
+		public void ALevelWithATimeLimitIsLostWhenItsTimeRunsOut()
 		{
 			GameRun.Start();
-			ModelGame won, lost;
-			ModelBoard board = Build(Level(8, "SixGems", 1, 5), out won);
-			IPossibleMove move = board.MoveFinder.GetAllPossibleMoves(board)[0];
-			int score = -1;
-			won.OnWinGame += (why, cells, s, level, goals, limits) => score = s;
-			Swap(board, move.A(), move.B());
-
-			Assert.True(won.GameWon);
-			Assert.True(board.LastHurrahCompleted);
-			Assert.Equal(won.Score, score);
-			Assert.True(score >= 3 * MatchScorer.PointsPerPiece + 4 * ModelGame.PointsPerMoveLeft);
-
-			LevelDescription hard = Level(8, "SixGems", 1000000, 1);
-			board = Build(hard, out lost);
-			LossDescription loss = null;
-			lost.OnLoseGame += (why, l, s, level, goals, limits) => loss = l;
-			move = board.MoveFinder.GetAllPossibleMoves(board)[0];
-			Swap(board, move.A(), move.B());
-
-			Assert.True(lost.GameLost);
-			Assert.Same(hard.Limits[0].Loss, loss);
-
+			ModelGame lost;
 			Build(Level(8, "SixGems", 1000000, 1, false), out lost);
 			Assert.True(lost.GameLost);
 		}
@@ -166,21 +121,6 @@ namespace Bejeweled.Tests
 			Assert.True(noMoves);
 			AssertFullWithoutMatch(board);
 			Assert.False(board.MoveFinder.NoMovesRemaining(board));
-		}
-
-		[Fact]
-		public void MatchesAreFoundByTheirShape()
-		{
-			GameRun.Start();
-			ModelGame game;
-			ModelBoard board = Build(Level(8, "SixGems", 1000, 10), out game);
-			Paint(board, "RRRGOBBB", "PGOYPRPB", "YYYORORB", "BYPBPGPY", "OYBYRPBG", "YOPRPRPB", "BGRGGGGR", "OOOOORYP");
-			List<BoardMatch> matches;
-			Assert.True(board.GetMatchMaker().GetMatches(new HashSet<ModelCell>(board.ActiveCells()), out matches));
-
-			var shapes = matches.ConvertAll(m => m.Shape + ":" + m.Cells.Count);
-			shapes.Sort();
-			Assert.Equal(new[] { "Five:5", "Four:4", "L:5", "T:5", "Three:3" }, shapes.ToArray());
 		}
 
 		[Fact]

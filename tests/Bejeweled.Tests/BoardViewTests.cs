@@ -27,19 +27,7 @@ namespace Bejeweled.Tests
 		// filled and still.
 		private static ViewBoard EnterFirstLevel()
 		{
-			App.SceneNavigator.GoToLevel(App.LocalPlayer.Metagame.DescriptionFromIndex(0));
-			Engine.Run(60);
-			return GameRun.UntilStill();
-		}
-
-		// A slide from a gem of a move that matches to its neighbour; the reply's text.
-		private string SlideAMatch(ViewBoard board)
-		{
-			IPossibleMove move = board.Model.MoveFinder.GetAllPossibleMoves(board.Model)[0];
-			ViewPiece a = board.FromHandle(move.A()).Piece, b = board.FromHandle(move.B()).Piece;
-			JToken slide = game.Request("Slide", ",\"Name\":\"" + a.name + "\",\"EndX\":" + b.transform.position.x + ",\"EndY\":" + b.transform.position.y);
-			GameRun.UntilStill();
-			return (string)slide["TextResponseMessage"];
+			return GameRun.EnterLevel(App.LocalPlayer.Metagame.DescriptionFromIndex(0));
 		}
 
 		private static string Label(string name)
@@ -67,10 +55,11 @@ namespace Bejeweled.Tests
 		{
 			ViewBoard board = EnterFirstLevel();
 
-			Assert.Equal("Pass", SlideAMatch(board));
+			Assert.Equal("Pass", game.SlideAMatch(board));
 			Assert.NotEqual("Score 0", Label("Score"));
 			Assert.Equal("Moves 19", Label("Limits"));
 			Assert.True(board.Model.ActiveCells().TrueForAll(c => c.Piece != null && board.FindCell(c.X, c.Y).Piece.Model == c.Piece));
+			Assert.False(board.Model.GetMatchMaker().TestMatches(board.Model.ActiveCells()));
 		}
 
 		[Fact]
@@ -79,21 +68,27 @@ namespace Bejeweled.Tests
 			LevelDescription level = App.LocalPlayer.Metagame.DescriptionFromIndex(0);
 			LevelProgress progress = App.LocalPlayer.Profile.GetLevelProgress();
 			float luck = App.Instance.LuckModifier.GetLuckValue().PlayerLuck;
+			int lastClosed = 0;
+			App.Instance.EventManager.RegisterListenerForEvent<Bejeweled.Events.LastDialogClosed>(e => lastClosed++);
 			level.Goals[0].Target = 1;
-			SlideAMatch(EnterFirstLevel());
+			ViewBoard board = EnterFirstLevel();
+			game.SlideAMatch(board);
 			Engine.Run(5);
 
 			Transform dialog = GameObject.Find("GameOverDialog").transform;
 			Assert.Equal("Level Complete", dialog.Find("Title").GetComponent<Text>().text);
+			// The Last Hurrah scores the moves left.
+			Assert.True(board.Game.Score >= 3 * MatchScorer.PointsPerPiece + 19 * ModelGame.PointsPerMoveLeft);
 			Assert.True(progress.GetStarsEarnedForLevel("LEVEL_1_1") >= 1);
 			Assert.True(App.Instance.LuckModifier.GetLuckValue().PlayerLuck <= luck);
 
 			Assert.Equal("Pass", game.Tap("OkButton"));
 			Engine.Run(60);
 			Assert.True(App.SceneNavigator.IsOnMap);
+			Assert.Equal(1, lastClosed);
 			level.Goals[0].Target = 1000000;
 			level.Limits[0].Target = 1;
-			SlideAMatch(EnterFirstLevel());
+			game.SlideAMatch(EnterFirstLevel());
 			Engine.Run(5);
 
 			Assert.Equal("OutOfMoves", GameObject.Find("GameOverDialog").transform.Find("Title").GetComponent<Text>().text);

@@ -6,7 +6,6 @@ using Bejeweled.Model;
 using Bejeweled.View;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
-using UnityEngine.StandIn;
 using Xunit;
 
 namespace Bejeweled.Tests
@@ -33,9 +32,7 @@ namespace Bejeweled.Tests
 			foreach (RecipeDescription boost in boosts) {
 				App.LocalPlayer.Profile.GetInventory().AddInventory(boost.Output, 1);
 			}
-			App.SceneNavigator.GoToLevel(level);
-			Engine.Run(60);
-			return GameRun.UntilStill();
+			return GameRun.EnterLevel(level);
 		}
 
 		private static int Held(RecipeDescription boost)
@@ -117,11 +114,10 @@ namespace Bejeweled.Tests
 		public void OnAConveyorTheTimeMachineTurnsItsLastStepBackAndTheTideTurnerReversesIt()
 		{
 			ViewBoard board = EnterHolding(Resources.Load<LevelDescription>("Levels/LEVEL_2_2"), Recipes.TimeMachine, Recipes.TideTurner);
-			Func<ModelCell[]> loop = () => new[] { board.Model.QueryXY(3, 3), board.Model.QueryXY(4, 3), board.Model.QueryXY(4, 4), board.Model.QueryXY(3, 4) };
-			ModelCell[] before = loop();
+			ModelCell[] before = BoardModelTests.Conveyor(board.Model);
 
 			Play(board, "TimeMachine", 0, 0);
-			Assert.Equal(new[] { before[1], before[2], before[3], before[0] }, loop());
+			Assert.Equal(new[] { before[1], before[2], before[3], before[0] }, BoardModelTests.Conveyor(board.Model));
 			Play(board, "TideTurner", 0, 0);
 			Assert.Equal(EShufflingDirection.Reverse, board.Model.GetShuffleGroups(0).Single().ShuffleDirection);
 			Assert.Equal(0, Held(Recipes.TimeMachine) + Held(Recipes.TideTurner));

@@ -1,5 +1,3 @@
-using System;
-using System.Threading;
 using AssetCdn.StandIn;
 using Bejeweled.Bundles;
 using UnityEngine;
@@ -31,7 +29,7 @@ namespace Bejeweled.Tests
 			using (AssetCdnServer cdn = new AssetCdnServer(AutomatedGame.FreePort(), ConceptFile.StreamingAssetsFullPath)) {
 				GameRun.Start(cdnUrl: cdn.Url);
 				Assert.Equal(0f, CharmWidget.GetCurrentAllCharmsDownloadProgress());
-				RunUntil(() => SceneManager.GetActiveScene().name == "Intro_page_1");
+				GameRun.RunUntil(() => SceneManager.GetActiveScene().name == "Intro_page_1");
 				Assert.Equal(1f, CharmWidget.GetCurrentAllCharmsDownloadProgress());
 
 				Assert.Equal("work_3_chart_large", Load("work_3_chart_large").name);
@@ -50,11 +48,11 @@ namespace Bejeweled.Tests
 		public void AFailedDownloadShowsTheErrorDialogAndItsCloseGoesOnToTheIntro()
 		{
 			GameRun.Start(cdnUrl: "http://127.0.0.1:" + AutomatedGame.FreePort());
-			RunUntil(() => GameObject.Find("CloseButton") != null);
+			GameRun.RunUntil(() => GameObject.Find("CloseButton") != null);
 			Assert.NotEqual("Intro_page_1", SceneManager.GetActiveScene().name);
 
 			GameObject.Find("CloseButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
-			RunUntil(() => SceneManager.GetActiveScene().name == "Intro_page_1");
+			GameRun.RunUntil(() => SceneManager.GetActiveScene().name == "Intro_page_1");
 			Assert.Null(GameObject.Find("CloseButton"));
 		}
 
@@ -64,17 +62,8 @@ namespace Bejeweled.Tests
 			bool done = false;
 			UnityEngine.Object loaded = null;
 			AssetBundleManager.Instance.LoadAsset<Sprite>(conceptID, (id, asset) => { done = true; loaded = asset; });
-			RunUntil(() => done);
+			GameRun.RunUntil(() => done);
 			return loaded;
-		}
-
-		private static void RunUntil(Func<bool> condition)
-		{
-			for (int i = 0; i < 500 && !condition(); i++) {
-				Engine.Step();
-				Thread.Sleep(5);
-			}
-			Assert.True(condition());
 		}
 
 	}

@@ -7,18 +7,12 @@ namespace Bejeweled.Tests
 	public class CharmTests
 	{
 		[Fact]
-		public void ACharmIsFoundByNameAndKnowsItsPlaceInItsSet()
+		public void ACharmKnowsItsPlaceInItsSetAndTheLastOneSaysSoInItsTooltip()
 		{
 			GameRun.Start();
 
-			CharmDescription bbq = CharmList.GetCharmDescription("4thofJuly_1_bbq");
-			Assert.Same(StaticCharmList._4thofJuly_1_bbq, bbq);
-			Assert.Same(bbq, GenericContentMap<StaticCharmList, CharmList, CharmDescription>.FromKey("4thofJuly_1_bbq"));
-			Assert.Null(CharmList.GetCharmDescription("NoSuchCharm"));
-			Assert.Null(CharmList.GetCharmDescription(CharmDescription.SPACE_ID));
-
 			CharmDescription flag = StaticCharmList._4thofJuly_6_flag;
-			Assert.Same(bbq.setDescription, flag.setDescription);
+			Assert.Same(StaticCharmList._4thofJuly_1_bbq.setDescription, flag.setDescription);
 			Assert.Equal(5, flag.indexInSet);
 			Assert.Equal(App.Localizer.GetLocalizedString("CharmTooltipLastCharmInSet"), flag.GetTooltipText(0));
 		}

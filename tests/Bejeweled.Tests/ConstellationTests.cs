@@ -19,15 +19,6 @@ namespace Bejeweled.Tests
 			if (game != null) game.Dispose();
 		}
 
-		// A level played as the game reports it: entered, won and scored.
-		private static void Win(LevelDescription level, int stars)
-		{
-			App.GameState.TriggerOnGameplayEnter(level);
-			App.GameState.NotifyGameWon();
-			App.GameState.NotifyGameScoringFinalized(true, 1000, stars);
-			App.GameState.TriggerOnGameplayExit();
-		}
-
 		[Fact]
 		public void NewStarsFillTheConstellationsInTurnAndAFullOneUnlocksItsFeaturesAndABoostToPick()
 		{
@@ -36,11 +27,11 @@ namespace Bejeweled.Tests
 			ConstellationsController constellations = ((ConstellationsPlayerProfile)App.LocalPlayer.Profile).constellationsController;
 			ConstellationDescription steed = ConstellationList.All[0], deer = ConstellationList.All[1];
 
-			Win(metagame.DescriptionFromIndex(0), 2);
-			Win(metagame.DescriptionFromIndex(0), 2);
+			GameRun.Win(metagame.DescriptionFromIndex(0), 2);
+			GameRun.Win(metagame.DescriptionFromIndex(0), 2);
 			Assert.Equal(2, constellations.StarsIn(steed));
 			Assert.False(App.LocalPlayer.Profile.GetInventory().IsUnlocked(ConstellationUnlockables.CraftingUnlock));
-			Win(metagame.DescriptionFromIndex(1), 3);
+			GameRun.Win(metagame.DescriptionFromIndex(1), 3);
 
 			Assert.True(constellations.IsConstellationComplete(steed));
 			Assert.Equal(2, constellations.StarsIn(deer));
@@ -79,7 +70,7 @@ namespace Bejeweled.Tests
 			game = new AutomatedGame();
 			IMetagame metagame = App.LocalPlayer.Metagame;
 			BoostDescription deer = Boosts.FromKey("RainDeer");
-			Win(metagame.DescriptionFromIndex(0), 3);
+			GameRun.Win(metagame.DescriptionFromIndex(0), 3);
 			App.SceneNavigator.GoToLevel(metagame.DescriptionFromIndex(1));
 			Engine.Run(30);
 			App.GameState.NotifyGameScoringFinalized(true, 1000, 1);
@@ -105,7 +96,7 @@ namespace Bejeweled.Tests
 			App.SceneNavigator.GoToMap();
 			Engine.Run(30);
 			IPlayerProfile profile = App.LocalPlayer.Profile;
-			Win(App.LocalPlayer.Metagame.DescriptionFromIndex(0), 3);
+			GameRun.Win(App.LocalPlayer.Metagame.DescriptionFromIndex(0), 3);
 			profile.GetInventory().AddInventory(Recipes.BronzeTreat.Output, 1);
 			Assert.Equal("Pass", game.Tap("ConstellationsButton"));
 			Assert.Equal("Pass", game.Tap("SurpriseChickenButton"));

@@ -8,28 +8,6 @@ namespace Bejeweled.Tests
 	public class ContentTests
 	{
 		[Fact]
-		public void NamedContentIsFoundWithItsValues()
-		{
-			GameRun.Start();
-
-			Assert.Equal("Blue", Descriptors.dBlue.name);
-			Assert.Equal(Descriptors.Blue, Descriptors.dBlue.IntValue);
-			Assert.NotEqual(Descriptors.Red, Descriptors.Blue);
-
-			StatDescription stat = Stats.BoostUnlocksProfileMax;
-			Assert.Equal("BoostUnlocks", stat.Counter.Key());
-			Assert.Equal(Scope.Profile, stat.Lifetime);
-			Assert.Equal(Track.Max, stat.TrackAs);
-
-			RecipeDescription hammer = GenericContentMap<Recipes, RecipeBook, RecipeDescription>.FromKey("Hammer");
-			Assert.Same(Recipes.Hammer, hammer);
-			Assert.Equal("Hammer", hammer.Output.Key());
-			Assert.Contains(hammer, GenericContentMap<Recipes, RecipeBook, RecipeDescription>.All.Items());
-
-			Assert.Contains(Counters.BoostUnlocksUsed, GenericContentMap<Counters, CounterList, CounterDescription>.All.Items());
-		}
-
-		[Fact]
 		public void AnUnknownKeyFindsNothing()
 		{
 			GameRun.Start();

@@ -20,33 +20,13 @@ namespace Bejeweled.Tests
 			game.Dispose();
 		}
 
-		private static void EnterLevel(int index)
-		{
-			App.SceneNavigator.GoToLevel(App.LocalPlayer.Metagame.DescriptionFromIndex(index));
-			Engine.Run(60);
-		}
-
-		// The campaign's first levels won, as the game reports a level's result.
-		private static void WinLevels(int count)
-		{
-			for (int won = 0; won < count; won++)
-			{
-				App.GameState.TriggerOnGameplayEnter(App.LocalPlayer.Metagame.DescriptionFromIndex(won));
-				App.GameState.NotifyGameWon();
-				App.GameState.NotifyGameScoringFinalized(true, 1000, 1);
-				App.GameState.TriggerOnGameplayExit();
-			}
-		}
-
 		[Fact]
 		public void AHammerPickedOnTheWheelIsPlayedOnTheGemTappedAndSpent()
 		{
-			BoostDescription hammer = Boosts.All.Items().Find(b => b._Key == "Hammer");
+			BoostDescription hammer = Boosts.FromKey("Hammer");
 			((ConstellationsMetagame)App.LocalPlayer.Metagame).UnlockPlayerSelectedBoost(hammer);
 			App.LocalPlayer.Profile.GetInventory().AddInventory(Recipes.Hammer.Output, 1);
-			EnterLevel(0);
-			ViewBoard board = ViewBoard.Instance;
-			for (int frames = 0; frames < 3000 && !board.IsStill; frames++) Engine.Step();
+			ViewBoard board = GameRun.EnterLevel(App.LocalPlayer.Metagame.DescriptionFromIndex(0));
 			Bejeweled.Model.ModelPiece hit = board.Model.QueryXY(3, 3).Piece;
 
 			Assert.Equal("Pass", game.Tap("CraftingTabButton"));
@@ -62,8 +42,10 @@ namespace Bejeweled.Tests
 		[Fact]
 		public void TheChunksTutorialDueAfterItsLevelIsWonBlocksAndHighlightsItsCellsAndEndsAtItsLastOK()
 		{
-			WinLevels(4);
-			EnterLevel(4);
+			for (int level = 0; level < 4; level++) {
+				GameRun.Win(App.LocalPlayer.Metagame.DescriptionFromIndex(level), 1);
+			}
+			GameRun.EnterLevel(App.LocalPlayer.Metagame.DescriptionFromIndex(4));
 
 			Assert.True(Hud.Instance.fueHelper.InFUEMode());
 			Assert.True(GameObject.Find("Blocker").activeSelf);
@@ -94,15 +76,10 @@ namespace Bejeweled.Tests
 		[Fact]
 		public void AMoveScrollsTheLevelsBackgroundOn()
 		{
-			EnterLevel(0);
-			ViewBoard board = ViewBoard.Instance;
-			for (int frames = 0; frames < 3000 && !board.IsStill; frames++) Engine.Step();
+			ViewBoard board = GameRun.EnterLevel(App.LocalPlayer.Metagame.DescriptionFromIndex(0));
 			Transform near = LevelBackgroundController.Instance.transform.Find("Near");
 			float start = near.localPosition.x;
-			Bejeweled.Model.IPossibleMove move = board.Model.MoveFinder.GetAllPossibleMoves(board.Model)[0];
-			Transform b = board.FromHandle(move.B()).Piece.transform;
-			Assert.Equal("Pass", (string)game.Request("Slide", ",\"Name\":\"" + board.FromHandle(move.A()).Piece.name + "\",\"EndX\":" + b.position.x + ",\"EndY\":" + b.position.y)["TextResponseMessage"]);
-			Engine.Run(60);
+			Assert.Equal("Pass", game.SlideAMatch(board));
 
 			Assert.Equal(start - 600f / 20, near.localPosition.x, 3);
 		}
@@ -110,7 +87,9 @@ namespace Bejeweled.Tests
 		[Fact]
 		public void WithNobodyLoggedInTheMapShowsTheBouquetsLoginAndThePlayersOwnPicture()
 		{
-			WinLevels(2);
+			GameRun.Win(App.LocalPlayer.Metagame.DescriptionFromIndex(0), 1);
+			GameRun.Win(App.LocalPlayer.Metagame.DescriptionFromIndex(1), 1);
+			string id = Bejeweled.Persistence.GamePersistableManager.PlayerID.StringValue;
 			SocialFactory.socialFeaturesEnabled = true;
 			App.SceneNavigator.GoToMap();
 			Engine.Run(60);
@@ -121,6 +100,7 @@ namespace Bejeweled.Tests
 			Engine.Run(5);
 			Assert.True(GameObject.Find("LoginButton").activeSelf);
 			Assert.Null(GameObject.Find("FriendTop"));
+			Assert.Equal(id, Bejeweled.Persistence.GamePersistableManager.PlayerID.StringValue);
 		}
 	}
 }

@@ -1,4 +1,10 @@
+using System;
+using System.Diagnostics;
 using System.IO;
+using System.Threading;
+using Bejeweled.Content;
+using Bejeweled.View;
+using UnityEngine;
 using UnityEngine.StandIn;
 using Xunit;
 
@@ -22,13 +28,50 @@ namespace Bejeweled.Tests
 			Engine.Run(frames);
 		}
 
-		// Runs frames until the level's board is still; the board.
-		public static Bejeweled.View.ViewBoard UntilStill()
+		// The game quits and starts again on the same data folder.
+		public static void Restart(int frames = 3)
 		{
-			for (int frames = 0; frames < 3000 && !Bejeweled.View.ViewBoard.Instance.IsStill; frames++) {
+			string folder = Engine.PersistentDataPath;
+			Application.Quit();
+			Engine.Run(1);
+			Start(frames, 0, null, folder);
+		}
+
+		// Runs frames until the condition holds (10 s at most).
+		public static void RunUntil(Func<bool> condition)
+		{
+			Stopwatch clock = Stopwatch.StartNew();
+			while (!condition() && clock.Elapsed.TotalSeconds < 10) {
+				Engine.Step();
+				Thread.Sleep(5);
+			}
+			Assert.True(condition());
+		}
+
+		// Runs frames until the level's board is still; the board.
+		public static ViewBoard UntilStill()
+		{
+			for (int frames = 0; frames < 3000 && !ViewBoard.Instance.IsStill; frames++) {
 				Engine.Step();
 			}
-			return Bejeweled.View.ViewBoard.Instance;
+			return ViewBoard.Instance;
+		}
+
+		// The level entered as the map enters one (through the scene navigator); its board, once still.
+		public static ViewBoard EnterLevel(LevelDescription level)
+		{
+			App.SceneNavigator.GoToLevel(level);
+			Engine.Run(60);
+			return UntilStill();
+		}
+
+		// A level won as the game reports it: entered, won, scored and left.
+		public static void Win(LevelDescription level, int stars, int score = 1000)
+		{
+			App.GameState.TriggerOnGameplayEnter(level);
+			App.GameState.NotifyGameWon();
+			App.GameState.NotifyGameScoringFinalized(true, score, stars);
+			App.GameState.TriggerOnGameplayExit();
 		}
 	}
 }

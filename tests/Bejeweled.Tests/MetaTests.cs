@@ -33,6 +33,7 @@ namespace Bejeweled.Tests
 			Assert.Equal(new[] { NotificationCategories.Crafting.ID_Number, NotificationCategories.CraftingReEngage.ID_Number },
 				notifications.GetAllScheduledLocalNotifications().Select(n => n.category));
 			Assert.Equal(lab.TimeStarted().ToLocalTime().AddHours(1), notifications.GetAllScheduledLocalNotifications()[0].fireDate);
+			Assert.Equal("Your Hammer is ready!", notifications.GetAllScheduledLocalNotifications()[0].alertBody);
 
 			lab.ReduceTimeRemaining(TimeSpan.FromHours(1));
 			Engine.Run(40);
@@ -47,14 +48,11 @@ namespace Bejeweled.Tests
 		[Fact]
 		public void ACraftGoesOnAfterARestart()
 		{
-			string folder = Engine.PersistentDataPath;
 			ICraftLab lab = App.LocalPlayer.Metagame.CraftingLabs().GetLab(0);
 			lab.BeginCrafting(Recipes.Detonator, true);
 			lab.ReduceTimeRemaining(TimeSpan.FromMinutes(30));
-			Application.Quit();
-			Engine.Run(1);
+			GameRun.Restart();
 
-			GameRun.Start(3, 0, null, folder);
 			ICraftLab resumed = App.LocalPlayer.Metagame.CraftingLabs().GetLab(0);
 			Assert.Same(Recipes.Detonator, resumed.CurrentRecipe());
 			Assert.Equal(lab.TimeStarted(), resumed.TimeStarted());

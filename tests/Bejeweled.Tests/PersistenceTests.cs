@@ -1,9 +1,7 @@
 using System;
 using System.IO;
-using System.Threading;
 using Bejeweled.Persistence;
 using Endure.StandIn;
-using UnityEngine;
 using UnityEngine.StandIn;
 using Xunit;
 
@@ -24,12 +22,14 @@ namespace Bejeweled.Tests
 			DDADraperData dda = GamePersistableManager.Get<DDADraperData>();
 			dda.LevelData.Add(Level(9));
 			dda.OnDataChanged();
-			Application.Quit();
-			Engine.Run(1);
+			App.LocalPlayer.Profile.GetCounters().Increment(Counters.LevelsBeat, 2);
+			GameRun.Restart();
 
-			GameRun.Start(3, 0, null, folder);
 			Assert.Equal(id, GamePersistableManager.PlayerID.StringValue);
 			Assert.Equal(9, GamePersistableManager.Get<DDADraperData>().LevelData[0].LevelMax);
+			// A counter's profile value is kept; its value for the app's session starts again.
+			Assert.Equal(2, App.LocalPlayer.Profile.GetCounters().GetProfileValue(Counters.LevelsBeat));
+			Assert.Equal(0, App.LocalPlayer.Profile.GetCounters().GetAppSessionValue(Counters.LevelsBeat));
 
 			// A save that does not read gives fresh data.
 			File.WriteAllText(Path.Combine(folder, "DDADraperDatalocal.txt"), "newjson{\"LevelData\":");
@@ -46,7 +46,7 @@ namespace Bejeweled.Tests
 				PartnerAffiliationData partners = Change<PartnerAffiliationData>(p => p.affiliations["a"] = true);
 				LevelProgressData progress = Change<LevelProgressData>(p => p.HighestLevelCompleted = 4);
 				GamePersistableManager.ChangeID("player-1");
-				RunUntil(() => !dda.IsDirty(SaveType.Network) && !partners.IsDirty(SaveType.Network) && !progress.IsDirty(SaveType.Network));
+				GameRun.RunUntil(() => !dda.IsDirty(SaveType.Network) && !partners.IsDirty(SaveType.Network) && !progress.IsDirty(SaveType.Network));
 
 				// Another device with its own data logs in to the same account: the server's DDA data wins,
 				// the affiliations are joined, the highest level completed is the higher one.
@@ -55,7 +55,7 @@ namespace Bejeweled.Tests
 				partners = Change<PartnerAffiliationData>(p => p.affiliations["b"] = false);
 				progress = Change<LevelProgressData>(p => p.HighestLevelCompleted = 2);
 				GamePersistableManager.ChangeID("player-1");
-				RunUntil(() => !dda.IsDirty(SaveType.Network) && !partners.IsDirty(SaveType.Network) && !progress.IsDirty(SaveType.Network));
+				GameRun.RunUntil(() => !dda.IsDirty(SaveType.Network) && !partners.IsDirty(SaveType.Network) && !progress.IsDirty(SaveType.Network));
 				Assert.Equal(5, dda.LevelData[0].LevelMax);
 				Assert.Single(dda.LevelData);
 				Assert.True(partners.affiliations["a"]);
@@ -66,7 +66,7 @@ namespace Bejeweled.Tests
 				GameRun.Start(3, 0, null, null, server.Url);
 				GamePersistableManager.ChangeID("player-1");
 				partners = GamePersistableManager.Get<PartnerAffiliationData>();
-				RunUntil(() => partners.affiliations.Count == 2);
+				GameRun.RunUntil(() => partners.affiliations.Count == 2);
 			}
 		}
 
@@ -76,15 +76,6 @@ namespace Bejeweled.Tests
 			change(data);
 			data.OnDataChanged();
 			return data;
-		}
-
-		private static void RunUntil(Func<bool> done)
-		{
-			for (int i = 0; i < 500 && !done(); i++) {
-				Engine.Step();
-				Thread.Sleep(5);
-			}
-			Assert.True(done());
 		}
 
 	}

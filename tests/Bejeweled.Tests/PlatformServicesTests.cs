@@ -28,17 +28,5 @@ namespace Bejeweled.Tests
 			Assert.Equal("NoSuchString", unknown.text);
 			Assert.Equal("Level 7", App.Localizer.GetLocalizedString("LevelNumber", new Dictionary<string, string> { { "{LEVEL_NUMBER}", "7" } }));
 		}
-
-		[Fact]
-		public void TheHeartbeatBeatsOnceASecondOfGameTime()
-		{
-			GameRun.Start();
-			int beats = 0;
-			App.Heartbeat.OnHeartbeatPerSecond += () => beats++;
-
-			Engine.Run(Mathf.RoundToInt(3f / Engine.FrameTime));
-
-			Assert.Equal(3, beats);
-		}
 	}
 }

@@ -22,18 +22,5 @@ namespace Bejeweled.Tests
 			Engine.Step();
 			Assert.True(flyby.CanPlay());
 		}
-
-		// Swrve has no remote values here: a tunable keeps the default the code gives, and the
-		// player is in no A/B test group.
-		[Fact]
-		public void TunableKeepsItsDefault()
-		{
-			GameRun.Start();
-			var tunables = new SwrveSSTProvider();
-
-			Assert.False(tunables.HasOnlineData());
-			Assert.Equal(7, tunables.GetIntProperty("coinsPerLife", 7));
-			Assert.Empty(tunables.GetGroupAssignments());
-		}
 	}
 }

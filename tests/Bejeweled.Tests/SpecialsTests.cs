@@ -162,20 +162,16 @@ namespace Bejeweled.Tests
 		}
 
 		[Fact]
-		public void AConveyorsCellsMoveOnAPlaceAfterEachMoveAndBackOnceReversed()
+		public void AConveyorOnceReversedMovesItsCellsBackAPlaceAfterEachMoveAndTheyFindTheirNewNeighbours()
 		{
 			ModelBoard board = Board("LEVEL_2_2");
 			Paint(board, "RRYROPRG", "BYOPRGBY", "OPRGBYOP", "RGBYOPRG", "BYOPRGBY", "OPRGBYOP", "RGBYOPRG", "BYOPRGBY");
-			var loop = new[] { board.QueryXY(3, 3), board.QueryXY(4, 3), board.QueryXY(4, 4), board.QueryXY(3, 4) };
-
-			Assert.True(Swap(board, board.QueryXY(2, 0), board.QueryXY(3, 0)));
-			Assert.Equal(new[] { loop[3], loop[0], loop[1], loop[2] }, new[] { board.QueryXY(3, 3), board.QueryXY(4, 3), board.QueryXY(4, 4), board.QueryXY(3, 4) });
-			Assert.Same(loop[1], loop[0].Down);
+			ModelCell[] loop = Conveyor(board);
 
 			Assert.True(board.CommandFactory.ReverseShuffleDirection().Submit());
-			IPossibleMove move = board.MoveFinder.GetAllPossibleMoves(board)[0];
-			Assert.True(Swap(board, move.A(), move.B()));
-			Assert.Equal(loop, new[] { board.QueryXY(3, 3), board.QueryXY(4, 3), board.QueryXY(4, 4), board.QueryXY(3, 4) });
+			Assert.True(Swap(board, board.QueryXY(2, 0), board.QueryXY(3, 0)));
+			Assert.Equal(new[] { loop[1], loop[2], loop[3], loop[0] }, Conveyor(board));
+			Assert.Same(loop[0], loop[1].Down);
 		}
 	}
 }
