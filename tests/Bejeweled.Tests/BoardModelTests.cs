@@ -194,5 +194,23 @@ namespace Bejeweled.Tests
 
 			Assert.Equal(5 * MatchScorer.PointsPerPiece * 3, new MatchScorer().ScoreRegularMatches(matches, 3, new HashSet<ModelCell>()));
 		}
+
+		[Fact]
+		public void AScrambleThatFindsNoMoveLeavesThePiecesAsTheyWere()
+		{
+			GameRun.Start();
+			ModelGame game;
+			ModelBoard board = Build(Level(2, "SixGems", 1000, 10), out game);
+			Paint(board, "RG", "BY");
+			List<ModelPiece> before = board.ActiveCells().ConvertAll(c => c.Piece);
+			bool failed = false;
+			board.OnScrambleFailed += why => failed = true;
+
+			board.SubmitDirtyCells(board.ActiveCells());
+			Run(board);
+
+			Assert.True(failed);
+			Assert.Equal(before, board.ActiveCells().ConvertAll(c => c.Piece));
+		}
 	}
 }

@@ -5,7 +5,8 @@ namespace Bejeweled.Model.Transitions
 {
 	/// <summary>
 	/// Scrambles the pieces of the given cells (but those with a no-scramble descriptor) until the
-	/// board has no ready-made match and a move to make; the board is told when no try gets there.
+	/// board has no ready-made match and a move to make; when no try gets there, the pieces are put
+	/// back and the board is told.
 	/// </summary>
 	public class ScrambleTransition : ModelTransition
 	{
@@ -29,7 +30,8 @@ namespace Bejeweled.Model.Transitions
 		protected override void OnApply()
 		{
 			List<ModelCell> cells = InputCells.FindAll(c => c.Piece != null && (NoScrambleDescriptors == null || !NoScrambleDescriptors.Exists(c.Piece.HasDescriptor)));
-			List<ModelPiece> pieces = cells.ConvertAll(c => c.Piece);
+			List<ModelPiece> old = cells.ConvertAll(c => c.Piece);
+			var pieces = new List<ModelPiece>(old);
 			for (int tries = 0; tries < MaxTries; tries++) {
 				cells.ForEach(c => c.DetachPiece());
 				for (int i = pieces.Count - 1; i > 0; i--) {
@@ -42,9 +44,14 @@ namespace Bejeweled.Model.Transitions
 					cells[i].AttachPiece(pieces[i]);
 				}
 				if (!Board.GetMatchMaker().TestMatches(InputCells) && !((ModelBoard)Board).MoveFinder.NoMovesRemaining(Board.CellCollection())) {
+					Board.SubmitFilledCells(cells);
 					AddAction(ActionFactory.CreateScrambleAction(InputFence, cells, PlayerInvoked, EffectPrefab, CenterCell));
 					return;
 				}
+			}
+			cells.ForEach(c => c.DetachPiece());
+			for (int i = 0; i < cells.Count; i++) {
+				cells[i].AttachPiece(old[i]);
 			}
 			Board.NotifyScrambleFailed(this);
 		}
