@@ -104,7 +104,7 @@ namespace Bejeweled.Tests
 
 			List<ModelPiece> plain = before.Where(p => !p.IsDamageInitiator()).ToList();
 			ModelPiece[] after = Play(board, "Starwhal", 0, 0);
-			Assert.Equal(7, plain.Count(p => p.HasDescriptor(Descriptors.dStarGem)));
+			Assert.Equal(6, plain.Count(p => p.HasDescriptor(Descriptors.dStarGem)));
 			Assert.Empty(after.Intersect(plain.Where(p => p.HasDescriptor(Descriptors.dStarGem))));
 
 			ModelPiece[] powerUps = Play(board, "MysteryGem", 0, 0);

@@ -32,7 +32,7 @@ namespace Bejeweled.Model
 
 		public IModelTransition SwapTransition(IBoardEvent inputFence, IEffectFactory effectFactory, List<ModelCell> inputCells, bool rejectIfNoMatch, OnSwapResultDelegate onSwapResult, bool invisibleSwap, bool immediate, List<UnityEngine.GameObject> pieceEffects = null)
 		{
-			return new SwapTransition(inputFence, Board, inputCells, rejectIfNoMatch, onSwapResult, invisibleSwap, pieceEffects);
+			return new SwapTransition(inputFence, Board, effectFactory, inputCells, rejectIfNoMatch, onSwapResult, invisibleSwap, pieceEffects);
 		}
 
 		public IDamageTransition DeleteGroupTransition(IBoardEvent inputFence, List<ModelCell> inputCells, int cascadeNumber, int score, IEffectPrefab effectPrefab)

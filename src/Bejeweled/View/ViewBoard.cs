@@ -218,7 +218,7 @@ namespace Bejeweled.View
 
 		public IEnumerable<ViewCell> ActiveCells
 		{
-			get { return GetComponentsInChildren<ViewCell>(); }
+			get { return FromHandles(Model.ActiveCells()); }
 		}
 
 		public ViewCell FindCell(int x, int y)

@@ -10,14 +10,16 @@ namespace Bejeweled.Model.Transitions
 	/// </summary>
 	public class SwapTransition : ModelTransition
 	{
+		private readonly IEffectFactory EffectFactory;
 		private readonly bool RejectIfNoMatch;
 		private readonly OnSwapResultDelegate OnSwapResult;
 		private readonly bool InvisibleSwap;
 		private readonly List<GameObject> PieceEffects;
 
-		public SwapTransition(IBoardEvent inputFence, IModelBoard board, List<ModelCell> inputCells, bool rejectIfNoMatch, OnSwapResultDelegate onSwapResult, bool invisibleSwap, List<GameObject> pieceEffects)
+		public SwapTransition(IBoardEvent inputFence, IModelBoard board, IEffectFactory effectFactory, List<ModelCell> inputCells, bool rejectIfNoMatch, OnSwapResultDelegate onSwapResult, bool invisibleSwap, List<GameObject> pieceEffects)
 			: base(inputFence, board, inputCells)
 		{
+			EffectFactory = effectFactory;
 			RejectIfNoMatch = rejectIfNoMatch;
 			OnSwapResult = onSwapResult;
 			InvisibleSwap = invisibleSwap;
@@ -58,7 +60,7 @@ namespace Bejeweled.Model.Transitions
 			List<ModelCell> cells = special.FilterCells(Board.CellCollection());
 			List<ModelCell> destroyed = cells.FindAll(c => c.HasDetonationDestructablePiece());
 			List<ModelCell> children = destroyed.FindAll(c => !InputCells.Contains(c) && c.IsDamageInitiator());
-			var computer = new DamageComputer(Board, factory, null, swap, null, null, 0, Board.DamagePostProcessor);
+			var computer = new DamageComputer(Board, factory, EffectFactory, swap, null, null, 0, Board.DamagePostProcessor);
 			computer.PreResolve(destroyed);
 			var transitions = new List<IModelTransition> { factory.SwapDetonationTransition(swap, special, destroyed, cells.FindAll(c => c.HasDetonationInDestructablePiece()), special.ScoreValue(destroyed.Count), children.ConvertAll(c => c.Piece)) };
 			children.ForEach(c => transitions.AddRange(computer.DetonateAt(transitions[0], c, new[] { c.Piece }, special.Keystone())));
