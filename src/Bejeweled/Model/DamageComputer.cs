@@ -15,7 +15,6 @@ namespace Bejeweled.Model
 		private readonly ITransitionFactory TransitionFactory;
 		private readonly IEffectFactory EffectFactory;
 		private readonly IBoardEvent Fence;
-		private readonly OnDropCompleteDelegate OnDropComplete;
 		private readonly List<BoardMatch> Matches;
 		private readonly int CascadeNumber;
 		private readonly IDamagePostProcessor PostProcessor;
@@ -30,7 +29,6 @@ namespace Bejeweled.Model
 			TransitionFactory = transitionFactory;
 			EffectFactory = effectFactory;
 			Fence = fence;
-			OnDropComplete = onDropComplete;
 			Matches = matches;
 			CascadeNumber = cascadeNumber;
 			PostProcessor = postProcessor;

@@ -17,7 +17,6 @@ namespace Bejeweled.Model
 	public class ModelBoard : IModelBoard, ICellCollection
 	{
 		private readonly ModelCellCollection Collection, Connectivity;
-		private readonly List<ModelCell> PortalDestinations = new List<ModelCell>();
 		private readonly IViewActionFactory ActionFactory;
 		private readonly IEffectFactory Effects;
 		private readonly IMatchMaker MatchMaker = new MatchMaker();
@@ -84,8 +83,6 @@ namespace Bejeweled.Model
 		public bool ButterfliesCanEscape { get; private set; }
 		public int LastMoveSubmitted { get; private set; }
 		public bool IsIdle { get { return Idle; } }
-		public bool HasDisabledPortals { get; private set; }
-		public bool DestructionBonusesOver { get; private set; }
 		public bool LastHurrahStarted { get; set; }
 		public bool LastHurrahCompleted { get; set; }
 		public bool LastHurrahExecutedAtLeastOnce { get; set; }
@@ -289,7 +286,7 @@ namespace Bejeweled.Model
 		public int GetFrameNumber() { return Frame; }
 		public void SetFrameNumber(int frame) { Frame = frame; }
 		public int MoveStamp() { return LastMoveSubmitted; }
-		public void MarkHavingDisabledPortals() { HasDisabledPortals = true; }
+		public void MarkHavingDisabledPortals() { }
 		public ICellCollection CellCollection() { return this; }
 
 		public bool SwapCommandQueued(ModelCell cellA, ModelCell cellB, bool rejectIfNoMatch, OnSwapResultDelegate onSwapResultHandler = null)
@@ -340,7 +337,7 @@ namespace Bejeweled.Model
 		}
 
 		public void DoASlamDunk(IBoardEvent gate) { }
-		public void GameOverSoNoMoreDestructionBonuses() { DestructionBonusesOver = true; }
+		public void GameOverSoNoMoreDestructionBonuses() { }
 
 		public void BlockCascadeProgression(IBoardEvent blocker)
 		{
@@ -350,7 +347,7 @@ namespace Bejeweled.Model
 			CascadeBlocker.AddGate(blocker);
 		}
 
-		public void AttachPortalDestination(ModelCell cell) { PortalDestinations.Add(cell); }
+		public void AttachPortalDestination(ModelCell cell) { }
 
 		public List<ModelCell> QueryRect(bool ConstrainX, int minX, int maxX, bool ConstrainY, int minY, int maxY) { return Collection.QueryRect(ConstrainX, minX, maxX, ConstrainY, minY, maxY); }
 		public List<ModelCell> QueryDiagonals(int centerX, int centerY) { return Collection.QueryDiagonals(centerX, centerY); }

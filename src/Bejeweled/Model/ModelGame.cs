@@ -26,8 +26,6 @@ namespace Bejeweled.Model
 			Board = board;
 			Goals = level.Goals.ConvertAll(g => new GoalItem(g, level.Goals.IndexOf(g)));
 			Limits = level.Limits.ConvertAll(l => new LimitItem(l, level.Limits.IndexOf(l)));
-			Goals.ForEach(g => BeginGoal(g.GoalDescription, 0, g.InitialTarget));
-			Limits.ForEach(l => BeginLimit(l.Description, 0, l.Target));
 			board.OnScoreGameplayPoints += (fence, cells, points, style) => IncrementScore(points, fence, cells);
 			board.OnPieceDestroyed += CountCollected;
 			board.OnPostPlayerMove += () => RunDown(true, null);

@@ -13,8 +13,6 @@ namespace Bejeweled.View
 	public class FallAction : ViewAction, IFallAction
 	{
 		public ModelPiece FallerModel { get; private set; }
-		public ModelCell SpawnCell { get; private set; }
-		public int SpawnOffset { get; private set; }
 		public float Delay { get; private set; }
 		public readonly List<ModelCell> Route = new List<ModelCell>();
 		private ViewPiece Piece;
@@ -29,8 +27,6 @@ namespace Bejeweled.View
 
 		public void SpawnAt(ModelCell cell, int offset)
 		{
-			SpawnCell = cell;
-			SpawnOffset = offset;
 		}
 
 		public void RouteTo(ModelCell cell)

@@ -14,7 +14,6 @@ namespace Bejeweled.View
 	{
 		public ModelPiece Model { get; private set; }
 		public ViewCell Owner { get; set; }
-		public bool Moving { get; private set; }
 		public bool HintHilighted { get; private set; }
 		// The piece's art (none without a prefab that has it): effects fly it loose from the piece.
 		public GameObject BaseGem;
@@ -56,10 +55,9 @@ namespace Bejeweled.View
 
 		public void BeginMovement()
 		{
-			Moving = true;
 			App.Instance.EventManager.SendEvent(new BeginPieceMovement { piece = this });
 		}
-		public void EndMovement() { Moving = false; }
+		public void EndMovement() { }
 
 		public void SetHintHilighted(bool hilighted) { HintHilighted = hilighted; }
 
