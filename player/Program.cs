@@ -16,7 +16,8 @@ public static class Program
 		int automationPort = 0;
 		string automationWebSocket = null;
 		string deepLink = null;
-		for (int i = 0; i + 1 < args.Length; i += 2) {
+		for (int i = 0; i < args.Length; i += 2) {
+			if (i + 1 == args.Length) { Console.Error.WriteLine("option " + args[i] + " needs a value"); return 2; }
 			switch (args[i]) {
 				case "--frames": frames = int.Parse(args[i + 1]); break;
 				case "--data": Engine.PersistentDataPath = args[i + 1]; break;
@@ -45,7 +46,7 @@ public static class Program
 	// The boot scene: the App object, with the settings the player was given, the HUD and the splash
 	// that downloads the charms' art. A scene
 	// that loads holds its view, when there is one named after it.
-	public static GameObject Boot(int automationPort = 0, string automationWebSocket = null)
+	public static void Boot(int automationPort = 0, string automationWebSocket = null)
 	{
 		Engine.SceneLoading += scene => Show(scene);
 		GameObject app = new GameObject("App", typeof(Bejeweled.App));
@@ -53,7 +54,6 @@ public static class Program
 		app.GetComponent<Bejeweled.App>().AutomationWebSocket = automationWebSocket;
 		Show("Hud");
 		Show("AllAssetDownload");
-		return app;
 	}
 
 	private static void Show(string view)

@@ -1,7 +1,7 @@
 // Stand-in for the LeanTween asset (LeanTween, LTDescr, LeanTweenType): tweens of a value, a
 // position, a rotation, a scale or a colour, advanced by one object's Update in the frame loop (the
-// "~LeanTween" object, made on the first tween and kept across scenes), with their ease, delay,
-// loops and callbacks. Called members only.
+// "~LeanTween" object, made on the first tween and kept across scenes), with their ease, delay
+// and callbacks. Called members only.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -94,11 +94,6 @@ public class LeanTween : MonoBehaviour
 		return Add(gameObject, time, read, write, C(to));
 	}
 
-	public static LTDescr color(RectTransform rectTransform, Color to, float time)
-	{
-		return color(rectTransform.gameObject, to, time);
-	}
-
 	public static void cancel(GameObject gameObject)
 	{
 		s_Tweens.RemoveAll(t => t.target == gameObject);
@@ -114,8 +109,7 @@ public class LTDescr
 	internal Action<float[]> write;
 	private LeanTweenType m_Ease = LeanTweenType.linear;
 	private AnimationCurve m_Curve;
-	private int m_Loops = 1;
-	private bool m_PingPong, m_Started;
+	private bool m_Started;
 	private Action<float> m_OnUpdateFloat;
 	private Action<Vector3> m_OnUpdateVector3;
 	private Action m_OnComplete;
@@ -123,12 +117,7 @@ public class LTDescr
 	public LTDescr setEase(LeanTweenType easeType) { m_Ease = easeType; m_Curve = null; return this; }
 	public LTDescr setEase(AnimationCurve easeCurve) { m_Curve = easeCurve; return this; }
 	public LTDescr setDelay(float delay) { this.delay = delay; return this; }
-	public LTDescr setLoopOnce() { m_Loops = 1; m_PingPong = false; return this; }
-	public LTDescr setLoopPingPong() { m_PingPong = true; if (m_Loops == 1) m_Loops = -1; return this; }
-	// -1: for ever.
-	public LTDescr setRepeat(int repeat) { m_Loops = repeat; return this; }
 	public LTDescr setFrom(Vector3 from) { this.from = new[] { from.x, from.y, from.z }; return this; }
-	public LTDescr setFromColor(Color col) { from = new[] { col.r, col.g, col.b, col.a }; return this; }
 	public LTDescr setOnUpdate(Action<float> onUpdate) { m_OnUpdateFloat = onUpdate; return this; }
 	public LTDescr setOnUpdate(Action<Vector3> onUpdate) { m_OnUpdateVector3 = onUpdate; return this; }
 	public LTDescr setOnComplete(Action onComplete) { m_OnComplete = onComplete; return this; }
@@ -154,16 +143,6 @@ public class LTDescr
 		if (m_OnUpdateFloat != null) m_OnUpdateFloat(value.Length == 1 ? value[0] : eased);
 		if (m_OnUpdateVector3 != null && value.Length >= 3) m_OnUpdateVector3(new Vector3(value[0], value[1], value[2]));
 		if (passed < time) return false;
-		if (m_Loops != 1 && m_Loops != 0) {
-			if (m_Loops > 1) m_Loops--;
-			passed = 0f;
-			if (m_PingPong) {
-				float[] swap = from;
-				from = to;
-				to = swap;
-			}
-			return false;
-		}
 		if (m_OnComplete != null) m_OnComplete();
 		return true;
 	}

@@ -10,22 +10,13 @@ namespace UnityEngine.EventSystems
     {
         private static readonly List<EventSystem> s_EventSystems = new List<EventSystem>();
 
-        // The first enabled event system; setting one moves it to the front, as in Unity.
+        // The first enabled event system.
         public static EventSystem current
         {
             get
             {
                 s_EventSystems.RemoveAll(e => e == null);
                 return s_EventSystems.Count > 0 ? s_EventSystems[0] : null;
-            }
-            set
-            {
-                int index = s_EventSystems.IndexOf(value);
-                if (index >= 0)
-                {
-                    s_EventSystems.RemoveAt(index);
-                    s_EventSystems.Insert(0, value);
-                }
             }
         }
 
@@ -60,8 +51,6 @@ namespace UnityEngine.EventSystems
                     return rhsCamera.depth.CompareTo(lhsCamera.depth);
                 if (lhs.module.sortOrderPriority != rhs.module.sortOrderPriority)
                     return rhs.module.sortOrderPriority.CompareTo(lhs.module.sortOrderPriority);
-                if (lhs.module.renderOrderPriority != rhs.module.renderOrderPriority)
-                    return rhs.module.renderOrderPriority.CompareTo(lhs.module.renderOrderPriority);
             }
             if (lhs.sortingOrder != rhs.sortingOrder)
                 return rhs.sortingOrder.CompareTo(lhs.sortingOrder);
@@ -131,11 +120,6 @@ namespace UnityEngine.EventSystems
         public abstract Camera eventCamera { get; }
 
         public virtual int sortOrderPriority
-        {
-            get { return int.MinValue; }
-        }
-
-        public virtual int renderOrderPriority
         {
             get { return int.MinValue; }
         }

@@ -27,8 +27,6 @@ namespace UnityEngine.EventSystems
 
         [SerializeField] private List<Entry> m_Delegates = new List<Entry>();
 
-        public List<Entry> triggers { get { return m_Delegates; } set { m_Delegates = value; } }
-
         private void Execute(EventTriggerType id, BaseEventData eventData)
         {
             foreach (Entry entry in m_Delegates)

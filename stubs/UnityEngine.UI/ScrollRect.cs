@@ -32,20 +32,10 @@ namespace UnityEngine.UI
         private Vector2 m_ViewMin, m_ViewMax, m_ContentMin, m_ContentMax;
 
         public RectTransform content { get { return m_Content; } set { m_Content = value; } }
-        public RectTransform viewport { get { return m_Viewport; } set { m_Viewport = value; } }
-        public bool horizontal { get { return m_Horizontal; } set { m_Horizontal = value; } }
-        public bool vertical { get { return m_Vertical; } set { m_Vertical = value; } }
-        public bool inertia { get { return m_Inertia; } set { m_Inertia = value; } }
-        public ScrollRectEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
 
         private RectTransform viewRect
         {
             get { return m_Viewport != null ? m_Viewport : (RectTransform)transform; }
-        }
-
-        public Vector2 normalizedPosition
-        {
-            get { return new Vector2(horizontalNormalizedPosition, verticalNormalizedPosition); }
         }
 
         public float horizontalNormalizedPosition
@@ -57,7 +47,6 @@ namespace UnityEngine.UI
         public float verticalNormalizedPosition
         {
             get { return GetNormalizedPosition(1); }
-            set { SetNormalizedPosition(value, 1); }
         }
 
         public void StopMovement()
@@ -132,7 +121,7 @@ namespace UnityEngine.UI
                 m_Velocity = Vector2.Lerp(m_Velocity, newVelocity, deltaTime * 10);
             }
 
-            Vector2 normalized = normalizedPosition;
+            Vector2 normalized = new Vector2(horizontalNormalizedPosition, verticalNormalizedPosition);
             if (m_Content.anchoredPosition != m_PrevPosition || normalized != m_PrevNormalizedPosition)
             {
                 m_OnValueChanged.Invoke(normalized);

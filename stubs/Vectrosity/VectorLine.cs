@@ -1,6 +1,6 @@
 // Stand-in for the Vectrosity line-drawing asset's VectorLine: a line through points, kept with its
 // material, width, colour, layer and the part of it drawn (nothing is rendered); its object is named
-// after it, and Draw3D counts the draws.
+// after it.
 using UnityEngine;
 
 namespace Vectrosity
@@ -14,7 +14,6 @@ namespace Vectrosity
 		public Joins joins;
 		public Color color = Color.white;
 		public int drawStart, drawEnd;
-		public int DrawCount { get; private set; }
 		public GameObject vectorObject { get; private set; }
 
 		public VectorLine(string name, Vector3[] points, Material material, float width, LineType lineType, Joins joins)
@@ -42,7 +41,6 @@ namespace Vectrosity
 
 		public void Draw3D()
 		{
-			DrawCount++;
 		}
 
 		public static void Destroy(ref VectorLine line)

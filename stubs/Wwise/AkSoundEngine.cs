@@ -1,8 +1,8 @@
 // Stand-in for the Wwise Unity integration's AkSoundEngine (audio middleware): nothing plays. Events
 // are accepted and each post gets a playing ID; an event ends at once, and when the caller asked for
 // AK_EndOfEvent its callback comes on the next frame, from the main thread as Wwise delivers them.
-// Music sync callbacks (bar, beat, cue, grid) never come: no music plays. Banks get IDs; RTPC values,
-// states and switches are kept.
+// Music sync callbacks (bar, beat, cue, grid) never come: no music plays. Banks get IDs; RTPC values
+// are kept, states and switches are not.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -30,7 +30,6 @@ public static class AkSoundEngine
 	private static uint s_LastID;
 	private static readonly Dictionary<string, uint> s_EventIDs = new Dictionary<string, uint>();
 	private static readonly Dictionary<string, float> s_RTPCs = new Dictionary<string, float>();
-	private static readonly Dictionary<string, string> s_States = new Dictionary<string, string>();
 
 	public static bool IsInitialized() { return true; }
 
@@ -78,9 +77,9 @@ public static class AkSoundEngine
 		s_RTPCs.TryGetValue(Key(rtpcID, gameObject), out value);
 	}
 
-	public static void SetState(string stateGroup, string state) { s_States[stateGroup] = state; }
+	public static void SetState(string stateGroup, string state) { }
 
-	public static void SetSwitch(string switchGroup, string switchState, GameObject gameObject) { s_States[Key(switchGroup, gameObject)] = switchState; }
+	public static void SetSwitch(string switchGroup, string switchState, GameObject gameObject) { }
 
 	public static void SetGameObjectAuxSendValues(GameObject gameObject, AkAuxSendArray sends, uint count) { }
 
