@@ -1,7 +1,8 @@
 // Stand-in for Unity's event system (UnityEngine.EventSystems): EventSystem (current, RaycastAll
-// over the enabled raycasters, results sorted like Unity's comparer), BaseEventData, PointerEventData,
-// RaycastResult and BaseRaycaster. Input modules are not part of the stand-in: events are delivered
-// with ExecuteEvents by whoever produces them (the automation server, tests).
+// over the enabled raycasters, results sorted like Unity's comparer for overlay canvases),
+// BaseEventData, PointerEventData, RaycastResult and BaseRaycaster. Input modules are not part of the
+// stand-in: events are delivered with ExecuteEvents by whoever produces them (the automation server,
+// tests).
 using System.Collections.Generic;
 
 namespace UnityEngine.EventSystems
@@ -43,21 +44,12 @@ namespace UnityEngine.EventSystems
 
         private static int RaycastComparer(RaycastResult lhs, RaycastResult rhs)
         {
-            if (lhs.module != rhs.module)
-            {
-                Camera lhsCamera = lhs.module.eventCamera;
-                Camera rhsCamera = rhs.module.eventCamera;
-                if (lhsCamera != null && rhsCamera != null && lhsCamera.depth != rhsCamera.depth)
-                    return rhsCamera.depth.CompareTo(lhsCamera.depth);
-                if (lhs.module.sortOrderPriority != rhs.module.sortOrderPriority)
-                    return rhs.module.sortOrderPriority.CompareTo(lhs.module.sortOrderPriority);
-            }
+            if (lhs.module != rhs.module && lhs.module.sortOrderPriority != rhs.module.sortOrderPriority)
+                return rhs.module.sortOrderPriority.CompareTo(lhs.module.sortOrderPriority);
             if (lhs.sortingOrder != rhs.sortingOrder)
                 return rhs.sortingOrder.CompareTo(lhs.sortingOrder);
             if (lhs.depth != rhs.depth && lhs.module == rhs.module)
                 return rhs.depth.CompareTo(lhs.depth);
-            if (lhs.distance != rhs.distance)
-                return lhs.distance.CompareTo(rhs.distance);
             return lhs.index.CompareTo(rhs.index);
         }
     }
@@ -103,7 +95,6 @@ namespace UnityEngine.EventSystems
     {
         public GameObject gameObject;
         public BaseRaycaster module;
-        public float distance;
         public float index;
         public int depth;
         public int sortingOrder;
@@ -116,8 +107,6 @@ namespace UnityEngine.EventSystems
         private static readonly List<BaseRaycaster> s_Raycasters = new List<BaseRaycaster>();
 
         public abstract void Raycast(PointerEventData eventData, List<RaycastResult> resultAppendList);
-
-        public abstract Camera eventCamera { get; }
 
         public virtual int sortOrderPriority
         {

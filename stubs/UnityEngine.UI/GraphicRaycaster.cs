@@ -1,5 +1,6 @@
 // Stand-in for Unity's GraphicRaycaster (UnityEngine.UI) and the screen-point-in-rectangle maths of
-// RectTransformUtility: finds the Graphics of its Canvas under a screen point, front-most first.
+// RectTransformUtility: finds the Graphics of its Canvas (an overlay: screen = world) under a screen
+// point, front-most first.
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
 
@@ -13,17 +14,12 @@ namespace UnityEngine.UI
             get { return GetComponent<Canvas>(); }
         }
 
-        public override Camera eventCamera
-        {
-            get { return UIGeometry.EventCamera(canvas); }
-        }
-
         public override int sortOrderPriority
         {
             get
             {
                 Canvas c = canvas;
-                return c != null && c.renderMode == RenderMode.ScreenSpaceOverlay ? c.sortingOrder : int.MinValue;
+                return c != null ? c.sortingOrder : int.MinValue;
             }
         }
 
@@ -34,35 +30,21 @@ namespace UnityEngine.UI
                 return;
             c.UpdateRootTransform();
 
-            Camera cam = eventCamera;
             Vector2 position = eventData.position;
-            int width = cam != null ? cam.pixelWidth : Screen.width;
-            int height = cam != null ? cam.pixelHeight : Screen.height;
-            if (position.x < 0 || position.y < 0 || position.x > width || position.y > height)
+            if (position.x < 0 || position.y < 0 || position.x > Screen.width || position.y > Screen.height)
                 return;
 
             // Graphics in drawing order (hierarchy order); depth counts every drawn graphic.
             List<KeyValuePair<Graphic, int>> hits = new List<KeyValuePair<Graphic, int>>();
             int depth = 0;
-            CollectHits(c.transform, c, cam, position, ref depth, hits);
+            CollectHits(c.transform, c, position, ref depth, hits);
             hits.Sort((a, b) => b.Value.CompareTo(a.Value));
 
             foreach (KeyValuePair<Graphic, int> hit in hits)
             {
-                GameObject go = hit.Key.gameObject;
-                float distance = 0;
-                if (cam != null)
-                {
-                    Ray ray = cam.ScreenPointToRay(position);
-                    Vector3 forward = go.transform.rotation * Vector3.forward;
-                    distance = Vector3.Dot(forward, go.transform.position - ray.origin) / Vector3.Dot(forward, ray.direction);
-                    if (distance < 0)
-                        continue;
-                }
                 RaycastResult result = new RaycastResult();
-                result.gameObject = go;
+                result.gameObject = hit.Key.gameObject;
                 result.module = this;
-                result.distance = distance;
                 result.screenPosition = position;
                 result.index = resultAppendList.Count;
                 result.depth = hit.Value;
@@ -71,7 +53,7 @@ namespace UnityEngine.UI
             }
         }
 
-        private static void CollectHits(Transform t, Canvas c, Camera cam, Vector2 position, ref int depth,
+        private static void CollectHits(Transform t, Canvas c, Vector2 position, ref int depth,
             List<KeyValuePair<Graphic, int>> hits)
         {
             if (!t.gameObject.activeInHierarchy)
@@ -83,15 +65,13 @@ namespace UnityEngine.UI
                 int graphicDepth = depth++;
                 if (!graphic.raycastTarget || graphic.canvas != c || graphic.rectTransform == null)
                     continue;
-                if (!UIGeometry.RectangleContainsScreenPoint(graphic.rectTransform, position, cam))
+                if (!UIGeometry.RectangleContainsScreenPoint(graphic.rectTransform, position))
                     continue;
-                if (cam != null && cam.WorldToScreenPoint(graphic.rectTransform.position).z > cam.farClipPlane)
-                    continue;
-                if (graphic.Raycast(position, cam))
+                if (graphic.Raycast(position, null))
                     hits.Add(new KeyValuePair<Graphic, int>(graphic, graphicDepth));
             }
             for (int i = 0; i < t.childCount; i++)
-                CollectHits(t.GetChild(i), c, cam, position, ref depth, hits);
+                CollectHits(t.GetChild(i), c, position, ref depth, hits);
         }
     }
 
@@ -99,35 +79,13 @@ namespace UnityEngine.UI
     // RectTransformUtility does the same).
     internal static class UIGeometry
     {
-        // The camera a canvas is seen through: none for an overlay canvas (screen = world).
-        public static Camera EventCamera(Canvas canvas)
-        {
-            if (canvas == null)
-                return null;
-            if (canvas.renderMode == RenderMode.ScreenSpaceOverlay
-                || (canvas.renderMode == RenderMode.ScreenSpaceCamera && canvas.worldCamera == null))
-                return null;
-            return canvas.worldCamera != null ? canvas.worldCamera : Camera.main;
-        }
-
-        // Where the ray through a screen point meets the plane of the rectangle, in its local space.
-        public static bool ScreenPointToLocalPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam,
-            out Vector2 localPoint)
+        // Where the ray through a screen point (straight into the screen: overlay canvases only)
+        // meets the plane of the rectangle, in its local space.
+        public static bool ScreenPointToLocalPointInRectangle(RectTransform rect, Vector2 screenPoint, out Vector2 localPoint)
         {
             localPoint = Vector2.zero;
-            Vector3 origin;
-            Vector3 direction;
-            if (cam != null)
-            {
-                Ray ray = cam.ScreenPointToRay(screenPoint);
-                origin = ray.origin;
-                direction = ray.direction;
-            }
-            else
-            {
-                origin = new Vector3(screenPoint.x, screenPoint.y, -100f);
-                direction = Vector3.forward;
-            }
+            Vector3 origin = new Vector3(screenPoint.x, screenPoint.y, -100f);
+            Vector3 direction = Vector3.forward;
 
             Vector3 normal = rect.rotation * Vector3.back;
             float along = Vector3.Dot(direction, normal);
@@ -141,10 +99,10 @@ namespace UnityEngine.UI
             return true;
         }
 
-        public static bool RectangleContainsScreenPoint(RectTransform rect, Vector2 screenPoint, Camera cam)
+        public static bool RectangleContainsScreenPoint(RectTransform rect, Vector2 screenPoint)
         {
             Vector2 local;
-            if (!ScreenPointToLocalPointInRectangle(rect, screenPoint, cam, out local))
+            if (!ScreenPointToLocalPointInRectangle(rect, screenPoint, out local))
                 return false;
             Rect r = rect.rect;
             return local.x >= r.xMin && local.x < r.xMax && local.y >= r.yMin && local.y < r.yMax;

@@ -60,7 +60,7 @@ namespace UnityEngine.UI
                 return;
             UpdateBounds();
             m_PointerStartLocalCursor = Vector2.zero;
-            UIGeometry.ScreenPointToLocalPointInRectangle(viewRect, eventData.position, PointerCamera(), out m_PointerStartLocalCursor);
+            UIGeometry.ScreenPointToLocalPointInRectangle(viewRect, eventData.position, out m_PointerStartLocalCursor);
             m_ContentStartPosition = m_Content.anchoredPosition;
             m_Dragging = true;
         }
@@ -70,7 +70,7 @@ namespace UnityEngine.UI
             if (!m_Dragging || eventData.button != PointerEventData.InputButton.Left || !IsActive())
                 return;
             Vector2 localCursor;
-            if (!UIGeometry.ScreenPointToLocalPointInRectangle(viewRect, eventData.position, PointerCamera(), out localCursor))
+            if (!UIGeometry.ScreenPointToLocalPointInRectangle(viewRect, eventData.position, out localCursor))
                 return;
             UpdateBounds();
             Vector2 position = m_ContentStartPosition + (localCursor - m_PointerStartLocalCursor);
@@ -128,11 +128,6 @@ namespace UnityEngine.UI
                 m_PrevPosition = m_Content.anchoredPosition;
                 m_PrevNormalizedPosition = normalized;
             }
-        }
-
-        private Camera PointerCamera()
-        {
-            return UIGeometry.EventCamera(GetComponentInParent<Canvas>());
         }
 
         private void SetContentAnchoredPosition(Vector2 position)

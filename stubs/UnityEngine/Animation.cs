@@ -1,12 +1,10 @@
-// Stand-in for Unity's Animator (UnityEngine) and what it reads: nothing is animated. The animator
-// records the state it was told to play and the parameters it was given; with no animator
-// controller to run, no transition fires, so a state is only entered through Play. A state's length
-// is that of the controller's clip of the same name (a controller and its clips are art, which the
-// host supplies where it has them). A controller given as a JSON asset may name, for a bool
-// parameter set to a value (true where none is given), the state that setting it enters (what its
-// transitions end in) and the animation event that state's clip raises, sent the next frame.
-using System.Collections.Generic;
-
+// Stand-in for Unity's Animator (UnityEngine) and what it reads: nothing is animated, and no
+// parameter is kept. A state is entered through Play, or by setting a bool parameter where the
+// controller, given as a JSON asset, names for that parameter and value (true where none is given)
+// the state it enters (what its transitions end in) and the animation event that state's clip
+// raises, sent the next frame; a trigger enters nothing. A state's length is that of the
+// controller's clip of the same name (a controller and its clips are art, which the host supplies
+// where it has them).
 namespace UnityEngine
 {
     public class AnimationClip : Object
@@ -60,8 +58,6 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         [SerializeField] private RuntimeAnimatorController m_Controller;
-        private readonly Dictionary<string, bool> m_Bools = new Dictionary<string, bool>();
-        private readonly HashSet<string> m_Triggers = new HashSet<string>();
         private string m_State;
 
         public RuntimeAnimatorController runtimeAnimatorController
@@ -77,12 +73,10 @@ namespace UnityEngine
 
         public void SetTrigger(string name)
         {
-            m_Triggers.Add(name);
         }
 
         public void SetBool(string name, bool value)
         {
-            m_Bools[name] = value;
             if (m_Controller != null)
                 foreach (RuntimeAnimatorController.Transition t in m_Controller.m_Transitions)
                     if (t.m_Parameter == name && t.m_Value == value)

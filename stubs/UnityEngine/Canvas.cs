@@ -1,7 +1,8 @@
 // Stand-in for Unity's Canvas, CanvasGroup and CanvasRenderer (UnityEngine): they keep their
-// settings (sorting, camera, group alpha and raycast/interaction flags, renderer tint). A root
-// screen-space canvas places its RectTransform over the screen (or the view of its camera), as
-// Unity does before drawing, so that UI hit tests see real geometry; nothing is drawn.
+// settings (sorting, group alpha and raycast/interaction flags, renderer tint). Every canvas is a
+// screen-space overlay (no view sets another mode): a root canvas places its RectTransform over the
+// screen in pixels, as Unity does before drawing, so that UI hit tests see real geometry; nothing is
+// drawn.
 namespace UnityEngine
 {
     public enum RenderMode
@@ -14,20 +15,14 @@ namespace UnityEngine
     [RequireComponent(typeof(RectTransform))]
     public class Canvas : Behaviour
     {
-        [SerializeField] private RenderMode m_RenderMode = RenderMode.ScreenSpaceOverlay;
-        [SerializeField] private Camera m_Camera;
-        [SerializeField] private float m_PlaneDistance = 100f;
-        [SerializeField] private float m_ScaleFactor = 1f;
         [SerializeField] private float m_ReferencePixelsPerUnit = 100f;
         [SerializeField] private bool m_OverrideSorting;
         [SerializeField] private int m_SortingOrder;
         [SerializeField] private int m_SortingLayerID;
         [SerializeField] private string m_SortingLayerName = "Default";
 
-        public RenderMode renderMode { get { return m_RenderMode; } set { m_RenderMode = value; } }
-        public Camera worldCamera { get { return m_Camera; } set { m_Camera = value; } }
-        public float planeDistance { get { return m_PlaneDistance; } set { m_PlaneDistance = value; } }
-        public float scaleFactor { get { return m_ScaleFactor; } set { m_ScaleFactor = value; } }
+        public RenderMode renderMode { get { return RenderMode.ScreenSpaceOverlay; } }
+        public Camera worldCamera { get { return null; } }
         public float referencePixelsPerUnit { get { return m_ReferencePixelsPerUnit; } set { m_ReferencePixelsPerUnit = value; } }
         public bool overrideSorting { get { return m_OverrideSorting; } set { m_OverrideSorting = value; } }
         public int sortingOrder { get { return m_SortingOrder; } set { m_SortingOrder = value; } }
@@ -43,7 +38,7 @@ namespace UnityEngine
             }
         }
 
-        // Unity lays a root screen-space canvas over the screen whenever it draws: here when it is
+        // Unity lays a root overlay canvas over the screen whenever it draws: here when it is
         // enabled and each frame.
         private void OnEnable()
         {
@@ -55,35 +50,20 @@ namespace UnityEngine
             UpdateRootTransform();
         }
 
-        // Sizes and places a root screen-space canvas over the screen: in pixels for an overlay
-        // canvas, on the camera's view at planeDistance for a camera canvas.
+        // Sizes and places a root canvas over the screen, in pixels.
         internal void UpdateRootTransform()
         {
             RectTransform rect = transform as RectTransform;
-            if (rect == null || !isRootCanvas || m_RenderMode == RenderMode.WorldSpace)
+            if (rect == null || !isRootCanvas)
                 return;
 
             rect.anchorMin = Vector2.zero;
             rect.anchorMax = Vector2.zero;
             rect.pivot = new Vector2(0.5f, 0.5f);
-            rect.sizeDelta = new Vector2(Screen.width / m_ScaleFactor, Screen.height / m_ScaleFactor);
-
-            if (m_RenderMode == RenderMode.ScreenSpaceOverlay || m_Camera == null)
-            {
-                rect.rotation = Quaternion.identity;
-                rect.localScale = new Vector3(m_ScaleFactor, m_ScaleFactor, m_ScaleFactor);
-                rect.position = new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0f);
-                return;
-            }
-
-            float viewHeight = m_Camera.orthographic
-                ? 2f * m_Camera.orthographicSize
-                : 2f * m_PlaneDistance * Mathf.Tan(m_Camera.fieldOfView * 0.5f * Mathf.Deg2Rad);
-            float scale = viewHeight / Screen.height * m_ScaleFactor;
-            Transform cameraTransform = m_Camera.transform;
-            rect.rotation = cameraTransform.rotation;
-            rect.localScale = new Vector3(scale, scale, scale);
-            rect.position = cameraTransform.position + cameraTransform.rotation * (Vector3.forward * m_PlaneDistance);
+            rect.sizeDelta = new Vector2(Screen.width, Screen.height);
+            rect.rotation = Quaternion.identity;
+            rect.localScale = Vector3.one;
+            rect.position = new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0f);
         }
     }
 

@@ -24,19 +24,11 @@ namespace UnityEngine
 
 		public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
 		public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }
-		public Component[] GetComponents(Type type) { return m_GameObject.GetComponents(type); }
 		public T[] GetComponents<T>() { return m_GameObject.GetComponents<T>(); }
-		public void GetComponents<T>(List<T> results) { m_GameObject.GetComponents(results); }
-		public Component GetComponentInChildren(Type t) { return m_GameObject.GetComponentInChildren(t); }
-		public Component GetComponentInChildren(Type t, bool includeInactive) { return m_GameObject.GetComponentInChildren(t, includeInactive); }
 		public T GetComponentInChildren<T>() { return m_GameObject.GetComponentInChildren<T>(); }
 		public T GetComponentInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentInChildren<T>(includeInactive); }
-		public Component[] GetComponentsInChildren(Type t, bool includeInactive = false) { return m_GameObject.GetComponentsInChildren(t, includeInactive); }
 		public T[] GetComponentsInChildren<T>() { return m_GameObject.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
-		public void GetComponentsInChildren<T>(List<T> results) { m_GameObject.GetComponentsInChildren(results); }
-		public void GetComponentsInChildren<T>(bool includeInactive, List<T> results) { m_GameObject.GetComponentsInChildren(includeInactive, results); }
-		public Component GetComponentInParent(Type t) { return m_GameObject.GetComponentInParent(t); }
 		public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
 		public T[] GetComponentsInParent<T>() { return m_GameObject.GetComponentsInParent<T>(); }
 		public T[] GetComponentsInParent<T>(bool includeInactive) { return m_GameObject.GetComponentsInParent<T>(includeInactive); }
@@ -105,7 +97,7 @@ namespace UnityEngine
 		{
 			base.EndDestroy();
 			Coroutine.StopAll(this, null);
-			Invocation.Cancel(this, null);
+			Invocation.Cancel(this);
 			Engine.Unregister(this);
 		}
 	}
@@ -145,8 +137,6 @@ namespace UnityEngine
 			if (repeatRate <= 0.00001f) throw new UnityException("Invoke repeat rate has to be larger than 0.00001F)");
 			Invocation.Add(this, methodName, time, repeatRate);
 		}
-		public void CancelInvoke() { Invocation.Cancel(this, null); }
-		public void CancelInvoke(string methodName) { if (methodName != null) Invocation.Cancel(this, methodName); }
 	}
 
 	public class UnityException : Exception
@@ -203,14 +193,11 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void Send(GameObject go, string name, object value, SendMessageOptions options, bool broadcast)
+		internal static void Send(GameObject go, string name, object value, SendMessageOptions options)
 		{
 			bool received = false;
-			var targets = new List<GameObject>();
-			if (broadcast) go.Collect(targets); else targets.Add(go);
-			foreach (GameObject g in targets) {
-				if (!g.activeInHierarchy) continue;
-				foreach (Component c in g.ComponentList().ToArray()) {
+			if (go.activeInHierarchy) {
+				foreach (Component c in go.ComponentList().ToArray()) {
 					if (!(c is MonoBehaviour) || c.m_Destroyed) continue;
 					MethodInfo m = Find(c.GetType(), name, value, value != null);
 					if (m == null) continue;

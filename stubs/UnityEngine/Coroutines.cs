@@ -160,10 +160,10 @@ namespace UnityEngine
 			s_All.Add(new Invocation { m_Owner = owner, m_Name = name, m_Due = Time.Now + time, m_Rate = rate });
 		}
 
-		internal static void Cancel(Behaviour owner, string name)
+		internal static void Cancel(Behaviour owner)
 		{
 			foreach (Invocation i in s_All)
-				if (ReferenceEquals(i.m_Owner, owner) && (name == null || i.m_Name == name)) i.m_Cancelled = true;
+				if (ReferenceEquals(i.m_Owner, owner)) i.m_Cancelled = true;
 		}
 
 		internal static void Clear() { s_All.Clear(); }

@@ -59,12 +59,6 @@ namespace UnityEngine
                 system.m_Playing = false;
         }
 
-        public void Stop(bool withChildren = true)
-        {
-            foreach (ParticleSystem system in Systems(withChildren))
-                system.m_Playing = false;
-        }
-
         private ParticleSystem[] Systems(bool withChildren)
         {
             return withChildren ? GetComponentsInChildren<ParticleSystem>() : new[] { this };

@@ -282,12 +282,6 @@ namespace UnityEngine
     // Editor drawing aids: OnDrawGizmos is an editor message, and nothing is drawn here.
     public static class Gizmos
     {
-        public static Color color { get; set; }
-
-        public static void DrawLine(Vector3 from, Vector3 to)
-        {
-        }
-
         public static void DrawIcon(Vector3 center, string name)
         {
         }

@@ -21,7 +21,6 @@ namespace UnityEngine
 		public TextAsset(string text) { m_Bytes = Encoding.UTF8.GetBytes(text ?? ""); }
 		internal TextAsset(byte[] bytes) { m_Bytes = bytes; }
 
-		public byte[] bytes { get { return m_Bytes; } }
 		public string text
 		{
 			get
@@ -181,27 +180,6 @@ namespace UnityEngine
 					if (t != null && (t.FullName == script || t.Name == script) && baseType.IsAssignableFrom(t) && (found == null || t.FullName == script)) found = t;
 			}
 			return s_Types[baseType.Name + "|" + script] = found;
-		}
-
-		public static T[] LoadAll<T>(string path) where T : Object
-		{
-			path = path.Replace('\\', '/').Trim('/');
-			var names = new List<string>();
-			string dir = Path.Combine(Engine.ResourcesPath, path);
-			if (Directory.Exists(dir))
-				foreach (string file in Directory.GetFiles(dir, "*", SearchOption.AllDirectories)) {
-					string rel = Path.GetRelativePath(Engine.ResourcesPath, file).Replace('\\', '/');
-					rel = rel.Substring(0, rel.Length - Path.GetExtension(rel).Length);
-					if (!names.Contains(rel)) names.Add(rel);
-				}
-			foreach (string p in Prefabs.Keys)
-				if ((path.Length == 0 || p.StartsWith(path + "/")) && !names.Contains(p)) names.Add(p);
-			var found = new List<T>();
-			foreach (string n in names) {
-				T o = Load<T>(n);
-				if (o) found.Add(o);
-			}
-			return found.ToArray();
 		}
 
 		public static void UnloadAsset(Object assetToUnload)

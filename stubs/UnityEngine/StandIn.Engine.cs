@@ -23,9 +23,7 @@ namespace UnityEngine.StandIn
 		// When set, Run keeps frames to FrameTime of wall-clock time instead of running flat out.
 		public static bool Paced { get; set; }
 		public static RuntimePlatform Platform { get; set; } = RuntimePlatform.LinuxPlayer;
-		// Scene names by build index.
-		public static List<string> BuildScenes { get; set; } = new List<string>();
-		// Raised by a scene load once the old scene's objects are gone, before sceneLoaded: the host
+		// Raised by a scene load once the old scene's objects are gone: the host
 		// creates what the named scene holds.
 		public static event Action<string> SceneLoading;
 		public static bool IsQuitting { get; internal set; }

@@ -1,5 +1,5 @@
 // Stand-in for Unity's textures and sprites (UnityEngine): Texture, Texture2D and Sprite. A Texture2D
-// keeps its pixels (SetPixel/SetPixels/GetPixels; Apply has no GPU to upload to) and EncodeToPNG
+// keeps its pixels (SetPixel/SetPixels; Apply has no GPU to upload to) and EncodeToPNG
 // writes a real PNG of them. Nothing is drawn.
 using System;
 using System.IO;
@@ -66,11 +66,6 @@ namespace UnityEngine
             if (x < 0 || y < 0 || x >= width || y >= height)
                 return;
             m_Pixels[y * width + x] = color;
-        }
-
-        public Color[] GetPixels()
-        {
-            return (Color[])m_Pixels.Clone();
         }
 
         public void SetPixels(Color[] colors)
@@ -224,16 +219,13 @@ namespace UnityEngine
         private Sprite() { }
 
         [SerializeField] private Texture2D m_Texture;
-        [SerializeField] private Rect m_Rect;
 
         public Texture2D texture { get { return m_Texture; } }
-        public Rect rect { get { return m_Rect; } }
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
             Sprite sprite = new Sprite();
             sprite.m_Texture = texture;
-            sprite.m_Rect = rect;
             return sprite;
         }
     }
