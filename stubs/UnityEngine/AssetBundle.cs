@@ -15,6 +15,7 @@ namespace UnityEngine
 	{
 		private readonly Dictionary<string, byte[]> m_Files = new Dictionary<string, byte[]>();
 		private readonly List<Object> m_Loaded = new List<Object>();
+		private readonly Dictionary<string, GameObject> m_Views = new Dictionary<string, GameObject>();
 
 		// The bundle in a zip; null (with an error logged) for anything else.
 		internal static AssetBundle FromZip(byte[] binary)
@@ -47,9 +48,7 @@ namespace UnityEngine
 			if (!m_Files.Keys.Any(file => file.Substring(0, file.Length - Path.GetExtension(file).Length) == name)) return null;
 			byte[] view;
 			if ((type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type)) && m_Files.TryGetValue(name + ".json", out view)) {
-				GameObject prefab = StandIn.AssetJson.BuildView(name, Path.GetFileName(name), Newtonsoft.Json.Linq.JObject.Parse(new TextAsset(view).text));
-				m_Loaded.Add(prefab);
-				return type == typeof(GameObject) ? prefab : (Object)prefab.GetComponent(type);
+				return StandIn.AssetJson.BuildView(m_Views, name, Newtonsoft.Json.Linq.JObject.Parse(new TextAsset(view).text), type);
 			}
 			Object asset = Resources.FromFiles(ext => {
 				byte[] bytes;
@@ -63,8 +62,9 @@ namespace UnityEngine
 		{
 			m_Files.Clear();
 			if (unloadLoadedObjects)
-				foreach (Object asset in m_Loaded) DestroyImmediate(asset);
+				foreach (Object asset in m_Loaded.Concat<Object>(m_Views.Values)) DestroyImmediate(asset);
 			m_Loaded.Clear();
+			m_Views.Clear();
 		}
 	}
 }

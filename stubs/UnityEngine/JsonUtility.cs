@@ -12,13 +12,19 @@ namespace UnityEngine
 {
 	public static class JsonUtility
 	{
-		private static readonly JsonSerializerSettings s_Settings = new JsonSerializerSettings {
-			ContractResolver = new UnityContractResolver(false),
-			ObjectCreationHandling = ObjectCreationHandling.Replace,
-			ConstructorHandling = ConstructorHandling.AllowNonPublicDefaultConstructor,
-			MissingMemberHandling = MissingMemberHandling.Ignore,
-			Culture = CultureInfo.InvariantCulture
-		};
+		private static readonly JsonSerializerSettings s_Settings = Settings(new UnityContractResolver(false));
+
+		// Unity's rules with the given field resolver (the engine's asset loading has its own).
+		internal static JsonSerializerSettings Settings(IContractResolver resolver)
+		{
+			return new JsonSerializerSettings {
+				ContractResolver = resolver,
+				ObjectCreationHandling = ObjectCreationHandling.Replace,
+				ConstructorHandling = ConstructorHandling.AllowNonPublicDefaultConstructor,
+				MissingMemberHandling = MissingMemberHandling.Ignore,
+				Culture = CultureInfo.InvariantCulture
+			};
+		}
 
 		public static string ToJson(object obj) { return ToJson(obj, false); }
 		public static string ToJson(object obj, bool prettyPrint)
@@ -44,8 +50,13 @@ namespace UnityEngine
 		{
 			if (string.IsNullOrEmpty(json)) return;
 			if (objectToOverwrite == null) throw new ArgumentNullException("objectToOverwrite");
+			Populate(json, objectToOverwrite, s_Settings);
+		}
+
+		internal static void Populate(string json, object target, JsonSerializerSettings settings)
+		{
 			try {
-				JsonConvert.PopulateObject(json, objectToOverwrite, s_Settings);
+				JsonConvert.PopulateObject(json, target, settings);
 			} catch (JsonException e) {
 				throw new ArgumentException("JSON parse error: " + e.Message, e);
 			}

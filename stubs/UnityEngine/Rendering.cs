@@ -42,7 +42,6 @@ namespace UnityEngine
         [SerializeField] private string m_SortingLayerName = "Default";
         [SerializeField] private int m_SortingOrder;
         [SerializeField] private Material m_SharedMaterial;
-        [SerializeField] private bool m_MaterialSet;
         private bool m_Instanced;
 
         public bool enabled
@@ -67,18 +66,16 @@ namespace UnityEngine
         {
             get
             {
-                if (!m_MaterialSet)
+                if (m_SharedMaterial == null)
                 {
                     m_SharedMaterial = new Material();
                     m_SharedMaterial.name = "Default-Material";
-                    m_MaterialSet = true;
                 }
                 return m_SharedMaterial;
             }
             set
             {
                 m_SharedMaterial = value;
-                m_MaterialSet = true;
                 m_Instanced = false;
             }
         }

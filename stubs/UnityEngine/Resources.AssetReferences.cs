@@ -10,7 +10,6 @@
 // "m_Script", the component of the field's type, or the GameObject itself).
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Reflection;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -20,31 +19,34 @@ namespace UnityEngine.StandIn
 {
 	internal static class AssetJson
 	{
-		private static readonly JsonSerializerSettings s_Settings = new JsonSerializerSettings {
-			ContractResolver = new AssetContractResolver(),
-			ObjectCreationHandling = ObjectCreationHandling.Replace,
-			ConstructorHandling = ConstructorHandling.AllowNonPublicDefaultConstructor,
-			MissingMemberHandling = MissingMemberHandling.Ignore,
-			Culture = CultureInfo.InvariantCulture
-		};
+		private static readonly JsonSerializerSettings s_Settings = JsonUtility.Settings(new AssetContractResolver());
 
 		// Fills an asset's serialized fields from its JSON.
 		internal static void Overwrite(string json, Object asset)
 		{
-			try {
-				JsonConvert.PopulateObject(json, asset, s_Settings);
-			} catch (JsonException e) {
-				throw new ArgumentException("JSON parse error: " + e.Message, e);
-			}
+			JsonUtility.Populate(json, asset, s_Settings);
 		}
 
 		// The view whose fields are being filled: its objects are what {"m_Path"} references name.
 		private static GameObject s_View;
 
-		internal static GameObject BuildView(string path, string name, JObject json)
+		// The view kept in prefabs under its path, or else one built from its JSON, as the type asked for:
+		// the prefab or its component.
+		internal static Object BuildView(Dictionary<string, GameObject> prefabs, string path, JObject json, Type type)
 		{
-			var root = new GameObject((string)json["m_Name"] ?? name);
-			Engine.RegisterPrefab(path, root);
+			GameObject prefab;
+			if (!prefabs.TryGetValue(path, out prefab) || !prefab) prefab = Build(prefabs, path, json);
+			return type == typeof(GameObject) ? prefab : (Object)prefab.GetComponent(type);
+		}
+
+		// The prefab is an asset (out of the scene: never found, updated or woken; kept across scene
+		// loads; its clones are live), kept in prefabs before its components are added, so that none of
+		// them wakes and a reference to its path finds it.
+		private static GameObject Build(Dictionary<string, GameObject> prefabs, string path, JObject json)
+		{
+			var root = new GameObject((string)json["m_Name"] ?? System.IO.Path.GetFileName(path));
+			GameObject.ChangeActivity(root, () => root.m_IsAsset = true);
+			prefabs[path] = root;
 			var fields = new List<KeyValuePair<Component, JObject>>();
 			AddObject(root, json, fields);
 			GameObject outer = s_View;

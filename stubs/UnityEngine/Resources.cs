@@ -2,8 +2,8 @@
 // the folder Engine.ResourcesPath (src/Assets/Resources, copied to the output): .json/.txt/.bytes
 // files as TextAssets, or as a ScriptableObject whose serialized fields the .json overwrites (the type
 // asked for, or the one a top-level "m_Script" key names, as a Unity asset file names its script);
-// prefabs the host registered, and views (a .json GameObject tree, Resources.AssetReferences.cs) built
-// into prefabs when first loaded; a blank 1x1 placeholder for art, which is not shipped.
+// views (a .json GameObject tree, Resources.AssetReferences.cs) built into prefabs when first loaded;
+// a blank 1x1 placeholder for art, which is not shipped.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -117,8 +117,7 @@ namespace UnityEngine
 				string file = Path.Combine(Engine.ResourcesPath, path + ".json");
 				JObject view = File.Exists(file) ? JObject.Parse(File.ReadAllText(file)) : null;
 				if (view == null || (view["m_Components"] == null && view["m_Children"] == null)) return null;
-				prefab = AssetJson.BuildView(path, name, view);
-				return type == typeof(GameObject) ? prefab : (Object)prefab.GetComponent(type);
+				return AssetJson.BuildView(Prefabs, path, view, type);
 			}
 			return FromFiles(ext => {
 				string file = Path.Combine(Engine.ResourcesPath, path + ext);
@@ -136,7 +135,7 @@ namespace UnityEngine
 				Type named = ext == ".json" ? ScriptNamed(bytes) : null;
 				Type script = named != null && type.IsAssignableFrom(named) ? named : typeof(ScriptableObject).IsAssignableFrom(type) ? type : null;
 				Object asset;
-				if (script != null && type.IsAssignableFrom(script))
+				if (script != null)
 					asset = ScriptableObject.FromJson(script, new TextAsset(bytes).text, name);
 				else if (type == typeof(RuntimeAnimatorController) && ext == ".json")
 					AssetJson.Overwrite(new TextAsset(bytes).text, asset = new RuntimeAnimatorController());

@@ -1,8 +1,7 @@
 // Stand-in only: no Unity counterpart. The frame loop that the Unity player runs, offered to the host
-// (player/Program.cs) and the tests: settings the player would have (data paths, frame step, platform,
-// build scenes), the registry of live objects, one frame (Step), a run until Application.Quit (Run),
-// a fresh world (Reset), prefabs the host builds in code (RegisterPrefab), and a thread-safe queue of
-// actions run on the main thread (Post).
+// (player/Program.cs) and the tests: settings the player would have (data paths, frame step,
+// platform), the registry of live objects, one frame (Step), a run until Application.Quit (Run), a
+// fresh world (Reset), and a thread-safe queue of actions run on the main thread (Post).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -34,15 +33,6 @@ namespace UnityEngine.StandIn
 		private static readonly List<KeyValuePair<Object, double>> s_Destroys = new List<KeyValuePair<Object, double>>();
 		private static readonly ConcurrentQueue<Action> s_Posted = new ConcurrentQueue<Action>();
 		private static bool s_InStep;
-
-		// A prefab made in code, for Resources.Load(path) and Instantiate. It becomes an asset: out of
-		// the scene (never found, updated or woken), kept across scene loads; its clones are live.
-		// Register it before adding its components so that none of them wakes.
-		public static void RegisterPrefab(string path, GameObject prefab)
-		{
-			GameObject.ChangeActivity(prefab, () => prefab.m_IsAsset = true);
-			Resources.Prefabs[path.Replace('\\', '/')] = prefab;
-		}
 
 		public static void Post(Action action) { s_Posted.Enqueue(action); }
 

@@ -1,7 +1,7 @@
 // Stand-in for Unity's UnityEvent and UnityAction (UnityEngine.Events): listeners added at run time,
-// and the persistent calls set in the inspector (here: in a view, Resources.Views.cs), a target object
-// and the name of its public method, called with the event's argument when it takes one. Invoke calls
-// the persistent calls first, then the run-time listeners, in order.
+// and the persistent calls set in the inspector (here: in a view, Resources.AssetReferences.cs), a
+// target object and the name of its public method, called with the event's argument when it takes
+// one. Invoke calls the persistent calls first, then the run-time listeners, in order.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
