@@ -1,7 +1,8 @@
 // Stand-in for Unity's event system (UnityEngine.EventSystems): EventSystem (current, RaycastAll
-// over the enabled raycasters, results sorted like Unity's comparer), BaseEventData, PointerEventData,
-// RaycastResult and BaseRaycaster. Input modules are not part of the stand-in: events are delivered
-// with ExecuteEvents by whoever produces them (the automation server, tests).
+// over the enabled raycasters, results sorted like Unity's comparer for overlay canvases),
+// BaseEventData, PointerEventData, RaycastResult and BaseRaycaster. Input modules are not part of the
+// stand-in: events are delivered with ExecuteEvents by whoever produces them (the automation server,
+// tests).
 using System.Collections.Generic;
 
 namespace UnityEngine.EventSystems
@@ -10,22 +11,13 @@ namespace UnityEngine.EventSystems
     {
         private static readonly List<EventSystem> s_EventSystems = new List<EventSystem>();
 
-        // The first enabled event system; setting one moves it to the front, as in Unity.
+        // The first enabled event system.
         public static EventSystem current
         {
             get
             {
                 s_EventSystems.RemoveAll(e => e == null);
                 return s_EventSystems.Count > 0 ? s_EventSystems[0] : null;
-            }
-            set
-            {
-                int index = s_EventSystems.IndexOf(value);
-                if (index >= 0)
-                {
-                    s_EventSystems.RemoveAt(index);
-                    s_EventSystems.Insert(0, value);
-                }
             }
         }
 
@@ -52,23 +44,12 @@ namespace UnityEngine.EventSystems
 
         private static int RaycastComparer(RaycastResult lhs, RaycastResult rhs)
         {
-            if (lhs.module != rhs.module)
-            {
-                Camera lhsCamera = lhs.module.eventCamera;
-                Camera rhsCamera = rhs.module.eventCamera;
-                if (lhsCamera != null && rhsCamera != null && lhsCamera.depth != rhsCamera.depth)
-                    return rhsCamera.depth.CompareTo(lhsCamera.depth);
-                if (lhs.module.sortOrderPriority != rhs.module.sortOrderPriority)
-                    return rhs.module.sortOrderPriority.CompareTo(lhs.module.sortOrderPriority);
-                if (lhs.module.renderOrderPriority != rhs.module.renderOrderPriority)
-                    return rhs.module.renderOrderPriority.CompareTo(lhs.module.renderOrderPriority);
-            }
+            if (lhs.module != rhs.module && lhs.module.sortOrderPriority != rhs.module.sortOrderPriority)
+                return rhs.module.sortOrderPriority.CompareTo(lhs.module.sortOrderPriority);
             if (lhs.sortingOrder != rhs.sortingOrder)
                 return rhs.sortingOrder.CompareTo(lhs.sortingOrder);
             if (lhs.depth != rhs.depth && lhs.module == rhs.module)
                 return rhs.depth.CompareTo(lhs.depth);
-            if (lhs.distance != rhs.distance)
-                return lhs.distance.CompareTo(rhs.distance);
             return lhs.index.CompareTo(rhs.index);
         }
     }
@@ -114,7 +95,6 @@ namespace UnityEngine.EventSystems
     {
         public GameObject gameObject;
         public BaseRaycaster module;
-        public float distance;
         public float index;
         public int depth;
         public int sortingOrder;
@@ -128,14 +108,7 @@ namespace UnityEngine.EventSystems
 
         public abstract void Raycast(PointerEventData eventData, List<RaycastResult> resultAppendList);
 
-        public abstract Camera eventCamera { get; }
-
         public virtual int sortOrderPriority
-        {
-            get { return int.MinValue; }
-        }
-
-        public virtual int renderOrderPriority
         {
             get { return int.MinValue; }
         }

@@ -2,8 +2,8 @@
 // the folder Engine.ResourcesPath (src/Assets/Resources, copied to the output): .json/.txt/.bytes
 // files as TextAssets, or as a ScriptableObject whose serialized fields the .json overwrites (the type
 // asked for, or the one a top-level "m_Script" key names, as a Unity asset file names its script);
-// prefabs the host registered, and views (a .json GameObject tree, Resources.AssetReferences.cs) built
-// into prefabs when first loaded; a blank 1x1 placeholder for art, which is not shipped.
+// views (a .json GameObject tree, Resources.AssetReferences.cs) built into prefabs when first loaded;
+// a blank 1x1 placeholder for art, which is not shipped.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,7 +21,6 @@ namespace UnityEngine
 		public TextAsset(string text) { m_Bytes = Encoding.UTF8.GetBytes(text ?? ""); }
 		internal TextAsset(byte[] bytes) { m_Bytes = bytes; }
 
-		public byte[] bytes { get { return m_Bytes; } }
 		public string text
 		{
 			get
@@ -118,8 +117,7 @@ namespace UnityEngine
 				string file = Path.Combine(Engine.ResourcesPath, path + ".json");
 				JObject view = File.Exists(file) ? JObject.Parse(File.ReadAllText(file)) : null;
 				if (view == null || (view["m_Components"] == null && view["m_Children"] == null)) return null;
-				prefab = AssetJson.BuildView(path, name, view);
-				return type == typeof(GameObject) ? prefab : (Object)prefab.GetComponent(type);
+				return AssetJson.BuildView(Prefabs, path, view, type);
 			}
 			return FromFiles(ext => {
 				string file = Path.Combine(Engine.ResourcesPath, path + ext);
@@ -137,7 +135,7 @@ namespace UnityEngine
 				Type named = ext == ".json" ? ScriptNamed(bytes) : null;
 				Type script = named != null && type.IsAssignableFrom(named) ? named : typeof(ScriptableObject).IsAssignableFrom(type) ? type : null;
 				Object asset;
-				if (script != null && type.IsAssignableFrom(script))
+				if (script != null)
 					asset = ScriptableObject.FromJson(script, new TextAsset(bytes).text, name);
 				else if (type == typeof(RuntimeAnimatorController) && ext == ".json")
 					AssetJson.Overwrite(new TextAsset(bytes).text, asset = new RuntimeAnimatorController());
@@ -181,27 +179,6 @@ namespace UnityEngine
 					if (t != null && (t.FullName == script || t.Name == script) && baseType.IsAssignableFrom(t) && (found == null || t.FullName == script)) found = t;
 			}
 			return s_Types[baseType.Name + "|" + script] = found;
-		}
-
-		public static T[] LoadAll<T>(string path) where T : Object
-		{
-			path = path.Replace('\\', '/').Trim('/');
-			var names = new List<string>();
-			string dir = Path.Combine(Engine.ResourcesPath, path);
-			if (Directory.Exists(dir))
-				foreach (string file in Directory.GetFiles(dir, "*", SearchOption.AllDirectories)) {
-					string rel = Path.GetRelativePath(Engine.ResourcesPath, file).Replace('\\', '/');
-					rel = rel.Substring(0, rel.Length - Path.GetExtension(rel).Length);
-					if (!names.Contains(rel)) names.Add(rel);
-				}
-			foreach (string p in Prefabs.Keys)
-				if ((path.Length == 0 || p.StartsWith(path + "/")) && !names.Contains(p)) names.Add(p);
-			var found = new List<T>();
-			foreach (string n in names) {
-				T o = Load<T>(n);
-				if (o) found.Add(o);
-			}
-			return found.ToArray();
 		}
 
 		public static void UnloadAsset(Object assetToUnload)
