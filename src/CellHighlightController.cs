@@ -7,7 +7,6 @@ using Bejeweled.Ui;
 using Bejeweled.View;
 
 using Diagnostics = System.Diagnostics;
-using LevelHUD = LevelHud;
 
 /// <summary>
 /// Handle creating cell highlights

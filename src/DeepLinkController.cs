@@ -213,9 +213,8 @@ public class DeepLinkController : MonoBehaviour
 	
 	public void HandleFacebookLink(string param)
 	{
-		if (!SocialFactory.GetSocialNetworkManager(SocialNetwork.Facebook).IsAuthenticated()
-			 && SocialFactory.CanAttemptSocialNetworkLogin(false)
-			)
+		if (!SocialFactory.GetSocialNetworkManager(SocialNetwork.Facebook).IsAuthenticated() &&
+			 SocialFactory.CanAttemptSocialNetworkLogin(false))
 		{
 			StartCoroutine(WaitOneFrameThenLoginCoroutine());
 		}

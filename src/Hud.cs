@@ -78,9 +78,9 @@ public class Hud : MonoBehaviour
 	}
 
 	// The level scene's HUD, in a level.
-	public LevelHud GetLevelHUD()
+	public LevelHUD GetLevelHUD()
 	{
-		return FindObjectOfType<LevelHud>();
+		return FindObjectOfType<LevelHUD>();
 	}
 
 	// The constellations tab, once made.

@@ -1,5 +1,5 @@
 /// <summary>
-/// Fills in the game's objects from tunables: a tunable whose value names this injector's prefix
+/// Fills in the game's objects from tunables: a tunable whose key names this injector's prefix
 /// ($prefix:path...) is set on the object that its path leads to.
 /// </summary>
 public interface IVariableInjector

@@ -94,9 +94,7 @@ public class LiveHubNavigator : MonoBehaviour {
 
     // We should not be relaunching if we are entering the required level.
     private bool ShouldRelaunch() {
-        return relaunchWidget != null && relaunchPageIndex != -1
-            && !Hud.Instance.fueHelper.InFUEMode ()
-            ;
+        return relaunchWidget != null && relaunchPageIndex != -1 && !Hud.Instance.fueHelper.InFUEMode ();
     }
 
     private void OnMapCreated() {

@@ -1,6 +1,4 @@
-using System;
-using System.Globalization;
-using System.Reflection;
+using System.Linq;
 using Bejeweled;
 
 /// <summary>
@@ -22,10 +20,6 @@ public class MTXOfferInjector : IVariableInjector
 	public void Inject(IValueProvider valueProvider, string key, params string[] path)
 	{
 		OfferDescription offer = path.Length < 2 ? null : MTX.GetManager().GetOfferForKey(path[0]);
-		FieldInfo field = offer == null ? null : typeof(OfferDescription).GetField(path[1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-		if (field != null && valueProvider.HasKey(key))
-		{
-			field.SetValue(offer, Convert.ChangeType(valueProvider.GetStringProperty(key, null), field.FieldType, CultureInfo.InvariantCulture));
-		}
+		SSTReflectionUtil.SetPathThroughObject(valueProvider, key, path.Skip(1).ToArray(), offer);
 	}
 }

@@ -304,8 +304,7 @@ public class OutOfLivesDialog : Dialog
 
 		var facebookManager = SocialFactory.GetSocialNetworkManager(SocialNetwork.Facebook);
 		if (SocialFactory.GetSocialNetworkManager(SocialNetwork.Facebook).IsCompliantForSocialFeatures()
-			&& SocialFactory.CanAttemptSocialNetworkLogin()
-			)
+			&& SocialFactory.CanAttemptSocialNetworkLogin())
 		{
 			if (facebookManager.IsAuthenticated())
 			{

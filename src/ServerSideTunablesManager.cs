@@ -1,20 +1,17 @@
-using System.Collections.Generic;
-
 /// <summary>
-/// The game's server-side tunables, and the injectors that set them on the game's objects, by prefix.
+/// The game's server-side tunables, and the injectors that would set them on the game's objects, by
+/// prefix, once online data came with $prefix keys; the tunables' stand-in has no online data, so
+/// no injector is kept.
 /// </summary>
 public class ServerSideTunablesManager
 {
 	public static readonly ServerSideTunablesManager Instance = new ServerSideTunablesManager();
-
-	readonly Dictionary<string, IVariableInjector> injectors = new Dictionary<string, IVariableInjector>();
 
 	// Where the tunables' values come from.
 	readonly ISSTProvider provider = new SwrveSSTProvider();
 
 	public void RegisterVariableInjector(IVariableInjector injector)
 	{
-		injectors[injector.GetPrefix()] = injector;
 	}
 
 	public float GetFloatProperty(string key, float defaultValue)

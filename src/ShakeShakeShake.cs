@@ -1,12 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// Shakes an object about where it rests: Begin starts it (intensity, and the seconds to ease in and
-/// between shakes), Stop eases it out and puts the object back.
+/// Shakes an object about where it rests: Begin starts it at an intensity (at once: the seconds to ease
+/// in and between shakes are not kept), Stop puts the object back.
 /// </summary>
 public class ShakeShakeShake : MonoBehaviour
 {
-	public float Intensity, EaseIn, Period;
+	public float Intensity;
 	private Vector3 Rest;
 
 	public static void Begin(GameObject target, float intensity, float easeIn, float period)
@@ -18,8 +18,6 @@ public class ShakeShakeShake : MonoBehaviour
 		ShakeShakeShake shake = target.GetComponent<ShakeShakeShake>() ?? target.AddComponent<ShakeShakeShake>();
 		shake.Rest = target.transform.localPosition;
 		shake.Intensity = intensity;
-		shake.EaseIn = easeIn;
-		shake.Period = period;
 	}
 
 	public static void Stop(GameObject target, float easeOut)

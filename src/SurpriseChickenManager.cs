@@ -1,6 +1,6 @@
 /// <summary>
-/// The surprise chicken's treats, which the player feeds it for a prize. The content defines no
-/// treats yet, so the player has none, free or not.
+/// The surprise chicken's free treats, beside the crafted ones the player feeds it for a prize. The
+/// content defines no free treats yet, so the player has none.
 /// </summary>
 public class SurpriseChickenManager
 {

@@ -62,14 +62,18 @@ namespace Endure
         {
             State current = stateFor(account);
             LoadExecutable request = new LoadExecutable { accounts = new[] { account.Id }, bucket = bucket, v = current.v };
-            poster.UploadString(url, JsonConvert.SerializeObject(request), response => {
+            poster.UploadString(url, JsonConvert.SerializeObject(request), response =>
+            {
                 LoadResponse<JToken>[] results = parse<LoadResponse<JToken>[]>(response);
-                if (results == null) {
+                if (results == null)
+                {
                     logger.Error("load of " + bucket + " failed");
                     return;
                 }
-                foreach (LoadResponse<JToken> result in results) {
-                    if (result.account == account.Id && result.dto != null && result.dto.Type == JTokenType.Object) {
+                foreach (LoadResponse<JToken> result in results)
+                {
+                    if (result.account == account.Id && result.dto != null && result.dto.Type == JTokenType.Object)
+                    {
                         current.last = result.dto;
                         writeState();
                         onLoaded(fromToken(result.dto));
@@ -82,20 +86,27 @@ namespace Endure
         {
             State current = stateFor(account);
             JToken dto = parse<JToken>(JsonUtility.ToJson(data));
-            JObject request = new JObject {
+            JObject request = new JObject
+            {
                 { "execute", "save" }, { "account", account.Id }, { "accountType", account.AccountType }, { "token", account.Token },
                 { "bucket", bucket }, { "v", current.v }, { "force", force }, { "dto", dto }
             };
-            poster.UploadString(url, request.ToString(Formatting.None), response => {
+            poster.UploadString(url, request.ToString(Formatting.None), response =>
+            {
                 JObject answer = parse<JObject>(response);
                 EndureResponseStatus status = EndureResponseStatus.ServerError;
-                if (answer == null || !Enum.TryParse((string)answer["status"], out status)) {
+                if (answer == null || !Enum.TryParse((string)answer["status"], out status))
+                {
                     status = EndureResponseStatus.ServerError;
-                } else if (status == EndureResponseStatus.Success) {
+                }
+                else if (status == EndureResponseStatus.Success)
+                {
                     current.v = (int)answer["v"];
                     current.last = dto;
                     writeState();
-                } else if (status == EndureResponseStatus.NeedsResolve) {
+                }
+                else if (status == EndureResponseStatus.NeedsResolve)
+                {
                     current.v = (int)answer["v"];
                     T resolved = resolveCallback(fromToken(current.last), data, fromToken(answer["dto"]));
                     onLoaded(resolved);
@@ -109,10 +120,12 @@ namespace Endure
 
         private State stateFor(Account account)
         {
-            if (state == null && File.Exists(statePath)) {
+            if (state == null && File.Exists(statePath))
+            {
                 state = parse<State>(File.ReadAllText(statePath));
             }
-            if (state == null || state.account != account.Id) {
+            if (state == null || state.account != account.Id)
+            {
                 state = new State { account = account.Id };
             }
             return state;
@@ -130,9 +143,12 @@ namespace Endure
 
         private static TResult parse<TResult>(string text) where TResult : class
         {
-            try {
+            try
+            {
                 return string.IsNullOrEmpty(text) ? null : JsonConvert.DeserializeObject<TResult>(text, settings);
-            } catch (JsonException) {
+            }
+            catch (JsonException)
+            {
                 return null;
             }
         }

@@ -111,6 +111,7 @@ namespace AutomationServer.Connections
         {
             byte[] buffer = new byte[DataBufferSize];
             NetworkStream stream = tcpClient.GetStream();
+            messageParser.Reset();
 
             DateTime lastMessageTime = DateTime.Now;
             try

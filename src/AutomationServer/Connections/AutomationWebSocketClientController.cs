@@ -34,6 +34,10 @@ namespace AutomationServer.Connections
                 var scrollRequestManager = new AutomationScrollRequestHandler();
                 scrollRequestManager.StartScroll((AutomationScrollRequest)req, this);
             }
+            else if (req != null && req.GetRequestType() == AutomationRequestType.Slide)
+            {
+                new AutomationSlideRequestHandler().StartSlide((AutomationSlideRequest)req, this);
+            }
             else
             {
                 HandleRequest(req);

@@ -1,5 +1,4 @@
 using Assets.Scripts.AutomationServer;
-using AutomationServer.CpuUsageTracking;
 using AutomationServer.FrameRateTracking;
 using Bejeweled;
 using Bejeweled.Events;
@@ -18,7 +17,7 @@ namespace AutomationServer.PerformanceMetrics
         private const float BytesPerMegabyte = 1024f * 1024f;
 
         private readonly CrossPlatformFrameRateTracker frameRateTracker = new CrossPlatformFrameRateTracker();
-        private readonly MobileCpuUsageTracker cpuUsageTracker = new MobileCpuUsageTracker();
+        private readonly CpuUsageTracker cpuUsageTracker = UnityPlatform.StaticUnityPlatform.Get().CreateCpuUsageTracker();
         private AutomationPerformanceMemory performanceMemory;
         private Text label;
         private float nextSampleTime;
@@ -58,7 +57,7 @@ namespace AutomationServer.PerformanceMetrics
             }
 
             frameRateTracker.Update();
-            cpuUsageTracker.Track();
+            ((PerformanceTracker)cpuUsageTracker).Track();
             if (Time.time < nextSampleTime)
             {
                 return;

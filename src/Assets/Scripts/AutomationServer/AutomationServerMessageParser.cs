@@ -51,6 +51,12 @@ namespace Assets.Scripts.AutomationServer
             ParserState = newState;
         }
 
+        // A new connection starts on a frame's length, whatever the last one left half read.
+        public void Reset()
+        {
+            SetState(MessageParserState.ReadingMessageLength);
+        }
+
         public List<string> ConsumeBytes(byte[] data, int dataLength)
         {
             List<string> parsedMessages = new List<string>();

@@ -125,12 +125,10 @@ namespace Assets.Scripts.AutomationServer
 				ExecuteEvents.Execute(parentGameObject, pointerEvent, ExecuteEvents.pointerClickHandler);
 				UnityEngine.Debug.Log("Tap on parent GameObject: " + parentGameObject.name + " Child Object: " + gameObj.name);
 				
-			}
-			else if (gameObj.GetComponent<IntroPage1Controller>() != null || gameObj.GetComponent<IntroPage2Controller>() != null)
+			}else if (gameObj.GetComponent<IntroPage1Controller>() != null || gameObj.GetComponent<IntroPage2Controller>() != null)
             {
             	Bejeweled.App.Instance.EventManager.SendEvent<Bejeweled.Events.FakeCinematicTouchEvent>(new Bejeweled.Events.FakeCinematicTouchEvent());
-            }
-			else{
+            }else{
 				ExecuteEvents.Execute(gameObj, pointerEvent, ExecuteEvents.pointerClickHandler);
 				UnityEngine.Debug.Log("Tap on GameObject: " + gameObj.name );
 			}

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 // The HUD of a level's scene: the score, the limits left (moves or seconds) and each goal's progress,
 // as the game state reports them while the level is played, and a button for each boost the player
 // holds that has its effect (made from the hidden template).
-public class LevelHud : MonoBehaviour
+public class LevelHUD : MonoBehaviour
 {
 	public Text ScoreLabel;
 	public Text LimitsLabel;
@@ -29,9 +29,11 @@ public class LevelHud : MonoBehaviour
 		App.GameState.OnScoreChanged += ShowScore;
 		App.GameState.OnGameplayLimitUpdated += ShowLimit;
 		App.GameState.OnGameplayGoalUpdated += ShowGoal;
-		foreach (BoostDescription boost in Boosts.All.Items()) {
+		foreach (BoostDescription boost in Boosts.All.Items())
+		{
 			InventoryItem held = UIButtonBoost.Held(boost);
-			if (boost._Effect != null && held != null && App.LocalPlayer.Profile.GetInventory().QuantityInInventory(held) > 0) {
+			if (boost._Effect != null && held != null && App.LocalPlayer.Profile.GetInventory().QuantityInInventory(held) > 0)
+			{
 				UIButtonBoost button = Instantiate(BoostButton, BoostButton.transform.parent);
 				button.name = "Boost" + boost.name;
 				button.Boost = boost;
