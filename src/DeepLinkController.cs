@@ -227,6 +227,33 @@ public class DeepLinkController : MonoBehaviour
 		SocialFactory.GetSocialNetworkManager(SocialNetwork.Facebook).Login();
 	}
 	
+	// The live hub's daily challenge page: at once on the map, otherwise once the map has loaded.
+	public void HandleDailyChallengeLink(string param)
+	{
+		LiveHubNavigator navigator = FindObjectOfType<LiveHubNavigator>();
+		if (navigator != null && App.SceneNavigator.IsOnMap)
+		{
+			navigator.ShowDailyChallenge();
+		}
+		else
+		{
+			App.Instance.EventManager.RegisterListenerForEvent<Bejeweled.Events.MapLoaded>(HandleMapLoaded);
+		}
+	}
+
+	private void HandleMapLoaded(Bejeweled.Events.MapLoaded e)
+	{
+		App.Instance.EventManager.UnregisterListenerForEvent<Bejeweled.Events.MapLoaded>(HandleMapLoaded);
+		StartCoroutine(ShowDailyChallengeOnFirstFrame());
+	}
+
+	IEnumerator ShowDailyChallengeOnFirstFrame()
+	{
+		// wait for all the map's Start() functions to be called
+		yield return null;
+		HandleDailyChallengeLink(null);
+	}
+
 	public void HandleSkylabDeepLink(string param)
 	{
 		Bejeweled.Events.CraftingDeeplink e = new Bejeweled.Events.CraftingDeeplink();

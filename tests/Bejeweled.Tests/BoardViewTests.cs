@@ -75,8 +75,8 @@ namespace Bejeweled.Tests
 			game.SlideAMatch(board);
 			Engine.Run(5);
 
-			Transform dialog = GameObject.Find("GameOverDialog").transform;
-			Assert.Equal("Level Complete", dialog.Find("Title").GetComponent<Text>().text);
+			Assert.IsType<GameWonDialog>(GameOverDialog.Instance);
+			Assert.Equal("Level Complete", Title());
 			// The Last Hurrah scores the moves left.
 			Assert.True(board.Game.Score >= 3 * MatchScorer.PointsPerPiece + 19 * ModelGame.PointsPerMoveLeft);
 			Assert.True(progress.GetStarsEarnedForLevel("LEVEL_1_1") >= 1);
@@ -91,10 +91,30 @@ namespace Bejeweled.Tests
 			game.SlideAMatch(EnterFirstLevel());
 			Engine.Run(5);
 
-			Assert.Equal("OutOfMoves", GameObject.Find("GameOverDialog").transform.Find("Title").GetComponent<Text>().text);
+			Assert.Equal("OutOfMoves", Title());
 			Assert.Equal(2, progress.GetTotalAttemptsForLevel("LEVEL_1_1"));
 			Assert.Equal(1, progress.GetLossCount("LEVEL_1_1"));
 			Assert.True(App.Instance.LuckModifier.GetLuckValue().PlayerLuck > luck);
+
+			// The lost dialog's replay enters the level again, for a life; with none left, the out-of-lives dialog opens.
+			IPlayerInventory inventory = App.LocalPlayer.Profile.GetInventory();
+			int lives = inventory.QuantityInInventory(InventoryItems.Life);
+			Assert.Equal("Pass", game.Tap("ReplayButton"));
+			ViewBoard replayed = GameRun.UntilStill();
+			Assert.NotSame(board, replayed);
+			Assert.Equal(lives - 1, inventory.QuantityInInventory(InventoryItems.Life));
+			inventory.SetInventoryDirectForCheat(InventoryItems.Life, 0);
+			game.SlideAMatch(replayed);
+			Engine.Run(5);
+			Assert.Equal("Pass", game.Tap("ReplayButton"));
+			Engine.Run(5);
+			Assert.NotNull(UnityEngine.Object.FindObjectOfType<OutOfLivesDialog>());
+			Assert.Same(replayed, ViewBoard.Instance);
+		}
+
+		private static string Title()
+		{
+			return GameOverDialog.Instance.transform.Find("Title").GetComponent<TMPro.TextMeshProUGUI>().text;
 		}
 	}
 }

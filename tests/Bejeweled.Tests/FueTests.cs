@@ -68,9 +68,27 @@ namespace Bejeweled.Tests
 			Engine.Run(60);
 			Assert.Equal("Pass", (string)game.Request("Tap", ",\"Name\":\"IntroPage1\",\"X\":540,\"Y\":960,\"RenderInfo\":\"Overlay\"")["TextResponseMessage"]);
 			Engine.Run(60);
-			Assert.Equal("Pass", (string)game.Request("Tap", ",\"Name\":\"IntroPage2\",\"X\":540,\"Y\":960,\"RenderInfo\":\"Overlay\"")["TextResponseMessage"]);
+			Assert.Equal("Pass", TapIntroPage2());
 			Engine.Run(60);
 			Assert.Equal("LEVEL_1_1", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+		}
+
+		[Fact]
+		public void WithNoLifeLeftTheIntrosSecondPageOpensTheOutOfLivesDialog()
+		{
+			Engine.Run(60);
+			game.Request("Tap", ",\"Name\":\"IntroPage1\",\"X\":540,\"Y\":960,\"RenderInfo\":\"Overlay\"");
+			Engine.Run(60);
+			App.LocalPlayer.Profile.GetInventory().SetInventoryDirectForCheat(InventoryItems.Life, 0);
+			Assert.Equal("Pass", TapIntroPage2());
+			Engine.Run(30);
+			Assert.Equal("Intro_page_2", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+			Assert.Matches(@"^29:[0-5][0-9]$", UnityEngine.Object.FindObjectOfType<OutOfLivesDialog>().transform.Find("Countdown").GetComponent<TMPro.TextMeshProUGUI>().text);
+		}
+
+		private string TapIntroPage2()
+		{
+			return (string)game.Request("Tap", ",\"Name\":\"IntroPage2\",\"X\":540,\"Y\":960,\"RenderInfo\":\"Overlay\"")["TextResponseMessage"];
 		}
 
 		[Fact]

@@ -73,6 +73,23 @@ namespace Bejeweled.Tests
 		}
 
 		[Fact]
+		public void ABotdDeepLinkOpensTheLiveHubsDailyChallengeOnTheMap()
+		{
+			var plugIns = (Bejeweled.impl.PlugIns)App.Instance.PlugIns;
+			plugIns.OpenDeepLink("bejskies://botd");
+			App.SceneNavigator.GoToMap();
+			Engine.Run(30);
+			LiveHub hub = UnityEngine.Object.FindObjectOfType<LiveHub>();
+			Assert.True(hub.Pages[4].activeSelf);
+			hub.Close();
+			Engine.Run(1);
+
+			plugIns.OpenDeepLink("bejskies://botd");
+			Engine.Run(1);
+			Assert.True(UnityEngine.Object.FindObjectOfType<LiveHub>().Pages[4].activeSelf);
+		}
+
+		[Fact]
 		public void DeepLinkParametersReachTheirCommandsEvents()
 		{
 			var plugIns = (Bejeweled.impl.PlugIns)App.Instance.PlugIns;

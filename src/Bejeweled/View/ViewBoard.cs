@@ -20,6 +20,9 @@ namespace Bejeweled.View
 		// The board in play, and its level.
 		public static ViewBoard Instance { get; private set; }
 		public LevelDescription TheLevelDescription;
+		// The dialogs a won and a lost level end with.
+		public GameObject WonDialogPrefab;
+		public GameObject LostDialogPrefab;
 		// Whether a boost is at work on the board (the boost wheel locks its icons meanwhile).
 		public static event System.Action<bool> BoostActiveEvent;
 
@@ -129,8 +132,8 @@ namespace Bejeweled.View
 			NewActions.Add(action);
 		}
 
-		// The level's result goes to the game state (which records it for the player) and the game-over
-		// dialog opens; its button leaves for the map.
+		// The level's result goes to the game state (which records it for the player) and the won or lost
+		// dialog opens.
 		private void ShowGameOver()
 		{
 			bool won = Game.GameWon;
@@ -142,8 +145,7 @@ namespace Bejeweled.View
 			}
 			App.GameState.NotifyGameScoringFinalized(won, Game.Score, stars);
 			string title = won ? "Level Complete" : Game.Loss != null ? Game.Loss.name : "Level Failed";
-			DialogManager.Instance.ShowGenericDialog(title, "Score " + Game.Score + (won ? ", stars " + stars : ""), "OK", "GameOverDialog",
-				() => App.LocalPlayer.Metagame.MapFromEndOfLevel(won));
+			GameOverDialog.Create(won ? WonDialogPrefab : LostDialogPrefab, title, Game.Score, new Dictionary<IInventoryItem, int>(), Game.Loss);
 		}
 
 		// On an idle board, a move left is hinted (after the hint's delay) until the player's next swap.
