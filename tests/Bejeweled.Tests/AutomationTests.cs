@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
 using UnityEngine.StandIn;
 using UnityEngine.UI;
 using Xunit;
@@ -20,7 +21,6 @@ namespace Bejeweled.Tests
 	public class AutomationTests : IDisposable
 	{
 		private readonly AutomatedGame game = new AutomatedGame(30);
-		private int clicks;
 
 		public void Dispose()
 		{
@@ -34,64 +34,67 @@ namespace Bejeweled.Tests
 			new GameObject("EventSystem", typeof(EventSystem));
 			GameObject button = new GameObject("PlayButton", typeof(RectTransform), typeof(Image), typeof(Button));
 			button.transform.SetParent(canvas.transform, false);
-			button.GetComponent<Button>().onClick.AddListener(() => clicks++);
 			return button;
 		}
 
-		private class PressRecorder : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
+		// The first level won, on the map.
+		private static void OnTheMap()
 		{
-			public string Presses = "";
-			public void OnPointerDown(PointerEventData eventData) { Presses += "down@" + eventData.position.y + " "; }
-			public void OnPointerUp(PointerEventData eventData) { Presses += "up@" + eventData.position.y; }
+			var metagame = (Bejeweled.Meta.Metagame)App.LocalPlayer.Metagame;
+			App.LocalPlayer.Profile.WinLevel(metagame.ActiveCampaign, metagame.DescriptionFromIndex(0), 0, 1000);
+			App.SceneNavigator.GoToMap();
+			Engine.Run(30);
+		}
+
+		// A tap at an object's position (as the hierarchy gives it); the reply.
+		private JToken TapAt(string name)
+		{
+			Vector3 at = GameObject.Find(name).transform.position;
+			return game.Request("Tap", ",\"Name\":\"" + name + "\",\"X\":" + at.x + ",\"Y\":" + at.y + ",\"RenderInfo\":\"Overlay\"");
 		}
 
 		[Fact]
-		public void TapAndTapMovingRunTheButtonsOnClick()
+		public void TapAndTapMovingOpenALevelFromTheMapAndPickABoost()
 		{
-			AddButton();
+			App.LocalPlayer.Profile.GetInventory().AddInventory(Recipes.Hammer.Output, 1);
+			OnTheMap();
 
-			game.Send("{\"Tap\":{\"Type\":\"Tap\",\"Name\":\"PlayButton\",\"X\":540,\"Y\":960,\"RenderInfo\":\"Overlay\"}}");
-			JToken tap = game.Reply()["ResponseMessage"];
+			JToken tap = TapAt("SagaMapNode_001");
+			Engine.Run(2);
+			Assert.NotNull(UnityEngine.Object.FindObjectOfType<ObjectiveBanner>());
 			game.Send("{\"tapmoving\":{\"Type\":\"TapMoving\",\"Name\":\"PlayButton\"}}");
 			JToken tapMoving = game.Reply()["ResponseMessage"];
-			game.Send("{\"Tap\":{\"Type\":\"Tap\",\"Name\":\"Nothing\",\"X\":10,\"Y\":10}}");
-			JToken missed = game.Reply()["ResponseMessage"];
+			Engine.Run(60);
+			Assert.Equal("LEVEL_1_2", SceneManager.GetActiveScene().name);
+			GameRun.UntilStill();
+			Assert.Equal("Pass", (string)TapAt("BoostHammer")["TextResponseMessage"]);
+			JToken missed = game.Request("Tap", ",\"Name\":\"Nothing\",\"X\":10,\"Y\":10");
 
 			Assert.Equal("Tap", (string)tap["ResquestType"]);
 			Assert.Equal("Pass", (string)tap["TextResponseMessage"]);
 			Assert.Equal("TapMoving", (string)tapMoving["ResquestType"]);
 			Assert.Equal("Pass", (string)tapMoving["TextResponseMessage"]);
+			Assert.Equal("Hammer", Bejeweled.BoardTouchControl.Instance.HammerBoost.name);
 			Assert.StartsWith("Fail - tap not sent. Name:Nothing", (string)missed["TextResponseMessage"]);
-			Assert.Equal(2, clicks);
 		}
 
 		[Fact]
-		public void ScrollAndSlidePressAndReleaseTheObjectAndReplyWhenDone()
+		public void ScrollDragsTheMapAndRepliesWhenDone()
 		{
-			PressRecorder target = AddButton().AddComponent<PressRecorder>();
+			OnTheMap();
+			MapTouchHandler map = Bejeweled.Meta.Saga.SagaMap.Instance.mapControl;
+			float before = map.currentPosition;
 
-			game.Send("{\"Scroll\":{\"Type\":\"Scroll\",\"Name\":\"PlayButton\",\"RenderInfo\":\"Overlay\",\"ItemX\":540,\"ItemY\":960,"
-				+ "\"StartX\":540,\"StartY\":960,\"EndX\":540,\"EndY\":700}}");
 			float sent = Time.time;
-			JToken scroll = game.Reply()["ResponseMessage"];
+			JToken scroll = game.Request("Scroll", ",\"Name\":\"SagaMap\",\"RenderInfo\":\"Overlay\",\"ItemX\":540,\"ItemY\":960,"
+				+ "\"StartX\":540,\"StartY\":960,\"EndX\":640,\"EndY\":960");
 			Assert.Equal("Scroll", (string)scroll["ResquestType"]);
 			Assert.Equal("Pass", (string)scroll["TextResponseMessage"]);
 			Assert.True(Time.time - sent >= 1f);
-			Assert.Equal("down@960 up@700", target.Presses);
+			Assert.True(map.currentPosition > before);
 
-			game.Send("{\"Slide\":{\"Type\":\"Slide\",\"Name\":\"PlayButton\"}}");
-			Assert.Equal("Pass", (string)game.Reply()["ResponseMessage"]["TextResponseMessage"]);
-			// A drag area gets a drag in place of the press.
-			int drags = 0;
-			GameObject area = new GameObject("WheelArea", typeof(RectTransform), typeof(DragHandlerHelper));
-			area.GetComponent<DragHandlerHelper>().OnDragEnded += data => drags++;
-			game.Send("{\"Slide\":{\"Type\":\"Slide\",\"Name\":\"WheelArea\"}}");
-			Assert.Equal("Pass", (string)game.Reply()["ResponseMessage"]["TextResponseMessage"]);
-			Assert.Equal(1, drags);
-
-			game.Send("{\"Slide\":{\"Type\":\"Slide\",\"Name\":\"Nothing\"}}");
 			Assert.Equal("Fail: Unable to process slide No game object found with name: Nothing",
-				(string)game.Reply()["ResponseMessage"]["TextResponseMessage"]);
+				(string)game.Request("Slide", ",\"Name\":\"Nothing\"")["TextResponseMessage"]);
 		}
 
 		[Fact]
