@@ -27,16 +27,6 @@ namespace Bejeweled.Tests
 			game.Dispose();
 		}
 
-		// A button in the middle of a screen-space overlay canvas, over the 1080x1920 screen.
-		private GameObject AddButton()
-		{
-			GameObject canvas = new GameObject("Canvas", typeof(RectTransform), typeof(Canvas), typeof(GraphicRaycaster));
-			new GameObject("EventSystem", typeof(EventSystem));
-			GameObject button = new GameObject("PlayButton", typeof(RectTransform), typeof(Image), typeof(Button));
-			button.transform.SetParent(canvas.transform, false);
-			return button;
-		}
-
 		// The first level won, on the map.
 		private static void OnTheMap()
 		{
@@ -111,30 +101,21 @@ namespace Bejeweled.Tests
 		[Fact]
 		public void HierarchyIsTheLiveObjectTree()
 		{
-			GameObject button = AddButton();
-			GameObject label = new GameObject("Label", typeof(RectTransform), typeof(Text));
-			label.transform.SetParent(button.transform, false);
-			label.GetComponent<Text>().text = "Play";
-			button.GetComponent<Button>().enabled = false;
-			// A boost's icon is named with its boost.
-			Bejeweled.Ui.RecipeIcon icon = new GameObject("BoostIcon").AddComponent<Bejeweled.Ui.RecipeIcon>();
-			icon.Boost = ScriptableObject.CreateInstance<Bejeweled.Content.BoostDescription>();
-			icon.Boost._Key = "Hammer";
+			App.LocalPlayer.Profile.GetInventory().AddInventory(Recipes.Hammer.Output, 1);
+			GameRun.EnterLevel(App.LocalPlayer.Metagame.DescriptionFromIndex(0));
 
-			game.Send("{\"GetMessageHierarchy\":{\"Type\":\"GetMessageHierarchy\"}}");
-			JArray roots = (JArray)game.Reply()["ResponseMessage"]["JsonGameObjectList"];
+			JArray roots = (JArray)game.Request("GetMessageHierarchy")["JsonGameObjectList"];
 
 			Assert.Contains(roots, r => (string)r["Name"] == "App");
-			Assert.Contains(roots, r => (string)r["Name"] == "BoostIcon_Hammer");
-			JToken canvas = roots.Single(r => (string)r["Name"] == "Canvas");
-			JToken play = canvas["Children"].Single();
-			Assert.Equal("PlayButton", (string)play["Name"]);
-			Assert.Equal(540f, (float)play["PosX"]);
-			Assert.Equal(960f, (float)play["PosY"]);
-			Assert.Equal("Overlay", (string)play["RenderInfo"]);
-			Assert.True((bool)play["Visible"]);
-			Assert.False((bool)play["Tappable"]);
-			Assert.Equal("Play", (string)play["Children"].Single()["Text"]);
+			// A boost's button is named with its boost.
+			JToken hammer = roots.SelectToken("$..[?(@.Name == 'BoostHammer_Hammer')]");
+			Vector3 at = GameObject.Find("BoostHammer").transform.position;
+			Assert.Equal(at.x, (float)hammer["PosX"]);
+			Assert.Equal(at.y, (float)hammer["PosY"]);
+			Assert.Equal("Overlay", (string)hammer["RenderInfo"]);
+			Assert.True((bool)hammer["Visible"]);
+			Assert.True((bool)hammer["Tappable"]);
+			Assert.Equal("Score 0", (string)roots.SelectToken("$..[?(@.Name == 'Score')]")["Text"]);
 		}
 
 		[Fact]
