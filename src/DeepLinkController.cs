@@ -371,37 +371,43 @@ public class DeepLinkController : MonoBehaviour
 				Subtype2 = string.Empty, 
 				EventType = "Purchase " + off.Key() + " / " + off.CostString()});
 
-			// We're going to make a purchase, so check network reachability
-			// and Synergy service status
-			if (!MTXDecider.GetInstance().IsFakePurchaseLoopEnabled())
-			{
-				// Check for network connectivity
-				if (!App.Instance.PlugIns.IsNetworkReachable())
-				{
-					StoreConfirmationDialog.Create(ConfirmationDialogPrefab,
-						StoreConfirmationDialog.Type.FailedWithNoNetwork, null,
-						null, null, null, null);
-					return;
-				}
-				
-				// Check Synergy service status
-				if (NimbleBridge_Network.GetComponent().GetNetworkStatus() != NimbleBridge_Network.NimbleBridge_Network_Status.STATUS_OK)
-				{
-					StoreConfirmationDialog.Create(ConfirmationDialogPrefab,
-						StoreConfirmationDialog.Type.FailedWithNoSynergyService,
-					    null, null, null, null, null);
-					return;
-				}
-			}
-
-			// Show dialog with progress indicator.
-			InProgressDialog = DialogManager.Instance.ShowDialog(InProgressPrefab, null);
-			
-			App.LocalPlayer.Profile.PurchaseOffer(off,
-			                                      new Bejeweled.OnOfferDelegate(OnOfferSuccessful),
-			                                      new Bejeweled.OnMTXErrorDelegate(OnOfferFailed),
-			                                      new Bejeweled.OnOfferDelegate(OnOfferDeferred));
+			PurchaseOffer(off);
 		}
+	}
+
+	// A purchase of the offer, its progress and the store's answer shown (the coin store buys here too).
+	public void PurchaseOffer(Bejeweled.OfferDescription off)
+	{
+		// We're going to make a purchase, so check network reachability
+		// and Synergy service status
+		if (!MTXDecider.GetInstance().IsFakePurchaseLoopEnabled())
+		{
+			// Check for network connectivity
+			if (!App.Instance.PlugIns.IsNetworkReachable())
+			{
+				StoreConfirmationDialog.Create(ConfirmationDialogPrefab,
+					StoreConfirmationDialog.Type.FailedWithNoNetwork, null,
+					null, null, null, null);
+				return;
+			}
+			
+			// Check Synergy service status
+			if (NimbleBridge_Network.GetComponent().GetNetworkStatus() != NimbleBridge_Network.NimbleBridge_Network_Status.STATUS_OK)
+			{
+				StoreConfirmationDialog.Create(ConfirmationDialogPrefab,
+					StoreConfirmationDialog.Type.FailedWithNoSynergyService,
+				    null, null, null, null, null);
+				return;
+			}
+		}
+
+		// Show dialog with progress indicator.
+		InProgressDialog = DialogManager.Instance.ShowDialog(InProgressPrefab, null);
+		
+		App.LocalPlayer.Profile.PurchaseOffer(off,
+		                                      new Bejeweled.OnOfferDelegate(OnOfferSuccessful),
+		                                      new Bejeweled.OnMTXErrorDelegate(OnOfferFailed),
+		                                      new Bejeweled.OnOfferDelegate(OnOfferDeferred));
 	}
 	
 	private void OnDialogResultDelegate(StoreConfirmationDialog.Result result)
