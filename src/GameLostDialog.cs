@@ -24,6 +24,6 @@ public class GameLostDialog : GameOverDialog
 
 	void HandleLevelLoadFailed()
 	{
-		OutOfLivesDialog.Create(OutOfLivesDialogPrefab);
+		OutOfLivesDialog.Create(OutOfLivesDialogPrefab).GetComponent<OutOfLivesDialog>().IsPointOfLoss = true;
 	}
 }

@@ -108,8 +108,12 @@ namespace Bejeweled.Tests
 			Engine.Run(5);
 			Assert.Equal("Pass", game.Tap("ReplayButton"));
 			Engine.Run(5);
-			Assert.NotNull(UnityEngine.Object.FindObjectOfType<OutOfLivesDialog>());
 			Assert.Same(replayed, ViewBoard.Instance);
+			// Lives bought there restart the level.
+			inventory.SetInventoryDirectForCheat(Currencies.Gold, 1000);
+			Assert.Equal("Pass", game.Tap("CoinButton"));
+			Engine.Run(60);
+			Assert.NotSame(replayed, GameRun.UntilStill());
 		}
 
 		private static string Title()

@@ -80,13 +80,13 @@ namespace Bejeweled.Tests
 			App.SceneNavigator.GoToMap();
 			Engine.Run(30);
 			LiveHub hub = UnityEngine.Object.FindObjectOfType<LiveHub>();
-			Assert.True(hub.Pages[4].activeSelf);
+			Assert.True(hub.transform.Find("Pages/DailyChallengePage").gameObject.activeSelf);
 			hub.Close();
 			Engine.Run(1);
 
 			plugIns.OpenDeepLink("bejskies://botd");
 			Engine.Run(1);
-			Assert.True(UnityEngine.Object.FindObjectOfType<LiveHub>().Pages[4].activeSelf);
+			Assert.True(GameObject.Find("DailyChallengePage").activeSelf);
 		}
 
 		[Fact]
