@@ -5,7 +5,7 @@ using Bejeweled.Content;
 using UnityEngine;
 
 // A charm's widget: the charm it shows, by its name, locked until the player has it; a tap shows its
-// tooltip. It also holds the download of every charm's large
+// tooltip over the hub it lies in. It also holds the download of every charm's large
 // art, which the boot's AllAssetDownloadController starts and follows: it completes once each charm's
 // large concept has come from its bundle, or fails once they have all reported and one did not come.
 public class CharmWidget : MonoBehaviour
@@ -38,8 +38,13 @@ public class CharmWidget : MonoBehaviour
 		{
 			rarity--;
 		}
-		TooltipDialog tooltip = DialogManager.Instance.ShowDialog(TooltipPrefab).GetComponent<TooltipDialog>();
+		TooltipDialog tooltip = DialogManager.Instance.ShowDialog(TooltipPrefab, GetComponentInParent<LiveHub>().transform).GetComponent<TooltipDialog>();
 		tooltip.AddStringWithTitle(charm.GetTooltipText(rarity), charm.Name());
+		// It goes with the hub it lies in, and on a tap on it or beside it (its screen-wide back)
+		foreach (UnityEngine.UI.Button button in tooltip.GetComponentsInChildren<UnityEngine.UI.Button>())
+		{
+			button.onClick.AddListener(() => Destroy(tooltip.gameObject));
+		}
 	}
 
 	public void SetCharm(string charmName)

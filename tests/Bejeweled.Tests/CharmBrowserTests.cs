@@ -13,8 +13,11 @@ namespace Bejeweled.Tests
 	{
 		private readonly AutomatedGame game = new AutomatedGame();
 
+		// The first level won, on the map.
 		public CharmBrowserTests()
 		{
+			var metagame = (Bejeweled.Meta.Metagame)App.LocalPlayer.Metagame;
+			App.LocalPlayer.Profile.WinLevel(metagame.ActiveCampaign, metagame.DescriptionFromIndex(0), 0, 1000);
 			App.SceneNavigator.GoToMap();
 			Engine.Run(30);
 		}
@@ -53,6 +56,15 @@ namespace Bejeweled.Tests
 			Assert.Equal("Pass", Tap("Holidays"));
 			Assert.Equal("Pass", Tap("CharmWidget(Clone)"));
 			Assert.Equal("Found in Common Red Chests.", UnityEngine.Object.FindObjectOfType<TooltipText>().tooltip.text);
+
+			// The tooltip goes on a tap on its text, and with the hub; the map's nodes then take taps.
+			Assert.Equal("Pass", Tap("Title"));
+			Assert.Null(UnityEngine.Object.FindObjectOfType<TooltipDialog>());
+			Assert.Equal("Pass", Tap("CharmWidget(Clone)"));
+			Assert.Equal("Pass", Tap("LiveHubCloseButton"));
+			Assert.False(DialogManager.Instance.AreDialogsOpen());
+			Assert.Equal("Pass", Tap("SagaMapNode_001"));
+			Assert.NotNull(UnityEngine.Object.FindObjectOfType<ObjectiveBanner>());
 		}
 
 		[Fact]

@@ -70,6 +70,7 @@ namespace Bejeweled.Tests
 
 			Assert.Equal(3, inventory.QuantityInInventory(InventoryItems.CraftFactory));
 			Assert.True(App.LocalPlayer.Profile.GetTemporals().IsActive(TemporalItems.InfiniteLives));
+			plugIns.OpenDeepLink("x");
 		}
 
 		[Fact]

@@ -181,9 +181,9 @@ namespace Bejeweled.impl
 				return;
 			}
 			int schemeEnd = url.IndexOf("://");
-			string[] parts = url.Substring(schemeEnd + 3).Split('#')[0].Split(new[] { '?' }, 2);
+			string[] parts = schemeEnd < 0 ? null : url.Substring(schemeEnd + 3).Split('#')[0].Split(new[] { '?' }, 2);
 			string func;
-			if (schemeEnd < 0 || !DeepLinkCommands.TryGetValue(url.Substring(0, schemeEnd) + "://" + parts[0].TrimEnd('/'), out func))
+			if (parts == null || !DeepLinkCommands.TryGetValue(url.Substring(0, schemeEnd) + "://" + parts[0].TrimEnd('/'), out func))
 			{
 				Debug.Log("PlugIns: no deep link command for " + url);
 				return;
