@@ -57,7 +57,7 @@ namespace Bejeweled.Tests
 			Engine.Run(30);
 			MapTouchHandler mapControl = Bejeweled.Meta.Saga.SagaMap.Instance.mapControl;
 
-			Assert.Equal("Pass", (string)game.Request("Slide", ",\"Name\":\"SagaMap\",\"EndX\":640,\"EndY\":960")["TextResponseMessage"]);
+			Assert.Equal("Pass", (string)game.Request("Slide", ",\"Name\":\"SagaMap\",\"EndX\":440,\"EndY\":960")["TextResponseMessage"]);
 			float released = mapControl.currentPosition;
 			Engine.Run(10);
 

@@ -36,7 +36,7 @@ namespace Assets.Scripts.AutomationServer
               			Vector2 to = request.EndX != 0 || request.EndY != 0 ? new Vector2(request.EndX, request.EndY)
               				: new Vector2( draggableObject.transform.position.x + 0.02f, draggableObject.transform.position.y + 0.02f);
                                 
-                        Vector2 delta = from - to;
+                        Vector2 delta = to - from;
 
                         PointerEventData pointerEventData1 = new PointerEventData(EventSystem.current);
                         pointerEventData1.position = from;
