@@ -230,6 +230,9 @@ namespace Bejeweled.Meta.Saga
       App.Instance.EventManager.UnregisterListenerForEvent<CraftingDialogClosed>(HandleCraftingTabSlidingComplete);
       App.Instance.EventManager.UnregisterListenerForEvent<ConstellationsTabSlidingBegin>(HandleConstellationsTabSlidingBegin);
       App.Instance.EventManager.UnregisterListenerForEvent<ConstellationsDialogClosed>(HandleConstellationsTabSlidingComplete);
+
+      App.GameState.OnAboutToLoadIntoLevelScene -= NotifiedPendingSceneTransition;
+      App.GameState.OnAboutToLoadIntoMapScene -= NotifiedPendingSceneTransition;
     }
 
     // Called every x seconds
