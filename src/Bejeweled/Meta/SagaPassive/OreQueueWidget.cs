@@ -43,7 +43,7 @@ namespace Bejeweled.Meta.SagaPassive
             events.RegisterListenerForEvent<IngredientClaimed>(HandleOnIngredientClaimed);
             events.RegisterListenerForEvent<IngredientCreationFinished>(HandleOnIngredientCreationFinished);
 
-            OreIconInstance = this.OreIcon;
+            OreIconInstance = null;
             OreEntries = new List<OreEntry>();
 
             MakeChildrenInvisible(Grid.transform);
