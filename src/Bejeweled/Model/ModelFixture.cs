@@ -271,10 +271,12 @@ namespace Bejeweled.Model {
 
     public void RemoveGoalToggle(IModelBoard board, OnDescriptorsChangeDelegate onDescriptorsChange, IBoardEvent why) {
       // Turns a goal toggle into a permanent goal within the descriptor set. The cached
-      // TogglesGoal and IsGoal flags keep their values.
+      // TogglesGoal and IsGoal flags are updated to match.
       if (TogglesGoal) {
         BehaviorDescriptors.Remove(Descriptors.dGoalToggle);
         BehaviorDescriptors.Add(Descriptors.dGoal);
+        TogglesGoal = false;
+        IsGoal = true;
         
         if (onDescriptorsChange != null)
           onDescriptorsChange(BehaviorDescriptors);
