@@ -65,15 +65,10 @@ namespace Bejeweled.Model{
 					int lastX = proposedPosition[i-1].Key;
 					int lastY = proposedPosition[i-1].Value;
 					int dist = Mathf.Abs(x-lastX) + Mathf.Abs(y-lastY);
-					if(dist==0){
-						if(Nodes[i-1].AttachedCell==null){
-							continue;// never mind
-						}
-						else if(Nodes[i].AttachedCell==null){
-							continue;
-						}
+					if(dist==0 && (Nodes[i-1].AttachedCell==null || Nodes[i].AttachedCell==null)){
+						// never mind
 					}
-					if(dist!=1){
+					else if(dist!=1){
 						return false;
 					}
 				}
