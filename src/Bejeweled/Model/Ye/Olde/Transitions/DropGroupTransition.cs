@@ -139,9 +139,13 @@ namespace Bejeweled.Model.Ye.Olde.Transitions
                                 {
                                     looking = TryTakePiece(ref immediateBelowCell, nextUpperLeft, ref pieceToMove);
                                 }
-                                if (nextUpperRight != null && !nextUpperRight.IsFrozen)
+                                else if (nextUpperRight != null && !nextUpperRight.IsFrozen)
                                 {
                                     looking = TryTakePiece(ref immediateBelowCell, nextUpperRight, ref pieceToMove);
+                                }
+                                else
+                                {
+                                    break;
                                 }
                             }
                             else
@@ -150,9 +154,13 @@ namespace Bejeweled.Model.Ye.Olde.Transitions
                                 {
                                     looking = TryTakePiece(ref immediateBelowCell, nextUpperRight, ref pieceToMove);
                                 }
-                                if (nextUpperLeft != null && !nextUpperLeft.IsFrozen)
+                                else if (nextUpperLeft != null && !nextUpperLeft.IsFrozen)
                                 {
                                     looking = TryTakePiece(ref immediateBelowCell, nextUpperLeft, ref pieceToMove);
+                                }
+                                else
+                                {
+                                    break;
                                 }
                             }
                         }
@@ -352,7 +360,7 @@ namespace Bejeweled.Model.Ye.Olde.Transitions
 					Board.DropAppendDescriptors.TryGetValue(modelPiece.MatchDescriptors[0], out append);
 					if(append != null)
 					{
-						if (modelPiece.HasDescriptor(Descriptors.dBaseGem) && modelPiece.AppendDescriptors(Board, Descriptors.dMoustache, this))
+						if (modelPiece.HasDescriptor(Descriptors.dBaseGem) && modelPiece.AppendDescriptors(Board, append, this))
 						{
 							IViewAction followAction = ActionFactory.CreateUpdatePieceDescriptorsAction(action, modelPiece, modelPiece.MatchDescriptors, modelPiece.BehaviorDescriptors, null, true);
 							AddAction(followAction);
