@@ -205,10 +205,14 @@ namespace Bejeweled.Model.Ye.Olde.Transitions
                                 next = next.UpperLeft;
                                 pieceToMove = next.Piece;
                             }
-                            if (next.UpperRight != null && !next.UpperRight.IsFrozen)
+                            else if (next.UpperRight != null && !next.UpperRight.IsFrozen)
                             {
                                 next = next.UpperRight;
                                 pieceToMove = next.Piece;
+                            }
+                            else
+                            {
+                                break;
                             }
                         }
                         else
@@ -218,10 +222,14 @@ namespace Bejeweled.Model.Ye.Olde.Transitions
                                 next = next.UpperRight;
                                 pieceToMove = next.Piece;
                             }
-                            if (next.UpperLeft != null && !next.UpperLeft.IsFrozen)
+                            else if (next.UpperLeft != null && !next.UpperLeft.IsFrozen)
                             {
                                 next = next.UpperLeft;
                                 pieceToMove = next.Piece;
+                            }
+                            else
+                            {
+                                break;
                             }
                         }
                     }
