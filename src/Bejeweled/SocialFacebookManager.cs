@@ -675,8 +675,10 @@ namespace Bejeweled {
 		}
 
 		void ProcessRequestData(IGraphResult result) {
-			if ((!string.IsNullOrEmpty(result.Error)) && (OnSocialNetworkAppRequestDataLoaded != null)) {
-				OnSocialNetworkAppRequestDataLoaded(SocialNetwork.Facebook, null);
+			if (!string.IsNullOrEmpty(result.Error)) {
+				if (OnSocialNetworkAppRequestDataLoaded != null) {
+					OnSocialNetworkAppRequestDataLoaded(SocialNetwork.Facebook, null);
+				}
                 _requestLoadingInProgress = false;
                 return;
 			}
@@ -708,7 +710,7 @@ namespace Bejeweled {
 					AppRequestData data;
 					data = new AppRequestData();
 					data.requestId = (string)request["id"];
-					data.data = (string)request["data"];
+					data.data = GetStringFromDict(ref request, "data");
 					data.sentTime = DateTime.Parse(timeString);
 					data.from = (string) fromJson["name"];
 					data.networkId =(string) fromJson["id"];
