@@ -75,7 +75,7 @@ namespace Bejeweled {
 
         public static bool CanAttemptSocialNetworkLogin(bool DoQualityOfServiceTest = false)
         {
-            return NetworkConnectionTester.IsConnectedToInternet(false, !Hud.Instance.fueHelper.MainObject.activeSelf);
+            return NetworkConnectionTester.IsConnectedToInternet(DoQualityOfServiceTest, !Hud.Instance.fueHelper.MainObject.activeSelf);
 		}
 
 	}
