@@ -283,7 +283,11 @@ namespace Bejeweled.View
             if (descriptor != null)
             {
                 // Try to lookup the color.
-                ColorMap.TryGetValue(descriptor, out color);
+                Color found;
+                if (ColorMap.TryGetValue(descriptor, out found))
+                {
+                    color = found;
+                }
             }
 
             return color;
