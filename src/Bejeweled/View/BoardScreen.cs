@@ -18,6 +18,7 @@ namespace Bejeweled.View
         private int TesselationWidth = 16;        // 16 columns
         private int TesselationHeight = 20;       // and 20 rows
         public  float Border = 0.1f;              // Border to cells is 0.1 cell sizes
+        private Mesh tesselatedMesh;
         
         void Start()
         {
@@ -65,6 +66,15 @@ namespace Bejeweled.View
         void Exit()
         {
             StartCoroutine( "FadeOut" );
+        }
+
+        void OnDestroy()
+        {
+            if (tesselatedMesh != null)
+            {
+                Destroy(tesselatedMesh);
+                tesselatedMesh = null;
+            }
         }
 
         void SetVertexColors(ref Color[] vertexColors, int[] indices, int index_count, Color newColor)
@@ -275,6 +285,7 @@ namespace Bejeweled.View
             };
             
             // Apply mesh to the filter
+            tesselatedMesh = mesh;
             GetComponent<MeshFilter>().sharedMesh = mesh;
 
             // Setup the render queue
