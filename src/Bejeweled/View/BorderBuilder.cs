@@ -124,9 +124,11 @@ namespace Bejeweled.View {
                         if (viewborder == null) {
                             int x, y;
                             ViewCell.TransitionToXY(next.transform, out x, out y);
-                            allGridPositions.Add(new CellPosition{x=x,y=y});
-                            allGridCellPositions.Add(next.transform.position);
-                            cellIsCurrent.Add(shuffle);
+                            if (cellPositions.Add($"{x}_{y}")) {
+                                allGridPositions.Add(new CellPosition{x=x,y=y});
+                                allGridCellPositions.Add(next.transform.position);
+                                cellIsCurrent.Add(shuffle);
+                            }
                         }
                         
                         next = next.Next;
