@@ -261,7 +261,7 @@ namespace Bejeweled.View
 					
 					if (Border != null)
 					{
-						Border.enabled = true;
+						Border.GetComponent<Renderer>().enabled = true;
 					}
 				}
 			}
