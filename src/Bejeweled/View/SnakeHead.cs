@@ -157,7 +157,9 @@ namespace Bejeweled.View
 					Vector3 p0 = dest;
 					for (int i=0; i<MovePath.Count; i++)
 					{
-						distance += (MovePath[i] - p0).magnitude; 
+						Vector3 p1 = ToWorldSpace(MovePath[i]);
+						distance += (p1 - p0).magnitude; 
+						p0 = p1;
 					}
 					float moveCount = Mathf.Clamp(distance / ViewCell.CellSize / 4, 0, 1);
 					Group.BeginShuffle(Mathf.Lerp(0.3f, 0.13f, moveCount));
