@@ -274,6 +274,7 @@ public class BoostWheel : MonoBehaviour
         {
             _visibleIconCount = MAX_ONSCREEN_BOOSTS;
             _isDraggingAllowed = true;
+            _centerForEvenIconCount = false;
         }
 
         _centerIndex = _visibleIconCount / 2;
@@ -592,7 +593,7 @@ public class BoostWheel : MonoBehaviour
     {
         _isDragging = false;
 
-        if (!IsDraggingAllowed())
+        if (_freezeDragging)
         {
             return;
         }
