@@ -33,7 +33,6 @@ public class CharmColorList : ScriptableObject {
         CharmColor color = Items[7]; // start with the Gold charm 
         while (color.name.ToLower() == "gold")
         { // don't allow the Gold charm to be generated as random
-            UnityEngine.Random.seed = (int)DateTime.Now.ToFileTime();
             color = Items[UnityEngine.Random.Range(0,7)];
         }
         return color;
