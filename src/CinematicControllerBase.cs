@@ -64,7 +64,7 @@ public abstract class CinematicControllerBase : MonoBehaviour
 
     private bool IsTimeToAllowUserInput()
     {
-        if (RequireEnabledBeforeUserTap != null && RequireEnabledBeforeUserTap.activeInHierarchy)
+        if (RequireEnabledBeforeUserTap == null || RequireEnabledBeforeUserTap.activeInHierarchy)
         {
             return true;
         }
