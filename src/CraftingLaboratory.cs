@@ -278,7 +278,7 @@ public class CraftingLaboratory : Crafting.ICraftLabs
         }
         public void SetForImmediateRedemption()
         {
-            StartTime = App.Instance.Platform.TimeOfDayClock.CurrentTime;
+            StartTime = App.Instance.Platform.TimeOfDayClock.CurrentTime - TotalTime;
         }
 
         public void Load(RecipeDescription recipe, DateTime startTime, TimeSpan duration, bool complete)
