@@ -60,7 +60,7 @@ public class FabricSoundEngine : ISoundEngine
     /// <param name="targetObject"></param>
     public void PostEvent(string eventName, GameObject targetObject)
     {
-        EventManager.PostEvent(eventName);
+        EventManager.PostEvent(eventName, targetObject);
     }
 
     /// <summary>

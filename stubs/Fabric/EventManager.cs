@@ -1,5 +1,5 @@
 // Stand-in for Fabric's EventManager (Tazman Audio's Fabric audio middleware): it accepts the events
-// posted by name; nothing plays.
+// posted by name for a game object; nothing plays.
 namespace Fabric
 {
 	public class EventManager
@@ -8,6 +8,6 @@ namespace Fabric
 
 		public static EventManager Instance { get { return s_Instance; } }
 
-		public bool PostEvent(string eventName) { return !string.IsNullOrEmpty(eventName); }
+		public bool PostEvent(string eventName, UnityEngine.GameObject parentGameObject) { return !string.IsNullOrEmpty(eventName); }
 	}
 }
