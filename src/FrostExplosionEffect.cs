@@ -127,7 +127,7 @@ public class FrostExplosionEffect : ViewEffect
 
 				// The last descriptor whose name matches wins; if none match, PieceColor keeps its
 				// serialized value.
-				if (Initiator.MatchDescriptors[0].FriendlyName != null && Initiator.MatchDescriptors[0].FriendlyName == desc.FriendlyName)
+				if (Initiator != null && Initiator.MatchDescriptors[0].FriendlyName != null && Initiator.MatchDescriptors[0].FriendlyName == desc.FriendlyName)
 				{
 					PieceColor = desc;
 				}
