@@ -36,12 +36,16 @@ public class GameService {
                 Hashtable payload = JSON.JsonDecode(responseBody) as Hashtable;
                 if (null != payload) {
                     string item = payload["item"] as string;
-                    string itemText = JSON.JsonDecode(item) as string;
-                    Hashtable itemObject = JSON.JsonDecode(itemText) as Hashtable;
+                    string itemText = (null != item) ? JSON.JsonDecode(item) as string : null;
+                    Hashtable itemObject = (null != itemText) ? JSON.JsonDecode(itemText) as Hashtable : null;
+                    if (null == itemObject) {
+                        App.Instance.EventManager.SendEvent(new GameClaimService() { Status = GameClaimService.ClaimResult.MalformedData });
+                        return;
+                    }
 
                     bool success = true;
                     foreach (DictionaryEntry entry in itemObject) {
-                        success = success && AddRewardToInventory((string)entry.Key, (int)entry.Value);
+                        success = AddRewardToInventory((string)entry.Key, (int)entry.Value) && success;
                     }
                     if (success) {
                         App.Instance.EventManager.SendEvent(new GameClaimService() { Status = GameClaimService.ClaimResult.Success });
