@@ -15,6 +15,11 @@ public class Gear : MonoBehaviour {
             DriveGear.OnDrive += HandleOnDrive;
     }
 
+    void OnDestroy() {
+        if (DriveGear != null)
+            DriveGear.OnDrive -= HandleOnDrive;
+    }
+
 // Update is called once per frame
     void Update() {
         if (DriveGear == null)
