@@ -114,6 +114,12 @@ public class LevelBackgroundController : MonoBehaviour
 	
 	private void ScrollLayers(float targetScrollPosition, float durationSeconds)
 	{
+		if(currentCoroutine != null)
+		{
+			float p = scrollCurve.Evaluate((Time.time - coroutineStartTime) / coroutineDurationSeconds);
+			currentScrollPosition = currentScrollPosition + p * (coroutineTargetScrollPosition - currentScrollPosition);
+		}
+
 		coroutineDurationSeconds = durationSeconds;
 		coroutineStartTime = Time.time;
 		coroutineEndTime = Time.time + durationSeconds;
@@ -152,6 +158,8 @@ public class LevelBackgroundController : MonoBehaviour
 	{
 		for(int i =0; i < this.layers.Count; ++i) {
 			var layer = this.layers[i];
+			if ( layer.Layer == null )
+				continue;
 			layer.SetScroll(normalizedScrollPosition);
 		}
 
