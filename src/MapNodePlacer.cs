@@ -146,7 +146,7 @@ public class MapNodePlacer : MonoBehaviour {
     ///<param name="index">The zero-based index of the map node to release.</param>
     private void ReleaseVisualToPool(int index) {
         var visual = mapNodes[index].nodeVisual;
-        if (visual != null) {
+        if (visual != null && !_protectedNodeIndices.Contains(index)) {
             visual.UnassignMapNode();
             mapNodes[index].UnassignNodeVisual();
         }
