@@ -50,6 +50,7 @@ public class MapTouchHandler : MonoBehaviour
 
     private Vector2 imageSize;
     private Coroutine scrollCoroutine;
+    private Coroutine inertiaCoroutine;
 
     private Action onScrollComplete;
 
@@ -94,7 +95,7 @@ public class MapTouchHandler : MonoBehaviour
     /// <returns></returns>
     private float GetDragDirection(PointerEventData pointerData)
     {
-        float direction = Mathf.Sign(pointerData.delta.x);
+        float direction = Math.Sign(pointerData.delta.x);
         if(direction == 0)
         {
             direction = Input.mousePosition.x > pointerData.pressPosition.x ? 1 : -1;
@@ -210,7 +211,11 @@ public class MapTouchHandler : MonoBehaviour
     {
         if(magnitude != 0.0f)
         {
-            StartCoroutine(DragInertiaRoutine(magnitude));
+            if(inertiaCoroutine != null)
+            {
+                StopCoroutine(inertiaCoroutine);
+            }
+            inertiaCoroutine = StartCoroutine(DragInertiaRoutine(magnitude));
         }        
     }
 
@@ -260,13 +265,13 @@ public class MapTouchHandler : MonoBehaviour
     }
 
     /// <summary>
-    /// Gets the index of the Node closest to the current scroll position.
+    /// Gets the index of the Node closest to the given scroll percent.
     /// </summary>
     /// <param name="percent">The percent of the abstract line that separates the data nodes</param>
     /// <returns></returns>
     public int GetClosestNodeIndexAtScrollingPercent(float percent)
     {
-        return SagaMap.Instance.GetNodeIndexForPercentOfMaxDistance(GetScrollDistancePercent());
+        return SagaMap.Instance.GetNodeIndexForPercentOfMaxDistance(percent);
     }
 
     /// <summary>
