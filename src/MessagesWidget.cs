@@ -103,8 +103,7 @@ public class MessagesWidget : MonoBehaviour
 	public void ShowMessages(int pageIndex, bool allowChickenPopup = true)
 	{
 		// Opening the hub by any route cancels a pending RelaunchOnMapLoad and drops the
-		// map-created handler, so from then on a new map neither reopens the hub nor refreshes the
-		// badge through that handler.
+		// map-created handler until the last dialog closes, when it is added again.
 		relaunchOnMapLoad = false;
 		SagaMap.OnMapCreated -= HandleOnMapCreated;
 
@@ -160,9 +159,11 @@ public class MessagesWidget : MonoBehaviour
 
 	void OnInventoryItemUnlocked(IUnlockableItem unlockable)
 	{
-		// Only the gifting unlock is checked because it is the unlock that GetMessagesNotification
-		// depends on.
-		if (unlockable == ConstellationUnlockables.GiftingFeatureUnlock)
+		// Only the unlocks that the badge checks depend on trigger a refresh.
+		if (unlockable == ConstellationUnlockables.GiftingFeatureUnlock
+			|| unlockable == ConstellationUnlockables.QuestionOfTheDayFeatureUnlock
+			|| unlockable == ConstellationUnlockables.SurpriseChickenFeatureUnlock
+			|| unlockable == ConstellationUnlockables.DailyChallengesFeatureUnlock)
 		{
 			Refresh();
 		}
@@ -173,6 +174,8 @@ public class MessagesWidget : MonoBehaviour
 		// The last dialog has closed, so the cached hub is gone and the next request must create a
 		// new dialog; the badge is recomputed to reflect whatever was done inside it.
 		liveHub = null;
+		SagaMap.OnMapCreated -= HandleOnMapCreated;
+		SagaMap.OnMapCreated += HandleOnMapCreated;
 		Refresh();
 	}
 
