@@ -17,7 +17,7 @@ public class PersistableStringDictionary : PersistableDictionary<string>
 		DateTime value = defaultValue;
 		if (ContainsKey(key))
 		{
-			value = BejUtil.TryParseStringAsDateTime(this[key], default(DateTime));
+			value = BejUtil.TryParseStringAsDateTime(this[key], defaultValue);
 		}
 		return value;
 	}
