@@ -12,6 +12,7 @@ public class PostLevelScrollToNextLevel : PostLevelTransitionState {
 	public override void Abort() {
 		base.Abort();
 		Hud.Instance.BlockUI(false);
+		SagaMap.Instance.mapControl.EnableTouchScrolling(true);
 	}
 
 	protected override IEnumerator RunStateCoroutine ()
