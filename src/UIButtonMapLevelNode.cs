@@ -245,17 +245,17 @@ public class UIButtonMapLevelNode : MonoBehaviour
         _onTransitionComplete = onComplete;
         _wonStars = newStars;
 
-        // A null name, for example when stars go down, means no clip plays; onComplete is then
-        // called straight away instead of by the listener.
+        // A null name, for example when stars go down, means no clip plays; the completion then
+        // runs straight away instead of from the listener.
         string stateTransitionName = GetStarsTransitionName(oldStars, newStars, firstWin);
         Debug.Log("Playing transition: " + stateTransitionName);
         if (stateTransitionName != null)
         {
             nodeAnimation.Play(stateTransitionName);
         }
-        else if (onComplete != null)
+        else
         {
-            onComplete();
+            OnAnimationComplete();
         }
     }
 
