@@ -234,6 +234,6 @@ public class WwiseSoundEngine : ISoundEngine
 
     public void Mute(bool muteState)
     {
-        AkSoundEngine.SetVolumeThreshold(muteState ? 0 : 96);
+        AkSoundEngine.SetVolumeThreshold(muteState ? 0 : -96);
     }
 }
