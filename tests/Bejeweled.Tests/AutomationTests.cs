@@ -76,7 +76,7 @@ namespace Bejeweled.Tests
 
 			float sent = Time.time;
 			JToken scroll = game.Request("Scroll", ",\"Name\":\"SagaMap\",\"RenderInfo\":\"Overlay\",\"ItemX\":540,\"ItemY\":960,"
-				+ "\"StartX\":540,\"StartY\":960,\"EndX\":640,\"EndY\":960");
+				+ "\"StartX\":540,\"StartY\":960,\"EndX\":440,\"EndY\":960");
 			Assert.Equal("Scroll", (string)scroll["ResquestType"]);
 			Assert.Equal("Pass", (string)scroll["TextResponseMessage"]);
 			Assert.True(Time.time - sent >= 1f);

@@ -50,7 +50,7 @@ namespace Assets.Scripts.AutomationServer
                             
                                 Vector2 from = AutomationGameObjectUtils.GetPoint(request.RenderInfo, request.StartX, request.StartY, request.StartZ).Value;
                                 Vector2 to = AutomationGameObjectUtils.GetPoint(request.RenderInfo, request.EndX, request.EndY, request.EndZ).Value;
-                                Vector2 delta = from - to;
+                                Vector2 delta = to - from;
 
                                 PointerEventData pointerEventData1 = new PointerEventData(EventSystem.current);
                                 pointerEventData1.position = from;
