@@ -88,7 +88,8 @@ namespace Bejeweled.Tests
 			Assert.Equal(1, lastClosed);
 			level.Goals[0].Target = 1000000;
 			level.Limits[0].Target = 1;
-			game.SlideAMatch(EnterFirstLevel());
+			ViewBoard lost = EnterFirstLevel();
+			game.SlideAMatch(lost);
 			Engine.Run(5);
 
 			Assert.Equal("OutOfMoves", Title());
@@ -100,8 +101,8 @@ namespace Bejeweled.Tests
 			IPlayerInventory inventory = App.LocalPlayer.Profile.GetInventory();
 			int lives = inventory.QuantityInInventory(InventoryItems.Life);
 			Assert.Equal("Pass", game.Tap("ReplayButton"));
+			GameRun.RunUntil(() => ViewBoard.Instance != null && ViewBoard.Instance != lost);
 			ViewBoard replayed = GameRun.UntilStill();
-			Assert.NotSame(board, replayed);
 			Assert.Equal(lives - 1, inventory.QuantityInInventory(InventoryItems.Life));
 			inventory.SetInventoryDirectForCheat(InventoryItems.Life, 0);
 			game.SlideAMatch(replayed);
