@@ -132,7 +132,7 @@ namespace UnityEngine.UI
 
         public override Texture mainTexture
         {
-            get { return m_Sprite != null ? (Texture)m_Sprite.texture : Texture2D.whiteTexture; }
+            get { return m_Sprite != null ? m_Sprite.texture : Texture2D.whiteTexture; }
         }
     }
 
