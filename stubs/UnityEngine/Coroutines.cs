@@ -116,17 +116,17 @@ namespace UnityEngine
 				}
 				if (m_Done) return;
 				if (!more) { m_Stack.Pop(); continue; }
-				object y = top.Current;
+				object yielded = top.Current;
 				m_Frame = Time.frameCount;
 				m_On = null;
 				m_Wait = Wait.Frame;
-				var seconds = y as WaitForSeconds;
-				var co = y as Coroutine;
-				var nested = y as IEnumerator;
+				var seconds = yielded as WaitForSeconds;
+				var co = yielded as Coroutine;
+				var nested = yielded as IEnumerator;
 				if (seconds != null) {
 					m_Wait = Wait.Seconds;
 					m_Until = Time.Now + seconds.m_Seconds;
-				} else if (y is WaitForEndOfFrame) {
+				} else if (yielded is WaitForEndOfFrame) {
 					m_Wait = Wait.EndOfFrame;
 				} else if (co != null) {
 					if (co.m_Done) continue;
