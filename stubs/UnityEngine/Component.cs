@@ -169,14 +169,14 @@ namespace UnityEngine
 		// The method a message of this name (and argument, if any) reaches on the type, or null.
 		internal static MethodInfo Find(Type type, string name, object arg, bool hasArg)
 		{
-			MethodInfo none = null;
+			MethodInfo parameterless = null;
 			foreach (MethodInfo m in Candidates(type, name)) {
 				ParameterInfo[] ps = m.GetParameters();
-				if (ps.Length == 0) { if (!hasArg) return m; if (none == null) none = m; continue; }
+				if (ps.Length == 0) { if (!hasArg) return m; if (parameterless == null) parameterless = m; continue; }
 				Type p = ps[0].ParameterType;
 				if (hasArg && (arg == null ? !p.IsValueType : p.IsInstanceOfType(arg))) return m;
 			}
-			return none;
+			return parameterless;
 		}
 
 		internal static object Call(object target, string name) { return Call(target, Find(target.GetType(), name, null, false), null); }
