@@ -16,7 +16,7 @@ namespace Bejeweled.Tests
 		// The first level won, on the map.
 		public CharmBrowserTests()
 		{
-			var metagame = (Bejeweled.Meta.Metagame)App.LocalPlayer.Metagame;
+			var metagame = App.LocalPlayer.Metagame;
 			App.LocalPlayer.Profile.WinLevel(metagame.ActiveCampaign, metagame.DescriptionFromIndex(0), 0, 1000);
 			App.SceneNavigator.GoToMap();
 			Engine.Run(30);

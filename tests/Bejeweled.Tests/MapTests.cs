@@ -4,7 +4,6 @@ using Newtonsoft.Json.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.StandIn;
-using Bejeweled.Meta;
 using Xunit;
 
 namespace Bejeweled.Tests
@@ -30,7 +29,7 @@ namespace Bejeweled.Tests
 		// The first level won, back on the map.
 		private void WinFirstLevel()
 		{
-			var metagame = (Metagame)App.LocalPlayer.Metagame;
+			var metagame = App.LocalPlayer.Metagame;
 			App.LocalPlayer.Profile.WinLevel(metagame.ActiveCampaign, metagame.DescriptionFromIndex(0), 0, 1000);
 			App.SceneNavigator.GoToMap();
 			Engine.Run(30);
@@ -86,7 +85,7 @@ namespace Bejeweled.Tests
 		[Fact]
 		public void BackOnTheMapAfterAWinItScrollsOnToTheNextLevel()
 		{
-			var metagame = (Metagame)App.LocalPlayer.Metagame;
+			var metagame = App.LocalPlayer.Metagame;
 			App.LocalPlayer.Profile.WinLevel(metagame.ActiveCampaign, metagame.DescriptionFromIndex(1), 1, 1000);
 			WinFirstLevel();
 			Tap("SagaMapNode_002");
