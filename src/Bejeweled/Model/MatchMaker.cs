@@ -15,7 +15,7 @@ namespace Bejeweled.Model
 				if (!cell.IsMatchable) {
 					continue;
 				}
-				foreach (List<ModelCell> run in new[] { Run(cell, 3, 1), Run(cell, 0, 2) }) {
+				foreach (List<ModelCell> run in new[] { Run(cell, ModelFixture.LEFT, ModelFixture.RIGHT), Run(cell, ModelFixture.UP, ModelFixture.DOWN) }) {
 					if (run.Count >= 3 && !runs.Exists(r => r[0] == run[0] && r[r.Count - 1] == run[run.Count - 1])) {
 						runs.Add(run);
 					}
@@ -46,7 +46,7 @@ namespace Bejeweled.Model
 
 		public bool TestMatch(ModelCell InputCell)
 		{
-			return InputCell != null && InputCell.IsMatchable && (Run(InputCell, 3, 1).Count >= 3 || Run(InputCell, 0, 2).Count >= 3);
+			return InputCell != null && InputCell.IsMatchable && (Run(InputCell, ModelFixture.LEFT, ModelFixture.RIGHT).Count >= 3 || Run(InputCell, ModelFixture.UP, ModelFixture.DOWN).Count >= 3);
 		}
 
 		// The run of matching pieces through cell, from its end in direction back to its end in forward.
