@@ -339,7 +339,7 @@ namespace Bejeweled.Meta.Saga
       int level = App.LocalPlayer.Profile.GetLevelProgress().GetHighestLevelCompleted();
       IPlayerInventory inventory = App.LocalPlayer.Profile.GetInventory();
 
-      bool exexcuted = false;
+      bool executed = false;
 
       // Handle the hardcoded sequences
       foreach (FUETrigger trigger in FUETriggers)
@@ -360,12 +360,12 @@ namespace Bejeweled.Meta.Saga
           trigger.Sequence.Begin("Map");
         }
 
-        exexcuted = true;
+        executed = true;
       }
 
 
       // If we didn't see one from FUE triggers, then do a search.
-      if (!exexcuted)
+      if (!executed)
       {
         ISagaMapProgression progression = (ISagaMapProgression)App.LocalPlayer.Metagame;
         LevelDescription description = progression.DescriptionFromIndex(level);
@@ -389,12 +389,12 @@ namespace Bejeweled.Meta.Saga
               trigger.Sequence.Begin("LevelEnd");
             }
 
-            exexcuted = true;
+            executed = true;
           }
         }
       }
 
-      return exexcuted;
+      return executed;
     }
 
     public void AutoScrollMapToNode(int nodeIndex, Action onComplete, float delay = -1)
@@ -451,10 +451,10 @@ namespace Bejeweled.Meta.Saga
       Func<SagaMapNode, Transform> func = delegate (SagaMapNode node)
       {
         Transform nodeTransform = node.transform;
-        RawImage componentInChildren = node.GetComponentInChildren<RawImage>();
-        if (componentInChildren != null)
+        RawImage rawImage = node.GetComponentInChildren<RawImage>();
+        if (rawImage != null)
         {
-          nodeTransform = componentInChildren.transform;
+          nodeTransform = rawImage.transform;
         }
 
         return nodeTransform;
@@ -498,10 +498,10 @@ namespace Bejeweled.Meta.Saga
 
       if (!DialogManager.Instance.AreDialogsOpen())
       {
-        string boostykey = App.LocalPlayer.Profile.GetLevelProgress().GetBoostPickerSceneNameFromEntry(level.SceneFilename);
-        if (boostykey != null)
+        string boostPickerKey = App.LocalPlayer.Profile.GetLevelProgress().GetBoostPickerSceneNameFromEntry(level.SceneFilename);
+        if (boostPickerKey != null)
         {
-          LevelDescription boostAwareDescription = App.LocalPlayer.Metagame.Description().Campaign.LevelDescriptionFromKey(boostykey);
+          LevelDescription boostAwareDescription = App.LocalPlayer.Metagame.Description().Campaign.LevelDescriptionFromKey(boostPickerKey);
           _SelectLevel(boostAwareDescription, boostAwareDescription.SceneFilename, replay);
         }
         else
@@ -518,7 +518,7 @@ namespace Bejeweled.Meta.Saga
 
     private void _SelectLevel(LevelDescription level, string friendlyName, bool replay = false)
     {
-      GameObject gameObject = ObjectiveBanner.Create(LevelSelectPrefab, level, friendlyName);
+      GameObject bannerObject = ObjectiveBanner.Create(LevelSelectPrefab, level, friendlyName);
 
       // animate landscape
       if (!level.IsDailyChallengeLevel)
@@ -532,7 +532,7 @@ namespace Bejeweled.Meta.Saga
 
       if (replay)
       {
-        _objectiveBanner = gameObject.GetComponent<ObjectiveBanner>();
+        _objectiveBanner = bannerObject.GetComponent<ObjectiveBanner>();
         _objectiveBanner.onBackClickCallback = delegate ()
         {
           // Get level index
