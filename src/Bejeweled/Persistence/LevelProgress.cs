@@ -97,7 +97,7 @@ namespace Bejeweled.Persistence
 
         public void OnEnterLevel( LevelDescription levelDescription )
         {
-            ISocial preferredSOcialNetworkManager = SocialFactory.GetSocialNetworkManager(SocialNetwork.Facebook);
+            ISocial preferredSocialNetworkManager = SocialFactory.GetSocialNetworkManager(SocialNetwork.Facebook);
         }
 
         public void OnLoseLevel( string sceneFilename, int index, LevelType levelType )
