@@ -519,10 +519,10 @@ namespace Bejeweled {
 			FacebookAppRequestDialogConfiguration appRequestConfig = config as FacebookAppRequestDialogConfiguration;
 			
 			if (null != appRequestConfig) {
-				SocialDialogBuilder.Configurations config2 = appRequestConfig.config;
+				SocialDialogBuilder.Configurations dialogConfig = appRequestConfig.config;
 				
-				if (null != config2) {
-					switch (config2.DialogType) {
+				if (null != dialogConfig) {
+					switch (dialogConfig.DialogType) {
 						case SocialDialogType.AppRequest:
 						{
 							#if UNITY_EDITOR
@@ -544,7 +544,7 @@ namespace Bejeweled {
 							Debug.Log("SocialFacebookManager MFS message = " + appRequestConfig.message);
 							#endif
 							
-							if (config2.DialogAppearance == SocialDialogAppearance.ForceSystemDialog) {
+							if (dialogConfig.DialogAppearance == SocialDialogAppearance.ForceSystemDialog) {
 								if (null != _mfsCallback) {
 									return false;
 								}
@@ -808,18 +808,18 @@ namespace Bejeweled {
 		
 		private IEnumerator LoadPictureEnumerator(string url, string fbid=null) {
 			
-			string u = fbid ?? _selfProfile.uid;
+			string uid = fbid ?? _selfProfile.uid;
 			
-			if (false == _loadingInProgress.Contains(u)) {
+			if (false == _loadingInProgress.Contains(uid)) {
 				while (_loadingInProgress.Count > 5) {
 					yield return new WaitForSeconds(0.2f);
 				}
 				
-				_loadingInProgress.Add(u);
+				_loadingInProgress.Add(uid);
 				
 				if (null != url) {
 					#if UNITY_EDITOR
-					Debug.Log("SocialFacebookManager LoadPictureEnumerator() url = " + url + " uid = " + u);
+					Debug.Log("SocialFacebookManager LoadPictureEnumerator() url = " + url + " uid = " + uid);
 					#endif
 					
 					WWW www = new WWW(url);
@@ -844,7 +844,7 @@ namespace Bejeweled {
 					www.Dispose();
 				}
 				
-				_loadingInProgress.Remove(u);
+				_loadingInProgress.Remove(uid);
 			}
 		}
 		
