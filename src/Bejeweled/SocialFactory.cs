@@ -20,7 +20,7 @@ namespace Bejeweled {
             {
                 if (value)
                 {
-                    App.LocalPlayer.Profile.GetInventory().Unlock((Bejeweled.Content.IUnlockableItem)ConstellationUnlockables.SocialFeatureUnlock);
+                    App.LocalPlayer.Profile.GetInventory().Unlock(ConstellationUnlockables.SocialFeatureUnlock);
                 }
                 else
                 {
