@@ -52,23 +52,23 @@ namespace Assets.Scripts.AutomationServer
                                 Vector2 to = AutomationGameObjectUtils.GetPoint(request.RenderInfo, request.EndX, request.EndY, request.EndZ).Value;
                                 Vector2 delta = to - from;
 
-                                PointerEventData pointerEventData1 = new PointerEventData(EventSystem.current);
-                                pointerEventData1.position = from;
-                                pointerEventData1.pointerId = -1;
-                                pointerEventData1.pointerDrag = result.gameObject;
-                                pointerEventData1.button = PointerEventData.InputButton.Left;
+                                PointerEventData pointerEventStartDrag = new PointerEventData(EventSystem.current);
+                                pointerEventStartDrag.position = from;
+                                pointerEventStartDrag.pointerId = -1;
+                                pointerEventStartDrag.pointerDrag = result.gameObject;
+                                pointerEventStartDrag.button = PointerEventData.InputButton.Left;
 
-                                PointerEventData pointerEventData2 = new PointerEventData(EventSystem.current);
-                                pointerEventData2.position = to;
-                                pointerEventData2.pointerId = -1;
-                                pointerEventData2.pointerDrag = result.gameObject;
-                                pointerEventData2.delta = delta;
-                                pointerEventData2.button = PointerEventData.InputButton.Left;
+                                PointerEventData pointerEventEndDrag = new PointerEventData(EventSystem.current);
+                                pointerEventEndDrag.position = to;
+                                pointerEventEndDrag.pointerId = -1;
+                                pointerEventEndDrag.pointerDrag = result.gameObject;
+                                pointerEventEndDrag.delta = delta;
+                                pointerEventEndDrag.button = PointerEventData.InputButton.Left;
 
 								ArrayList gameObjects = AutomationGameObjectUtils.GetGameObjects();
 								GameObject shim = (GameObject)gameObjects[0];
 								AutomationScrollBehavior scrollBehavior = shim.AddComponent<AutomationScrollBehavior>();
-                                scrollBehavior.Scroll(request, controller, result.gameObject, pointerEventData1, pointerEventData2);
+                                scrollBehavior.Scroll(request, controller, result.gameObject, pointerEventStartDrag, pointerEventEndDrag);
 								sentTouch = true;
                                 break;
                             }

@@ -38,23 +38,23 @@ namespace Assets.Scripts.AutomationServer
                                 
                         Vector2 delta = to - from;
 
-                        PointerEventData pointerEventData1 = new PointerEventData(EventSystem.current);
-                        pointerEventData1.position = from;
-                        pointerEventData1.pointerId = -1;
-                        pointerEventData1.pointerDrag = draggableObject.gameObject;
-                        pointerEventData1.button = PointerEventData.InputButton.Left;
+                        PointerEventData pointerEventStartDrag = new PointerEventData(EventSystem.current);
+                        pointerEventStartDrag.position = from;
+                        pointerEventStartDrag.pointerId = -1;
+                        pointerEventStartDrag.pointerDrag = draggableObject.gameObject;
+                        pointerEventStartDrag.button = PointerEventData.InputButton.Left;
 
                         
-                        PointerEventData pointerEventData2 = new PointerEventData(EventSystem.current);
-                        pointerEventData2.position = to;
-                        pointerEventData2.pointerId = -1;
-                        pointerEventData2.pointerDrag = draggableObject.gameObject;
-                        pointerEventData2.delta = delta;
-                        pointerEventData2.button = PointerEventData.InputButton.Left;
+                        PointerEventData pointerEventEndDrag = new PointerEventData(EventSystem.current);
+                        pointerEventEndDrag.position = to;
+                        pointerEventEndDrag.pointerId = -1;
+                        pointerEventEndDrag.pointerDrag = draggableObject.gameObject;
+                        pointerEventEndDrag.delta = delta;
+                        pointerEventEndDrag.button = PointerEventData.InputButton.Left;
 						ArrayList gameObjects = AutomationGameObjectUtils.GetGameObjects();
 						GameObject shim = (GameObject)gameObjects[0];
 						AutomationSlideBehavior slideBehavior = shim.AddComponent<AutomationSlideBehavior>();
-                        slideBehavior.Slide(request, controller, draggableObject, pointerEventData1, pointerEventData2);
+                        slideBehavior.Slide(request, controller, draggableObject, pointerEventStartDrag, pointerEventEndDrag);
                         
 						sentTouch = true;
 					}
