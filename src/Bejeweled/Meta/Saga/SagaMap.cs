@@ -162,8 +162,7 @@ namespace Bejeweled.Meta.Saga
       ISocial facebook = SocialFactory.GetSocialNetworkManager(SocialNetwork.Facebook);
       facebook.OnSocialNetworkLoginChanged += HandleOnSocialNetworkLoginChanged;
 
-      FriendProgressManager instance = FriendProgressManager.instance;
-      instance.loaded += HandleFriendProgressLoaded;
+      FriendProgressManager.instance.loaded += HandleFriendProgressLoaded;
 
       StartCoroutine(RefreshPicturesCoroutine());
 
@@ -441,9 +440,7 @@ namespace Bejeweled.Meta.Saga
         arrayIndex = _sagaMapNodes.Length - 1;
       }
 
-      SagaMapNode node = _sagaMapNodes[arrayIndex];
-
-      return node;
+      return _sagaMapNodes[arrayIndex];
     }
 
     public Transform GetNodePosition(int levelIndex)
@@ -460,8 +457,7 @@ namespace Bejeweled.Meta.Saga
         return nodeTransform;
       };
 
-      SagaMapNode levelNode = GetNodeForLevel(levelIndex);
-      return func(levelNode);
+      return func(GetNodeForLevel(levelIndex));
     }
 
     private void Update()

@@ -190,8 +190,7 @@ namespace Bejeweled.Meta.SagaPassive
             Plane plane = new Plane(Vector3.forward, Vector3.zero);
             float hitdist = 0.0f;
             plane.Raycast(ray, out hitdist);
-            Vector3 worldpos = ray.GetPoint(hitdist);
-            return worldpos;
+            return ray.GetPoint(hitdist);
         }
 
         private IEnumerator WaitABit (float theTime)
@@ -207,8 +206,7 @@ namespace Bejeweled.Meta.SagaPassive
 
         public static GameObject Create(GameObject prefab)
         {
-            GameObject widgetObject = GameObject.Instantiate(prefab);
-            return widgetObject;
+            return GameObject.Instantiate(prefab);
         }
     }
 }
