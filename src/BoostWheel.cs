@@ -295,7 +295,7 @@ public class BoostWheel : MonoBehaviour
 
             for(int boostIndex=0; boostIndex < _visibleIconCount + _unusedIconCount; ++boostIndex)
             {
-                GameObject icon = (GameObject) Instantiate(boostIconPrefab);
+                GameObject icon = Instantiate(boostIconPrefab);
                 RecipeIcon boostIconScript = icon.GetComponent<RecipeIcon>();
                 DraggableBoostIcon draggableBoostIcon = icon.GetComponent<DraggableBoostIcon>();
                 TooltipHelper boostTooltip = boostIconScript.tooltipHelper;

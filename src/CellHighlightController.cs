@@ -47,7 +47,7 @@ public class CellHighlightController : MonoBehaviour
                 var cellPos = cellPositions[i];
                 ViewCell cell = GetCellAtPosition(cellPos);
 
-                GameObject obj = Instantiate(localHighlightPrefab) as GameObject;
+                GameObject obj = Instantiate(localHighlightPrefab);
                 obj.transform.SetParent(worldSpaceCanvas.transform);
                 obj.transform.position = cell.transform.position;
 
