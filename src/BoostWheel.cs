@@ -581,8 +581,7 @@ public class BoostWheel : MonoBehaviour
     /// <returns></returns>
     private float GetRotationMultiplier()
     {
-        float multiplier = (_crafting != null && _crafting.isInCraftingState == true ? 1.0f : -1.0f);
-        return multiplier;
+        return (_crafting != null && _crafting.isInCraftingState == true ? 1.0f : -1.0f);
     }
 
     /// <summary>

@@ -393,12 +393,10 @@ public class FrostExplosionEffect : ViewEffect
 
 			if (bomb != null)
 			{
-				BombPiece bombPiece = bomb;
-
 				// Only bomb initiators receive a frost overlay.
 				StartCoroutine(FrostPieceRoutine(art.transform, CalculateFreezeDelayByDistance(0)));
 
-				bombPiece.HideLabel();
+				bomb.HideLabel();
 			}
 		}
 	}

@@ -483,9 +483,7 @@ public class OutOfLivesDialog : Dialog
 			return;
 		}
 		
-		var bVideoIsAvailable = SupersonicManager.instance.GetIsVideoAvailable(SupersonicPlacement.outOfLivesPlacement);
-
-		if (bVideoIsAvailable)
+		if (SupersonicManager.instance.GetIsVideoAvailable(SupersonicPlacement.outOfLivesPlacement))
 		{
 			string bodyText = App.Localizer.GetLocalizedString("VideoAdConfimationBody_Heart");
 			string Watch = App.Localizer.GetLocalizedString("VideoAdConfirmationYesButton");

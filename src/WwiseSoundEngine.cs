@@ -96,8 +96,7 @@ public class WwiseSoundEngine : ISoundEngine
         if (FinishEventCallback != null)
         {
             AkCallbackManager.AkEventCallbackInfo info = (AkCallbackManager.AkEventCallbackInfo)in_callbackInfo;
-            uint EndingEventID = info.eventID;
-            FinishEventCallback(EndingEventID);
+            FinishEventCallback(info.eventID);
         }
     }
 
@@ -218,8 +217,7 @@ public class WwiseSoundEngine : ISoundEngine
             return;
         }
 
-        IntPtr MemPtr = System.IntPtr.Zero;
-        AkSoundEngine.UnloadBank(bankID, MemPtr);
+        AkSoundEngine.UnloadBank(bankID, IntPtr.Zero);
     }
 
     /// <summary>
