@@ -129,8 +129,8 @@ public class AchievementToaster : MonoBehaviour
         }
         else
         {
-	        GameObject iconPrefab = Instantiate(data.achievement.IconPrefab());
-            iconPrefab.transform.SetParent(iconParent.transform, false);
+	        GameObject icon = Instantiate(data.achievement.IconPrefab());
+            icon.transform.SetParent(iconParent.transform, false);
         }
 
         App.Localizer.UpdateTextWithString(descriptionText, data.achievement.GetDescriptionForTier(data.tier));

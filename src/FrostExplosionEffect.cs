@@ -314,10 +314,10 @@ public class FrostExplosionEffect : ViewEffect
 	{
 		if (random)
 		{
-			float maxTiming = 0.5f;
-			float minTiming = 0.9f;
+			float minTiming = 0.5f;
+			float maxTiming = 0.9f;
 
-			return UnityEngine.Random.Range(maxTiming, minTiming);
+			return UnityEngine.Random.Range(minTiming, maxTiming);
 		}
 
 		// The initiator passes distance 0, so it always freezes after 0.3s.

@@ -241,7 +241,7 @@ public class MessagesWidget : MonoBehaviour
 		return chickenFeatureIsUnlocked && chickenTreatIsAvailable;
 	}
 
-	void CharmsRefresh(string whatever)
+	void CharmsRefresh(string charm)
 	{
 		Refresh();
 	}

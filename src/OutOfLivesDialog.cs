@@ -520,8 +520,8 @@ public class OutOfLivesDialog : Dialog
 	void OnVideoRewardGranted(IronSourcePlacement placement)
 	{
 		// The reward amount comes from a tunable keyed by spender status and defaults to 1 life.
-		var sstValue = VideoSSTValues.CreateSSTKey(SupersonicManager.instance.isSpender, "outOfLivesReward");
-		int rewardAmount = ServerSideTunablesManager.Instance.GetIntProperty(sstValue, 1);
+		var sstKey = VideoSSTValues.CreateSSTKey(SupersonicManager.instance.isSpender, "outOfLivesReward");
+		int rewardAmount = ServerSideTunablesManager.Instance.GetIntProperty(sstKey, 1);
 		
 		var lifeGate = (ILifeGate)App.LocalPlayer.Metagame;
 		lifeGate.GainLife(rewardAmount);
