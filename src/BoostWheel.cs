@@ -697,11 +697,11 @@ public class BoostWheel : MonoBehaviour
 
         if (diff > 180.0f)
         {
-            diff -= 360.0f;
+            diff -= DEGREES_IN_CIRCLE;
         }
         else if (diff < -180.0f)
         {
-            diff += 360.0f; 
+            diff += DEGREES_IN_CIRCLE; 
         }
 
         return diff;
