@@ -39,7 +39,11 @@ namespace Bejeweled.Tests
 			Engine.Run(40);
 			Assert.True(lab.IsComplete());
 			Assert.Empty(notifications.GetAllScheduledLocalNotifications());
+			// A second laboratory's craft keeps its reminders when the first one's is taken.
+			inventory.AddInventory(InventoryItems.CraftFactory, 1);
+			Assert.Equal("Pass", game.Tap("Detonator"));
 			Assert.Equal("Pass", game.Tap("Hammer"));
+			Assert.Equal(2, notifications.GetScheduledLocalNotificationCount());
 
 			Assert.False(lab.IsBusy());
 			Assert.Equal(1, inventory.QuantityInInventory(Recipes.Hammer.Output));

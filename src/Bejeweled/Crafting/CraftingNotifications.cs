@@ -1,8 +1,8 @@
 /*
  * Keeps the device's scheduled crafting reminders in step with the crafting stations by reacting
  * to lab events. Every event first cancels both crafting reminder categories, so reminders are
- * rebuilt from scratch rather than patched. Start and finish then reschedule reminders for every
- * qualifying lab, not just the lab that raised the event. A hurry-redeem flag in local player
+ * rebuilt from scratch rather than patched. Start, finish and redeem then reschedule reminders for
+ * every qualifying lab, not just the lab that raised the event. A hurry-redeem flag in local player
  * settings can suppress one rebuild.
  */
 using UnityEngine;
@@ -42,6 +42,7 @@ namespace Bejeweled.Crafting
         public void OnCraftRedeemed(ICraftLab lab, RecipeDescription recipe)
         {		
             DeleteAllCraftingLocalNotifications();
+            CreateCraftingLocalNotifications();
         }
 
         public void OnCraftChanged(ICraftLab lab, RecipeDescription recipe)
