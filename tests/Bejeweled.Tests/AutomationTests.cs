@@ -58,6 +58,8 @@ namespace Bejeweled.Tests
 			GameRun.UntilStill();
 			Assert.Equal("Pass", (string)TapAt("BoostHammer")["TextResponseMessage"]);
 			JToken missed = game.Request("Tap", ",\"Name\":\"Nothing\",\"X\":10,\"Y\":10");
+			UnityEngine.EventSystems.EventSystem.current.enabled = false;
+			JToken unsent = TapAt("BoostHammer");
 
 			Assert.Equal("Tap", (string)tap["ResquestType"]);
 			Assert.Equal("Pass", (string)tap["TextResponseMessage"]);
@@ -65,6 +67,7 @@ namespace Bejeweled.Tests
 			Assert.Equal("Pass", (string)tapMoving["TextResponseMessage"]);
 			Assert.Equal("Hammer", Bejeweled.BoardTouchControl.Instance.HammerBoost.name);
 			Assert.StartsWith("Fail - tap not sent. Name:Nothing", (string)missed["TextResponseMessage"]);
+			Assert.StartsWith("Fail - tap not sent. Name:BoostHammer", (string)unsent["TextResponseMessage"]);
 		}
 
 		[Fact]

@@ -83,6 +83,7 @@ namespace Assets.Scripts.AutomationServer
 					}
 					
                     }
+                }
                     if (sentTap)
                     {
                         responseContainer.ResponseMessage.TextResponseMessage = "Pass";
@@ -93,7 +94,6 @@ namespace Assets.Scripts.AutomationServer
                             "Fail - tap not sent. Name:" + request.Name + ", Type:" + request.Type.ToString() + ", PosX:" +
                             request.X + ", PosY:" + request.Y + ", PosZ:" + request.Z;
                     }
-                }
             }
             catch (Exception ex)
             {
