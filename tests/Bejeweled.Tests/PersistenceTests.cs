@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Bejeweled.Persistence;
+using Bejeweled.Platform;
 using Endure.StandIn;
 using UnityEngine.StandIn;
 using Xunit;
@@ -44,7 +45,7 @@ namespace Bejeweled.Tests
 				GameRun.Start(3, 0, null, null, server.Url);
 				DDADraperData dda = Change<DDADraperData>(d => d.LevelData.Add(Level(5)));
 				PartnerAffiliationData partners = Change<PartnerAffiliationData>(p => p.affiliations["a"] = true);
-				LevelProgressData progress = Change<LevelProgressData>(p => p.HighestLevelCompleted = 4);
+				LevelProgressData progress = Change<LevelProgressData>(p => { p.HighestLevelCompleted = 4; p.LastDailyChallengePlayDate = DaysAgo(2); p.CurrentDailyChallengeAttempts = 3; });
 				GamePersistableManager.ChangeID("player-1");
 				GameRun.RunUntil(() => !dda.IsDirty(SaveType.Network) && !partners.IsDirty(SaveType.Network) && !progress.IsDirty(SaveType.Network));
 
@@ -53,7 +54,7 @@ namespace Bejeweled.Tests
 				GameRun.Start(3, 0, null, null, server.Url);
 				dda = Change<DDADraperData>(d => d.LevelData.Add(Level(7)));
 				partners = Change<PartnerAffiliationData>(p => p.affiliations["b"] = false);
-				progress = Change<LevelProgressData>(p => p.HighestLevelCompleted = 2);
+				progress = Change<LevelProgressData>(p => { p.HighestLevelCompleted = 2; p.LastDailyChallengePlayDate = DaysAgo(1); p.CurrentDailyChallengeAttempts = 2; });
 				GamePersistableManager.ChangeID("player-1");
 				GameRun.RunUntil(() => !dda.IsDirty(SaveType.Network) && !partners.IsDirty(SaveType.Network) && !progress.IsDirty(SaveType.Network));
 				Assert.Equal(5, dda.LevelData[0].LevelMax);
@@ -61,6 +62,8 @@ namespace Bejeweled.Tests
 				Assert.True(partners.affiliations["a"]);
 				Assert.False(partners.affiliations["b"]);
 				Assert.Equal(4, progress.HighestLevelCompleted);
+				// Daily challenge attempts from two earlier days start again.
+				Assert.Equal(0, progress.CurrentDailyChallengeAttempts);
 
 				// A third device with nothing saved yet loads the account's data from the server.
 				GameRun.Start(3, 0, null, null, server.Url);
@@ -68,6 +71,11 @@ namespace Bejeweled.Tests
 				partners = GamePersistableManager.Get<PartnerAffiliationData>();
 				GameRun.RunUntil(() => partners.affiliations.Count == 2);
 			}
+		}
+
+		private static long DaysAgo(int days)
+		{
+			return TimeOfDayClock.ToUnixTime(App.Instance.Platform.TimeOfDayClock.CurrentTime.AddDays(-days));
 		}
 
 		private static T Change<T>(Action<T> change) where T : class, IPersistable, new()

@@ -113,11 +113,11 @@ namespace Bejeweled.Persistence
             DateTime lastSentDay =                      TimeOfDayClock.FromUnixTime( _dataSent.LastDailyChallengePlayDate ).Date;
             DateTime lastServerDay =                    TimeOfDayClock.FromUnixTime( _dataOnServer.LastDailyChallengePlayDate ).Date;
             
-            if( lastSentDay != today && lastServerDay != lastSentDay ) //neither date is today or the same day
+            if( lastSentDay != today && lastServerDay != today ) //neither date is today
             {
                 resolvedData.CurrentDailyChallengeAttempts = 0;
             }
-            if( lastSentDay == lastServerDay ) //the same day
+            else if( lastSentDay == lastServerDay ) //the same day
             {
                 //subtract the difference of previous day so we don't double count these attempts.
                 resolvedData.CurrentDailyChallengeAttempts = _dataOnServer.CurrentDailyChallengeAttempts + (_dataSent.CurrentDailyChallengeAttempts - _lastSuccessfulSave.CurrentDailyChallengeAttempts);
