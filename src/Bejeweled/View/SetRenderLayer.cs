@@ -19,11 +19,11 @@ namespace Bejeweled.View {
 		RenderLayerTarget _pendingRenderLayer = default(RenderLayerTarget);
 
 		void Start () {
-			ResetLayerDetails();
-
 			if (GetComponent<Renderer>() != null) {
 				orderInLayer = GetComponent<Renderer>().sortingOrder;
 			}
+
+			ResetLayerDetails();
 
 			_initialized = true;
 
