@@ -56,7 +56,7 @@ namespace LanroNix.DraperClient
 				}
 
 				adRawImage.texture = adTexture;
-				IsLoaded = true;
+				IsLoaded = adImage.IsLoaded();
 			}
 			else
 			{
